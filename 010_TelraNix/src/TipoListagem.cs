@@ -1,0 +1,12 @@
+namespace TelraNix
+{
+	/// <summary>
+	/// How receipts are selected: open ones, paid ones, or all of them.
+	/// </summary>
+	public enum TipoListagem
+	{
+		EmAberto,
+		Pagos,
+		Todos
+	}
+}

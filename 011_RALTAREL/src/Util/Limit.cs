@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+using CommonLIB.Specialized;
+
+namespace RALTAREL.Util
+{
+    /// <summary>
+    /// This class currently has no members.
+    /// </summary>
+    public class Limit
+    {
+       
+        public Limit()
+        {
+        }
+        
+        
+    }
+}

@@ -1,0 +1,35 @@
+using System.Data.SqlServerCe;
+
+
+namespace RALTAREL.BD.TBL
+{
+    public class TipoListaRecSet : TableRecordSetObj<TipoListaRec>
+    {
+        public TipoListaRecSet(DBObj db, string indexname)
+            : this(db, indexname, null, null)
+        {
+        }
+
+        public TipoListaRecSet(DBObj db, string indexname, object[] start, object[] end)
+            : this(db, indexname, start, end, ResultSetOptions.Scrollable | ResultSetOptions.Sensitive | ResultSetOptions.Updatable)
+        {
+        }
+
+        public TipoListaRecSet(DBObj db, string indexname, object[] start, object[] end, ResultSetOptions opt)
+            : base(db, "TBL_EnumDiversos", indexname, start, end, opt)
+        {
+        }
+
+        public TipoListaRecSet(string qry, DBObj db, params SqlCeParameter[] parameters)
+            : base(db, qry, parameters)
+        {
+        }
+
+
+        protected override string GetErrorPT(int code)
+        {
+            return base.GetErrorPT(code);
+        }
+    }
+
+}

@@ -1,0 +1,21 @@
+namespace RALTAREL.Util
+{
+    /// <summary>
+    /// AppEnum:- Enumerado com a identificação da Aplicação que despoleta a conexão
+    /// </summary>
+    public enum AppEnum : int
+    {
+        /// <summary>
+        /// Valor por defeito Iniciado no PreAutovenda
+        /// </summary>
+        PreAutovenda = 0,
+        /// <summary>
+        /// Aplicação Picking
+        /// </summary>
+        Picking = 1,
+        /// <summary>
+        /// Aplicação Inventário
+        /// </summary>
+        Inventario = 2
+    }
+}

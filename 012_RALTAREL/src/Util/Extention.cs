@@ -1,0 +1,9 @@
+namespace RALTAREL.Util
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    public class Extention
+    {
+    }
+}

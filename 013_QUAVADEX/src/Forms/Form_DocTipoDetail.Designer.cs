@@ -1,0 +1,64 @@
+namespace QUAVADEX.Forms
+{
+    partial class Form_DocTipoDetail
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.m_CtrlDvDocTipo = new QUAVADEX.Ctrl.CtrlDvDocTipo();
+            this.SuspendLayout();
+            // 
+            // m_CtrlDvDocTipo
+            // 
+            this.m_CtrlDvDocTipo.BackColor = System.Drawing.SystemColors.Window;
+            this.m_CtrlDvDocTipo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_CtrlDvDocTipo.Location = new System.Drawing.Point(0, 0);
+            this.m_CtrlDvDocTipo.Name = "m_CtrlDvDocTipo";
+            this.m_CtrlDvDocTipo.Size = new System.Drawing.Size(240, 320);
+            this.m_CtrlDvDocTipo.TabIndex = 0;
+            // 
+            // Form_DocTipoDetail
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(240, 320);
+            this.ControlBox = false;
+            this.Controls.Add(this.m_CtrlDvDocTipo);
+            this.Location = new System.Drawing.Point(0, 0);
+            this.MinimizeBox = false;
+            this.Name = "Form_DocTipoDetail";
+            this.Text = "Form_DocTipoDetail";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private Ctrl.CtrlDvDocTipo m_CtrlDvDocTipo;
+    }
+}
