@@ -31,7 +31,8 @@ namespace BackOffice
     {
         // Rec: the record element paged (Send) or kept (Store); rows are the file root's children when null.
         // Key: a kept record replaces the rows with the same value of this attribute.
-        // Filter "reqAttr=rowAttr": only rows whose rowAttr is one of the ';' values of the request's reqAttr.
+        // Filter "reqAttr=rowAttr,...": only rows whose rowAttr is one of the ';' values of the request's reqAttr;
+        // the reply root repeats the request's value (the series of a consolidation is read there).
         // Reply: element placed in the <root/> answer to a kept record, for clients that look for it.
         public static readonly Service[] Services =
         {
@@ -43,9 +44,9 @@ namespace BackOffice
             new Service("Sales/SendTabMPag", Mode.Send, "MPag", "rec"),
             new Service("Sales/SendTerList", Mode.Send, "Terceiros", "TER"),
             new Service("Sales/SendEncPend", Mode.Send, "EncPend"),
-            new Service("Sales/SendListDoc", Mode.Send, "ListDoc"),
-            new Service("Sales/GetListDoc", Mode.Send, "ListDoc"),
-            new Service("Sales/SendLastSign", Mode.Send, "LastSign"),
+            new Service("Sales/SendListDoc", Mode.Send, "ListDoc", "DOC", null, "DocID=DocID"),
+            new Service("Sales/GetListDoc", Mode.Send, "ListDoc", "DOC", null, "DocID=DocID"),
+            new Service("Sales/SendLastSign", Mode.Send, "LastSign", "LastSign", null, "TpDoc=TpDoc"),
             new Service("Sales/SendMatDscnt", Mode.Send, "MatDscnt", "rec"),
             new Service("Sales/SendNegccAC", Mode.Send, "NegccAC", "rec"),
             new Service("Sales/SendListCCorrente", Mode.Send, "CCorrente", "rec"),
@@ -60,8 +61,8 @@ namespace BackOffice
             new Service("sales/SendTabFormulaMovimentacao", Mode.Send, "FormulaMovimentacao", "rec"),
             new Service("sales/GetTpDocFlag", Mode.Send, "TpDocFlag"),
             new Service("sales/GetATCodTransporte", Mode.Send, "ATCodTransporte"),
-            new Service("sales/ConsolidacaoDoc", Mode.Send, "ConsolidacaoDoc", "rec"),
-            new Service("sales/ConsolidacaoCCorrente", Mode.Send, "ConsolidacaoCCorrente", "rec"),
+            new Service("sales/ConsolidacaoDoc", Mode.Send, "ConsolidacaoDoc", "rec", null, "TpDoc=TpDoc,ListNrdDoc=NrDoc"),
+            new Service("sales/ConsolidacaoCCorrente", Mode.Send, "ConsolidacaoCCorrente", "rec", null, "TpDoc=TpDoc,ListNrdDoc=NrDoc"),
             new Service("sales/SyncListaClientes", Mode.Both, "ListaClientes", "Tbl", "id", "Imp=id"),
             new Service("Picking/SendSkuList", Mode.Send, "PickArtigos", "SKU"),
             new Service("Picking/SendInvItems", Mode.Send, "InvItems", null, null, "InvNr=InvNr"),
@@ -209,7 +210,7 @@ namespace BackOffice
         {
             Dictionary<string, string> at = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             Match tag = Regex.Match(body ?? "", @"<(?![?!])[^\s/>]+([^>]*)>");
-            foreach (Match m in Regex.Matches(tag.Groups[1].Value, @"([\w.]+)\s*=\s*(?:'([^']*)'|""([^""]*)""|([^\s/>]+))"))
+            foreach (Match m in Regex.Matches(tag.Groups[1].Value, @"([\w.]+)\s*=\s*(?:'([^']*)'|""([^""]*)""|([^\s'""]+?)(?=\s|/?$))"))
                 at[m.Groups[1].Value] = m.Groups[2].Value + m.Groups[3].Value + m.Groups[4].Value;
             return at;
         }
@@ -230,18 +231,17 @@ namespace BackOffice
             XmlDocument doc = Load(svc.Table);
             XmlElement root = doc.DocumentElement;
             List<XmlElement> rows = Rows(root, svc.Rec);
-            if (svc.Filter != null)
+            List<XmlElement> parents = rows.Select(r => (XmlElement)r.ParentNode).Distinct().ToList();
+            foreach (string[] f in (svc.Filter ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(f => f.Split('=')))
             {
-                string[] f = svc.Filter.Split('=');
                 string want;
-                if (req.TryGetValue(f[0], out want) && want != "")
+                if (!req.TryGetValue(f[0], out want) || want == "") continue;
+                root.SetAttribute(f[0], want);
+                string[] vals = want.Split(';');
+                foreach (XmlElement r in rows.Where(r => !vals.Contains(r.GetAttribute(f[1]))).ToList())
                 {
-                    string[] vals = want.Split(';');
-                    foreach (XmlElement r in rows.Where(r => !vals.Contains(r.GetAttribute(f[1]))).ToList())
-                    {
-                        r.ParentNode.RemoveChild(r);
-                        rows.Remove(r);
-                    }
+                    r.ParentNode.RemoveChild(r);
+                    rows.Remove(r);
                 }
             }
             int total = rows.Count, next = Int(req, "Next"), size = Int(req, "NrRecs");
@@ -249,7 +249,7 @@ namespace BackOffice
             for (int i = 0; i < total; i++)
                 if (i < next || i >= next + size) rows[i].ParentNode.RemoveChild(rows[i]);
             int count = Math.Max(0, Math.Min(size, total - next));
-            foreach (XmlElement c in root.SelectNodes("//*[@NrRecs]"))
+            foreach (XmlElement c in parents.Where(c => c != root && c.HasAttribute("NrRecs")))
                 c.SetAttribute("NrRecs", Rows(c, svc.Rec).Count.ToString());
             if (total > 0)
             {
