@@ -194,15 +194,17 @@ namespace BackOffice
             doc.Save(Path.Combine(Folder, table + ".xml"));
         }
 
+        /// <summary>The request as XML; attribute values some clients leave unquoted are quoted first.</summary>
         static XmlDocument Parse(string body)
         {
-            try
+            XmlDocument doc = new XmlDocument();
+            try { doc.LoadXml(body); }
+            catch (XmlException)
             {
-                XmlDocument doc = new XmlDocument();
-                doc.LoadXml(body);
-                return doc;
+                try { doc.LoadXml(Regex.Replace(body, @"(\s[\w.]+)=([^\s'""<>]+?)(?=\s|/?>)", "$1=\"$2\"")); }
+                catch (XmlException) { return null; }
             }
-            catch (XmlException) { return null; }
+            return doc;
         }
 
         /// <summary>Attributes of the request's first element, read loosely (some clients leave values unquoted).</summary>
