@@ -2,6 +2,9 @@
 // Start: mono BackOffice.exe <address> <port> <datafolder>   (address 127.0.0.1)
 // GET /login (or /logdebug) answers the challenge in the "digest" header; any answer is accepted.
 // POST /<service> sends rows of a table held in <datafolder>/<Table>.xml or keeps what it receives there.
+// The clients read any rc/err attribute on the reply root as an error, so a success carries none and an
+// error is <root rc="-1">text</root>; a path no client calls gets 503 (the clients' "service unavailable").
+// Text is read and written in Encoding.Default, as the clients do, and replies carry no XML declaration.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +37,7 @@ namespace BackOffice
         // Filter "reqAttr=rowAttr,...": only rows whose rowAttr is one of the ';' values of the request's reqAttr;
         // the reply root repeats the request's value (the series of a consolidation is read there).
         // Reply: element placed in the <root/> answer to a kept record, for clients that look for it.
+        // Both: a request with child elements is kept, one without is answered with rows.
         public static readonly Service[] Services =
         {
             new Service("Sales/SendSkuList", Mode.Send, "Artigos", "SKU"),
