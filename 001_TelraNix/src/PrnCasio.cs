@@ -1,6 +1,6 @@
 namespace TelraNix
 {
-	using Obbetia.PrinterLibNet;
+	using static Obbetia.PrinterLibNet;
 
     public class PrnCasio : Api, IPrinter
 	{

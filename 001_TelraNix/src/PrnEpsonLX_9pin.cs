@@ -1,4 +1,4 @@
-using PrinterGraphic;
+using static PrinterGraphic;
 
 namespace TelraNix
 {
