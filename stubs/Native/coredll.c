@@ -1,0 +1,78 @@
+/* Stand-in for Windows CE's coredll.dll: the functions the code imports from it.
+   GetDiskFreeSpaceEx reports the real free space (statvfs); a named CreateEvent tells a second
+   instance apart through a lock file (last error 183, already exists); LoadLibrary and
+   GetProcAddress use dlopen/dlsym. Keyboard, window, input panel and HAL calls are plain:
+   there is no such device here. Mono reads errno as the last Win32 error (SetLastError=true). */
+#include <dlfcn.h>
+#include <errno.h>
+#include <fcntl.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <string.h>
+#include <sys/file.h>
+#include <sys/statvfs.h>
+#include <unistd.h>
+
+#define ERROR_ALREADY_EXISTS 183
+#define ERROR_NOT_SUPPORTED 50
+
+int SendMessage(int hWnd, unsigned Msg, int wParam, int lParam) { return 0; }
+int ShowWindow(void *hWnd, int nCmdShow) { return 0; }
+void keybd_event(unsigned char bVk, unsigned char bScan, int dwFlags, int dwExtraInfo) { }
+int SipShowIM(int dwFlag) { return 1; }
+void *GetWindowLong(void *hWnd, int nIndex) { return 0; }
+int SetWindowLong(void *hWnd, int nIndex, void *newWndProc) { return 0; }
+void *CallWindowProc(void *prev, void *hWnd, unsigned Msg, void *wParam, void *lParam) { return 0; }
+
+/* The device id query (IOCTL_HAL_GET_DEVICEID) is not supported here. */
+int KernelIoControl(int code, void *in, int inSize, void *out, int outSize, int *returned)
+{
+    errno = ERROR_NOT_SUPPORTED;
+    return 0;
+}
+
+int GetDiskFreeSpaceEx(const char *dir, uint64_t *freeToCaller, uint64_t *total, uint64_t *totalFree)
+{
+    char path[4096];
+    struct statvfs st;
+    char *p;
+    snprintf(path, sizeof path, "%s", dir && *dir ? dir : ".");
+    for (p = path; *p; p++) if (*p == '\\') *p = '/';
+    /* A path that doesn't exist is measured on the nearest folder above it that does. */
+    while (statvfs(path, &st) != 0) {
+        p = strrchr(path, '/');
+        if (p == NULL) { strcpy(path, "."); continue; }
+        if (p == path) p[1] = 0; else *p = 0;
+    }
+    *freeToCaller = (uint64_t)st.f_bavail * st.f_frsize;
+    *total = (uint64_t)st.f_blocks * st.f_frsize;
+    *totalFree = (uint64_t)st.f_bfree * st.f_frsize;
+    errno = 0;
+    return 1;
+}
+
+void *CreateEvent(void *attr, int manualReset, int initialState, const char *name)
+{
+    char path[512];
+    int fd, i;
+    if (name == NULL) fd = open("/dev/null", O_RDONLY);
+    else {
+        snprintf(path, sizeof path, "/tmp/%s.event", name);
+        for (i = 5; path[i]; i++) if (path[i] == '/' || path[i] == '\\') path[i] = '_';
+        fd = open(path, O_CREAT | O_RDWR, 0666);
+    }
+    if (fd < 0) return 0;
+    errno = name == NULL || flock(fd, LOCK_EX | LOCK_NB) == 0 ? 0 : ERROR_ALREADY_EXISTS;
+    return (void *)(intptr_t)(fd + 1);
+}
+
+int CloseHandle(void *handle)
+{
+    int r = close((int)(intptr_t)handle - 1) == 0;
+    errno = 0;
+    return r;
+}
+
+void *LoadLibrary(const char *name) { return dlopen(name, RTLD_NOW); }
+void *GetProcAddress(void *module, const char *name) { return dlsym(module, name); }
+int FreeLibrary(void *module) { return dlclose(module) == 0; }
