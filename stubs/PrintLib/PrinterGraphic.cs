@@ -1,6 +1,6 @@
 // Stand-in for the print library's PrinterGraphic (page printing for the models below): pages are
 // drawn with System.Drawing at 100 dpi on A4 and each page is saved as out<page>.png in the current
-// directory. Units are inches. The chosen model is kept as LastPrinter in the library's registry key.
+// directory. Units are inches (pixels / 100). The chosen model is kept as LastPrinter in the library's registry key.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -50,9 +50,7 @@ public class PrinterGraphic
     static Graphics NewGraphics(Bitmap bmp)
     {
         bmp.SetResolution(DPI, DPI);
-        Graphics g = Graphics.FromImage(bmp);
-        g.PageUnit = GraphicsUnit.Inch;
-        return g;
+        return Graphics.FromImage(bmp);
     }
 
     Font NewFont()
@@ -119,20 +117,20 @@ public class PrinterGraphic
     {
         if (m_g == null) return false;
         using (Font f = NewFont())
-            m_g.DrawString(Clean(txt), f, Brushes.Black, (float)x, (float)y);
+            m_g.DrawString(Clean(txt), f, Brushes.Black, (float)(x * DPI), (float)(y * DPI));
         return true;
     }
 
     public double GetTextHeight(string txt)
     {
         using (Font f = NewFont())
-            return s_measure.MeasureString(Clean(txt), f).Height;
+            return s_measure.MeasureString(Clean(txt), f).Height / DPI;
     }
 
     public double GetTextWidth(string txt)
     {
         using (Font f = NewFont())
-            return s_measure.MeasureString(Clean(txt), f).Width;
+            return s_measure.MeasureString(Clean(txt), f).Width / DPI;
     }
 
     public bool GetPictureSize(string path, out double width, out double height)
@@ -153,7 +151,7 @@ public class PrinterGraphic
         using (Image img = Image.FromFile(path))
         {
             if (keep_aspect && img.Width > 0) h = w * img.Height / img.Width;
-            m_g.DrawImage(img, (float)x, (float)y, (float)w, (float)h);
+            m_g.DrawImage(img, (float)(x * DPI), (float)(y * DPI), (float)(w * DPI), (float)(h * DPI));
         }
         return true;
     }

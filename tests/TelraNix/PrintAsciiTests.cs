@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Text;
+using TelraNix;
+using Xunit;
+
+public class PrintAsciiTests
+{
+    // Stock list data source with two articles.
+    class Stock : PrintListagemArtigos
+    {
+        readonly PrintArtigoRecord[] m_Art = {
+            new PrintArtigoRecord { CodArt = "A1", DesignArt = "Açúcar", QtdLog = 12 },
+            new PrintArtigoRecord { CodArt = "B22", DesignArt = "Sal", QtdLog = 3 } };
+        int m_Pos;
+        public override void Init() { }
+        public override void Terminate() { }
+        public override bool FirstLine() { m_Pos = 0; Artigos = m_Art[0]; return true; }
+        public override bool PrevLine() { return false; }
+        public override bool NextLine() { if (++m_Pos >= m_Art.Length) return false; Artigos = m_Art[m_Pos]; return true; }
+        public override void SetTpListagem(TpListArt tpListagem) { m_TipoListagem = tpListagem; }
+        public override string ListDocsE { get; protected set; }
+        public override bool FirstLineDetalhe() { return false; }
+        public override bool PrevLineDetalhe() { return false; }
+        public override bool NextLineDetalhe() { return false; }
+    }
+
+    static string Def(string text)
+    {
+        string f = Path.GetTempFileName();
+        File.WriteAllText(f, text, Encoding.GetEncoding(1252));
+        return f;
+    }
+
+    [Fact]
+    public void StockListPrintsToFilePort()
+    {
+        string def = Def("STOCK [VA       ]\r\n[C   ] [D       ] [QL ][[\r\n[[FIM\r\n");
+        PrnAscii prn = new PrnAscii();
+        prn.Open();
+        prn.SetInitSequence(false);
+        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
+        int port;
+        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        Assert.Equal(0, new ParsePrintListagemArtigos<Stock>(def, new Stock(), Encoding.GetEncoding(1252), prn).DoJob(1));
+        prn.Close();
+
+        byte[] expected = Encoding.GetEncoding(437).GetBytes(
+            "STOCK Original   \r\nA1     Açúcar        12\r\nB22    Sal            3\r\n\r\n");
+        Assert.Equal(expected, File.ReadAllBytes("out.prn"));
+    }
+
+    [Fact]
+    public void UnknownTagAbortsThePrint()
+    {
+        string def = Def("[XX  ]\r\n[[FIM\r\n");
+        var parser = new ParsePrintListagemArtigos<Stock>(def, new Stock(), Encoding.GetEncoding(1252), new PrnAscii());
+        var e = Assert.Throws<ArgumentOutOfRangeException>(() => parser.DoJob(1));
+        Assert.Contains("Variável desconhecida definida no formulário: [XX  ]", e.Message);
+    }
+
+    [Fact]
+    public void NoBuiltInPrinterHere()
+    {
+        // The printer choice tries the built-in printer first and takes it only when PRNOpen gives 0.
+        Assert.Equal(Obbetia.PrinterLibNet.Def.PRN_DRIVER_NOTEXIST, new PrnCasio().PRNOpen());
+    }
+}
