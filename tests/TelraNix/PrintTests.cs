@@ -4,7 +4,7 @@ using System.Text;
 using TelraNix;
 using Xunit;
 
-public class PrintAsciiTests
+public class PrintTests
 {
     // Stock list data source with two articles.
     class Stock : PrintListagemArtigos
@@ -48,6 +48,28 @@ public class PrintAsciiTests
         byte[] expected = Encoding.GetEncoding(437).GetBytes(
             "STOCK Original   \r\nA1     Açúcar        12\r\nB22    Sal            3\r\n\r\n");
         Assert.Equal(expected, File.ReadAllBytes("out.prn"));
+    }
+
+    [Fact]
+    public void StockListPrintsAGraphicPage()
+    {
+        // The PDF model's settings, saved as the printer setup screen does, make it the printer in use.
+        Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\VelroRex\\PrintCE\\Adobe PDF file").Close();
+        PrinterGraphic.PrintInfo info = new PrinterGraphic.PrintInfo();
+        info.Printer = (int)PrinterGraphic.Printer.AdobePDFfile;
+        Assert.True(new PrnAdobePDF().SetRegInfo(info));
+        File.Delete("out1.png");
+
+        string def = Def("STOCK [VA       ]\r\n[C   ] [D       ] [QL ][[\r\n[[FIM\r\n");
+        PrnGraphic prn = new PrnGraphic();
+        prn.Open();
+        int port;
+        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        Assert.Equal(1, prn.StartDoc());
+        Assert.Equal(1, prn.StartPage());
+        Assert.Equal(0, new ParsePrintListagemArtigos<Stock>(def, new Stock(), Encoding.GetEncoding(1252), prn).DoJob(1));
+        prn.Close();
+        Assert.True(File.Exists("out1.png"));
     }
 
     [Fact]
