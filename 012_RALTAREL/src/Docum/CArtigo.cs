@@ -45,6 +45,11 @@ namespace RALTAREL.Docum
         }
 
 
+        public CArtigo(DBObj db, string indexname)
+            : this(db, indexname, null, null)
+        {
+        }
+
         public CArtigo(DBObj db, string indexname, object[] start, object[] end)
             : this(db, indexname, start, end, ResultSetOptions.Updatable | ResultSetOptions.Scrollable | ResultSetOptions.Sensitive)
         {

@@ -18,6 +18,24 @@ namespace RALTAREL.Docum
     {
         #region construtor/destrutor
 
+        /// <summary>
+        /// Documentos do tipo, pelo índice IX_TpDocNrDoc (Get(tpdoc, nrdoc) procura um número).
+        /// </summary>
+        public CDocumento(TpDocRec tpdoc, DBObj db)
+            : base(db, DocFch.Key.TpDocNrDoc, new object[] { tpdoc.TpDoc, 0L }, new object[] { tpdoc.TpDoc, long.MaxValue })
+        {
+            this.Init(tpdoc);
+        }
+
+        /// <summary>
+        /// O documento nrdoc do tipo.
+        /// </summary>
+        public CDocumento(TpDocRec tpdoc, long nrdoc, DBObj db)
+            : base(db, DocFch.Key.TpDocNrDoc, new object[] { tpdoc.TpDoc, nrdoc }, new object[] { tpdoc.TpDoc, nrdoc })
+        {
+            this.Init(tpdoc);
+        }
+
         public CDocumento(TpDocRec tpdoc, string qry, DBObj db, params SqlCeParameter[] parameters)
             : base(qry, db, parameters) 
         {

@@ -83,6 +83,17 @@ namespace RALTAREL.Docum
             get { return this.m_HndDocumento; }
         }
 
+        /// <summary>
+        /// Lançamentos do documento, pelo índice IX_AI_DocAI_LanMovStock (Get(aidoc, ailan, movstock)).
+        /// </summary>
+        public CLancamento(CDocumento doc, DBObj db)
+            : base(db, Lan.Key.AI_DocAI_LanMovStock,
+                   new object[] { doc.Record.AI_Doc, 0L, (short)0 },
+                   new object[] { doc.Record.AI_Doc, long.MaxValue, short.MaxValue })
+        {
+            this.Init(doc);
+        }
+
         public CLancamento(CDocumento doc, string qry, DBObj db, params System.Data.SqlServerCe.SqlCeParameter[] parameters) : base(qry, db, parameters)
         {
             this.Init(doc);

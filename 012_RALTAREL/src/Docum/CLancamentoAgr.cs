@@ -15,6 +15,13 @@ namespace RALTAREL.Docum {
     /// <param name="qry"> Query de pesquisa </param>
     /// <param name="db"> Objecto de acesso à base de dados </param>
     /// <param name="parameters"> Parametros da query (WHERE)</param>
+    /// <summary> Agrupamentos do lançamento, pela chave primária (AI_Lan, AI_Agr) </summary>
+    public CLancamentoAgr(CLancamento lan, DBObj db)
+      : base(db, LanAgr.Key.PK, new object[] { lan.Record.AI_Lan, 0L }, new object[] { lan.Record.AI_Lan, long.MaxValue }) {
+
+      Init(lan);
+    }
+
     public CLancamentoAgr(CLancamento lan, string qry, DBObj db, params SqlCeParameter[] parameters)
       : base(qry, db, parameters) {
 
@@ -118,7 +125,7 @@ namespace RALTAREL.Docum {
       if (m_HndCArtigoAgrSearch.CurrentIndex != "PK_TBL_StkAgr") {
         m_HndCArtigoAgrSearch.SetKeyAIAgr(0, Int64.MaxValue);
       }
-      if (m_HndCArtigoAgrSearch.Get(aiagr)) return new TBL.ArtAgrRec(m_HndCArtigoAgrSearch.Record);
+      if (m_HndCArtigoAgrSearch.Get(aiagr)) return new ArtAgrRec(m_HndCArtigoAgrSearch.Record);
       return null;
     }
 

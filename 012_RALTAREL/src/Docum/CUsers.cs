@@ -124,9 +124,9 @@ namespace RALTAREL.Docum
         public bool ExistUser(string newusrname)
         {
             string sql = string.Format("SELECT TOP (1) [{1}] FROM {0} WHERE [{2}] LIKE @usrname",
-                            UserRec.m_TableName,
-                            UserRec.F__ID,
-                            UserRec.F__UsrName);
+                            Users.NAME,
+                            Users.Column.Name.ID,
+                            Users.Column.Name.UsrName);
             long id=this.m_db.ExecScalar<long>(sql, new SqlCeParameter("@usrname", newusrname ?? string.Empty));
             return (id>0);
         }

@@ -24,6 +24,8 @@ namespace RALTAREL.Language
         /// <summary>
         /// Português (de Portugal)
         /// </summary>
+        NONE = -1,
+
         PT = 0,
 
         /// <summary>

@@ -16,6 +16,10 @@ namespace RALTAREL.Util
         /// <summary>
         /// Aplicação Inventário
         /// </summary>
-        Inventario = 2
+        Inventario = 2,
+
+        // Nomes usados pelas aplicações: QUAVADEX (013) e TaltaNor (009) são de picking, MelnoVex (008) de inventário.
+        QUAVADEX_PPT = Picking, TIPDAPICK = Picking, QUAVADEX_REC = Picking,
+        APP_INVENTARIO = Inventario, PKB_INVENTARIO = Inventario
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Timers;
 using RALTAREL.BD;
 using RALTAREL.BD.TBL;
-using RALTAREL.Controlos;
 
 namespace RALTAREL.Util
 {
@@ -44,7 +43,10 @@ namespace RALTAREL.Util
 
             public static IFormatProvider FormatProvider = new System.Globalization.CultureInfo("pt-PT");
 
-            public enum Fmt { yyyyMMdd = 0, yyyy_MM_dd, yyyyZMMZdd, ddMMyyyy, dd_MM_yyyy, ddZMMZyyyy }
+            public enum Fmt { yyyyMMdd = 0, yyyy_MM_dd, yyyyZMMZdd, ddMMyyyy, dd_MM_yyyy, ddZMMZyyyy,
+                // Nomes usados pelos ecrãs: a data numérica das tabelas e a data mostrada.
+                YYYYMMDD = yyyyMMdd, AAAAMMDD = yyyyMMdd, Ymd = yyyyMMdd, DataCurtaAlt = yyyyMMdd, FMT_ONLYDATE_NOSYSTEM = yyyyMMdd, Year2Last = yyyyMMdd,
+                DD_MM_YYYY = dd_MM_yyyy, Dmy = dd_MM_yyyy, DDMMMYYYY = dd_MM_yyyy, FMT_ONLYDATE = ddZMMZyyyy }
 
         }
 

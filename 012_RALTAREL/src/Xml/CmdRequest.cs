@@ -145,5 +145,32 @@ namespace RALTAREL.Xml
         /// envia os dispositivos moveis no MelsaTo na aplicação de Inventario Via Belsavia
         /// </summary>
         ArtConnRegisterMobileDev = 27,
+
+        // Nomes usados pelas aplicações (013, 008, 009) para os mesmos pedidos.
+        Artigo = SalesSendSkuList,
+        Terceiro = SalesSendTerList,
+        FormPag = SalesSendTabMPag,
+        CondPag = SalesSendTabCPag,
+        ModoExp = SalesSendTabMExp,
+        ModoRFor = SalesSendTabMotReg,
+        /// <summary>
+        /// pede os documentos indicados (DocID)
+        /// </summary>
+        Documento = SalesSendListDoc,
+        /// <summary>
+        /// documento com registo de encomenda
+        /// </summary>
+        DocRegEncomenda = DocFchDocInsert,
+        /// <summary>
+        /// picking do documento
+        /// </summary>
+        DocumentoSend = PickingRecvPickList,
+        DocRegularForSend = DocFchDocForceR,
+        BelsaViaNrVersao = SalesSendVersaoBelsaVia, GetVersao = SalesSendVersaoBelsaVia, GetVersion = SalesSendVersaoBelsaVia,
+        /// <summary>
+        /// registo do dispositivo com o servidor na versão 8200000 ou superior
+        /// </summary>
+        DevRegister = ArtConnRegisterMobileDev, Register = ArtConnRegisterMobileDev,
+        PDANewRegister = SalesRegisterMobileDev, DevRegister_2 = SalesRegisterMobileDev, DeviceRegister = SalesRegisterMobileDev,
     }
 }

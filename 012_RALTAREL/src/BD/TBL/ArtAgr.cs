@@ -29,6 +29,11 @@ namespace RALTAREL.BD.TBL
         {
         }
         
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         protected override bool CreateConstraint()
         {
             // AI_Agr is the single-column key. ok reflects only the primary key, and the AddFK

@@ -11,6 +11,16 @@ namespace RALTAREL.BD.TBL
    /// </summary>
    public class ArtRec : TableRecord
    {
+      /// <summary> Bits de Flags (os de Art.StkFlags) </summary>
+      private struct Flag
+      {
+         public enum Number : short
+         {
+            Nr_Serie = Art.StkFlags.STKCtrlNSeri, Lotes = Art.StkFlags.STKCtrlLotes, Data_Val = Art.StkFlags.STKCtrlDtVal,
+            Qtd_A = Art.StkFlags.STKCtrlQtAlt, Desc_By_Value = Art.StkFlags.STKTpDscnt, Suspenso = Art.StkFlags.STKSuspenso,
+            Lote_Main_Ctrl = Art.StkFlags.STKMainCtrlLote, Dt_Val_Main_Ctrl = Art.StkFlags.STKMainCtrlDtVal
+         }
+      }
 /*Varáveis Privadas*/
 //#region Vars
       private string		m_CodArt;

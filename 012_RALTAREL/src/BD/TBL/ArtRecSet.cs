@@ -126,7 +126,7 @@ namespace RALTAREL.BD.TBL
                 string sql = string.Format(qry,
                     Art.NAME,
                     Art.Column.Name.AI_Art,
-                    DocLan.Column.Name.AI_Art,
+                    Lan.Column.Name.AI_Art,
                     "TBL_DocLan");
 
                 return (m_db.ExecNonQuery(sql));

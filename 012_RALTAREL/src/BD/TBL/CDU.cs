@@ -27,6 +27,11 @@ namespace RALTAREL.BD.TBL
 		#endregion
 
 		public CDU(DBObj db) : base(NAME,MAX_COLUMNS,db)	{ }
+		// As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+		protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+		protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+		protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
 		protected override bool CreateConstraint()
 		{
 			// The three-part key allows the same NrCampo in different tables or table types, but

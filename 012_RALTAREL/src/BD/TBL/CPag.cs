@@ -121,6 +121,11 @@ namespace RALTAREL.BD.TBL
 
             #region Helper methods
 
+                // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+                protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+                protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+                protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
                 protected override bool CreateConstraint() 
                 {
                     // PK

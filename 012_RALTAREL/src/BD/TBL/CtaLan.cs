@@ -235,6 +235,11 @@ namespace RALTAREL.BD.TBL
         {
         }
 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         /// <summary>
         /// The PK is added first and each foreign key only if the previous step succeeded; the
         /// first failure stops the chain and records the database error.

@@ -521,6 +521,11 @@ namespace RALTAREL.BD.TBL
         /// </summary>
         public DocFch(DBObj db) : base(NAME,MAX_COLUMNS,db) { }
 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         /// <summary>
         /// The primary key goes first, then the two foreign keys. Each step runs only if the
         /// previous one succeeded, so a failure leaves the remaining keys uncreated.

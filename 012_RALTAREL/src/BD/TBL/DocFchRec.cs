@@ -84,11 +84,11 @@ namespace RALTAREL.BD.TBL
         /// </summary>
         public double TotDoc { get { return m_TotDoc; } private set { OnPropertyChanged<double>("TotDoc", ref m_TotDoc, ref value); } }
         /// <summary>
-        /// Obs is cut to BD_Obs_Len without error, whereas DigSign below throws
+        /// Obs is cut to MAXLEN_OBS without error, whereas DigSign below throws
         /// IndexOutOfRangeException when it is too long.
         /// </summary>
-        public string Obs { get { return m_Obs; } set { if (value != null && value.Length > DocFch.Column.BD_Obs_Len) { value = value.Substring(0, DocFch.Column.BD_Obs_Len); } OnPropertyChanged<string>("Obs", ref m_Obs, ref value); } }
-        public string DigSign { get { return m_DigSign; } set { if (value != null && value.Length > DocFch.Column.BD_DigSign_Len) { throw new IndexOutOfRangeException("DocFch.DigSign: O tamanho máximo para a assinatura digital é " + DocFch.Column.BD_DigSign_Len); } OnPropertyChanged<string>("DigSign", ref m_DigSign, ref value); } }
+        public string Obs { get { return m_Obs; } set { if (value != null && value.Length > DocFch.MAXLEN_OBS) { value = value.Substring(0, DocFch.MAXLEN_OBS); } OnPropertyChanged<string>("Obs", ref m_Obs, ref value); } }
+        public string DigSign { get { return m_DigSign; } set { if (value != null && value.Length > DocFch.MAXLEN_SIGN) { throw new IndexOutOfRangeException("DocFch.DigSign: O tamanho máximo para a assinatura digital é " + DocFch.MAXLEN_SIGN); } OnPropertyChanged<string>("DigSign", ref m_DigSign, ref value); } }
         public long SystemEntryDate { get { return m_SystemEntryDate; } set { OnPropertyChanged<long>("SystemEntryDate", ref m_SystemEntryDate, ref value); } }
         public long SystemEntryTime { get { return m_SystemEntryTime; } set { OnPropertyChanged<long>("SystemEntryTime", ref m_SystemEntryTime, ref value); } }
         public int DigSignVersion { get { return m_DigSignVersion; } set { OnPropertyChanged<int>("DigSignVersion", ref m_DigSignVersion, ref value); } }
@@ -281,11 +281,11 @@ namespace RALTAREL.BD.TBL
         /// <summary>
         /// Número de campos deste registo
         /// </summary>
-        public override int FieldCount { get { return DocFch.Column.Count; } protected set { } }
+        public override int FieldCount { get { return DocFch.MAX_COLUMNS; } protected set { } }
         /// <summary>
         /// Nome da tabela 
         /// </summary>
-        public override string TableName { get { return DocFch.BD_Name; } protected set { } }
+        public override string TableName { get { return DocFch.NAME; } protected set { } }
 
         #endregion
         //---------------

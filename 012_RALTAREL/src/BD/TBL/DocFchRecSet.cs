@@ -72,42 +72,42 @@ namespace RALTAREL.BD.TBL
         public bool HasLancamento()
         {
             string sql=string.Format("SELECT TOP (1) [{1}] FROM {0} WHERE [{2}]={3};",
-                 DocLanRec.m_TableName, DocLanRec.F__AI_Lan,DocLanRec.F__AI_Doc ,m_record.AI_Doc);
+                 Lan.NAME, Lan.Column.Name.AI_Lan,Lan.Column.Name.AI_Doc ,m_record.AI_Doc);
             return m_db.ExecScalar<long>(sql)!=0;
         }
 
         public bool HasRegularizacaoForcada()
         {
             string sql = string.Format("SELECT TOP (1) [{1}] FROM {0} WHERE [{2}]={3} AND [{4}]>0;",
-                 DocLanRec.m_TableName, DocLanRec.F__AI_Lan, DocLanRec.F__AI_Doc, m_record.AI_Doc, "MotReg");
+                 Lan.NAME, Lan.Column.Name.AI_Lan, Lan.Column.Name.AI_Doc, m_record.AI_Doc, "MotReg");
             return m_db.ExecScalar<long>(sql) !=0;
         }
         public bool HasRegularizacaoForcadaTotal()
         {
             string sql = string.Format("SELECT TOP (1) [{1}] FROM {0} WHERE [{2}]={3} AND [{4}]>0 AND [{5}]=0.0;",
-                 DocLanRec.m_TableName, DocLanRec.F__AI_Lan, DocLanRec.F__AI_Doc, m_record.AI_Doc, "MotReg", DocLanRec.F__QtdReg);
+                 Lan.NAME, Lan.Column.Name.AI_Lan, Lan.Column.Name.AI_Doc, m_record.AI_Doc, "MotReg", Lan.Column.Name.QtdReg);
             return m_db.ExecScalar<long>(sql) != 0;
         }
 
         public bool HasLancamentoPendente()
         {
             string sql=string.Format("SELECT TOP (1) [{1}] FROM {0} WHERE [{2}]={3} AND [{4}]='{5}';",
-                 DocLanRec.m_TableName, DocLanRec.F__AI_Lan,DocLanRec.F__AI_Doc ,m_record.AI_Doc,
-                 DocLanRec.F__Pendente,true);
+                 Lan.NAME, Lan.Column.Name.AI_Lan,Lan.Column.Name.AI_Doc ,m_record.AI_Doc,
+                 Lan.Column.Name.Pendente,true);
             return m_db.ExecScalar<long>(sql) !=0;
         }
 
         public Int32 CountLancamentos()
         {
             string sql = string.Format("SELECT COUNT({1}) AS N FROM {0} WHERE {2}={3};",
-                DocLanRec.m_TableName, DocLanRec.F__AI_Lan, DocLanRec.F__AI_Doc, m_record.AI_Doc);
+                Lan.NAME, Lan.Column.Name.AI_Lan, Lan.Column.Name.AI_Doc, m_record.AI_Doc);
             return m_db.ExecScalar<Int32>(sql);
         }
 
         public bool HasLanWithNegativeAI()
         {
             string sql = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {1} < {2};",
-                 DocLanRec.m_TableName, DocLanRec.F__AI_Art, 0);
+                 Lan.NAME, Lan.Column.Name.AI_Art, 0);
             return m_db.ExecScalar<long>(sql) != 0;
         }
 
@@ -126,7 +126,7 @@ namespace RALTAREL.BD.TBL
             if (this.HasRegularizacaoForcada())
             {
                 SortedList<long, LanRec> list = new SortedList<long, LanRec>();
-                using (LanRecSet rs = new LanRecSet(m_db, LanRec.IX_PendenteAI_DocAI_ArtAI_Lan))
+                using (LanRecSet rs = new LanRecSet(m_db, Lan.Key.PendenteAIDocAIArtAILan))
                 {
                     rs.SetKeyPendAIDocAIArtAILan(false,
                         m_record.AI_Doc, 0, 0,
@@ -157,8 +157,8 @@ namespace RALTAREL.BD.TBL
         public void CalcTotal()
         {
             string sql = string.Format("SELECT [{1}] Iva,SUM([{2}]*[{3}]) Tl,SUM({2}*{4}) Tb FROM {0} WHERE [{5}]={6} GROUP BY [{1}];",
-                 DocLanRec.m_TableName, DocLanRec.F__TxIVA, DocLanRec.F__Qtd, DocLanRec.F__UniL, DocLanRec.F__UniB,
-                 DocLanRec.F__AI_Doc, m_record.AI_Doc);
+                 Lan.NAME, Lan.Column.Name.TxIVA, Lan.Column.Name.Qtd, Lan.Column.Name.UniL, Lan.Column.Name.UniB,
+                 Lan.Column.Name.AI_Doc, m_record.AI_Doc);
 
             using (SqlCeDataReader rdr = m_db.ExecReader(sql))
             {
@@ -219,7 +219,7 @@ namespace RALTAREL.BD.TBL
         public static Int64 NextNrDoc(DBObj db, long tpdoc)
         {
             string sql = string.Format("SELECT MAX([{1}]) N FROM {0} WHERE [{2}]={3} AND [{4}]=0;",
-                 DocFchRec.m_TableName, DocFchRec.F__NrDoc, DocFchRec.F__TpDoc, tpdoc, DocFchRec.F__Deleted);
+                 DocFch.NAME, DocFch.Column.Name.NrDoc, DocFch.Column.Name.TpDoc, tpdoc, DocFch.Column.Name.Deleted);
             Int64 nrdoc = db.ExecScalar<Int64>(sql);
             if (nrdoc < 1)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Data;
 using System.Data.SqlServerCe;
-using RALTAREL.BD.TBL.DAL;
 using RALTAREL.Globals;
 
 
@@ -404,6 +403,11 @@ namespace RALTAREL.BD.TBL
         //############################### PROTECTED ###############################
 
         #region CreateConstraint()
+
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
 
         protected override bool CreateConstraint()
         {

@@ -41,6 +41,11 @@ namespace RALTAREL.BD.TBL
 
         }
 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         protected override bool CreateConstraint()
         {
             // The primary key on (AI_Lan, AI_Agr) must come first; each later step runs only while
@@ -49,7 +54,7 @@ namespace RALTAREL.BD.TBL
             if (r)
                 r = TableUtils.AddFK(m_db,NAME, Key.FK_AI_Lan, "TBL_DocLan", true,true, new string[] { Column.Name.AI_Lan });
             if (r)
-                r = TableUtils.AddFK(m_db,NAME, Key.FK_AI_Agr, StkAgr.NAME,false,false, new string[] { Column.Name.AI_Agr });
+                r = TableUtils.AddFK(m_db,NAME, Key.FK_AI_Agr, ArtAgr.NAME,false,false, new string[] { Column.Name.AI_Agr });
 
             if (!r)
             {

@@ -28,6 +28,11 @@ namespace RALTAREL.BD.TBL
         }
 
 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         protected override bool CreateConstraint()
         {
             // The composite key allows only one row per client type and article type pair. A

@@ -22,7 +22,7 @@ namespace RALTAREL.BD.TBL
       {
       }
       public MDescontosecSet(DBObj db, string indexname, Object[] start, Object[] end, ResultSetOptions opt)
-         : base(db, MatDscnt.NAME, indexname, start, end, opt)
+         : base(db, MDescontos.NAME, indexname, start, end, opt)
       {
       }
       public MDescontosecSet(string qry, DBObj db, params SqlCeParameter[] parameters)

@@ -81,6 +81,11 @@ namespace RALTAREL.BD.TBL
          Last = 0
       }
 
+      // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+      protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+      protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+      protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
       /// <summary>
       /// The primary key is the key column alone, so duplicate keys are rejected.
       /// </summary>

@@ -37,6 +37,11 @@ namespace RALTAREL.BD.TBL
 
         #region Overided Methods
 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         /// <summary>
         /// Create constraints in the table.
         /// </summary>

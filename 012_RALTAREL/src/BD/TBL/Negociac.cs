@@ -37,6 +37,11 @@ namespace RALTAREL.BD.TBL
 
         }
 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         protected override bool CreateConstraint()
         {
             // The primary key goes in first; each foreign key below runs only while r is still
@@ -46,7 +51,7 @@ namespace RALTAREL.BD.TBL
              // Links each row to a row of Terc; both true flags are passed through to
              // TableUtils.AddFK unchanged, with the same values as for Art.
              if (r)
-                 r=TableUtils.AddFK(m_db, NAME, Key.FK_AI_Terc, Terc.NAME, true, true, new string[] { Column.Name.AI_Terc });
+                 r=TableUtils.AddFK(m_db, NAME, Key.FK_AI_Terc, Terceiro.NAME, true, true, new string[] { Column.Name.AI_Terc });
 
              if (r)
                  r=TableUtils.AddFK(m_db, NAME, Key.FK_AI_Art, Art.NAME, true, true, new string[] { Column.Name.AI_Art });

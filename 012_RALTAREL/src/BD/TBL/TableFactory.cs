@@ -13,6 +13,7 @@ namespace RALTAREL.BD.TBL
     public class TableFactory : IError, ILanguage
     {
         #region MEMBERS
+        private static class ErrCode { public const int TABLE_CREATE_FAIL = -10000; }
         protected int m_status = 0;
         protected LANGUAGE m_language = LANGUAGE.NONE; // language of error messages
         protected string m_lastExceptionMessage = String.Empty;

@@ -31,6 +31,22 @@ namespace RALTAREL.BD.TBL
         /// Número de casas decimais dos campos numéricos.
         /// </summary>
         public const byte SCALE = 3;
+        /// <summary>
+        /// Precisão/casas decimais das quantidades e dos descontos.
+        /// </summary>
+        public const byte QTDDECPREC = PRECISION, QTDDECSCALE = SCALE, DESDECPREC = PRECISION, DESDECSCALE = SCALE;
+
+        /// <summary>
+        /// Código de erro de BD: GetErrorPT devolve a mensagem guardada em m_lastExceptionMessage.
+        /// </summary>
+        protected const int ERR_DB = -10000;
+        protected static class ErrorCode { public const int LASTEXCEPTION = ERR_DB; }
+        protected static class BDconstant { public static class STATUS_BD { public const int UNKNOW = ERR_DB; } }
+        public static class Error
+        {
+            public const int UnknowError = ERR_DB;
+            public enum TableCode { EXCEPTION = ERR_DB }
+        }
 
         #endregion Definições
 

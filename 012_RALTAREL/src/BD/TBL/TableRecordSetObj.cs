@@ -250,6 +250,21 @@ namespace RALTAREL.BD.TBL
             return ret;
         }
 
+        /// <summary>
+        /// Avança para a linha seguinte (a primeira, logo a seguir a abrir) e carrega-a em Record.
+        /// </summary>
+        public virtual bool Read()
+        { return ReadEx(m_rs.Read); }
+
+        public virtual bool Next()
+        { return ReadEx(m_rs.Read); }
+
+        /// <summary>
+        /// Procura pelo índice corrente a primeira linha igual à chave e carrega-a em Record.
+        /// </summary>
+        public virtual bool Get(params object[] keyval)
+        { return ReadEx(delegate { return m_rs.Seek(DbSeekOptions.FirstEqual, keyval) && m_rs.Read(); }); }
+
         public virtual bool Previous()
         { return ReadEx(m_rs.ReadPrevious); }
 
@@ -338,9 +353,9 @@ namespace RALTAREL.BD.TBL
         /// </summary>
         public String GetError(int code)
         {
-            Language.LANGUAGE lang = this.Language;
+            RALTAREL.Language.LANGUAGE lang = this.Language;
 
-            if (lang == Language.LANGUAGE.PT)
+            if (lang == RALTAREL.Language.LANGUAGE.PT)
                 return GetErrorPT(code);
 
             return "TableRecordSetObj.GetError:IDIOMA NAO DEFINIDO"; ;

@@ -70,6 +70,11 @@ namespace RALTAREL.BD.TBL {
         #endregion
 
         #region Create 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         protected override bool CreateConstraint() {
             bool ret = TableUtils.AddPK(m_db, Terceiro.NAME, Key.PK, Column.Name.AI_Terc);
             if(!ret) {

@@ -27,6 +27,11 @@ namespace RALTAREL.BD.TBL {
         #endregion
 
         #region Create 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         protected override bool CreateConstraint() {
             // The key is composite, so the same NrCampo may occur once per NrTabela but a
             // duplicate pair is rejected.

@@ -18,10 +18,10 @@ namespace RALTAREL.BD.TBL
         public short NrTabela { get { return m_NrTabela; } set { m_NrTabela = value; } }
         public byte NrCampo { get { return m_NrCampo; } set { m_NrCampo = value; } }
         /// <summary>
-        /// Descricao is cut to TipoLista.Column.BD_Descricao_Len without error, and null stays
+        /// Descricao is cut to TipoLista.MAXLEN_OBS without error, and null stays
         /// null.
         /// </summary>
-        public string Descricao { get { return m_Descricao; } set { if (value != null && value.Length > TipoLista.Column.BD_Descricao_Len) { value = value.Substring(0, TipoLista.Column.BD_Descricao_Len); } m_Descricao = value; } }
+        public string Descricao { get { return m_Descricao; } set { if (value != null && value.Length > TipoLista.MAXLEN_OBS) { value = value.Substring(0, TipoLista.MAXLEN_OBS); } m_Descricao = value; } }
         public byte Omissao { get { return m_Omissao; } set { m_Omissao = value; } }
 
         #endregion
@@ -77,7 +77,7 @@ namespace RALTAREL.BD.TBL
                     // OverflowException. DBNull gives 0.
                     case TipoLista.Column.Number.NrCampo: this.m_NrCampo = (val == DBNull.Value ? (byte)0 : byte.Parse(val.ToString())); break;
                     // The description is loaded straight into the field, so a stored value longer
-                    // than BD_Descricao_Len is not truncated.
+                    // than TipoLista.MAXLEN_OBS is not truncated.
                     case TipoLista.Column.Number.Descricao: this.m_Descricao = (val == DBNull.Value ? null : (string)val); break;
                     case TipoLista.Column.Number.Omissao: this.m_Omissao = (val == DBNull.Value ? (byte)0 : byte.Parse(val.ToString())); break;
                 }
@@ -88,11 +88,11 @@ namespace RALTAREL.BD.TBL
         /// <summary>
         /// Número de campos deste registo
         /// </summary>
-        public override int FieldCount { get { return TipoLista.Column.Count; } protected set { } }
+        public override int FieldCount { get { return TipoLista.MAX_COLUMNS; } protected set { } }
         /// <summary>
         /// Nome da tabela 
         /// </summary>
-        public override string TableName { get { return TipoLista.BD_Name; } protected set { } }
+        public override string TableName { get { return TipoLista.NAME; } protected set { } }
 
         #endregion
         //---------------------------------------------

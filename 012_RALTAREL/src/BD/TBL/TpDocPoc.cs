@@ -209,6 +209,11 @@ namespace RALTAREL.BD.TBL
 
         #region CreateConstraint
 
+        // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+        protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+        protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+        protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
         /// <summary>
         /// Adds the primary key on the TpDocPoc column. On failure it records an unknown status and
         /// the database's last error.

@@ -26,6 +26,11 @@ namespace RALTAREL.BD.TBL
 		// constructors
 		public UnL(DBObj db) : base(NAME,MAX_COLUMNS,db)	{}
 
+		// As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+		protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+		protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+		protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
 		protected override bool CreateConstraint()
 		{
 			// The primary key is on CodUnL alone, so each load-unit code can appear only once.

@@ -12,7 +12,7 @@ namespace RALTAREL.BD.TBL
     public class UnLRec : TableRecord
     {
         /// <summary>
-        /// The CodUnL setter throws IndexOutOfRangeException above UnL.Column.BD_CodUnL_Len instead
+        /// The CodUnL setter throws IndexOutOfRangeException above UnL.MAXLEN_UNL instead
         /// of truncating. Copy and SetValues assign the field directly and skip that check.
         /// </summary>
         string m_CodUnL; long m_AI_Art; double m_QtdL;
@@ -20,7 +20,7 @@ namespace RALTAREL.BD.TBL
 
         #region Propriedades de acesso
 
-        public string CodUnL { get { return m_CodUnL; } set { if (value != null && value.Length > UnL.Column.BD_CodUnL_Len) { throw new IndexOutOfRangeException("UnL.CodUnL: O tamanho máximo para o código da unidade logística é " + UnL.Column.BD_CodUnL_Len); } m_CodUnL = value; } }
+        public string CodUnL { get { return m_CodUnL; } set { if (value != null && value.Length > UnL.MAXLEN_UNL) { throw new IndexOutOfRangeException("UnL.CodUnL: O tamanho máximo para o código da unidade logística é " + UnL.MAXLEN_UNL); } m_CodUnL = value; } }
         public long AI_Art { get { return m_AI_Art; } set { m_AI_Art = value; } }
         public double QtdL { get { return m_QtdL; } set { m_QtdL = value; } }
 
@@ -84,11 +84,11 @@ namespace RALTAREL.BD.TBL
         /// <summary>
         /// Número de campos deste registo
         /// </summary>
-        public override int FieldCount { get { return UnL.Column.Count; } protected set { } }
+        public override int FieldCount { get { return UnL.MAX_COLUMNS; } protected set { } }
         /// <summary>
         /// Nome da tabela 
         /// </summary>
-        public override string TableName { get { return UnL.BD_Name; } protected set { } }
+        public override string TableName { get { return UnL.NAME; } protected set { } }
 
         #endregion
         //---------------------------------------------

@@ -7,6 +7,19 @@ namespace RALTAREL.BD.TBL
     /// </summary>
     public class UserRec : TableRecord
     {
+        #region ---------- Códigos de erro (RALTAREL.Error.TableSetStatus) ----------
+        public const int ERR_USR_DENIED = (int)RALTAREL.Error.TableSetStatus.USER_WORNG_PWD;
+        public const int ERR_USR_NOTFOUND = (int)RALTAREL.Error.TableSetStatus.USER_UNKNOWN_USER;
+        public const int ERR_USR_PWDNULO = (int)RALTAREL.Error.TableSetStatus.USER_PWD_CANNOTBENULL;
+        public const int ERR_USR_PWDNOTEQUAL = (int)RALTAREL.Error.TableSetStatus.USER_PWD_DOESNOTMATCH;
+        public const int ERR_USR_NAMENULO = (int)RALTAREL.Error.TableSetStatus.USER_USERNAME_CANNOTBENULL;
+        public const int ERR_USR_NAMENOTEQUAL = (int)RALTAREL.Error.TableSetStatus.USER_USERNAMESDOESNOTMATCH;
+        public const int ERR_USR_ACESSDENIED = (int)RALTAREL.Error.TableSetStatus.USER_CANNOTCREATEUSERS;
+        public const int ERR_USR_INVALIDATA = (int)RALTAREL.Error.TableSetStatus.USER_INVALID_DATA;
+        public const int ERR_USR_NAMEEXISTE = (int)RALTAREL.Error.TableSetStatus.USER_USRNAMEALREADYEXIST;
+        public const int ERR_USR_NOTDELETE = (int)RALTAREL.Error.TableSetStatus.USER_CANNOTDELETE_ADMIN;
+        #endregion
+
         #region ---------- Private Members ----------
         long m_ID;
         string m_UsrName;

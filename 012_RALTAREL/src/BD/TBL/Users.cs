@@ -23,6 +23,11 @@ namespace RALTAREL.BD.TBL {
 
     public Users(DBObj db) : base(Users.NAME, Users.MAX_COLUMNS, db) { }
 
+    // As alterações de cada versão são feitas em UpdateTable; estes passos por versão não são usados.
+    protected override bool CreateConstraint(int tblversion) { throw new NotSupportedException(); }
+    protected override bool AddColumn(int tblversion) { throw new NotSupportedException(); }
+    protected override bool CreateIndex(int tblversion) { throw new NotSupportedException(); }
+
     /// --------------------------------------------------------------------------------
     /// <summary> Acrescenta a chave primária e chaves únicas na tabela </summary>
     /// --------------------------------------------------------------------------------

@@ -44,8 +44,8 @@ namespace RALTAREL.BD.TBL
         public static Int64 GenerateID(DBObj db)
         {
             string sql = string.Format("SELECT MAX({1}) N FROM {0};",
-    UserRec.m_TableName,
-     UserRec.F__ID);
+    Users.NAME,
+     Users.Column.Name.ID);
             long id = db.ExecScalar<long>(sql);
             if (id >= 1L)
             {

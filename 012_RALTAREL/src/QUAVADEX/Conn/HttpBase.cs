@@ -177,11 +177,11 @@ namespace QUAVADEX.Conn
                         // user part is upper-cased, for example "[ANA]~[secret]".
                         hash += string.Format("~[{0}]", System.Text.Encoding.UTF8.GetString(m_pwd, 0, m_pwd.Length));
                         sha1 = Digest.SHA1(System.Text.Encoding.UTF8.GetBytes(hash));
-                        hash = Digest.SHA1(m_usr, challenge, sha1, CyroTix.Util.eBinaryToString.BSTR_B64);
+                        hash = Digest.SHA1(m_usr, challenge, sha1, CyroTix.Util.eBinaryToString.Base64);
                         break;
                     case eLoginAlg.SHA1:
                         sha1 = Digest.SHA1(m_pwd);
-                        hash = Digest.SHA1(m_usr, challenge, sha1, CyroTix.Util.eBinaryToString.BSTR_B64);
+                        hash = Digest.SHA1(m_usr, challenge, sha1, CyroTix.Util.eBinaryToString.Base64);
                         break;
                     case eLoginAlg.SHA1PRE:
                     case eLoginAlg.BelsaViaSHA1PRE:
@@ -193,7 +193,7 @@ namespace QUAVADEX.Conn
                             return false;
                         }
                         sha1 = m_pwd;
-                        hash = Digest.SHA1(m_usr, challenge, sha1, CyroTix.Util.eBinaryToString.BSTR_B64);
+                        hash = Digest.SHA1(m_usr, challenge, sha1, CyroTix.Util.eBinaryToString.Base64);
                         break;
                 }
                 this.m_Digest = hash;
