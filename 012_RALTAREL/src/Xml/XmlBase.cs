@@ -24,6 +24,16 @@ namespace RALTAREL.Xml
 
         protected int m_status;
 
+        // Códigos de estado com os nomes usados pelas classes derivadas (013).
+        public const int OK = Constants.OK;
+        public const int EXCEPTIONINT = Constants.EXCDATABASE, XML_EXCEPTION = Constants.EXCDATABASE;
+        public const int XML_MISSROOT = Constants.NOROOT, ERROR_BAD_REPLY = Constants.NOROOT;
+        /// <summary>
+        /// Raiz vazia: não é erro (ResponseStatus.Empty).
+        /// </summary>
+        public const int NODATA = 2, EMPTY_RESPONSE = 2;
+        public const int XML_FORMAT = -9997, XML_FORMAT_DOC = -9996;
+
 
         public XmlBase()
         {

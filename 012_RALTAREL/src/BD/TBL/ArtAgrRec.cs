@@ -9,6 +9,7 @@ namespace RALTAREL.BD.TBL
     /// </summary>
     public class ArtAgrRec : TableRecord
     {
+        public const string CampoAI_Art = ArtAgr.Column.Name.AI_Art, CampoDtVal = ArtAgr.Column.Name.DtVal, CampoNrSerie = ArtAgr.Column.Name.NrSerie;
         private Int64 m_AI_Agr;
         private Int64 m_AI_Art;
         private String m_NrSerie;

@@ -11,6 +11,7 @@ namespace RALTAREL.BD.TBL
    /// </summary>
    public class ArtRec : TableRecord
    {
+      public const string CampoCodArt = Art.Column.Name.CodArt, CampoDesign = Art.Column.Name.Design;
       /// <summary> Bits de Flags (os de Art.StkFlags) </summary>
       private struct Flag
       {

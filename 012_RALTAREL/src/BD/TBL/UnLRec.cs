@@ -11,6 +11,7 @@ namespace RALTAREL.BD.TBL
     /// </summary>
     public class UnLRec : TableRecord
     {
+        public const string CampoAI_Art = UnL.Column.Name.AI_Art, CampoCodUnL = UnL.Column.Name.CodUnL;
         /// <summary>
         /// The CodUnL setter throws IndexOutOfRangeException above UnL.MAXLEN_UNL instead
         /// of truncating. Copy and SetValues assign the field directly and skip that check.
