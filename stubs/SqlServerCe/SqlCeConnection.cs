@@ -1,0 +1,107 @@
+// Stand-in for System.Data.SqlServerCe.SqlCeConnection / SqlCeTransaction (SQL Server Compact):
+// one SQLite database file (Mono.Data.Sqlite) per .SDF path.
+using System.Data.Common;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace System.Data.SqlServerCe
+{
+    public sealed class SqlCeConnection : DbConnection
+    {
+        string m_connStr = "";
+        internal SqliteConnection Inner;
+
+        public SqlCeConnection() { }
+        public SqlCeConnection(string connectionString) { m_connStr = connectionString ?? ""; }
+
+        public override string ConnectionString { get { return m_connStr; } set { m_connStr = value ?? ""; } }
+        public override string Database { get { return Path.GetFileName(DataSource); } }
+        public override string DataSource { get { return PathOf(m_connStr); } }
+        public override string ServerVersion { get { return "3.5"; } }
+        public override ConnectionState State
+        {
+            get { return Inner != null ? Inner.State : ConnectionState.Closed; }
+        }
+
+        /// <summary>The file named by "Data Source" of a SQL Compact connection string, with '/' separators.</summary>
+        internal static string PathOf(string connStr)
+        {
+            foreach (string part in (connStr ?? "").Split(';'))
+            {
+                int eq = part.IndexOf('=');
+                if (eq < 0) continue;
+                string key = part.Substring(0, eq).Replace(" ", "").ToLowerInvariant();
+                if (key == "datasource" || key == "data source")
+                    return part.Substring(eq + 1).Trim().Trim('"', '\'').Replace('\\', '/');
+            }
+            return "";
+        }
+
+        internal static SqliteConnection OpenFile(string path)
+        {
+            SqliteConnection c = new SqliteConnection("Data Source=" + path + ";Version=3;Pooling=False");
+            c.Open();
+            using (SqliteCommand cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "PRAGMA foreign_keys=ON;";
+                cmd.ExecuteNonQuery();
+            }
+            return c;
+        }
+
+        public override void Open()
+        {
+            if (State == ConnectionState.Open)
+                throw new InvalidOperationException("The connection is already open.");
+            string path = DataSource;
+            if (path.Length == 0 || !File.Exists(path))
+                throw new SqlCeException("The database file cannot be found. Check the path to the database. [ Data Source = " + path + " ]", 25046);
+            try { Inner = OpenFile(path); }
+            catch (SqliteException e) { throw SqlCeException.From(e); }
+        }
+
+        public override void Close()
+        {
+            if (Inner != null) { Inner.Dispose(); Inner = null; }
+        }
+
+        public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
+
+        public new SqlCeTransaction BeginTransaction() { return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.ReadCommitted); }
+        public new SqlCeTransaction BeginTransaction(IsolationLevel isolationLevel) { return (SqlCeTransaction)BeginDbTransaction(isolationLevel); }
+
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
+        {
+            if (Inner == null) throw new InvalidOperationException("The connection is not open.");
+            return new SqlCeTransaction(this, Inner.BeginTransaction());
+        }
+
+        public new SqlCeCommand CreateCommand() { return new SqlCeCommand(null, this); }
+        protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Close();
+            base.Dispose(disposing);
+        }
+    }
+
+    public sealed class SqlCeTransaction : DbTransaction
+    {
+        readonly SqlCeConnection m_conn;
+        internal SqliteTransaction Inner;
+
+        internal SqlCeTransaction(SqlCeConnection conn, SqliteTransaction inner) { m_conn = conn; Inner = inner; }
+
+        protected override DbConnection DbConnection { get { return m_conn; } }
+        public override IsolationLevel IsolationLevel { get { return IsolationLevel.ReadCommitted; } }
+        public override void Commit() { Inner.Commit(); }
+        public override void Rollback() { Inner.Rollback(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Inner != null) { Inner.Dispose(); Inner = null; }
+            base.Dispose(disposing);
+        }
+    }
+}

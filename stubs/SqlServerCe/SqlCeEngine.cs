@@ -1,0 +1,81 @@
+// Stand-in for System.Data.SqlServerCe.SqlCeEngine and RepairOption (SQL Server Compact):
+// the database is a SQLite file at the connection string's "Data Source".
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace System.Data.SqlServerCe
+{
+    public enum RepairOption { DeleteCorruptedRows, RecoverCorruptedRows }
+
+    public sealed class SqlCeEngine : IDisposable
+    {
+        public SqlCeEngine() { }
+        public SqlCeEngine(string connectionString) { LocalConnectionString = connectionString; }
+
+        public string LocalConnectionString { get; set; }
+
+        string FilePath
+        {
+            get
+            {
+                string path = SqlCeConnection.PathOf(LocalConnectionString);
+                if (path.Length == 0) throw new SqlCeException("The database file name is missing.", 25046);
+                return path;
+            }
+        }
+
+        public void CreateDatabase()
+        {
+            string path = FilePath;
+            if (File.Exists(path)) throw new SqlCeException("The database file already exists. [ Data Source = " + path + " ]", 25114);
+            using (SqliteConnection c = SqlCeConnection.OpenFile(path))
+            using (SqliteCommand cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "PRAGMA user_version=1;";
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>True when SQLite's integrity check of the file passes.</summary>
+        public bool Verify()
+        {
+            string path = FilePath;
+            if (!File.Exists(path)) throw new SqlCeException("The database file cannot be found. [ Data Source = " + path + " ]", 25046);
+            try
+            {
+                using (SqliteConnection c = SqlCeConnection.OpenFile(path))
+                using (SqliteCommand cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = "PRAGMA integrity_check;";
+                    return "ok".Equals(Convert.ToString(cmd.ExecuteScalar()), StringComparison.OrdinalIgnoreCase);
+                }
+            }
+            catch (SqliteException) { return false; }
+        }
+
+        public void Repair(string connectionString, RepairOption options) { Compact(connectionString); }
+
+        /// <summary>Rebuilds the file in place (VACUUM); a connection string naming another file gets a copy there.</summary>
+        public void Compact(string connectionString)
+        {
+            string path = FilePath;
+            string dest = SqlCeConnection.PathOf(connectionString);
+            try
+            {
+                using (SqliteConnection c = SqlCeConnection.OpenFile(path))
+                using (SqliteCommand cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = "VACUUM;";
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            catch (SqliteException e) { throw SqlCeException.From(e); }
+            if (dest.Length > 0 && Path.GetFullPath(dest) != Path.GetFullPath(path))
+                File.Copy(path, dest);
+        }
+
+        public void Shrink() { Compact(null); }
+
+        public void Dispose() { }
+    }
+}

@@ -1,0 +1,281 @@
+// Stand-in for System.Data.SqlServerCe.SqlCeResultSet, SqlCeUpdatableRecord, ResultSetView and
+// their options (SQL Server Compact): a scrollable, updatable cursor over SQLite rows, written back
+// by rowid.
+using System.Collections.Generic;
+using System.Text;
+using Mono.Data.Sqlite;
+
+namespace System.Data.SqlServerCe
+{
+    [Flags]
+    public enum ResultSetOptions { None = 0, Updatable = 1, Scrollable = 2, Sensitive = 4, Insensitive = 8 }
+
+    [Flags]
+    public enum DbRangeOptions { None = 0, Default = 0 }
+
+    public enum DbInsertOptions { KeepCurrentPosition = 0, PositionOnInsertedRow = 1 }
+
+    public class SqlCeResultSet : SqlCeDataReader
+    {
+        readonly SqlCeCommand m_cmd;      // a copy of the command, to read the rows again
+        internal string m_table;          // the table rows are written to (null: read only)
+        readonly ResultSetOptions m_opts;
+        object[] m_pending;               // values set on the current row, written by Update
+
+        internal SqlCeResultSet(SqlCeCommand cmd, ResultSetOptions opts)
+        {
+            m_cmd = cmd;
+            m_opts = opts;
+        }
+
+        public bool Updatable { get { return (m_opts & ResultSetOptions.Updatable) != 0 && m_table != null; } }
+        public bool Scrollable { get { return (m_opts & ResultSetOptions.Scrollable) != 0; } }
+        public ResultSetSensitivity Sensitivity { get { return (m_opts & ResultSetOptions.Sensitive) != 0 ? ResultSetSensitivity.Sensitive : ResultSetSensitivity.Insensitive; } }
+
+        public ResultSetView ResultSetView { get { return new ResultSetView(this); } }
+
+        public override bool Read() { m_pending = null; return base.Read(); }
+        public bool ReadFirst() { m_pending = null; m_pos = 0; return m_pos < m_rows.Count; }
+        public bool ReadLast() { m_pending = null; m_pos = m_rows.Count - 1; return m_pos >= 0; }
+        public bool ReadPrevious() { m_pending = null; if (m_pos >= 0) m_pos--; return m_pos >= 0; }
+        public bool ReadAbsolute(int position)
+        {
+            m_pending = null;
+            m_pos = position < 0 ? m_rows.Count + position : position;
+            if (m_pos < -1) m_pos = -1;
+            if (m_pos > m_rows.Count) m_pos = m_rows.Count;
+            return m_pos >= 0 && m_pos < m_rows.Count;
+        }
+        public bool ReadRelative(int position) { return ReadAbsolute(m_pos + position); }
+
+        public SqlCeUpdatableRecord CreateRecord() { return new SqlCeUpdatableRecord(m_names, m_types); }
+
+        public void Insert(SqlCeUpdatableRecord record) { Insert(record, DbInsertOptions.KeepCurrentPosition); }
+
+        public void Insert(SqlCeUpdatableRecord record, DbInsertOptions options)
+        {
+            CheckUpdatable();
+            List<string> cols = new List<string>();
+            List<object> vals = new List<object>();
+            for (int i = 0; i < m_names.Length; i++)
+            {
+                if (!record.m_set[i]) continue;
+                cols.Add("[" + m_names[i] + "]");
+                vals.Add(record.m_values[i]);
+            }
+            string sql = cols.Count == 0
+                ? "INSERT INTO [" + m_table + "] DEFAULT VALUES"
+                : "INSERT INTO [" + m_table + "] (" + string.Join(",", cols.ToArray()) + ") VALUES (" + Marks(cols.Count) + ")";
+            long keep = m_pos >= 0 && m_pos < m_rowids.Count ? m_rowids[m_pos] : -1;
+            long rowid = (long)Write(sql, vals, true);
+            Reload(options == DbInsertOptions.PositionOnInsertedRow ? rowid : keep, 0);
+        }
+
+        public void Update()
+        {
+            CheckUpdatable();
+            object[] row = Current;
+            if (m_pending == null) return;
+            List<string> sets = new List<string>();
+            List<object> vals = new List<object>();
+            for (int i = 0; i < m_names.Length; i++)
+            {
+                if (ReferenceEquals(m_pending[i], Unset)) continue;
+                sets.Add("[" + m_names[i] + "]=?");
+                vals.Add(m_pending[i]);
+            }
+            m_pending = null;
+            if (sets.Count == 0) return;
+            long rowid = m_rowids[m_pos];
+            vals.Add(rowid);
+            Write("UPDATE [" + m_table + "] SET " + string.Join(",", sets.ToArray()) + " WHERE rowid=?", vals, false);
+            Reload(rowid, 0);
+        }
+
+        public void Delete()
+        {
+            CheckUpdatable();
+            object[] row = Current;
+            long rowid = m_rowids[m_pos];
+            int at = m_pos;
+            Write("DELETE FROM [" + m_table + "] WHERE rowid=?", new List<object> { rowid }, false);
+            m_pending = null;
+            Reload(-1, at - 1);
+        }
+
+        public void SetValue(int ordinal, object value)
+        {
+            object[] row = Current;
+            if (m_pending == null)
+            {
+                m_pending = new object[m_names.Length];
+                for (int i = 0; i < m_pending.Length; i++) m_pending[i] = Unset;
+            }
+            m_pending[ordinal] = value ?? DBNull.Value;
+        }
+        public int SetValues(params object[] values)
+        {
+            int n = Math.Min(values.Length, FieldCount);
+            for (int i = 0; i < n; i++) SetValue(i, values[i]);
+            return n;
+        }
+        public void SetString(int ordinal, string value) { SetValue(ordinal, value); }
+        public void SetInt16(int ordinal, short value) { SetValue(ordinal, value); }
+        public void SetInt32(int ordinal, int value) { SetValue(ordinal, value); }
+        public void SetInt64(int ordinal, long value) { SetValue(ordinal, value); }
+        public void SetByte(int ordinal, byte value) { SetValue(ordinal, value); }
+        public void SetBoolean(int ordinal, bool value) { SetValue(ordinal, value); }
+        public void SetDecimal(int ordinal, decimal value) { SetValue(ordinal, value); }
+        public void SetDouble(int ordinal, double value) { SetValue(ordinal, value); }
+        public void SetDateTime(int ordinal, DateTime value) { SetValue(ordinal, value); }
+
+        public override object GetValue(int ordinal)
+        {
+            if (m_pending != null && !ReferenceEquals(m_pending[ordinal], Unset)) return m_pending[ordinal];
+            return base.GetValue(ordinal);
+        }
+
+        internal static readonly object Unset = new object();
+
+        static string Marks(int n)
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < n; i++) sb.Append(i == 0 ? "?" : ",?");
+            return sb.ToString();
+        }
+
+        void CheckUpdatable()
+        {
+            if (!Updatable) throw new InvalidOperationException("The result set is not updatable.");
+        }
+
+        object Write(string sql, List<object> vals, bool lastRowId)
+        {
+            using (SqliteCommand c = m_cmd.NewSqlite(sql))
+            {
+                foreach (object v in vals)
+                    c.Parameters.Add(new SqliteParameter { Value = new SqlCeParameter { Value = v }.SqliteValue });
+                try
+                {
+                    c.ExecuteNonQuery();
+                    if (!lastRowId) return null;
+                    c.CommandText = "SELECT last_insert_rowid()";
+                    c.Parameters.Clear();
+                    return Convert.ToInt64(c.ExecuteScalar());
+                }
+                catch (SqliteException e) { throw SqlCeException.From(e); }
+            }
+        }
+
+        /// <summary>Reads the rows again and stands on the row with the given rowid, or else at position 'at'.</summary>
+        void Reload(long rowid, int at)
+        {
+            m_cmd.Fill(this);
+            m_pos = rowid >= 0 ? m_rowids.IndexOf(rowid) : at;
+            if (rowid >= 0 && m_pos < 0) m_pos = at;
+        }
+    }
+
+    public enum ResultSetSensitivity { Asensitive, Insensitive, Sensitive }
+
+    public class SqlCeUpdatableRecord : IDataRecord
+    {
+        internal readonly string[] m_names;
+        readonly Type[] m_types;
+        internal readonly object[] m_values;
+        internal readonly bool[] m_set;
+
+        internal SqlCeUpdatableRecord(string[] names, Type[] types)
+        {
+            m_names = names;
+            m_types = types;
+            m_values = new object[names.Length];
+            m_set = new bool[names.Length];
+            for (int i = 0; i < m_values.Length; i++) m_values[i] = DBNull.Value;
+        }
+
+        public int FieldCount { get { return m_names.Length; } }
+        public string GetName(int ordinal) { return m_names[ordinal]; }
+        public int GetOrdinal(string name)
+        {
+            for (int i = 0; i < m_names.Length; i++)
+                if (string.Equals(m_names[i], name, StringComparison.OrdinalIgnoreCase)) return i;
+            throw new IndexOutOfRangeException(name);
+        }
+        public Type GetFieldType(int ordinal) { return m_types[ordinal]; }
+
+        public object this[int ordinal] { get { return GetValue(ordinal); } set { SetValue(ordinal, value); } }
+        public object this[string name] { get { return GetValue(GetOrdinal(name)); } set { SetValue(GetOrdinal(name), value); } }
+
+        public void SetValue(int ordinal, object value) { m_values[ordinal] = value ?? DBNull.Value; m_set[ordinal] = true; }
+        public int SetValues(params object[] values)
+        {
+            int n = Math.Min(values.Length, FieldCount);
+            for (int i = 0; i < n; i++) SetValue(i, values[i]);
+            return n;
+        }
+        public void SetString(int ordinal, string value) { SetValue(ordinal, value); }
+        public void SetInt16(int ordinal, short value) { SetValue(ordinal, value); }
+        public void SetInt32(int ordinal, int value) { SetValue(ordinal, value); }
+        public void SetInt64(int ordinal, long value) { SetValue(ordinal, value); }
+        public void SetByte(int ordinal, byte value) { SetValue(ordinal, value); }
+        public void SetBoolean(int ordinal, bool value) { SetValue(ordinal, value); }
+        public void SetDecimal(int ordinal, decimal value) { SetValue(ordinal, value); }
+        public void SetDouble(int ordinal, double value) { SetValue(ordinal, value); }
+        public void SetDateTime(int ordinal, DateTime value) { SetValue(ordinal, value); }
+        public void SetDefault(int ordinal) { m_values[ordinal] = DBNull.Value; m_set[ordinal] = false; }
+
+        public object GetValue(int ordinal) { return m_values[ordinal]; }
+        public int GetValues(object[] values)
+        {
+            int n = Math.Min(values.Length, FieldCount);
+            for (int i = 0; i < n; i++) values[i] = m_values[i];
+            return n;
+        }
+        public bool IsDBNull(int ordinal) { return m_values[ordinal] is DBNull; }
+        public string GetString(int ordinal) { return Convert.ToString(m_values[ordinal]); }
+        public short GetInt16(int ordinal) { return Convert.ToInt16(m_values[ordinal]); }
+        public int GetInt32(int ordinal) { return Convert.ToInt32(m_values[ordinal]); }
+        public long GetInt64(int ordinal) { return Convert.ToInt64(m_values[ordinal]); }
+        public byte GetByte(int ordinal) { return Convert.ToByte(m_values[ordinal]); }
+        public bool GetBoolean(int ordinal) { return Convert.ToBoolean(m_values[ordinal]); }
+        public decimal GetDecimal(int ordinal) { return Convert.ToDecimal(m_values[ordinal]); }
+        public double GetDouble(int ordinal) { return Convert.ToDouble(m_values[ordinal]); }
+        public DateTime GetDateTime(int ordinal) { return Convert.ToDateTime(m_values[ordinal]); }
+        public float GetFloat(int ordinal) { return Convert.ToSingle(m_values[ordinal]); }
+        public char GetChar(int ordinal) { return Convert.ToChar(m_values[ordinal]); }
+        public Guid GetGuid(int ordinal) { object v = m_values[ordinal]; return v is Guid ? (Guid)v : new Guid(Convert.ToString(v)); }
+        public string GetDataTypeName(int ordinal) { return m_types[ordinal].Name; }
+        public IDataReader GetData(int ordinal) { throw new NotSupportedException(); }
+        public long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length)
+        {
+            byte[] b = (byte[])m_values[ordinal];
+            if (buffer == null) return b.Length;
+            int n = (int)Math.Max(0, Math.Min(length, b.Length - dataOffset));
+            Array.Copy(b, dataOffset, buffer, bufferOffset, n);
+            return n;
+        }
+        public long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length)
+        {
+            string s = GetString(ordinal);
+            if (buffer == null) return s.Length;
+            int n = (int)Math.Max(0, Math.Min(length, s.Length - dataOffset));
+            s.CopyTo((int)dataOffset, buffer, bufferOffset, n);
+            return n;
+        }
+    }
+
+    /// <summary>The rows of a result set for data binding (a snapshot; edits are not written back).</summary>
+    public class ResultSetView : DataView
+    {
+        internal ResultSetView(SqlCeResultSet rs) : base(ToTable(rs)) { }
+
+        static DataTable ToTable(SqlCeResultSet rs)
+        {
+            DataTable t = new DataTable();
+            for (int i = 0; i < rs.FieldCount; i++) t.Columns.Add(rs.GetName(i), rs.GetFieldType(i));
+            foreach (object[] row in rs.m_rows) t.Rows.Add(row);
+            return t;
+        }
+    }
+}
