@@ -29,6 +29,7 @@ namespace RALTAREL.BD.TBL
         private long    m_QtdAReg;
         private long    m_TransfDe;
         private long    m_NrLan;
+        private double  m_QtdBReg;
         #endregion
 
         #region PROPERTIES
@@ -83,6 +84,7 @@ namespace RALTAREL.BD.TBL
         }
         public byte MovStock { get { return m_MovStock; } set { OnPropertyChanged("MovStock", ref m_MovStock, ref value); } }
         public double QtdBonus { get { return m_QtdBonus; } set { OnPropertyChanged("QtdBonus", ref m_QtdBonus, ref value); } }
+        public double QtdBReg { get { return m_QtdBReg; } set { OnPropertyChanged("QtdBReg", ref m_QtdBReg, ref value); } }
         public bool Pendente {
             get { return m_Pendente; }
             set { OnPropertyChanged("Pendente", ref m_Pendente, ref value); }
@@ -268,6 +270,7 @@ namespace RALTAREL.BD.TBL
             m_QtdAReg = rec.QtdAReg;
             m_TransfDe = rec.TransfDe;
             m_NrLan = rec.NrLan;
+            m_QtdBReg = rec.QtdBReg;
             
             m_Pendente = rec.Pendente;
             CodUniLogistica = rec.CodUniLogistica;
@@ -327,6 +330,8 @@ namespace RALTAREL.BD.TBL
                         break;
                     case Lan.Column.Number.NrLan: m_NrLan = (value == System.DBNull.Value) ? 0 : long.Parse(value.ToString()); 
                         break;
+                    case Lan.Column.Number.QtdBReg: m_QtdBReg = (value == System.DBNull.Value) ? 0 : double.Parse(value.ToString());
+                        break;
                 }
             }
             return FieldCount;
@@ -373,6 +378,7 @@ namespace RALTAREL.BD.TBL
             rec[15] = m_QtdAReg;
             rec[16] = m_TransfDe;
             rec[17] = m_NrLan;
+            rec[18] = m_QtdBReg;
 
             return rec;
         }
@@ -428,7 +434,8 @@ namespace RALTAREL.BD.TBL
             m_QtdReg == rec.QtdReg &&
             m_QtdAReg == rec.QtdAReg &&
             m_TransfDe == rec.TransfDe &&
-            m_NrLan == rec.NrLan;
+            m_NrLan == rec.NrLan &&
+            m_QtdBReg == rec.QtdBReg;
             
             return b;
         }

@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using RALTAREL.BD;
+using RALTAREL.BD.TBL;
+using RALTAREL.Docum;
+using Xunit;
+
+// 012's tables on DBObj / TableObj / TableRecordSetObj and its documents, over the SqlCe stand-in.
+public class RaltarelTableTests : IDisposable
+{
+    readonly string m_dir = Path.Combine(Path.GetTempPath(), "raltarel012_" + Guid.NewGuid().ToString("N"));
+    readonly DBObj m_db;
+
+    public RaltarelTableTests()
+    {
+        m_db = new DBObj(Path.Combine(m_dir, "Picking.sdf"));
+        Assert.True(m_db.CreateDB(), m_db.GetLastError());
+        m_db.OpenConnection();
+    }
+
+    public void Dispose()
+    {
+        m_db.CloseConnection();
+        m_db.Dispose();
+        try { Directory.Delete(m_dir, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public void TableCreatedWrittenSoughtAndRead()
+    {
+        MExp tbl = new MExp(m_db);
+        Assert.True(tbl.CreateTable(), tbl.GetLastError());
+
+        using (MExpRecSet rs = new MExpRecSet(m_db, MExp.Key.PK))
+        {
+            foreach (short k in new short[] { 3, 1, 2 })
+            {
+                rs.Record = new MExpRec { MExp = k, Design = "Modo " + k };
+                Assert.True(rs.Insert(), rs.GetLastError());
+            }
+        }
+
+        using (MExpRecSet rs = new MExpRecSet(m_db, MExp.Key.PK))
+        {
+            Assert.True(rs.Get((short)2));
+            Assert.Equal("Modo 2", rs.Record.Design);
+            Assert.False(rs.Get((short)9));
+        }
+
+        // A key range on the primary key: Read/Next walk it in key order.
+        using (MExpRecSet rs = new MExpRecSet(m_db, MExp.Key.PK, new object[] { (short)2 }, new object[] { (short)3 }))
+        {
+            Assert.True(rs.Read());
+            Assert.Equal(2, rs.Record.MExp);
+            Assert.True(rs.Next());
+            Assert.Equal(3, rs.Record.MExp);
+            Assert.False(rs.Next());
+        }
+    }
+
+    [Fact]
+    public void DocumentLinesMoveStockAndAreTotalled()
+    {
+        foreach (TableObj t in new TableObj[] { new Art(m_db), new UnL(m_db), new Terceiro(m_db), new TpDoc(m_db), new DocFch(m_db), new Lan(m_db) })
+            Assert.True(t.CreateTable(), t.GetLastError());
+
+        TpDocRec tp = new TpDocRec { TpDoc = Docum.Code("S901"), Design = "Saida" };
+        tp.SetMovStock(true);
+        using (CTipoDoc ct = new CTipoDoc(m_db, "PK_TBL_TpDoc", null, null))
+        {
+            ct.Record = tp;
+            Assert.True(ct.Insert(), ct.GetLastError());
+        }
+        long aiArt;
+        using (CArtigo art = new CArtigo(m_db))
+        {
+            art.Record = new ArtRec { AI_Art = 7, CodArt = "A7", Design = "Artigo 7", Qtd = 10 };
+            Assert.True(art.Insert(), art.GetLastError());
+            aiArt = art.Record.AI_Art;
+        }
+        using (CTerceiro ter = new CTerceiro(m_db))
+        {
+            ter.Record = new TerceiroRec { AI_Terc = 5, Nome = "Cliente" };
+            Assert.True(ter.Insert(), ter.GetLastError());
+        }
+
+        using (CDocumento doc = new CDocumento(tp, m_db))
+        {
+            doc.Record = doc.CreateRecord();
+            doc.Record.AI_Terc = 5;
+            doc.Record.DtDocum = 20240115;
+            Assert.True(doc.Insert(), doc.GetLastError());
+            Assert.Equal(1L, doc.Record.NrDoc);
+
+            CLancamento lan = doc.GetHndCLancamento();
+            foreach (var l in new[] { new { Qtd = 2.0, UniL = 5.0, Iva = (short)23 }, new { Qtd = 1.0, UniL = 4.0, Iva = (short)23 }, new { Qtd = 3.0, UniL = 2.0, Iva = (short)6 } })
+            {
+                lan.Record = lan.CreateRecord();
+                lan.Record.AI_Art = aiArt;
+                lan.Record.Qtd = l.Qtd;
+                lan.Record.UniL = l.UniL;
+                lan.Record.UniB = l.UniL;
+                lan.Record.TxIVA = l.Iva;
+                Assert.True(lan.Insert(), lan.GetLastError());
+            }
+
+            doc.CalcTotal();
+            // One total per VAT rate (6%: 3 x 2; 23%: 2 x 5 + 1 x 4) and the gross total.
+            Assert.Equal(6, doc.Record.TxIva0);
+            Assert.Equal(6.0, doc.Record.IvaIncid0, 3);
+            Assert.Equal(23, doc.Record.TxIva1);
+            Assert.Equal(14.0, doc.Record.IvaIncid1, 3);
+            Assert.Equal(20.0, doc.Record.TotBruto, 3);
+        }
+
+        // An outgoing document takes what it moves from the article's stock: 10 - (2 + 1 + 3).
+        using (CArtigo art = new CArtigo(m_db))
+        {
+            Assert.True(art.Get(aiArt));
+            Assert.Equal(4.0, art.Record.Qtd, 3);
+        }
+
+        // The document is found again by its number, with its three lines.
+        using (CDocumento doc = new CDocumento(tp, 1L, m_db))
+        {
+            Assert.True(doc.Read());
+            int n = 0;
+            using (CLancamento lan = new CLancamento(doc, m_db))
+                for (bool ok = lan.First(); ok; ok = lan.Next()) n++;
+            Assert.Equal(3, n);
+        }
+    }
+}
