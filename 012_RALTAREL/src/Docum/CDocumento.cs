@@ -90,6 +90,11 @@ namespace RALTAREL.Docum
         public TpDocRec TipoDoc { get { return m_TipoDoc; } }
 
         /// <summary>
+        /// Cabeçalho do documento corrente (o Record).
+        /// </summary>
+        public DocFchRec RecFchCabDoc { get { return m_record; } }
+
+        /// <summary>
         /// Propriedade: Recordset com a Lista de documentos de um determinado tercceiro em igual 
         /// situacao de liquidacao dessesse terceiro, ou o talao do pagamento de um cliente POS.
         /// </summary>
