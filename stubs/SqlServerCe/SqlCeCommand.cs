@@ -149,6 +149,7 @@ namespace System.Data.SqlServerCe
         {
             string sql;
             bool withRowId;
+            Type[] hints = null;
             List<object> range = new List<object>();
             string table = null;
             if (CommandType == CommandType.TableDirect)
@@ -173,6 +174,7 @@ namespace System.Data.SqlServerCe
             else
             {
                 sql = SqlCeSql.Translate(m_text);
+                hints = SqlCeSql.Hints(this, sql);
                 table = SqlCeSql.SingleTable(ref sql);
                 withRowId = table != null;
             }
@@ -182,7 +184,7 @@ namespace System.Data.SqlServerCe
                 {
                     foreach (object v in range) c.Parameters.Add(new SqliteParameter { Value = v });
                     using (SqliteDataReader dr = c.ExecuteReader())
-                        r.Load(dr, withRowId);
+                        r.Load(dr, withRowId, hints);
                 }
             }
             catch (SqliteException e) { throw SqlCeException.From(e); }

@@ -22,8 +22,11 @@ namespace System.Data.SqlServerCe
 
         internal SqlCeDataReader() { }
 
-        /// <summary>Reads every row; when withRowId, column 0 is the SQLite rowid and is kept apart.</summary>
-        internal void Load(SqliteDataReader r, bool withRowId)
+        /// <summary>
+        /// Reads every row; when withRowId, column 0 is the SQLite rowid and is kept apart. A hint gives
+        /// the type SQL Compact would return for that column.
+        /// </summary>
+        internal void Load(SqliteDataReader r, bool withRowId, Type[] hints)
         {
             int skip = withRowId ? 1 : 0;
             int n = r.FieldCount - skip;
@@ -32,7 +35,7 @@ namespace System.Data.SqlServerCe
             for (int i = 0; i < n; i++)
             {
                 m_names[i] = r.GetName(i + skip);
-                m_types[i] = r.GetFieldType(i + skip);
+                m_types[i] = hints != null && i < hints.Length && hints[i] != null ? hints[i] : r.GetFieldType(i + skip);
             }
             m_rows.Clear();
             m_rowids.Clear();
@@ -45,6 +48,7 @@ namespace System.Data.SqlServerCe
                     try { v = r.GetValue(i + skip); }
                     catch (FormatException) { v = r.GetString(i + skip); }
                     catch (InvalidCastException) { v = r.GetString(i + skip); }
+                    if (hints != null && i < hints.Length && hints[i] != null && !(v is DBNull)) v = Convert.ChangeType(v, hints[i]);
                     row[i] = v;
                     if (v != null && !(v is DBNull) && m_types[i] == typeof(object)) m_types[i] = v.GetType();
                 }
@@ -89,7 +93,7 @@ namespace System.Data.SqlServerCe
         {
             bool an = a == null || a is DBNull, bn = b == null || b is DBNull;
             if (an || bn) return an && bn;
-            if (a is string || b is string) return string.Equals(Convert.ToString(a), Convert.ToString(b), StringComparison.Ordinal);
+            if (a is string || b is string) return string.Equals(Convert.ToString(a), Convert.ToString(b), StringComparison.OrdinalIgnoreCase);
             if (a is DateTime || b is DateTime) return Convert.ToDateTime(a) == Convert.ToDateTime(b);
             try { return Convert.ToDecimal(a) == Convert.ToDecimal(b); }
             catch (Exception) { return a.Equals(b); }

@@ -53,13 +53,10 @@ namespace System.Data.SqlServerCe
             catch (SqliteException) { return false; }
         }
 
-        public void Repair(string connectionString, RepairOption options) { Compact(connectionString); }
-
-        /// <summary>Rebuilds the file in place (VACUUM); a connection string naming another file gets a copy there.</summary>
-        public void Compact(string connectionString)
+        /// <summary>Rebuilds the file in place (SQLite's VACUUM).</summary>
+        public void Repair(string connectionString, RepairOption options)
         {
             string path = FilePath;
-            string dest = SqlCeConnection.PathOf(connectionString);
             try
             {
                 using (SqliteConnection c = SqlCeConnection.OpenFile(path))
@@ -70,11 +67,7 @@ namespace System.Data.SqlServerCe
                 }
             }
             catch (SqliteException e) { throw SqlCeException.From(e); }
-            if (dest.Length > 0 && Path.GetFullPath(dest) != Path.GetFullPath(path))
-                File.Copy(path, dest);
         }
-
-        public void Shrink() { Compact(null); }
 
         public void Dispose() { }
     }

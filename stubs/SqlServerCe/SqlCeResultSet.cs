@@ -29,8 +29,6 @@ namespace System.Data.SqlServerCe
         }
 
         public bool Updatable { get { return (m_opts & ResultSetOptions.Updatable) != 0 && m_table != null; } }
-        public bool Scrollable { get { return (m_opts & ResultSetOptions.Scrollable) != 0; } }
-        public ResultSetSensitivity Sensitivity { get { return (m_opts & ResultSetOptions.Sensitive) != 0 ? ResultSetSensitivity.Sensitive : ResultSetSensitivity.Insensitive; } }
 
         public ResultSetView ResultSetView { get { return new ResultSetView(this); } }
 
@@ -38,19 +36,8 @@ namespace System.Data.SqlServerCe
         public bool ReadFirst() { m_pending = null; m_pos = 0; return m_pos < m_rows.Count; }
         public bool ReadLast() { m_pending = null; m_pos = m_rows.Count - 1; return m_pos >= 0; }
         public bool ReadPrevious() { m_pending = null; if (m_pos >= 0) m_pos--; return m_pos >= 0; }
-        public bool ReadAbsolute(int position)
-        {
-            m_pending = null;
-            m_pos = position < 0 ? m_rows.Count + position : position;
-            if (m_pos < -1) m_pos = -1;
-            if (m_pos > m_rows.Count) m_pos = m_rows.Count;
-            return m_pos >= 0 && m_pos < m_rows.Count;
-        }
-        public bool ReadRelative(int position) { return ReadAbsolute(m_pos + position); }
 
         public SqlCeUpdatableRecord CreateRecord() { return new SqlCeUpdatableRecord(m_names, m_types); }
-
-        public void Insert(SqlCeUpdatableRecord record) { Insert(record, DbInsertOptions.KeepCurrentPosition); }
 
         public void Insert(SqlCeUpdatableRecord record, DbInsertOptions options)
         {
@@ -66,9 +53,10 @@ namespace System.Data.SqlServerCe
             string sql = cols.Count == 0
                 ? "INSERT INTO [" + m_table + "] DEFAULT VALUES"
                 : "INSERT INTO [" + m_table + "] (" + string.Join(",", cols.ToArray()) + ") VALUES (" + Marks(cols.Count) + ")";
-            long keep = m_pos >= 0 && m_pos < m_rowids.Count ? m_rowids[m_pos] : -1;
             long rowid = (long)Write(sql, vals, true);
-            Reload(options == DbInsertOptions.PositionOnInsertedRow ? rowid : keep, 0);
+            m_rows.Add(Row(rowid));
+            m_rowids.Add(rowid);
+            if (options == DbInsertOptions.PositionOnInsertedRow) m_pos = m_rows.Count - 1;
         }
 
         public void Update()
@@ -89,18 +77,18 @@ namespace System.Data.SqlServerCe
             long rowid = m_rowids[m_pos];
             vals.Add(rowid);
             Write("UPDATE [" + m_table + "] SET " + string.Join(",", sets.ToArray()) + " WHERE rowid=?", vals, false);
-            Reload(rowid, 0);
+            m_rows[m_pos] = Row(rowid);
         }
 
         public void Delete()
         {
             CheckUpdatable();
             object[] row = Current;
-            long rowid = m_rowids[m_pos];
-            int at = m_pos;
-            Write("DELETE FROM [" + m_table + "] WHERE rowid=?", new List<object> { rowid }, false);
+            Write("DELETE FROM [" + m_table + "] WHERE rowid=?", new List<object> { m_rowids[m_pos] }, false);
             m_pending = null;
-            Reload(-1, at - 1);
+            m_rows.RemoveAt(m_pos);
+            m_rowids.RemoveAt(m_pos);
+            m_pos--;
         }
 
         public void SetValue(int ordinal, object value)
@@ -119,15 +107,6 @@ namespace System.Data.SqlServerCe
             for (int i = 0; i < n; i++) SetValue(i, values[i]);
             return n;
         }
-        public void SetString(int ordinal, string value) { SetValue(ordinal, value); }
-        public void SetInt16(int ordinal, short value) { SetValue(ordinal, value); }
-        public void SetInt32(int ordinal, int value) { SetValue(ordinal, value); }
-        public void SetInt64(int ordinal, long value) { SetValue(ordinal, value); }
-        public void SetByte(int ordinal, byte value) { SetValue(ordinal, value); }
-        public void SetBoolean(int ordinal, bool value) { SetValue(ordinal, value); }
-        public void SetDecimal(int ordinal, decimal value) { SetValue(ordinal, value); }
-        public void SetDouble(int ordinal, double value) { SetValue(ordinal, value); }
-        public void SetDateTime(int ordinal, DateTime value) { SetValue(ordinal, value); }
 
         public override object GetValue(int ordinal)
         {
@@ -167,16 +146,22 @@ namespace System.Data.SqlServerCe
             }
         }
 
-        /// <summary>Reads the rows again and stands on the row with the given rowid, or else at position 'at'.</summary>
-        void Reload(long rowid, int at)
+        /// <summary>The row with this rowid as it now stands in the table, in this result set's columns.</summary>
+        object[] Row(long rowid)
         {
-            m_cmd.Fill(this);
-            m_pos = rowid >= 0 ? m_rowids.IndexOf(rowid) : at;
-            if (rowid >= 0 && m_pos < 0) m_pos = at;
+            SqlCeDataReader one = new SqlCeDataReader();
+            using (SqliteCommand c = m_cmd.NewSqlite("SELECT rowid, [" + string.Join("],[", m_names) + "] FROM [" + m_table + "] WHERE rowid=?"))
+            {
+                c.Parameters.Add(new SqliteParameter { Value = rowid });
+                try
+                {
+                    using (SqliteDataReader r = c.ExecuteReader()) one.Load(r, true, null);
+                }
+                catch (SqliteException e) { throw SqlCeException.From(e); }
+            }
+            return one.m_rows.Count > 0 ? one.m_rows[0] : new object[m_names.Length];
         }
     }
-
-    public enum ResultSetSensitivity { Asensitive, Insensitive, Sensitive }
 
     public class SqlCeUpdatableRecord : IDataRecord
     {
@@ -214,16 +199,6 @@ namespace System.Data.SqlServerCe
             for (int i = 0; i < n; i++) SetValue(i, values[i]);
             return n;
         }
-        public void SetString(int ordinal, string value) { SetValue(ordinal, value); }
-        public void SetInt16(int ordinal, short value) { SetValue(ordinal, value); }
-        public void SetInt32(int ordinal, int value) { SetValue(ordinal, value); }
-        public void SetInt64(int ordinal, long value) { SetValue(ordinal, value); }
-        public void SetByte(int ordinal, byte value) { SetValue(ordinal, value); }
-        public void SetBoolean(int ordinal, bool value) { SetValue(ordinal, value); }
-        public void SetDecimal(int ordinal, decimal value) { SetValue(ordinal, value); }
-        public void SetDouble(int ordinal, double value) { SetValue(ordinal, value); }
-        public void SetDateTime(int ordinal, DateTime value) { SetValue(ordinal, value); }
-        public void SetDefault(int ordinal) { m_values[ordinal] = DBNull.Value; m_set[ordinal] = false; }
 
         public object GetValue(int ordinal) { return m_values[ordinal]; }
         public int GetValues(object[] values)

@@ -1,6 +1,7 @@
 // Part of the System.Data.SqlServerCe stand-in (SQL Server Compact over SQLite): turns the SQL Compact
 // forms the programs write into SQLite's (TOP (n), IDENTITY, INFORMATION_SCHEMA views, ALTER COLUMN,
-// ADD/DROP CONSTRAINT, DROP INDEX t.i, @@IDENTITY); text columns compare without case, as in SQL Compact.
+// ADD/DROP CONSTRAINT, DROP INDEX t.i, @@IDENTITY); text columns compare without case, as in SQL Compact,
+// and index names, which SQL Compact keeps per table, are stored in SQLite as "table$index".
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -15,7 +16,8 @@ namespace System.Data.SqlServerCe
         static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))\s*", I);
         static readonly Regex Schema = new Regex(@"\bINFORMATION_SCHEMA\.(TABLES|COLUMNS|INDEXES|KEY_COLUMN_USAGE)\b", I);
         static readonly Regex Text = new Regex(@"\b(N?VARCHAR\s*\(\s*\d+\s*\)|NCHAR\s*\(\s*\d+\s*\)|NTEXT)(?!\s+COLLATE)", I);
-        static readonly Regex DropIndex = new Regex(@"^\s*DROP\s+INDEX\s+" + Name + @"\s*\.\s*" + Name, I);
+        static readonly Regex DropIndex = new Regex(@"^\s*DROP\s+INDEX\s+(?:" + Name + @"\s*\.\s*)?" + Name + @"\s*;?\s*$", I);
+        static readonly Regex CreateIndex = new Regex(@"^\s*CREATE\s+(UNIQUE\s+)?INDEX\s+" + Name + @"\s+ON\s+" + Name + @"\s*(\(.*)$", I);
         static readonly Regex CreateTable = new Regex(@"^\s*CREATE\s+TABLE\s+" + Name + @"\s*\((.*)\)\s*;?\s*$", I);
         static readonly Regex Identity = new Regex(@"\bIDENTITY\s*(?:\(\s*(\d+)\s*,\s*(\d+)\s*\))?", I);
         static readonly Regex AlterColumn = new Regex(@"^\s*ALTER\s+TABLE\s+" + Name + @"\s+ALTER\s+COLUMN\s+" + Name + @"\s+(.*?)\s*;?\s*$", I);
@@ -34,12 +36,12 @@ namespace System.Data.SqlServerCe
                 " CASE WHEN c.type LIKE '%(%' AND c.type NOT LIKE '%CHAR%' THEN CAST(substr(c.type,instr(c.type,'(')+1) AS INTEGER) END AS NUMERIC_PRECISION," +
                 " CASE WHEN c.type LIKE '%(%,%' THEN CAST(substr(c.type,instr(c.type,',')+1) AS INTEGER) END AS NUMERIC_SCALE" +
                 " FROM sqlite_master m, pragma_table_info(m.name) c WHERE m.type='table' AND m.name NOT LIKE 'sqlite%')" },
-            { "INDEXES", "(SELECT m.tbl_name COLLATE NOCASE AS TABLE_NAME, m.name COLLATE NOCASE AS INDEX_NAME, i.name COLLATE NOCASE AS COLUMN_NAME," +
-                " i.seqno+1 AS ORDINAL_POSITION, l.\"unique\" AS [UNIQUE], CASE WHEN m.name LIKE 'PK%' THEN 1 ELSE 0 END AS PRIMARY_KEY" +
+            { "INDEXES", "(SELECT m.tbl_name COLLATE NOCASE AS TABLE_NAME, substr(m.name,instr(m.name,'$')+1) COLLATE NOCASE AS INDEX_NAME, i.name COLLATE NOCASE AS COLUMN_NAME," +
+                " i.seqno+1 AS ORDINAL_POSITION, l.\"unique\" AS [UNIQUE], CASE WHEN substr(m.name,instr(m.name,'$')+1) LIKE 'PK%' THEN 1 ELSE 0 END AS PRIMARY_KEY" +
                 " FROM sqlite_master m, pragma_index_info(m.name) i, pragma_index_list(m.tbl_name) l WHERE m.type='index' AND l.name=m.name)" },
             { "KEY_COLUMN_USAGE", "(SELECT m.name COLLATE NOCASE AS TABLE_NAME, c.name COLLATE NOCASE AS COLUMN_NAME, 'PK_'||m.name AS CONSTRAINT_NAME" +
                 " FROM sqlite_master m, pragma_table_info(m.name) c WHERE m.type='table' AND c.pk>0" +
-                " UNION ALL SELECT m.tbl_name, i.name, m.name FROM sqlite_master m, pragma_index_list(m.tbl_name) l, pragma_index_info(m.name) i" +
+                " UNION ALL SELECT m.tbl_name, i.name, substr(m.name,instr(m.name,'$')+1) FROM sqlite_master m, pragma_index_list(m.tbl_name) l, pragma_index_info(m.name) i" +
                 " WHERE m.type='index' AND l.name=m.name AND l.\"unique\"" +
                 " UNION ALL SELECT m.name, f.\"from\", 'FK_'||f.\"table\" FROM sqlite_master m, pragma_foreign_key_list(m.name) f WHERE m.type='table')" },
         };
@@ -57,29 +59,48 @@ namespace System.Data.SqlServerCe
             }
             sql = Schema.Replace(sql, m => Views[m.Groups[1].Value]);
             sql = Regex.Replace(sql, @"@@IDENTITY", "last_insert_rowid()", I);
-            Match d = DropIndex.Match(sql);
-            if (d.Success) return "DROP INDEX [" + d.Groups[2].Value + "]";
+            Match x = CreateIndex.Match(sql);
+            if (x.Success)
+                return "CREATE " + x.Groups[1].Value + "INDEX [" + x.Groups[3].Value + "$" + x.Groups[2].Value + "] ON [" + x.Groups[3].Value + "] " + x.Groups[4].Value;
             Match c = CreateTable.Match(sql);
-            if (c.Success) return "CREATE TABLE [" + c.Groups[1].Value + "] (" + TableBody(c.Groups[2].Value) + ")";
+            if (c.Success)
+            {
+                List<string> after = new List<string>();
+                string create = "CREATE TABLE [" + c.Groups[1].Value + "] (" + TableBody(c.Groups[1].Value, c.Groups[2].Value, after) + ")";
+                after.Insert(0, create);
+                return string.Join(";\n", after.ToArray());
+            }
             if (Regex.IsMatch(sql, @"^\s*(ALTER\s+TABLE|CREATE\s+TABLE)", I)) sql = Text.Replace(sql, "$1 COLLATE NOCASE");
             return sql;
         }
 
-        /// <summary>Column definitions of CREATE TABLE: an IDENTITY column becomes SQLite's INTEGER PRIMARY KEY AUTOINCREMENT.</summary>
-        static string TableBody(string body)
+        /// <summary>
+        /// Column definitions of CREATE TABLE. An IDENTITY column that is the primary key (or the only key)
+        /// becomes SQLite's INTEGER PRIMARY KEY AUTOINCREMENT; one inside a wider key takes the rowid by trigger.
+        /// </summary>
+        static string TableBody(string table, string body, List<string> after)
         {
             List<string> parts = SplitTop(body);
-            string identity = null;
-            for (int i = 0; i < parts.Count; i++)
+            int at = parts.FindIndex(p => Identity.IsMatch(p));
+            if (at >= 0)
             {
-                string p = parts[i];
-                if (!Identity.IsMatch(p)) continue;
-                Match n = Regex.Match(p, @"^\s*" + Name, I);
-                identity = n.Groups[1].Value;
-                parts[i] = "[" + identity + "] INTEGER PRIMARY KEY AUTOINCREMENT";
+                string col = Regex.Match(parts[at], @"^\s*" + Name, I).Groups[1].Value;
+                Regex pkOfCol = new Regex(@"^\s*(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s*\(\s*\[?" + col + @"\]?\s*\)\s*$", I);
+                bool otherKey = false;
+                for (int i = 0; i < parts.Count; i++)
+                    if (i != at && Regex.IsMatch(parts[i], @"\bPRIMARY\s+KEY\b", I) && !pkOfCol.IsMatch(parts[i])) otherKey = true;
+                if (!otherKey)
+                {
+                    parts[at] = "[" + col + "] INTEGER PRIMARY KEY AUTOINCREMENT";
+                    parts.RemoveAll(p => pkOfCol.IsMatch(p));
+                }
+                else
+                {
+                    parts[at] = Regex.Replace(Identity.Replace(parts[at], ""), @"\bNOT\s+NULL\b", "", I);
+                    after.Add("CREATE TRIGGER [" + table + "$" + col + "] AFTER INSERT ON [" + table + "] WHEN NEW.[" + col + "] IS NULL BEGIN UPDATE [" + table
+                        + "] SET [" + col + "]=NEW.rowid WHERE rowid=NEW.rowid; END");
+                }
             }
-            if (identity != null)
-                parts.RemoveAll(p => Regex.IsMatch(p, @"^\s*(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s*\(\s*\[?" + identity + @"\]?\s*\)\s*$", I));
             return Text.Replace(string.Join(",", parts.ToArray()), "$1 COLLATE NOCASE");
         }
 
@@ -116,11 +137,69 @@ namespace System.Data.SqlServerCe
             return m.Groups[2].Value;
         }
 
+        /// <summary>
+        /// The types SQL Compact gives the aggregate columns of a SELECT (COUNT int; SUM, MIN, MAX, ROUND, ABS
+        /// the type of their column), which SQLite returns as plain integers and doubles; null where SQLite's is kept.
+        /// </summary>
+        internal static Type[] Hints(SqlCeCommand cmd, string sql)
+        {
+            Match m = Regex.Match(sql, @"^\s*SELECT\s+(?:DISTINCT\s+)?(.*?)\s+FROM\s+(.*)$", I);
+            if (!m.Success) return null;
+            List<string> items = SplitTop(m.Groups[1].Value);
+            Dictionary<string, Type> cols = null;
+            Type[] hints = new Type[items.Count];
+            bool any = false;
+            for (int i = 0; i < items.Count; i++)
+            {
+                string e = Regex.Replace(items[i].Trim(), @"^(.*\))\s+(AS\s+)?\[?\w+\]?$", "$1", I);
+                if (!Regex.IsMatch(e, @"^(COUNT|SUM|MIN|MAX|AVG|ROUND|ABS)\s*\(", I)) continue;
+                if (cols == null)
+                {
+                    cols = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+                    foreach (Match t in Regex.Matches(m.Groups[2].Value, @"\b(?:FROM|JOIN)\s+\[?(\w+)\]?|^\[?(\w+)\]?", I))
+                        foreach (object[] r in cmd.Rows("SELECT name, type FROM pragma_table_info(?)", t.Groups[1].Success ? t.Groups[1].Value : t.Groups[2].Value))
+                            if (!cols.ContainsKey((string)r[0])) cols[(string)r[0]] = TypeOf((string)r[1]);
+                }
+                hints[i] = ExprType(e, cols);
+                any |= hints[i] != null;
+            }
+            return any ? hints : null;
+        }
+
+        static Type ExprType(string e, Dictionary<string, Type> cols)
+        {
+            e = e.Trim();
+            Match f = Regex.Match(e, @"^(\w+)\s*\((.*)\)$", I);
+            if (f.Success)
+            {
+                string fn = f.Groups[1].Value.ToUpperInvariant();
+                if (fn == "COUNT") return typeof(int);
+                Type t = ExprType(SplitTop(f.Groups[2].Value)[0], cols);
+                if (fn == "SUM" && (t == typeof(short) || t == typeof(byte))) return typeof(int);
+                return fn == "SUM" || fn == "MIN" || fn == "MAX" || fn == "AVG" || fn == "ROUND" || fn == "ABS" ? t : null;
+            }
+            Match c = Regex.Match(e, @"^(?:\w+\.)?\[?(\w+)\]?$");
+            Type ct;
+            return c.Success && cols.TryGetValue(c.Groups[1].Value, out ct) ? ct : null;
+        }
+
+        static Type TypeOf(string decl)
+        {
+            string d = (decl ?? "").ToUpperInvariant();
+            if (d.StartsWith("BIGINT") || d.StartsWith("INTEGER")) return typeof(long);
+            if (d.StartsWith("INT")) return typeof(int);
+            if (d.StartsWith("SMALLINT")) return typeof(short);
+            if (d.StartsWith("TINYINT")) return typeof(byte);
+            if (d.StartsWith("DECIMAL") || d.StartsWith("NUMERIC") || d.StartsWith("MONEY")) return typeof(decimal);
+            if (d.StartsWith("FLOAT") || d.StartsWith("REAL")) return typeof(double);
+            return null;
+        }
+
         /// <summary>Columns of an index, in order; a name no SQLite index has stands for the table's primary key.</summary>
         internal static string[] IndexColumns(SqlCeCommand cmd, string table, string index)
         {
             List<string> cols = new List<string>();
-            foreach (object[] r in cmd.Rows("SELECT name FROM pragma_index_info(?) ORDER BY seqno", index)) cols.Add((string)r[0]);
+            foreach (object[] r in cmd.Rows("SELECT name FROM pragma_index_info(?) ORDER BY seqno", table + "$" + index)) cols.Add((string)r[0]);
             if (cols.Count == 0)
                 foreach (object[] r in cmd.Rows("SELECT name FROM pragma_table_info(?) WHERE pk>0 ORDER BY pk", table)) cols.Add((string)r[0]);
             if (cols.Count == 0)
@@ -133,15 +212,23 @@ namespace System.Data.SqlServerCe
         {
             result = -1;
             Match m;
+            if ((m = DropIndex.Match(sql)).Success)
+            {
+                object name = m.Groups[1].Success ? m.Groups[1].Value + "$" + m.Groups[2].Value
+                    : cmd.Scalar("SELECT name FROM sqlite_master WHERE type='index' AND substr(name,instr(name,'$')+1)=? COLLATE NOCASE", m.Groups[2].Value);
+                if (name == null) throw new SqlCeException("The specified index does not exist. [ " + m.Groups[2].Value + " ]", 25051);
+                cmd.Run("DROP INDEX [" + name + "]");
+                return true;
+            }
             if ((m = AddPk.Match(sql)).Success)
             {
-                cmd.Run("CREATE UNIQUE INDEX [" + m.Groups[2].Value + "] ON [" + m.Groups[1].Value + "] (" + m.Groups[3].Value + ")");
+                cmd.Run("CREATE UNIQUE INDEX [" + m.Groups[1].Value + "$" + m.Groups[2].Value + "] ON [" + m.Groups[1].Value + "] (" + m.Groups[3].Value + ")");
                 return true;
             }
             if ((m = AddFk.Match(sql)).Success)
             {
                 string table = m.Groups[1].Value, name = m.Groups[2].Value, parent = m.Groups[4].Value;
-                string pcols = m.Groups[5].Success ? m.Groups[6].Value : string.Join(",", IndexColumns(cmd, parent, "PK_" + parent));
+                string pcols = m.Groups[5].Success ? m.Groups[6].Value : ParentKey(cmd, parent);
                 string def = TableSql(cmd, table);
                 if (Regex.IsMatch(def, @"CONSTRAINT\s+\[?" + name + @"\]?\s", I))
                     throw new SqlCeException("The constraint already exists. [ " + name + " ]", 25501);
@@ -152,9 +239,9 @@ namespace System.Data.SqlServerCe
             if ((m = DropConstraint.Match(sql)).Success)
             {
                 string table = m.Groups[1].Value, name = m.Groups[2].Value;
-                if (Convert.ToInt64(cmd.Scalar("SELECT count(*) FROM sqlite_master WHERE type='index' AND name=?", name)) > 0)
+                if (Convert.ToInt64(cmd.Scalar("SELECT count(*) FROM sqlite_master WHERE type='index' AND name=?", table + "$" + name)) > 0)
                 {
-                    cmd.Run("DROP INDEX [" + name + "]");
+                    cmd.Run("DROP INDEX [" + table + "$" + name + "]");
                     return true;
                 }
                 string def = TableSql(cmd, table);
@@ -184,6 +271,19 @@ namespace System.Data.SqlServerCe
                 return true;
             }
             return false;
+        }
+
+        /// <summary>The key a foreign key without columns refers to: the parent's primary key, or else its PK_ (or first) unique index.</summary>
+        static string ParentKey(SqlCeCommand cmd, string parent)
+        {
+            List<string> cols = new List<string>();
+            foreach (object[] r in cmd.Rows("SELECT name FROM pragma_table_info(?) WHERE pk>0 ORDER BY pk", parent)) cols.Add((string)r[0]);
+            if (cols.Count == 0)
+                foreach (object[] r in cmd.Rows("SELECT i.name FROM pragma_index_list(?) l, pragma_index_info(l.name) i WHERE l.\"unique\"" +
+                    " AND l.name=(SELECT name FROM pragma_index_list(?) WHERE \"unique\" ORDER BY substr(name,instr(name,'$')+1) NOT LIKE 'PK%', seq LIMIT 1) ORDER BY i.seqno", parent, parent))
+                    cols.Add((string)r[0]);
+            if (cols.Count == 0) throw new SqlCeException("The referenced table has no primary key. [ " + parent + " ]", 25501);
+            return "[" + string.Join("],[", cols.ToArray()) + "]";
         }
 
         static string TableSql(SqlCeCommand cmd, string table)
