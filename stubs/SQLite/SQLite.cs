@@ -54,7 +54,10 @@ namespace System.Data.SQLite
         public SQLiteParameter() { }
         public SQLiteParameter(string name, object value) { ParameterName = name; Value = value; }
 
-        public override DbType DbType { get; set; } = DbType.String;
+        DbType m_type = DbType.String;
+        internal bool TypeSet;    // a DbType given by the caller; otherwise the value's own type is bound
+
+        public override DbType DbType { get { return m_type; } set { m_type = value; TypeSet = true; } }
         public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
         public override bool IsNullable { get; set; }
         public override string ParameterName { get; set; }
@@ -63,7 +66,7 @@ namespace System.Data.SQLite
         public override bool SourceColumnNullMapping { get; set; }
         public override DataRowVersion SourceVersion { get; set; } = DataRowVersion.Current;
         public override object Value { get; set; }
-        public override void ResetDbType() { DbType = DbType.String; }
+        public override void ResetDbType() { m_type = DbType.String; TypeSet = false; }
     }
 
     public sealed class SQLiteCommand : DbCommand
@@ -92,7 +95,12 @@ namespace System.Data.SQLite
             c.CommandTimeout = CommandTimeout;
             if (m_trans != null && m_trans.Inner.Connection != null) c.Transaction = m_trans.Inner;
             foreach (DbParameter p in m_params)
-                c.Parameters.Add(new SqliteParameter(p.ParameterName, p.DbType) { Value = p.Value ?? DBNull.Value });
+            {
+                SQLiteParameter lp = p as SQLiteParameter;
+                SqliteParameter sp = lp != null && !lp.TypeSet ? new SqliteParameter(p.ParameterName) : new SqliteParameter(p.ParameterName, p.DbType);
+                sp.Value = p.Value ?? DBNull.Value;
+                c.Parameters.Add(sp);
+            }
             return c;
         }
 

@@ -91,15 +91,17 @@ namespace System.Data.SqlServerCe
             m_pos--;
         }
 
+        /// <summary>Sets a column of the current row for Update; null (not DBNull) leaves the column as stored.</summary>
         public void SetValue(int ordinal, object value)
         {
             object[] row = Current;
+            if (value == null) return;
             if (m_pending == null)
             {
                 m_pending = new object[m_names.Length];
                 for (int i = 0; i < m_pending.Length; i++) m_pending[i] = Unset;
             }
-            m_pending[ordinal] = value ?? DBNull.Value;
+            m_pending[ordinal] = value;
         }
         public int SetValues(params object[] values)
         {
@@ -192,7 +194,8 @@ namespace System.Data.SqlServerCe
         public object this[int ordinal] { get { return GetValue(ordinal); } set { SetValue(ordinal, value); } }
         public object this[string name] { get { return GetValue(GetOrdinal(name)); } set { SetValue(GetOrdinal(name), value); } }
 
-        public void SetValue(int ordinal, object value) { m_values[ordinal] = value ?? DBNull.Value; m_set[ordinal] = true; }
+        /// <summary>null (not DBNull) leaves the column to the table's default or identity.</summary>
+        public void SetValue(int ordinal, object value) { m_values[ordinal] = value ?? DBNull.Value; m_set[ordinal] = value != null; }
         public int SetValues(params object[] values)
         {
             int n = Math.Min(values.Length, FieldCount);

@@ -14,7 +14,7 @@ namespace System.Data.SqlServerCe
         const string Name = @"\[?(\w+)\]?";
 
         static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))\s*", I);
-        static readonly Regex Schema = new Regex(@"\bINFORMATION_SCHEMA\.(TABLES|COLUMNS|INDEXES|KEY_COLUMN_USAGE)\b", I);
+        static readonly Regex Schema = new Regex(@"\bINFORMATION_SCHEMA\.(TABLES|COLUMNS|INDEXES)\b", I);
         static readonly Regex Text = new Regex(@"\b(N?VARCHAR\s*\(\s*\d+\s*\)|NCHAR\s*\(\s*\d+\s*\)|NTEXT)(?!\s+COLLATE)", I);
         static readonly Regex DropIndex = new Regex(@"^\s*DROP\s+INDEX\s+(?:" + Name + @"\s*\.\s*)?" + Name + @"\s*;?\s*$", I);
         static readonly Regex CreateIndex = new Regex(@"^\s*CREATE\s+(UNIQUE\s+)?INDEX\s+" + Name + @"\s+ON\s+" + Name + @"\s*(\(.*)$", I);
@@ -38,12 +38,7 @@ namespace System.Data.SqlServerCe
                 " FROM sqlite_master m, pragma_table_info(m.name) c WHERE m.type='table' AND m.name NOT LIKE 'sqlite%')" },
             { "INDEXES", "(SELECT m.tbl_name COLLATE NOCASE AS TABLE_NAME, substr(m.name,instr(m.name,'$')+1) COLLATE NOCASE AS INDEX_NAME, i.name COLLATE NOCASE AS COLUMN_NAME," +
                 " i.seqno+1 AS ORDINAL_POSITION, l.\"unique\" AS [UNIQUE], CASE WHEN substr(m.name,instr(m.name,'$')+1) LIKE 'PK%' THEN 1 ELSE 0 END AS PRIMARY_KEY" +
-                " FROM sqlite_master m, pragma_index_info(m.name) i, pragma_index_list(m.tbl_name) l WHERE m.type='index' AND l.name=m.name)" },
-            { "KEY_COLUMN_USAGE", "(SELECT m.name COLLATE NOCASE AS TABLE_NAME, c.name COLLATE NOCASE AS COLUMN_NAME, 'PK_'||m.name AS CONSTRAINT_NAME" +
-                " FROM sqlite_master m, pragma_table_info(m.name) c WHERE m.type='table' AND c.pk>0" +
-                " UNION ALL SELECT m.tbl_name, i.name, substr(m.name,instr(m.name,'$')+1) FROM sqlite_master m, pragma_index_list(m.tbl_name) l, pragma_index_info(m.name) i" +
-                " WHERE m.type='index' AND l.name=m.name AND l.\"unique\"" +
-                " UNION ALL SELECT m.name, f.\"from\", 'FK_'||f.\"table\" FROM sqlite_master m, pragma_foreign_key_list(m.name) f WHERE m.type='table')" },
+                " FROM sqlite_master m, pragma_index_info(m.name) i, pragma_index_list(m.tbl_name) l WHERE m.type='index' AND l.name=m.name)" }
         };
 
         /// <summary>The SQLite form of a SQL Compact statement.</summary>
