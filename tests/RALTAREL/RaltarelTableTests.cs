@@ -61,8 +61,10 @@ public class RaltarelTableTests : IDisposable
     [Fact]
     public void DocumentLinesMoveStockAndAreTotalled()
     {
-        foreach (TableObj t in new TableObj[] { new Art(m_db), new UnL(m_db), new Terceiro(m_db), new TpDoc(m_db), new DocFch(m_db), new Lan(m_db) })
-            Assert.True(t.CreateTable(), t.GetLastError());
+        TableFactory factory = new TableFactory(m_db) { Language = RALTAREL.Language.LANGUAGE.PT };
+        Assert.True(factory.Create(), factory.GetLastError());
+        // Each table finds its version from the schema; a database just created is at the last one.
+        Assert.True(factory.Update(), factory.GetLastError());
 
         TpDocRec tp = new TpDocRec { TpDoc = Docum.Code("S901"), Design = "Saida" };
         tp.SetMovStock(true);
@@ -124,6 +126,7 @@ public class RaltarelTableTests : IDisposable
         using (CDocumento doc = new CDocumento(tp, 1L, m_db))
         {
             Assert.True(doc.Read());
+            Assert.Equal(3, doc.CountLancamentos());
             int n = 0;
             using (CLancamento lan = new CLancamento(doc, m_db))
                 for (bool ok = lan.First(); ok; ok = lan.Next()) n++;
