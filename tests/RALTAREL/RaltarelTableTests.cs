@@ -1,8 +1,9 @@
+extern alias RALTAREL012;
 using System;
 using System.IO;
-using RALTAREL.BD;
-using RALTAREL.BD.TBL;
-using RALTAREL.Docum;
+using RALTAREL012::RALTAREL.BD;
+using RALTAREL012::RALTAREL.BD.TBL;
+using RALTAREL012::RALTAREL.Docum;
 using Xunit;
 
 // 012's tables on DBObj / TableObj / TableRecordSetObj and its documents, over the SqlCe stand-in.
@@ -61,7 +62,7 @@ public class RaltarelTableTests : IDisposable
     [Fact]
     public void DocumentLinesMoveStockAndAreTotalled()
     {
-        TableFactory factory = new TableFactory(m_db) { Language = RALTAREL.Language.LANGUAGE.PT };
+        TableFactory factory = new TableFactory(m_db) { Language = RALTAREL012::RALTAREL.Language.LANGUAGE.PT };
         Assert.True(factory.Create(), factory.GetLastError());
         // Each table finds its version from the schema; a database just created is at the last one.
         Assert.True(factory.Update(), factory.GetLastError());

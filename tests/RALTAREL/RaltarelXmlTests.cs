@@ -1,11 +1,12 @@
+extern alias RALTAREL012;
 using System;
 using System.IO;
 using System.Text;
 using System.Xml;
-using RALTAREL.BD;
-using RALTAREL.BD.TBL;
-using RALTAREL.Globals;
-using RALTAREL.Xml;
+using RALTAREL012::RALTAREL.BD;
+using RALTAREL012::RALTAREL.BD.TBL;
+using RALTAREL012::RALTAREL.Globals;
+using RALTAREL012::RALTAREL.Xml;
 using Xunit;
 
 // 012's XmlRequest / XmlResponse (RALTAREL.Xml.XmlBase.cs): a request written with the library's
