@@ -30,17 +30,15 @@ namespace System.Data.SqlServerCe
         {
             int skip = withRowId ? 1 : 0;
             int n = r.FieldCount - skip;
+            if (hints != null && hints.Length != n) hints = null;
             m_names = new string[n];
-            m_types = new Type[n];
-            for (int i = 0; i < n; i++)
-            {
-                m_names[i] = r.GetName(i + skip);
-                m_types[i] = hints != null && i < hints.Length && hints[i] != null ? hints[i] : r.GetFieldType(i + skip);
-            }
+            for (int i = 0; i < n; i++) m_names[i] = r.GetName(i + skip);
+            m_types = null;
             m_rows.Clear();
             m_rowids.Clear();
             while (r.Read())
             {
+                if (m_types == null) m_types = Types(r, skip, hints);
                 object[] row = new object[n];
                 for (int i = 0; i < n; i++)
                 {
@@ -48,14 +46,31 @@ namespace System.Data.SqlServerCe
                     try { v = r.GetValue(i + skip); }
                     catch (FormatException) { v = r.GetString(i + skip); }
                     catch (InvalidCastException) { v = r.GetString(i + skip); }
-                    if (hints != null && i < hints.Length && hints[i] != null && !(v is DBNull)) v = Convert.ChangeType(v, hints[i]);
+                    if (!(v is DBNull) && v.GetType() != m_types[i] && (m_types[i] == typeof(decimal) || hints != null && hints[i] != null))
+                    {
+                        try { v = Convert.ChangeType(v, m_types[i]); }
+                        catch (Exception) { }
+                    }
                     row[i] = v;
-                    if (v != null && !(v is DBNull) && m_types[i] == typeof(object)) m_types[i] = v.GetType();
                 }
                 m_rows.Add(row);
                 m_rowids.Add(withRowId && !r.IsDBNull(0) ? r.GetInt64(0) : -1);
             }
+            if (m_types == null) m_types = Types(r, skip, hints);
             m_affected = r.RecordsAffected;
+        }
+
+        /// <summary>Column types (read on the first row, where SQLite knows the types of expressions).</summary>
+        static Type[] Types(SqliteDataReader r, int skip, Type[] hints)
+        {
+            Type[] types = new Type[r.FieldCount - skip];
+            for (int i = 0; i < types.Length; i++)
+            {
+                types[i] = hints != null && hints[i] != null ? hints[i] : r.GetFieldType(i + skip);
+                // An expression (no declared type) that SQLite computes in floating point is numeric in SQL Compact.
+                if (types[i] == typeof(double) && string.IsNullOrEmpty(r.GetDataTypeName(i + skip))) types[i] = typeof(decimal);
+            }
+            return types;
         }
 
         internal object[] Current

@@ -56,6 +56,7 @@ namespace System.Data.SqlServerCe
         /// <summary>Rebuilds the file in place (SQLite's VACUUM).</summary>
         public void Repair(string connectionString, RepairOption options)
         {
+            if (string.IsNullOrEmpty(LocalConnectionString)) LocalConnectionString = connectionString;
             string path = FilePath;
             try
             {
