@@ -18,6 +18,24 @@ namespace RALTAREL.Docum
     {
         #region construtor/destrutor
 
+        /// <summary>
+        /// Documentos do tipo, pelo índice IX_TpDocNrDoc (Get(tpdoc, nrdoc) procura um número).
+        /// </summary>
+        public CDocumento(TpDocRec tpdoc, DBObj db)
+            : base(db, DocFch.Key.TpDocNrDoc, new object[] { tpdoc.TpDoc, 0L }, new object[] { tpdoc.TpDoc, long.MaxValue })
+        {
+            this.Init(tpdoc);
+        }
+
+        /// <summary>
+        /// O documento nrdoc do tipo.
+        /// </summary>
+        public CDocumento(TpDocRec tpdoc, long nrdoc, DBObj db)
+            : base(db, DocFch.Key.TpDocNrDoc, new object[] { tpdoc.TpDoc, nrdoc }, new object[] { tpdoc.TpDoc, nrdoc })
+        {
+            this.Init(tpdoc);
+        }
+
         public CDocumento(TpDocRec tpdoc, string qry, DBObj db, params SqlCeParameter[] parameters)
             : base(qry, db, parameters) 
         {
@@ -70,6 +88,11 @@ namespace RALTAREL.Docum
         /// Propriedade: Tipo de documento de Venda do documento POS ou do documento Visualizado
         /// </summary>
         public TpDocRec TipoDoc { get { return m_TipoDoc; } }
+
+        /// <summary>
+        /// Cabeçalho do documento corrente (o Record).
+        /// </summary>
+        public DocFchRec RecFchCabDoc { get { return m_record; } }
 
         /// <summary>
         /// Propriedade: Recordset com a Lista de documentos de um determinado tercceiro em igual 
