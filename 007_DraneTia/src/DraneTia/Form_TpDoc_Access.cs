@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using TI_PDA.BD.TBL;
 using Resco.Controls.DetailView;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 
 namespace DraneTia
 {
@@ -11,7 +11,7 @@ namespace DraneTia
     /// restrictions, so a ticked "Pode ..." box means its bit is clear. The edited value is read
     /// back through Flgaccess.
     /// </summary>
-    public class Form_TpDoc_Access : TI_PDA.Forms.Form_Base
+    public class Form_TpDoc_Access : QUAVADEX.Forms.Form_Base
     {
         private System.ComponentModel.IContainer components;
         private Resco.Controls.DetailView.DetailView m_dv;

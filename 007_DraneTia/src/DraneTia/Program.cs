@@ -6,7 +6,7 @@ using QUAVADEX.BD;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Conn;
 using QUAVADEX.Util;
-using QUAVADEX.Error;
+using TI_PDA.Error;
 
 namespace DraneTia
 {

@@ -209,7 +209,7 @@ namespace LocalPrintIF
                     }
                     else
                     {
-                        docID = string.Format("{0} {1}/{2}", TI_PDA.BD.TBL.Docum.Decode((uint)dhRecord22.TpDoc), docHdrStock.TpDocRecord.PrefSign, (ulong)dhRecord22.NrDoc);
+                        docID = string.Format("{0} {1}/{2}", QUAVADEX.BD.TBL.Docum.Decode((uint)dhRecord22.TpDoc), docHdrStock.TpDocRecord.PrefSign, (ulong)dhRecord22.NrDoc);
                     }
                 }
                 else
@@ -228,7 +228,7 @@ namespace LocalPrintIF
                         }
                         else
                         {
-                            docID = string.Format("{0} {1}/{2}", TI_PDA.BD.TBL.Docum.Decode((uint)Program.Config.Doc.TpDocS), docHdrStock.TpDocRecord.PrefSign, (ulong)dhRecord22.NrDoc);
+                            docID = string.Format("{0} {1}/{2}", QUAVADEX.BD.TBL.Docum.Decode((uint)Program.Config.Doc.TpDocS), docHdrStock.TpDocRecord.PrefSign, (ulong)dhRecord22.NrDoc);
                         }
                     }
                 }

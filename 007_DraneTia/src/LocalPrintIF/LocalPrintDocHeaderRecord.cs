@@ -101,11 +101,11 @@ namespace LocalPrintIF
             }
             else
             {
-                this.DocID = string.Format("{0} {1}/{2}", TI_PDA.BD.TBL.Docum.Decode((uint)m_record.TpDoc), 
+                this.DocID = string.Format("{0} {1}/{2}", QUAVADEX.BD.TBL.Docum.Decode((uint)m_record.TpDoc), 
                                                            m_dochdr.TpDocRecord.PrefSign, 
                                                            (ulong)m_record.NrDoc);
             }
-            this.TpDoc = TI_PDA.BD.TBL.Docum.Decode((uint)m_record.TpDoc);
+            this.TpDoc = QUAVADEX.BD.TBL.Docum.Decode((uint)m_record.TpDoc);
             this.TpDocL = m_record.TpDoc;
 
             this.NrVias = m_NrVias;
@@ -118,7 +118,7 @@ namespace LocalPrintIF
             this.MExp = m_record.MExp;
             this.MExpNome = m_MExp;
             this.CodGuiaTransporte = string.IsNullOrEmpty(m_record.CodAT) ? string.Empty : m_record.CodAT;
-            this.Desconto = TI_PDA.Util.convert.RoundX(m_record.DescontoTotal, 2);
+            this.Desconto = QUAVADEX.Util.convert.RoundX(m_record.DescontoTotal, 2);
             this.Obs = m_record.Obs;
             if (this.Obs == null) { this.Obs = string.Empty; }
             this.OpNum = 0;

@@ -119,7 +119,7 @@ namespace LocalPrintIF
             get;
             protected set;
         }
-        private QUAVADEX.BD.TBL.DocArt  m_DocArt;
+        private TI_PDA.BD.TBL.DocArt  m_DocArt;
         private QUAVADEX.BD.TBL.TBLArt.Record m_ArtRecord;
 
         private QUAVADEX.BD.TBL.DocArtAgr m_DocArtAgr;
@@ -158,7 +158,7 @@ namespace LocalPrintIF
             {
                 ListDocsE = String.Empty;
 
-                m_DocArt = new QUAVADEX.BD.TBL.DocArt(m_db);
+                m_DocArt = new TI_PDA.BD.TBL.DocArt(m_db);
                 m_DocArtAgr = new QUAVADEX.BD.TBL.DocArtAgr(m_db);
 
                 // Only articles with positive stock are listed. If none qualify, HasDoc is false
@@ -483,7 +483,7 @@ namespace LocalPrintIF
 
     public class LocalPrintGuiaTrasporte : PrintGuiaTransporte
     {
-        private QUAVADEX.BD.TBL.DocArt  m_DocArt;
+        private TI_PDA.BD.TBL.DocArt  m_DocArt;
         private QUAVADEX.BD.TBL.TBLArt.Record m_ArtRecord;
 
         private QUAVADEX.BD.BD_Base  m_db;
@@ -506,7 +506,7 @@ namespace LocalPrintIF
 
             GuiaTrnp = new PrintGuiaTranspDetRecord();
 
-            m_DocArt = new QUAVADEX.BD.TBL.DocArt(m_db);
+            m_DocArt = new TI_PDA.BD.TBL.DocArt(m_db);
             // Only articles that appear in at least one document line with a type between 1 and
             // 999 go on the guide.
             string q = String.Format(@"SELECT * FROM {0} A WHERE EXISTS(

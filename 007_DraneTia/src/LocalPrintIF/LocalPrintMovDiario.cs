@@ -1,7 +1,7 @@
 #region Using Directives
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TelraNix;
 using TI_PDA.Util;
 using DraneTia;

@@ -9,13 +9,9 @@ using Resco.Controls.OutlookControls;
 using Resco.Controls.AdvancedList;
 
 using TI_PDA;
-using TI_PDA.Forms.Form_Base;
-using TI_PDA.Util.Report;
-using TI_PDA.Util.Report.Sql;
-using TI_PDA.Util.Report.RepPocockt;
 using TI_PDA.BD;
 using TI_PDA.BD.Enum;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.BD.TBL;
 using TI_PDA.Msg;
 using DraneTia.Forms;

@@ -9,7 +9,7 @@ using System.Data.SqlServerCe;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
 using TI_PDA.Util;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Msg;
 using Resco.Controls.AdvancedList;
 using System.Collections.Generic;
@@ -806,7 +806,7 @@ namespace DraneTia.Ctrl
         private void OnadvListRowSelect(object sender, RowEventArgs e)
         {
             m_advList.Focus();
-            TI_PDA.BD.TBL.TBLDocHdr.Record rec = null;
+            QUAVADEX.BD.TBL.TBLDocHdr.Record rec = null;
             //Preencher Labels   
             if (m_advList.SelectedTemplateIndex != (int)TemplateIndex.Selected)
                 return;
@@ -1503,8 +1503,8 @@ namespace DraneTia.Ctrl
                         // The title is the decoded type, with the description appended when the
                         // type record exists.
                         TBLTpDoc.Record rec = mDocTp.Get(new object[] { tpDoc });
-                        string title = rec == null ? TI_PDA.BD.TBL.Docum.Decode((uint)tpDoc)
-                            : TI_PDA.BD.TBL.Docum.Decode((uint)tpDoc) + "-" + rec.Design;
+                        string title = rec == null ? QUAVADEX.BD.TBL.Docum.Decode((uint)tpDoc)
+                            : QUAVADEX.BD.TBL.Docum.Decode((uint)tpDoc) + "-" + rec.Design;
 
                         // A new document is entered first. The document list for that type and
                         // client opens only after that editor closes.

@@ -49,7 +49,7 @@ namespace DraneTia.Ctrl
 
                     this.SuspendLayout();
                     m_SCutBar_Doc.SuspendLayout();
-                    QUAVADEX.BD.TBL.TBLTpDoc.Record rTpDoc = TBLTpDoc.First();
+                    TI_PDA.BD.TBL.TBLTpDoc.Record rTpDoc = TBLTpDoc.First();
                     while (rTpDoc != null)
                     {
                         // Set for every row, even a filtered one, so the toggle still appears when

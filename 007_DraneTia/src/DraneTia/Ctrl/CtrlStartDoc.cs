@@ -1,5 +1,4 @@
 using TI_PDA.BD.TBL;
-using DraneTia.Grids;
 
 namespace DraneTia.Ctrl
 {

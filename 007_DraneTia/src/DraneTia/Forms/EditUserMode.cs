@@ -3,8 +3,6 @@ using Resco.Controls.DetailView;
 using Resco.Controls.CommonControls;
 using System.Windows.Forms;
 using TI_PDA;
-using TI_PDA.BarCode;
-using TI_PDA.Data;
 
 namespace DraneTia.Forms
 {

@@ -9,7 +9,7 @@ using TI_PDA.BD;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_Aparelho : TI_PDA.Forms.Form_Base
+    public partial class Form_Aparelho : QUAVADEX.Forms.Form_Base
     {
         public Form_Aparelho() : base("Info. Aparelho") {
             

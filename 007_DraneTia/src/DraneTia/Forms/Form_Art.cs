@@ -269,7 +269,7 @@ namespace DraneTia.Forms
 
         #endregion
 
-        private TI_PDA.BD.BD_Base m_db = new TI_PDA.BD.BD_Base(PDARegistry.DBPathFull);
+        private QUAVADEX.BD.BD_Base m_db = new QUAVADEX.BD.BD_Base(PDARegistry.DBPathFull);
 
         #region Evento das rows da Graelha
 
@@ -549,7 +549,7 @@ namespace DraneTia.Forms
                     object[] pk = { aiart };
                     // The same key is passed as both the start and end of the range, so at most
                     // the one article is loaded.
-                    doc.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLArt_PK_AI_Art, pk, pk);
+                    doc.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLArt_PK_AI_Art, pk, pk);
                     TBLArt.Record rec = doc.First();
                     if (rec == null)
                     {
@@ -557,7 +557,7 @@ namespace DraneTia.Forms
                         return;
                     }
 
-                    if (!doc.Delete(TI_PDA.BD.TBL.DocBase.DeleteMode.ByUser))
+                    if (!doc.Delete(QUAVADEX.BD.TBL.DocBase.DeleteMode.ByUser))
                     {
                         MsgBox.Err(doc.ErrMsg);
                         return;

@@ -137,7 +137,7 @@ namespace DraneTia.Forms
             "Qtd",
             field_ord == "" ? ";" : " ORDER BY " + field_ord),
             new System.Data.SqlServerCe.SqlCeConnection(
-            new QUAVADEX.BD.ConnStr(QUAVADEX.Util.PDARegistry.DBPathFull).ConnString));
+            new TI_PDA.BD.ConnStr(QUAVADEX.Util.PDARegistry.DBPathFull).ConnString));
 
             // count is the index of the last item added, so the combo opens on the same field the
             // initial query orders by. With no bits set it stays -1.

@@ -7,7 +7,7 @@ using Resco.Controls.DetailView;
 using TI_PDA;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Util;
 using TI_PDA.Msg;
 

@@ -1,10 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
-using TI_PDA.Classes;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_ArtImg : TI_PDA.Forms.Form_Base
+    public partial class Form_ArtImg : QUAVADEX.Forms.Form_Base
     {
         /// <summary>
         /// A null image leaves the image loaded from the designer resources in place.

@@ -12,7 +12,7 @@ using TI_PDA.Util;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_Art_Edit : TI_PDA.Forms.Form_Base
+    public partial class Form_Art_Edit : QUAVADEX.Forms.Form_Base
     {
         private Ctx m_ctx = Ctx.Default;
         private BD_Base m_db = new BD_Base(PDARegistry.DBPathFull);

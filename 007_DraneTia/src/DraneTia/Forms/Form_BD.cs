@@ -7,13 +7,12 @@ using Resco.Controls.OutlookControls;
 using TI_PDA;
 using TI_PDA.Msg;
 using TI_PDA.Util;
-using TI_PDA.Util.Font;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_BD : TI_PDA.Forms.Form_Base
+    public partial class Form_BD : QUAVADEX.Forms.Form_Base
     {
         /// <summary>
         /// Created on first use by InitDB or CreateDB, reused afterwards, and disposed and reset to

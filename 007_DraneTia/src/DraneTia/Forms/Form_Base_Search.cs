@@ -2,19 +2,14 @@ using System;
 using System.Windows.Forms;
 using Resco.Controls.DetailView;
 using System.Resources;
-using TI_PDA.UI;
 using Resco.Controls.AdvancedList;
 using Resco.Controls.OutlookControls;
-using TI_PDA.InvC;
-using TI_PDA.DataTrans;
 using Microsoft.WindowsCE.Forms;
 using DraneTia.Forms;
 using Resco.Controls.CommonControls;
 using System.Drawing;
 using TI_PDA;
-using TI_PDA.Biometria;
-using TI_PDA.DB;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 
 namespace DraneTia.Forms
 {

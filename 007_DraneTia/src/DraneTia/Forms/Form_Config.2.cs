@@ -13,7 +13,7 @@ namespace DraneTia.Forms
 	/// <summary>
 	/// Global configuration
 	/// </summary>
-	public partial class Form_Config : TI_PDA.Forms.Form_Base
+	public partial class Form_Config : QUAVADEX.Forms.Form_Base
 	{
 		#region Private methods
 
@@ -226,7 +226,7 @@ namespace DraneTia.Forms
 			if (Program.Config.Doc.TpDocS_TrxArm != 0)
 			{
 				m_TpDocSaidaInventToDocTrxArm.Text =
-				TI_PDA.BD.TBL.Docum.Decode((uint)Program.Config.Doc.TpDocS_TrxArm);
+				QUAVADEX.BD.TBL.Docum.Decode((uint)Program.Config.Doc.TpDocS_TrxArm);
 			}
 			else
 			{
@@ -235,7 +235,7 @@ namespace DraneTia.Forms
 			if (Program.Config.Doc.TpDocTrxStock != 0)
 			{
 				m_TpDocTrxStock.Text =
-				TI_PDA.BD.TBL.Docum.Decode((uint)Program.Config.Doc.TpDocTrxStock);
+				QUAVADEX.BD.TBL.Docum.Decode((uint)Program.Config.Doc.TpDocTrxStock);
 			}
 			else
 			{
@@ -273,8 +273,8 @@ namespace DraneTia.Forms
 			m_PlgName.Text = Program.Config.Company.Plugin;
 			// Pathnames
 
-			if (string.IsNullOrEmpty(m_BDpath.Text = TI_PDA.Util.PDARegistry.BDpath))
-				SetToolTipErr(m_BDpath, TI_PDA.Util.PDARegistry.ErrMsg);
+			if (string.IsNullOrEmpty(m_BDpath.Text = QUAVADEX.Util.PDARegistry.BDpath))
+				SetToolTipErr(m_BDpath, QUAVADEX.Util.PDARegistry.ErrMsg);
 			// Licença
 			m_License.Text = Program.Config.Company.Licenca;
 			// Nome
@@ -314,7 +314,7 @@ namespace DraneTia.Forms
 			//Utilizador a notificar - Informações sobre erros
 			m_NrUserNotifErros.Text = Program.Config.Company.UserNumberNotif.ToString();
 			//Load BD tables
-			using (TI_PDA.BD.BD_Base DB = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+			using (QUAVADEX.BD.BD_Base DB = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
 			{
 				// One connection serves all six list loaders and is disposed when the using block
 				// ends. The loaders must run inside this block.
@@ -332,7 +332,7 @@ namespace DraneTia.Forms
 		/// Loads stock-exit document types: TpDoc from 2049 to 3047, certified, and not moving
 		/// stock. They are ordered by designation.
 		/// </summary>
-		private void LoadTpDocSStock(TI_PDA.BD.BD_Base db)
+		private void LoadTpDocSStock(QUAVADEX.BD.BD_Base db)
 		{
 			BindingList<KeyValuePair<long, string>> list = new BindingList<KeyValuePair<long, string>>();
 			string txt = string.Format(
@@ -342,7 +342,7 @@ namespace DraneTia.Forms
 			2049,
 			3047,
 			"Design");
-			using (TI_PDA.BD.TBL.DocTpDoc tpdoc = new TI_PDA.BD.TBL.DocTpDoc(db))
+			using (QUAVADEX.BD.TBL.DocTpDoc tpdoc = new QUAVADEX.BD.TBL.DocTpDoc(db))
 			{
 				TI_PDA.BD.TBL.TBLTpDoc.Record rec = null;
 				tpdoc.Load(txt);
@@ -353,7 +353,7 @@ namespace DraneTia.Forms
 					// types that do move stock.
 					if (rec.IsDocCertificado() && rec.NaoMovStock())
 					{
-						string design = TI_PDA.BD.TBL.Docum.Decode((uint)rec.TpDoc) + " - " + rec.Design;
+						string design = QUAVADEX.BD.TBL.Docum.Decode((uint)rec.TpDoc) + " - " + rec.Design;
 						KeyValuePair<long, string> item = new KeyValuePair<long, string>(rec.TpDoc, design);
 						list.Add(item);
 					}
@@ -398,7 +398,7 @@ namespace DraneTia.Forms
 		/// <summary>
 		/// Loads stock-entry document types: TpDoc from 1 to 999, certified, and moving stock.
 		/// </summary>
-		private void LoadTpDocEStock(TI_PDA.BD.BD_Base db)
+		private void LoadTpDocEStock(QUAVADEX.BD.BD_Base db)
 		{
 			BindingList<KeyValuePair<long, string>> list = new BindingList<KeyValuePair<long, string>>();
 			string txt = string.Format(
@@ -408,7 +408,7 @@ namespace DraneTia.Forms
 			1,
 			999,
 			"Design");
-			using (TI_PDA.BD.TBL.DocTpDoc tpdoc = new TI_PDA.BD.TBL.DocTpDoc(db))
+			using (QUAVADEX.BD.TBL.DocTpDoc tpdoc = new QUAVADEX.BD.TBL.DocTpDoc(db))
 			{
 				TI_PDA.BD.TBL.TBLTpDoc.Record rec = null;
 				tpdoc.Load(txt);
@@ -417,7 +417,7 @@ namespace DraneTia.Forms
 				{
 					if (rec.IsDocCertificado() && !rec.NaoMovStock())
 					{
-						string design = TI_PDA.BD.TBL.Docum.Decode((uint)rec.TpDoc) + " - " + rec.Design;
+						string design = QUAVADEX.BD.TBL.Docum.Decode((uint)rec.TpDoc) + " - " + rec.Design;
 						KeyValuePair<long, string> item = new KeyValuePair<long, string>(rec.TpDoc, design);
 						list.Add(item);
 					}
@@ -457,7 +457,7 @@ namespace DraneTia.Forms
 		/// Lists every shipping method. Column 0 is read as Int16 and column 1 as the designation,
 		/// so the table's column order matters.
 		/// </summary>
-		private void LoadMExpGeral(TI_PDA.BD.BD_Base db)
+		private void LoadMExpGeral(QUAVADEX.BD.BD_Base db)
 		{
 			BindingList<KeyValuePair<short, string>> list = new BindingList<KeyValuePair<short, string>>();
 			string txt = string.Format(
@@ -508,7 +508,7 @@ namespace DraneTia.Forms
 		/// Receipt types are read from TBL_TpDocPoc, range 2049 to 3047, and decoded with DocumPoc
 		/// rather than Docum. No certified or stock filter applies.
 		/// </summary>
-		private void LoadRecibo(TI_PDA.BD.BD_Base db)
+		private void LoadRecibo(QUAVADEX.BD.BD_Base db)
 		{
 			BindingList<KeyValuePair<long, string>> list = new BindingList<KeyValuePair<long, string>>();
 			string txt = string.Format(
@@ -564,7 +564,7 @@ namespace DraneTia.Forms
 		/// <summary>
 		/// Order document types: TpDoc from 10241 to 11239, with no certified or stock filter.
 		/// </summary>
-		private void LoadEncomenda(TI_PDA.BD.BD_Base db)
+		private void LoadEncomenda(QUAVADEX.BD.BD_Base db)
 		{
 			BindingList<KeyValuePair<long, string>> list = new BindingList<KeyValuePair<long, string>>();
 			string txt = string.Format(
@@ -580,7 +580,7 @@ namespace DraneTia.Forms
 				while (r.Read())
 				{
 					long TpDoc = r.GetInt64(0);
-					string design = TI_PDA.BD.TBL.Docum.Decode((uint)TpDoc) + " - " + r.GetString(1);
+					string design = QUAVADEX.BD.TBL.Docum.Decode((uint)TpDoc) + " - " + r.GetString(1);
 					KeyValuePair<long, string> item = new KeyValuePair<long, string>(TpDoc, design);
 					list.Add(item);
 				}
@@ -619,7 +619,7 @@ namespace DraneTia.Forms
 		/// <summary>
 		/// Invoice document types: TpDoc from 4097 to 5095, with no certified or stock filter.
 		/// </summary>
-		private void LoadFatura(TI_PDA.BD.BD_Base db)
+		private void LoadFatura(QUAVADEX.BD.BD_Base db)
 		{
 			BindingList<KeyValuePair<long, string>> list = new BindingList<KeyValuePair<long, string>>();
 			string txt = string.Format(
@@ -639,7 +639,7 @@ namespace DraneTia.Forms
 				while (r.Read())
 				{
 					long TpDoc = r.GetInt64(0);
-					string design = TI_PDA.BD.TBL.Docum.Decode((uint)TpDoc) + " - " + r.GetString(1);
+					string design = QUAVADEX.BD.TBL.Docum.Decode((uint)TpDoc) + " - " + r.GetString(1);
 					KeyValuePair<long, string> item = new KeyValuePair<long, string>(TpDoc, design);
 					list.Add(item);
 				}

@@ -2,11 +2,10 @@ using System;
 using Microsoft.WindowsCE.Forms;
 using System.Windows.Forms;
 using TI_PDA;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using Resco.Controls.DetailView;
 using Resco.Controls.OutlookControls;
 
-using TI_PDA.Control;
 using TI_PDA.Msg;
 using TelraNix;
 using TI_PDA.BD;

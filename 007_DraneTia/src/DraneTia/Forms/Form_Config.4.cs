@@ -5,7 +5,7 @@ namespace DraneTia.Forms
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	public partial class Form_Config : TI_PDA.Forms.Form_Base
+	public partial class Form_Config : QUAVADEX.Forms.Form_Base
 	{
 		#region
 		private Resco.Controls.DetailView.Item item2;

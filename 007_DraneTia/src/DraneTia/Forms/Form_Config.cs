@@ -4,7 +4,7 @@ using TI_PDA.BD.TBL;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_Config : TI_PDA.Forms.Form_Base
+    public partial class Form_Config : QUAVADEX.Forms.Form_Base
     {
         const string m_iRight_Name = "m_iFloppy";
 
@@ -308,7 +308,7 @@ namespace DraneTia.Forms
             // With the Mpop printer type the printer options do not apply, so they are hidden and
             // also removed from the DetailView together with their page break, leaving no empty
             // page.
-            if (TI_PDA.Util.PDARegistry.GetPrinterType() == TelraNix.PrinterType.Mpop)
+            if (QUAVADEX.Util.PDARegistry.GetPrinterType() == TelraNix.PrinterType.Mpop)
             {
                 m_PrnGrphFlag.Visible = false;
                 m_PrnInitSeqFlag.Visible = false;

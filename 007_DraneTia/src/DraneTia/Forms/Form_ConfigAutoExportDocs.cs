@@ -11,7 +11,7 @@ using TI_PDA.Util;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_ConfigAutoExportDocs : TI_PDA.Forms.Form_Base
+    public partial class Form_ConfigAutoExportDocs : QUAVADEX.Forms.Form_Base
     {
         #region Atributos
 

@@ -5,9 +5,8 @@ using Resco.Controls.SmartGrid;
 
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.Controls;
 using TI_PDA.Util;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 
 namespace DraneTia.Forms {
   /// <summary>

@@ -9,7 +9,7 @@ namespace DraneTia.Forms
     using TI_PDA.Msg;
     using TI_PDA.Util;
 
-    public class Form_Consolidacao : TI_PDA.Forms.Form_Base
+    public class Form_Consolidacao : QUAVADEX.Forms.Form_Base
     {
         #region Constructors (1)
 

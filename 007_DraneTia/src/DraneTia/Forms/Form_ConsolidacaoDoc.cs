@@ -13,7 +13,7 @@ namespace DraneTia.Forms
     /// Lists certified document series as shortcuts. In one mode a tap imports the series' last
     /// signature; in the other it reconciles the series' documents with the office ERP.
     /// </summary>
-    public class Form_ConsolidacaoDoc : TI_PDA.Forms.Form_Base
+    public class Form_ConsolidacaoDoc : QUAVADEX.Forms.Form_Base
     {
         #region Components
 

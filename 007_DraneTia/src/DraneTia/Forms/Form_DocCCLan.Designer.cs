@@ -34,7 +34,7 @@ namespace DraneTia.Forms
             this.m_idvHObs = new Resco.Controls.DetailView.ItemTextBox();
             this.m_idvHSep3 = new Resco.Controls.DetailView.Item();
             this.m_tbP_Lanc = new Resco.Controls.CommonControls.TabPage();
-            this.m_sg = new TI_PDA.Ctrl.SGridCtrl();
+            this.m_sg = new QUAVADEX.Ctrl.SGridCtrl();
             this.c_ailan = new Resco.Controls.SmartGrid.Column();
             this.c_aiterc = new Resco.Controls.SmartGrid.Column();
             this.c_tpdocpoc = new Resco.Controls.SmartGrid.Column();
@@ -832,7 +832,7 @@ namespace DraneTia.Forms
         private Resco.Controls.CommonControls.TabPage m_tbP_Lanc;
         private Resco.Controls.CommonControls.TabControl m_tbP;
         private Resco.Controls.CommonControls.TabPage m_tbP_Header;
-        private TI_PDA.Ctrl.SGridCtrl m_sg;
+        private QUAVADEX.Ctrl.SGridCtrl m_sg;
         private Resco.Controls.SmartGrid.Column c_ailan;
         private Resco.Controls.SmartGrid.Column c_docsaldado;
         private Resco.Controls.SmartGrid.Column c_tpdocpoc;

@@ -19,7 +19,7 @@ using TI_PDA.Ctrl;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_DocCCLan : TI_PDA.Forms.Form_Base
+    public partial class Form_DocCCLan : QUAVADEX.Forms.Form_Base
     {
         #region Constants and Enums
 
@@ -75,7 +75,7 @@ namespace DraneTia.Forms
         private IFormatProvider m_FormatProvider = new CultureInfo("pt-PT");
         private SqlCeResultSet m_rsTerc;
 
-        TI_PDA.BD.BD_Base m_db;
+        QUAVADEX.BD.BD_Base m_db;
         long m_TpDocPoc;
         long m_AI_Terc;
 
@@ -100,7 +100,7 @@ namespace DraneTia.Forms
         /// Print view of open documents up to dtEnd. An aiterc of 0 lists every party and adds the
         /// party column. dtBeg is not used here.
         /// </summary>
-        public Form_DocCCLan(TI_PDA.BD.BD_Base db, long aiterc, long dtBeg, long dtEnd, string tiltle)
+        public Form_DocCCLan(QUAVADEX.BD.BD_Base db, long aiterc, long dtBeg, long dtEnd, string tiltle)
             : base(tiltle)
         {
             //-- mostrar informação consoante aiterc enviado
@@ -209,15 +209,15 @@ namespace DraneTia.Forms
         /// <summary>
         /// A non-zero TpDocPoc starts a new entry of that type. A non-zero aiTerc fixes its party.
         /// </summary>
-        public Form_DocCCLan(long TpDocPoc, TI_PDA.BD.BD_Base db, string tiltle, long aiTerc) : this(null, TpDocPoc, db, tiltle, aiTerc) { }
+        public Form_DocCCLan(long TpDocPoc, QUAVADEX.BD.BD_Base db, string tiltle, long aiTerc) : this(null, TpDocPoc, db, tiltle, aiTerc) { }
         /// <summary>
         /// Opens an existing entry for viewing or editing.
         /// </summary>
-        public Form_DocCCLan(DocCtaLan cclan, TI_PDA.BD.BD_Base db, string tiltle) : this(cclan, 0, db, tiltle, 0) { }
+        public Form_DocCCLan(DocCtaLan cclan, QUAVADEX.BD.BD_Base db, string tiltle) : this(cclan, 0, db, tiltle, 0) { }
 
         /// <param name="TpDocPoc">Codigo do tipo de documento(número)</param>
         /// <param name="aiTerc">Chave Interna do Terceiro</param>
-        private Form_DocCCLan(DocCtaLan cclan, long TpDocPoc, TI_PDA.BD.BD_Base db, string title, long aiTerc)
+        private Form_DocCCLan(DocCtaLan cclan, long TpDocPoc, QUAVADEX.BD.BD_Base db, string title, long aiTerc)
             : base(title)
         {
             InitializeComponent();
@@ -389,7 +389,7 @@ namespace DraneTia.Forms
             if (!m_multpicagens)
             {
                 val = DocCtaLan.GetValorDoc(m_db, m_LanRecord, Program.Config.Company.DecVal);
-                val = Math.Abs(val) > Math.Abs(TI_PDA.Util.convert.RoundX(m_DocLan.ValLct, (int)Program.Config.Company.DecVal)) ? val : m_DocLan.ValLct;
+                val = Math.Abs(val) > Math.Abs(QUAVADEX.Util.convert.RoundX(m_DocLan.ValLct, (int)Program.Config.Company.DecVal)) ? val : m_DocLan.ValLct;
             }
 
 

@@ -9,8 +9,7 @@ using Resco.Controls.OutlookControls;
 
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.DA;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Msg;
 using TI_PDA.Util;
 

@@ -5,9 +5,8 @@ using System.Windows.Forms;
 using Resco.Controls.CommonControls;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Msg;
-using TI_PDA.Sync;
 using TI_PDA.Util;
 
 using LocalPrintIF;

@@ -6,15 +6,13 @@ using System.Text;
 using System.Windows.Forms;
 using Resco.Controls.AdvancedList;
 using TI_PDA.BD;
-using TI_PDA.BD.Biz;
 using TI_PDA.BD.TBL;
-using TI_PDA.Config;
 using TI_PDA.Msg;
 using TI_PDA.Util;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_DocHistory_List : TI_PDA.Forms.Form_Base
+    public partial class Form_DocHistory_List : QUAVADEX.Forms.Form_Base
     {
         #region Properties
 
@@ -231,7 +229,7 @@ namespace DraneTia.Forms
                     e.DataRow[3] = "";
 
                 // Column 5 is overwritten with the decoded value, so only the display row changes.
-                e.DataRow[5] = TI_PDA.BD.TBL.Docum.Decode((UInt32)iNumDoc, (UInt64)iChecksumDoc);
+                e.DataRow[5] = QUAVADEX.BD.TBL.Docum.Decode((UInt32)iNumDoc, (UInt64)iChecksumDoc);
             }
             catch (Exception ex)
             {

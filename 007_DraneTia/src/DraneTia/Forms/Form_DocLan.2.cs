@@ -4,21 +4,15 @@ using System.Windows.Forms;
 using Resco.Controls.DetailView;
 using Resco.Controls.OutlookControls;
 using Resco.Controls.CommonControls;
-using TI_PDA.BizObjs;
-using TI_PDA.Data;
-using TI_PDA.DataSets;
-using TI_PDA.DataAccess;
-using TI_PDA.SDToolsPDA;
 using System.Data.SqlServerCe;
 using Resco.Controls.NumericUpDown;
-using TI_PDA.SignInk;
 using TI_PDA.Ctrl;
 using Resco.Controls.SmartGrid;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_DocLan : TI_PDA.Forms.Form_Base
+    public partial class Form_DocLan : QUAVADEX.Forms.Form_Base
 	{
         /// <summary>
         /// Initializes the form.
@@ -69,7 +63,7 @@ namespace DraneTia.Forms
             this.m_dvHiIncid4 = new Resco.Controls.DetailView.ItemTextBox();
             this.m_idvHiIvavalor4 = new Resco.Controls.DetailView.ItemTextBox();
             this.m_tbP_Lanc = new Resco.Controls.CommonControls.TabPage();
-            this.m_sg = new TI_PDA.Ctrl.SGridCtrl();
+            this.m_sg = new QUAVADEX.Ctrl.SGridCtrl();
             this.c_codart = new Resco.Controls.SmartGrid.Column();
             this.c_qtd = new Resco.Controls.SmartGrid.Column();
             this.m_numQtd = new Resco.Controls.NumericUpDown.NumericUpDown();
@@ -115,7 +109,7 @@ namespace DraneTia.Forms
             this.m_tbP_Sign = new Resco.Controls.CommonControls.TabPage();
             this.m_signBox = new Resco.Controls.OutlookControls.InkBox();
             this.m_tbP_CDU = new Resco.Controls.CommonControls.TabPage();
-            this.m_CDUcontrol = new TI_PDA.Ctrl.CDUControl();
+            this.m_CDUcontrol = new QUAVADEX.Ctrl.CDUControl();
             this.m_CMnuLan = new System.Windows.Forms.ContextMenu();
             this.m_cmnuL_DeleteLan = new System.Windows.Forms.MenuItem();
             this.m_cmnuL_FindArt = new System.Windows.Forms.MenuItem();

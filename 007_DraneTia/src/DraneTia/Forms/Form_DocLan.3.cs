@@ -11,12 +11,12 @@ using TI_PDA.BD;
 using TI_PDA.BD.TBL;
 using TI_PDA.Ctrl;
 using TI_PDA.Msg;
-using TI_PDA.Plugin;
+using QUAVADEX.Plugin;
 using TI_PDA.Util;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_DocLan : TI_PDA.Forms.Form_Base
+    public partial class Form_DocLan : QUAVADEX.Forms.Form_Base
     {
         private TI_PDA.Forms.Form_Base.Ctx m_ctx = Ctx.Default;
         /// <summary>
@@ -134,7 +134,7 @@ namespace DraneTia.Forms
             // DocHdr receives m_dbHdr.
             m_dbLan.OpenConnection();
             m_dbHdr.OpenConnection();
-            m_Header = new TI_PDA.BD.TBL.DocHdr(m_dbHdr);
+            m_Header = new QUAVADEX.BD.TBL.DocHdr(m_dbHdr);
             m_dvHiTerc.Clicked += new ItemEventHandler(HTercLinkClick);
             m_dvHiTerc.LostFocus += new ItemEventHandler(m_dvHiTerc_LostFocus);
             m_dvHiCPag.Clicked += new ItemEventHandler(HCPagLinkClick);
@@ -558,7 +558,7 @@ namespace DraneTia.Forms
             string sql = string.Format("SELECT {0} FROM {1} WHERE {2}={3}"
                                             , "Design", "TBL_TpDoc", "TpDoc", m_tpdoc);
             sql = m_dbHdr.ExecuteScalar<string>(sql);
-            m_iTitle.Text = TI_PDA.BD.TBL.Docum.Decode((uint)m_HeaderRecord.TpDoc, (ulong)m_HeaderRecord.NrDoc) + " - " + sql;
+            m_iTitle.Text = QUAVADEX.BD.TBL.Docum.Decode((uint)m_HeaderRecord.TpDoc, (ulong)m_HeaderRecord.NrDoc) + " - " + sql;
         }
         protected override void m_tBarWinMenuTop_ItemEntered(object sender, EventArgs e)
         {

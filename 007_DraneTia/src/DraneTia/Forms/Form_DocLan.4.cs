@@ -11,7 +11,7 @@ using TI_PDA.Util;
 namespace DraneTia.Forms
 {
   using Forms = global::System.Windows.Forms;
-  using QUAVADEXFrm = global::TI_PDA.Forms;
+  using QUAVADEXFrm = global::QUAVADEX.Forms;
   
   public partial class Form_DocLan : QUAVADEXFrm.Form_Base
   {

@@ -17,13 +17,11 @@ using TI_PDA.BD.Enum;
 using TI_PDA.BD.TBL;
 using TI_PDA.Ctrl;
 using TI_PDA.Msg;
-using TI_PDA.Service;
 using TI_PDA.Util;
-using TI_PDA.Wait;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_DocLan : TI_PDA.Forms.Form_Base
+    public partial class Form_DocLan : QUAVADEX.Forms.Form_Base
     {
 
         #region "Smart Grid"
@@ -252,7 +250,7 @@ namespace DraneTia.Forms
                 // the user agrees. Refusing moves to tab 2 and cancels the close.
                 if (!m_Header.HasLancamento())
                 {
-                    using (TI_PDA.BD.TBL.DocTpDoc tpdoc = new TI_PDA.BD.TBL.DocTpDoc(m_dbHdr))
+                    using (QUAVADEX.BD.TBL.DocTpDoc tpdoc = new QUAVADEX.BD.TBL.DocTpDoc(m_dbHdr))
                     {
                         object[] key = new object[] { m_HeaderRecord.TpDoc };
                         tpdoc.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
@@ -328,7 +326,7 @@ namespace DraneTia.Forms
 
                             #region "Compila Lista de Documentos de Facturação Normal"
 
-                            using (TI_PDA.BD.TBL.DocTpDoc tpdoc = new TI_PDA.BD.TBL.DocTpDoc(m_dbHdr))
+                            using (QUAVADEX.BD.TBL.DocTpDoc tpdoc = new QUAVADEX.BD.TBL.DocTpDoc(m_dbHdr))
                             {
                                 tpdoc.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
                                 TBLTpDoc.Record rec = null;
@@ -340,9 +338,9 @@ namespace DraneTia.Forms
                                     // the current one are offered, so the document cannot jump to
                                     // an unrelated category.
                                     if (rec.SAFTTpDoc != 9
-                                        && TI_PDA.BD.TBL.Docum.GetCategDoc((uint)rec.TpDoc) == TI_PDA.BD.TBL.Docum.GetCategDoc((uint)m_HeaderRecord.TpDoc)
+                                        && QUAVADEX.BD.TBL.Docum.GetCategDoc((uint)rec.TpDoc) == QUAVADEX.BD.TBL.Docum.GetCategDoc((uint)m_HeaderRecord.TpDoc)
                                         )
-                                        docs.Add(TI_PDA.BD.TBL.Docum.Decode((uint)rec.TpDoc));
+                                        docs.Add(QUAVADEX.BD.TBL.Docum.Decode((uint)rec.TpDoc));
 
                                     rec = tpdoc.Next();
                                 }
@@ -375,7 +373,7 @@ namespace DraneTia.Forms
                                 if (string.IsNullOrEmpty(frm.TpDoc))
                                     return false;
 
-                                tpdocSel = TI_PDA.BD.TBL.Docum.Code(frm.TpDoc);
+                                tpdocSel = QUAVADEX.BD.TBL.Docum.Code(frm.TpDoc);
                             }
 
                             // The number is generated for the newly chosen type, because document
@@ -414,7 +412,7 @@ namespace DraneTia.Forms
                                 long auxaidoc_entrada;
                                 string msg = string.Empty;
 
-                                int gerarSaida = TI_PDA.BD.TBL.DocHdr.OriginarDocSaida(out auxaidoc, out auxaidoc_entrada, ref msg);
+                                int gerarSaida = QUAVADEX.BD.TBL.DocHdr.OriginarDocSaida(out auxaidoc, out auxaidoc_entrada, ref msg);
 
                                 // The message shows only when generation returned 0 and both ids
                                 // are non-zero. Other outcomes are silent here.
@@ -518,7 +516,7 @@ namespace DraneTia.Forms
 
             // The update result goes into a temporary first, so a failure leaves m_HeaderRecord
             // pointing at the previous record.
-            TI_PDA.BD.TBL.TBLDocHdr.Record tmpRecord = m_Header.Update();
+            QUAVADEX.BD.TBL.TBLDocHdr.Record tmpRecord = m_Header.Update();
             if (tmpRecord == null)
             {
                 MsgBox.Err(m_Header.ErrMsg);
@@ -685,7 +683,7 @@ namespace DraneTia.Forms
                 using (BD_Base baseDados = new BD_Base(PDARegistry.DBPathFull))
                 {
                     baseDados.OpenConnection();
-                    using (TI_PDA.BD.TBL.DocTpDoc tpdocTbl = new TI_PDA.BD.TBL.DocTpDoc(baseDados))
+                    using (QUAVADEX.BD.TBL.DocTpDoc tpdocTbl = new QUAVADEX.BD.TBL.DocTpDoc(baseDados))
                     {
                         object[] key = new object[] { m_tpdoc };
                         tpdocTbl.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
@@ -937,7 +935,7 @@ namespace DraneTia.Forms
                 using (DocCtaLan ctaLan = new DocCtaLan(m_dbHdr, DocCtaLan.Contex.Auto)) //UpDate ...
                 {
                     object[] key = new object[] { pk_cta };
-                    ctaLan.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLCtaLan_PK_AI_CtLan, key, key);
+                    ctaLan.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLCtaLan_PK_AI_CtLan, key, key);
                     TBLCtaLan.Record rec = ctaLan.First();
 
                     if (rec == null)

@@ -13,7 +13,7 @@ using CtrlLocation = Resco.Controls.Location;
 
 using QUAVADEX.BD;
 using QUAVADEX.Forms;
-using QUAVADEX.Msg;
+using TI_PDA.Msg;
 using QUAVADEX.Ctrl;
 using QUAVADEX.Util;
 

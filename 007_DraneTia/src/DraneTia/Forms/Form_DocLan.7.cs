@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using TI_PDA;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.DC;
-using TI_PDA.Utils;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 
 
 namespace DraneTia.Forms {
@@ -20,7 +18,7 @@ namespace DraneTia.Forms {
         /// <param name="lote">Lote introduzido na utilização do atalho de lotes</param>
         /// <param name="dtValidade">Data de Validade do Lote</param>
         /// <param name="lanagrRecord">Record da linha de oferta.</param>
-        private void InsertLanAgrCDU(string lote, string nrSerie, long dtValidade, TI_PDA.BD.TBL.TBLDocLanAgr.Record lanagrRecord)
+        private void InsertLanAgrCDU(string lote, string nrSerie, long dtValidade, QUAVADEX.BD.TBL.TBLDocLanAgr.Record lanagrRecord)
         {
             // A table number of zero or less means the item has no grouping fields configured, so
             // nothing is written.
@@ -29,16 +27,16 @@ namespace DraneTia.Forms {
 
             using (DocCDU docCampos = new DocCDU(m_dbLan))
             {
-                TI_PDA.BD.TBL.TBLCDU.Record record = null;
+                QUAVADEX.BD.TBL.TBLCDU.Record record = null;
                 // Loads field numbers 0 to 255 of the item's grouping field table (table type 3);
                 // the byte bound means no field number beyond 255 is handled.
                 docCampos.Load(DocBase.TIndex.TBLCDU_PK_Tab_NrTab_NrCampo, new object[] { (short)3, m_Lan.ArtRecord.TabCpAdicAgr, (byte)0 }, new object[] { (short)3, m_Lan.ArtRecord.TabCpAdicAgr, (byte)255 });
                 using (DocObs docObs = new DocObs(m_dbLan))
                 {
-                    TI_PDA.BD.TBL.TBLDocObs.Record obsRecord = null;
+                    QUAVADEX.BD.TBL.TBLDocObs.Record obsRecord = null;
                     // Loads the grouping's existing notes of line type 1 so that Get below can
                     // find them for update.
-                    docObs.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLDocObs_PK_Tab_AIRec_TpLin_Linha, new object[] { (short)3, lanagrRecord.AI_Agr, (byte)1, (short)0 }, new object[] { (short)3, lanagrRecord.AI_Agr, (byte)1, (short)32767 });
+                    docObs.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLDocObs_PK_Tab_AIRec_TpLin_Linha, new object[] { (short)3, lanagrRecord.AI_Agr, (byte)1, (short)0 }, new object[] { (short)3, lanagrRecord.AI_Agr, (byte)1, (short)32767 });
                     record = docCampos.First();
                     while (record != null)
                     {
@@ -47,7 +45,7 @@ namespace DraneTia.Forms {
                         if (record.TipoTabela == 3 && record.NrTabela == m_Lan.ArtRecord.TabCpAdicAgr)
                         {
                             obsRecord = null;
-                            TI_PDA.BD.TBL.TBLDocObs.RecordEx localObsRecord = new TI_PDA.BD.TBL.TBLDocObs.RecordEx();
+                            QUAVADEX.BD.TBL.TBLDocObs.RecordEx localObsRecord = new QUAVADEX.BD.TBL.TBLDocObs.RecordEx();
                             localObsRecord.Tabela = 3;
                             localObsRecord.AIRec = lanagrRecord.AI_Agr;
                             localObsRecord.Linha = record.NrCampo;
@@ -91,12 +89,12 @@ namespace DraneTia.Forms {
                                     case TBLCDU.CDU_TipoDados.Combo:
                                         using (DocEnumDiv DOCComboBox = new DocEnumDiv(m_dbLan))
                                         {
-                                            DOCComboBox.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLEnumDiv_PK_NrTab_NrCampo);
+                                            DOCComboBox.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLEnumDiv_PK_NrTab_NrCampo);
                                             // Entry 0 of the enum table holds the default index in
                                             // Omissao; the second lookup fetches that entry. If
                                             // either lookup fails, Obs stays empty and an empty
                                             // note is written.
-                                            TI_PDA.BD.TBL.TBLEnumsDiversos.Record recordCdu = DOCComboBox.Get(new object[] { record.NrTabela, 0 });
+                                            QUAVADEX.BD.TBL.TBLEnumsDiversos.Record recordCdu = DOCComboBox.Get(new object[] { record.NrTabela, 0 });
                                             if (recordCdu != null)
                                             {
                                                 byte vidx = recordCdu.Omissao;
@@ -153,20 +151,20 @@ namespace DraneTia.Forms {
 
             using (DocCDU docCampos = new DocCDU(m_dbLan))
             {
-                TI_PDA.BD.TBL.TBLCDU.Record record = null;
+                QUAVADEX.BD.TBL.TBLCDU.Record record = null;
                 // Same as the grouping version but for table type 2, keyed by the line's AI_Lan.
                 docCampos.Load(DocBase.TIndex.TBLCDU_PK_Tab_NrTab_NrCampo, new object[] { (short)2, m_Lan.ArtRecord.TabCpAdicArt, (byte)0 }, new object[] { (short)2, m_Lan.ArtRecord.TabCpAdicArt, (byte)255 });
                 using (DocObs docObs = new DocObs(m_dbLan))
                 {
-                    TI_PDA.BD.TBL.TBLDocObs.Record obsRecord = null;
-                    docObs.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLDocObs_PK_Tab_AIRec_TpLin_Linha, new object[] { (short)2, m_LanRecord.AI_Lan, (byte)1, (short)0 }, new object[] { (short)2, m_LanRecord.AI_Lan, (byte)1, (short)32767 });
+                    QUAVADEX.BD.TBL.TBLDocObs.Record obsRecord = null;
+                    docObs.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLDocObs_PK_Tab_AIRec_TpLin_Linha, new object[] { (short)2, m_LanRecord.AI_Lan, (byte)1, (short)0 }, new object[] { (short)2, m_LanRecord.AI_Lan, (byte)1, (short)32767 });
                     record = docCampos.First();
                     while (record != null)
                     {
                         if (record.TipoTabela == 2 && record.NrTabela == m_Lan.ArtRecord.TabCpAdicArt)
                         {
                             obsRecord = null;
-                            TI_PDA.BD.TBL.TBLDocObs.RecordEx localObsRecord = new TI_PDA.BD.TBL.TBLDocObs.RecordEx();
+                            QUAVADEX.BD.TBL.TBLDocObs.RecordEx localObsRecord = new QUAVADEX.BD.TBL.TBLDocObs.RecordEx();
                             localObsRecord.Tabela = 2;
                             localObsRecord.AIRec = m_LanRecord.AI_Lan;
                             localObsRecord.Linha = record.NrCampo;
@@ -199,8 +197,8 @@ namespace DraneTia.Forms {
                                     case TBLCDU.CDU_TipoDados.Combo:
                                         using (DocEnumDiv DOCComboBox = new DocEnumDiv(m_dbLan))
                                         {
-                                            DOCComboBox.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLEnumDiv_PK_NrTab_NrCampo);
-                                            TI_PDA.BD.TBL.TBLEnumsDiversos.Record recordCdu = DOCComboBox.Get(new object[] { record.NrTabela, 0 });
+                                            DOCComboBox.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLEnumDiv_PK_NrTab_NrCampo);
+                                            QUAVADEX.BD.TBL.TBLEnumsDiversos.Record recordCdu = DOCComboBox.Get(new object[] { record.NrTabela, 0 });
                                             if (recordCdu != null)
                                             {
                                                 byte vidx = recordCdu.Omissao;

@@ -14,12 +14,11 @@ using TI_PDA;
 using TI_PDA.BD.TBL;
 using TI_PDA.BD;
 using TI_PDA.Ctrl;
-using TempCode;
 using System.Collections.Generic;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_DocLan : TI_PDA.Forms.Form_Base
+    public partial class Form_DocLan : QUAVADEX.Forms.Form_Base
     {
 
         /// <summary>
@@ -38,7 +37,7 @@ namespace DraneTia.Forms
         private Resco.Controls.CommonControls.TabPage m_tbP_Lanc;
         private Resco.Controls.CommonControls.TabControl m_tbP;
         private Resco.Controls.CommonControls.TabPage m_tbP_Header;
-        private TI_PDA.Ctrl.SGridCtrl m_sg;
+        private QUAVADEX.Ctrl.SGridCtrl m_sg;
         private Column c_codart;
         private Column c_qtd;
         private Column c_unib;
@@ -87,21 +86,21 @@ namespace DraneTia.Forms
 
         private Resco.Controls.CommonControls.TabPage m_tbP_CDU;
 
-        private TI_PDA.Ctrl.CDUControl m_CDUcontrol;
+        private QUAVADEX.Ctrl.CDUControl m_CDUcontrol;
 
         #endregion
 
         private Resco.Controls.OutlookControls.ToolTip m_ToolTip;
 
         TI_PDA.BD.TBL.DocLan m_Lan;
-        TI_PDA.BD.TBL.DocHdr m_Header;
+        QUAVADEX.BD.TBL.DocHdr m_Header;
 
         /// <summary>
         /// Table records for the current line and header, kept beside the DocLan/DocHdr objects
         /// above; both pairs describe the same document.
         /// </summary>
-        TI_PDA.BD.TBL.TBLDocLan.Record m_LanRecord;
-        TI_PDA.BD.TBL.TBLDocHdr.Record m_HeaderRecord;
+        QUAVADEX.BD.TBL.TBLDocLan.Record m_LanRecord;
+        QUAVADEX.BD.TBL.TBLDocHdr.Record m_HeaderRecord;
 
         /// <summary>
         /// Document type, document id and third-party id, held as long to match the database key

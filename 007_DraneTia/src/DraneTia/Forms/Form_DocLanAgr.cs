@@ -10,11 +10,8 @@ using Resco.Controls.SmartGrid;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
 using TI_PDA.Ctrl;
-using TI_PDA.DataParser.TI_Xml.LinhasRegulariz;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Msg;
-using TI_PDA.Ser;
-using TI_PDA.TabPages;
 using TI_PDA.Util;
 
 #endregion
@@ -27,7 +24,7 @@ namespace DraneTia.Forms
     /// is always the entry row for new records. Every row above it is an existing record, changed
     /// only through the context menu.
     /// </summary>
-    public class Form_DocLanAgr : TI_PDA.Forms.Form_Base
+    public class Form_DocLanAgr : QUAVADEX.Forms.Form_Base
     {
         /// <summary>
         /// Data column order expected by the grid binding. ColMapping follows the same order, and
@@ -130,7 +127,7 @@ namespace DraneTia.Forms
             // M_SG grid
             //
             m_sg.DbConnector.Command = new SqlCeCommand(TBLDocLanAgr.QryLoadGrid(m_LanRecord.AI_Lan),
-                new SqlCeConnection(new ConnStr(TI_PDA.Util.PDARegistry.DBPathFull).ConnString));
+                new SqlCeConnection(new ConnStr(QUAVADEX.Util.PDARegistry.DBPathFull).ConnString));
             // Loads the grid rows first and then the in-memory record set by AI_Lan. Both must
             // describe the same entries, because edits and deletes match grid rows to records by
             // AI_Lan and AI_Agr.

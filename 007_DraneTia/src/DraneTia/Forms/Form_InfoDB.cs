@@ -3,7 +3,7 @@ using System.Drawing;
 
 using TI_PDA.BD;
 using TI_PDA.Util;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using Resco.Controls.DetailView;
 
 namespace DraneTia.Forms

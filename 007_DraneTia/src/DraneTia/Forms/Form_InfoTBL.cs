@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using Resco.Controls.AdvancedList;
 using TI_PDA.BD.TBL;
 
@@ -180,7 +180,7 @@ namespace DraneTia.Forms
             // Placeholder command so DbConnector has a connection; LoadEx replaces CommandText
             // with the real table before Reload.
             m_advL.DbConnector.Command = new System.Data.SqlServerCe.SqlCeCommand("SELECT * FROM TBL_CPag",
-                new System.Data.SqlServerCe.SqlCeConnection(new TI_PDA.BD.ConnStr(TI_PDA.Util.PDARegistry.DBPathFull).ConnString));
+                new System.Data.SqlServerCe.SqlCeConnection(new TI_PDA.BD.ConnStr(QUAVADEX.Util.PDARegistry.DBPathFull).ConnString));
         }
         private void SetTemplateIndex()
         {

@@ -9,7 +9,6 @@ using Resco.Controls.AdvancedTree;
 using Microsoft.WindowsCE.Forms;
 
 using QUAVADEX.Forms;
-using QUAVADEX.BD.Enum;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Util;
 

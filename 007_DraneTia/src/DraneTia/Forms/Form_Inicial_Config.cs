@@ -14,7 +14,7 @@ namespace DraneTia.Forms
     /// Setup form that collects server, licence, warehouse and database location, and writes them
     /// to Program.SrvInfo only when every field passes the checks on save.
     /// </summary>
-    public class Form_Inicial_Config : TI_PDA.Forms.Form_Base
+    public class Form_Inicial_Config : QUAVADEX.Forms.Form_Base
     {
         private const UInt64 Megabyte = 1048576;
         private const UInt64 Gigabyte = 1073741824;

@@ -9,7 +9,7 @@ namespace DraneTia.Forms
   using TI_PDA.BD.TBL;
   using TI_PDA;
   using TI_PDA.BD;
-  using TI_PDA.Forms;
+  using QUAVADEX.Forms;
   using TI_PDA.Msg;
 
   /// <summary>
@@ -18,8 +18,8 @@ namespace DraneTia.Forms
   /// </summary>
   public class Form_LanAgrDetail : Form_Base
   {
-    TI_PDA.BD.TBL.TBLDocLanAgr.Record m_LanAgrRecord = null;
-    TI_PDA.BD.TBL.TBLArtAgr.Record m_ArtAgrRecord = null;
+    QUAVADEX.BD.TBL.TBLDocLanAgr.Record m_LanAgrRecord = null;
+    QUAVADEX.BD.TBL.TBLArtAgr.Record m_ArtAgrRecord = null;
     List<TBLDocObs.RecordEx> m_arrDocObs = null;
 
     // Permissions Flags
@@ -45,7 +45,7 @@ namespace DraneTia.Forms
     /// <summary>
     /// Init the form
     /// </summary>
-    public Form_LanAgrDetail(Ctx ctx, TI_PDA.BD.TBL.TBLDocLanAgr.Record LanAgrRecord, TI_PDA.BD.TBL.TBLArtAgr.Record ArtAgrRecord, DocHdr docHdr, DocLan doclan, TBLDocLan.Record lanRecord)
+    public Form_LanAgrDetail(Ctx ctx, QUAVADEX.BD.TBL.TBLDocLanAgr.Record LanAgrRecord, QUAVADEX.BD.TBL.TBLArtAgr.Record ArtAgrRecord, DocHdr docHdr, DocLan doclan, TBLDocLan.Record lanRecord)
       : base(doclan.ArtRecord.CodArt, true)
     {
       m_ctx = ctx;
@@ -245,8 +245,8 @@ namespace DraneTia.Forms
     
     private void m_Qtd_Changed(object sender, ItemEventArgs e)
     {
-      decimal Qtd = TI_PDA.Util.convert.ToDecimal(m_Qtd.Value) * m_regQtd;
-      decimal QtdB = TI_PDA.Util.convert.ToDecimal(m_QtdB.Value) * m_regQtd;
+      decimal Qtd = QUAVADEX.Util.convert.ToDecimal(m_Qtd.Value) * m_regQtd;
+      decimal QtdB = QUAVADEX.Util.convert.ToDecimal(m_QtdB.Value) * m_regQtd;
 
       // On a failed check the record keeps its previous quantity, although the field shows the new
       // one. Closing the form checks again.
@@ -258,8 +258,8 @@ namespace DraneTia.Forms
 
     private void m_QtdB_Changed(object sender, ItemEventArgs e)
     {
-      decimal Qtd = TI_PDA.Util.convert.ToDecimal(m_Qtd.Value) * m_regQtd;
-      decimal QtdB = TI_PDA.Util.convert.ToDecimal(m_QtdB.Value) * m_regQtd;
+      decimal Qtd = QUAVADEX.Util.convert.ToDecimal(m_Qtd.Value) * m_regQtd;
+      decimal QtdB = QUAVADEX.Util.convert.ToDecimal(m_QtdB.Value) * m_regQtd;
 
       if (!this.m_DocHdr.TpDocRecord.MovStockNeg() && !HasStock(Qtd, QtdB))
         return;
@@ -294,7 +294,7 @@ namespace DraneTia.Forms
         {
           string formatLista = new string('0', (int)Program.Config.Company.DecQtd);
           formatLista = "#,0." + formatLista;
-          MsgBox.Info(string.Format("A quantidade em stock {0} é inferior a quantidade inserida {1}.", antes.ToString(formatLista, TI_PDA.Util.convert.nfi), (qtd+qtdB).ToString(formatLista, TI_PDA.Util.convert.nfi)));
+          MsgBox.Info(string.Format("A quantidade em stock {0} é inferior a quantidade inserida {1}.", antes.ToString(formatLista, QUAVADEX.Util.convert.nfi), (qtd+qtdB).ToString(formatLista, QUAVADEX.Util.convert.nfi)));
           return false;
         }
       }
@@ -348,8 +348,8 @@ namespace DraneTia.Forms
             if (m_ctx != Ctx.ViewOnly)
             {
               this.m_dtvLan.Focus();
-              decimal Qtd = TI_PDA.Util.convert.ToDecimal(m_Qtd.Value) * m_regQtd;
-              decimal QtdB = TI_PDA.Util.convert.ToDecimal(m_QtdB.Value) * m_regQtd;
+              decimal Qtd = QUAVADEX.Util.convert.ToDecimal(m_Qtd.Value) * m_regQtd;
+              decimal QtdB = QUAVADEX.Util.convert.ToDecimal(m_QtdB.Value) * m_regQtd;
 
               if (!this.m_DocHdr.TpDocRecord.MovStockNeg() && !HasStock(Qtd, QtdB))
                 return;

@@ -17,7 +17,7 @@ using Resco.Controls.DetailView;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_LanDetail : TI_PDA.Forms.Form_Base
+    public partial class Form_LanDetail : QUAVADEX.Forms.Form_Base
     {
         private TBLDocLan.Record m_LanRecord;
         private TBLArt.Record m_ArtRecord;
@@ -374,7 +374,7 @@ namespace DraneTia.Forms
             if (m_ArtRecord.TabCpAdicArt > 0)
             {
                 m_arrDocObs = new List<TBLDocObs.RecordEx>();
-                m_arrDocObs = TI_PDA.BD.TBL.TBLDocObs.Get(2, m_LanRecord.AI_Lan);
+                m_arrDocObs = QUAVADEX.BD.TBL.TBLDocObs.Get(2, m_LanRecord.AI_Lan);
             }
 
             SetFieldIfNegociacoes();

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Resco.Controls.AdvancedList;
 using pt.belsavia.mobile.lib.MBox;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.BD.TBL;
 
 namespace DraneTia.Forms

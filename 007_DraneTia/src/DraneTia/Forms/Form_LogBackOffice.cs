@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Resco.Controls.DetailView;
-using TI_PDA.Controls;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using System.IO;
-using TI_PDA.Resources;
 
 namespace DraneTia.Forms
 {

@@ -7,7 +7,7 @@ namespace DraneTia.Forms
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private Resco.Controls.ScrollBar.ScrollBarTrack m_ScrollTrack;
-        private TI_PDA.Ctrl.SGridCtrl m_sg;
+        private QUAVADEX.Ctrl.SGridCtrl m_sg;
         private Resco.Controls.SmartGrid.Column cTpCli;
         private Resco.Controls.SmartGrid.Column cTpArt;
         private Resco.Controls.SmartGrid.Column cPrct;
@@ -40,7 +40,7 @@ namespace DraneTia.Forms
             this.m_Prct = new Resco.Controls.SmartGrid.Style();
             this.m_ScrollTrack = new Resco.Controls.ScrollBar.ScrollBarTrack();
             this.m_Val = new Resco.Controls.SmartGrid.Style();
-            this.m_sg = new TI_PDA.Ctrl.SGridCtrl();
+            this.m_sg = new QUAVADEX.Ctrl.SGridCtrl();
             this.cTpCli = new Resco.Controls.SmartGrid.Column();
             this.cTpArt = new Resco.Controls.SmartGrid.Column();
             this.cPrct = new Resco.Controls.SmartGrid.Column();

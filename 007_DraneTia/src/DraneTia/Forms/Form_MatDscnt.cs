@@ -3,7 +3,7 @@ using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using TI_PDA.BD;
 using TI_PDA.Ctrl;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Util;
 
 namespace DraneTia.Forms {

@@ -6,14 +6,9 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
 
-using TI_PDA.BD.ADO;
 using TI_PDA.BD.TBL;
-using TI_PDA.BD.AI;
 using TI_PDA.Util;
-using TI_PDA.Util.DataSave;
-using TI_PDA.EventArgsAll;
 
-using DraneTia.Forms.GER;
 
 
 namespace DraneTia.Forms
@@ -344,7 +339,7 @@ namespace DraneTia.Forms
             // The connection is created here but not opened. Reload in BindData runs the command
             // against it.
             m_advL.DbConnector.Command = new SqlCeCommand(CreateQry(m_vBy, m_NrCli, m_CodArt),
-                                                           new SqlCeConnection(new TI_PDA.BD.ConnStr(TI_PDA.Util.PDARegistry.DBPathFull).ConnString));           
+                                                           new SqlCeConnection(new TI_PDA.BD.ConnStr(QUAVADEX.Util.PDARegistry.DBPathFull).ConnString));           
 
             // Selecting index 0 here sets the default search field from the items added in the
             // constructor.

@@ -2,11 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Resco.Controls.DetailView;
-using TI_PDA.Controls;
-using TI_PDA.Errors;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Msg;
-using TI_PDA.Resources;
 using pt.belsavia.mobile.lib.MBox;
 
 namespace DraneTia.Forms

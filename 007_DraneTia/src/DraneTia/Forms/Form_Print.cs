@@ -15,7 +15,7 @@ using TBL = TI_PDA.BD.TBL;
 namespace DraneTia.Forms
 {
     // ------------------------------------------------------------------------
-    public partial class Form_Print : TI_PDA.Forms.Form_Base
+    public partial class Form_Print : QUAVADEX.Forms.Form_Base
     {
         public enum Categ : byte { Doc = 0, CC = 1, Art = 2, Terc = 3 }
         // --------------------------------------------------------------------
@@ -323,7 +323,7 @@ namespace DraneTia.Forms
             {
                 // In the current-account category the customer id passed on is 0, while the
                 // customer category passes the chosen customer.
-                using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+                using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
                 {
                     using (Form_PolymorphicInput popup = new Form_PolymorphicInput(
                         this, "Data Final", Form_PolymorphicInput.TpPesquisa.TP_PESQUISA_DATA))
@@ -393,7 +393,7 @@ namespace DraneTia.Forms
                 // Devera existir pelo menos 1 doc. em aberto para
                 // imprimir no visor e na impresssora
                 // -----------------------------------------------
-                using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+                using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
                 {
                     bd.OpenConnection();
                     // This is a total open balance, not a count. A zero or negative balance up to
@@ -412,7 +412,7 @@ namespace DraneTia.Forms
                 // ----------------------------------------------------
                 if (MsgBox.YesAnswer("Apresentar no visor do dispositivo?"))
                 {
-                    using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+                    using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
                     {
                         bd.OpenConnection();
                         bd.BeginTransaction();
@@ -467,7 +467,7 @@ namespace DraneTia.Forms
         {
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir a listagem de artigos em stock?"))
                 return;
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -476,7 +476,7 @@ namespace DraneTia.Forms
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // Layout STK.DEF. A return value of 0 means success, and anything else is reported
                 // with LastError.
@@ -498,7 +498,7 @@ namespace DraneTia.Forms
         {
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir o extrato de movimentação de stock?"))
                 return;
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -507,7 +507,7 @@ namespace DraneTia.Forms
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // Layout GUIA_CIRCULACAO.DEF is used for the stock movement statement.
                 if (lprint.PrintGuiaTrasporte() == 0)
@@ -529,7 +529,7 @@ namespace DraneTia.Forms
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir Folha de Caixa?"))
                 return;
             // --------------------------------------------------
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -554,7 +554,7 @@ namespace DraneTia.Forms
                 }
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // The print call returns 0 on success. Any other value shows LastError from the
                 // same Print instance.
@@ -577,7 +577,7 @@ namespace DraneTia.Forms
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir movimentos diários?"))
                 return;
             // --------------------------------------------------
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -600,7 +600,7 @@ namespace DraneTia.Forms
                 }
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // This prints the movements for the single chosen date, using layout
                 // MovDiario.DEF.
@@ -621,7 +621,7 @@ namespace DraneTia.Forms
                 return;
 
             // Imprimior
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 string formulario = string.Empty;
@@ -652,7 +652,7 @@ namespace DraneTia.Forms
                 // Directoria onde se localizam as imagens
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_def, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_def, dir_images);
 
                 if (lprint.PrintCC(aidoc) == 0)
                 {
@@ -673,7 +673,7 @@ namespace DraneTia.Forms
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir a listagem de documentos?"))
                 return;
             // --------------------------------------------------
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -696,7 +696,7 @@ namespace DraneTia.Forms
                 }
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // The same date is passed as both start and end, so the listing covers a single
                 // day.
@@ -717,7 +717,7 @@ namespace DraneTia.Forms
                 return;
 
             // Imprimior
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 string formulario = string.Empty;
@@ -743,7 +743,7 @@ namespace DraneTia.Forms
                 // Directoria onde se localizam as imagens
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_def, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_def, dir_images);
 
                 if (lprint.PrintDoc(aidoc) == 0)
                 {
@@ -764,7 +764,7 @@ namespace DraneTia.Forms
         private void PrintListagemDocumentosCC(long aiterc, long dtE)
         {
             // Imprimior
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -772,7 +772,7 @@ namespace DraneTia.Forms
                 // Directoria onde se localizam as imagens
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // The 0 passed before the end date sits in the start position, next to the chosen
                 // final date.
@@ -809,12 +809,12 @@ namespace DraneTia.Forms
             // Iniciar contador de documentos
             int impr = 0;
 
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
 
                 // Obter o formulario a imprimir
-                using (TI_PDA.BD.TBL.DocTpDoc docTpDoc = new TBL.DocTpDoc(bd))
+                using (QUAVADEX.BD.TBL.DocTpDoc docTpDoc = new TBL.DocTpDoc(bd))
                 {
                     object[] key = new object[] { tpDoc };
                     docTpDoc.Load(TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
@@ -831,7 +831,7 @@ namespace DraneTia.Forms
                     // Directoria onde se localizam as imagens
                     string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                     LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                        bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                        bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                     TBL.DocHdr docHdr = new TBL.DocHdr(bd);
                     try

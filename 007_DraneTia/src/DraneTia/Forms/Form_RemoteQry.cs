@@ -11,10 +11,9 @@ using TI_PDA.Util;
 using System.Collections;
 using System.Text;
 using TI_PDA.BD.TBL;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Conn;
 using TI_PDA.BD;
-using TI_PDA.Enums;
 
 namespace DraneTia.Forms {
     public partial class Form_RemoteQry : Form_Base {

@@ -5,7 +5,7 @@ using DraneTia.Ctrl;
 
 namespace DraneTia.Forms
 {
-    partial class Form_StartDoc : TI_PDA.Forms.Form_Base
+    partial class Form_StartDoc : QUAVADEX.Forms.Form_Base
     {
         private System.ComponentModel.IContainer components = null;
         private DraneTia.Ctrl.CtrlStartDoc m_CtrlListDoc;

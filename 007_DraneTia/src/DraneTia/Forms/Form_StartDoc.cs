@@ -2,14 +2,12 @@ using System;
 using System.Windows.Forms;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.BD.TBL.Grp;
-using TI_PDA.Classes;
 using TI_PDA.Ctrl;
 using TI_PDA.Msg;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_StartDoc : TI_PDA.Forms.Form_Base
+    public partial class Form_StartDoc : QUAVADEX.Forms.Form_Base
     {
         public Form_StartDoc()
             : base("Documentos")

@@ -5,7 +5,7 @@ namespace DraneTia.Forms
     using System.Windows.Forms;
     using DraneTia.Ctrl;
 
-    public partial class Form_Terceiros_Edit : TI_PDA.Forms.Form_Base
+    public partial class Form_Terceiros_Edit : QUAVADEX.Forms.Form_Base
     {
         #region Fields (4)
 

@@ -1,10 +1,10 @@
 namespace DraneTia.Forms
 {
-    using TI_PDA.Forms;
+    using QUAVADEX.Forms;
     using System.ComponentModel;
     using System;
 
-    public partial class Form_Terceiros_Edit : TI_PDA.Forms.Form_Base
+    public partial class Form_Terceiros_Edit : QUAVADEX.Forms.Form_Base
     {
         #region Properties (3)
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using Resco.Controls.DetailView;
 using pt.belsavia.mobile.lib.MBox;
 using TI_PDA.BD.TBL;
-using TI_PDA.Enums;
 
 namespace DraneTia.Forms {
 

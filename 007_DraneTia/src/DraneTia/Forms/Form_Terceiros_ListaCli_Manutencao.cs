@@ -235,7 +235,7 @@ namespace DraneTia.Forms
     {
       Cursor.Current = Cursors.WaitCursor;
 
-      m_db = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull);
+      m_db = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull);
       m_db.OpenConnection();
 
       m_ListCli = new DocListCli(m_db);

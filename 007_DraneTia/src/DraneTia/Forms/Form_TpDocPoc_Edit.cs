@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.BD.TBL;
 using TI_PDA.Msg;
 using Resco.Controls.DetailView;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Msg;
 using TI_PDA.Util;
 

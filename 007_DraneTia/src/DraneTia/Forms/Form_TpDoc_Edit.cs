@@ -24,7 +24,7 @@ using System.Data.SqlServerCe;
 
 
 
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 
 using TI_PDA.Msg;
 

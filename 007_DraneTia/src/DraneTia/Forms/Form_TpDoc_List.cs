@@ -16,7 +16,7 @@ namespace DraneTia.Forms
     /// buttons on the selected row, new series created from the bottom menu, and the whole table
     /// exported to or imported from a text file through the context menu.
     /// </summary>
-    public class Form_TpDoc_List : TI_PDA.Forms.Form_Base
+    public class Form_TpDoc_List : QUAVADEX.Forms.Form_Base
     {
         #region private_const
 
@@ -293,7 +293,7 @@ namespace DraneTia.Forms
 
         #region M_VARS
 
-        TI_PDA.BD.BD_Base m_db = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull);
+        QUAVADEX.BD.BD_Base m_db = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull);
 
         #endregion
 
@@ -357,7 +357,7 @@ namespace DraneTia.Forms
                                                TI_PDA.BD.TBL.TBLTpDoc.__TBLName,
                                                TI_PDA.BD.TBL.TBLTpDoc.TpDoc),
                                  new SqlCeConnection(
-                                     new TI_PDA.BD.ConnStr(TI_PDA.Util.PDARegistry.DBPathFull).ConnString));
+                                     new TI_PDA.BD.ConnStr(QUAVADEX.Util.PDARegistry.DBPathFull).ConnString));
         }
 
         /// <summary>
@@ -425,14 +425,14 @@ namespace DraneTia.Forms
         /// </summary>
         /// <param name="tpdoc">Tipo de documento a remover</param>
         /// <param name="db">Base de dados</param>
-        private Int32 RemoveDoc(Int64 tpdoc, TI_PDA.BD.BD_Base db)
+        private Int32 RemoveDoc(Int64 tpdoc, QUAVADEX.BD.BD_Base db)
         {
-            using (TI_PDA.BD.TBL.DocTpDoc DA = new TI_PDA.BD.TBL.DocTpDoc(db))
+            using (QUAVADEX.BD.TBL.DocTpDoc DA = new QUAVADEX.BD.TBL.DocTpDoc(db))
             {
                 TI_PDA.BD.TBL.TBLTpDoc.Record rec = null;
                 object[] key = new object[] { tpdoc };
 
-                DA.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
+                DA.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
                 rec = DA.First();
                 if (rec != null)
                 {
@@ -440,12 +440,12 @@ namespace DraneTia.Forms
                     // has confirmed.
                     if (TI_PDA.BD.TBL.TBLTpDoc.NaoPodeDestruirDoc((UInt64)rec.FlagAcesso))
                     {
-                        TI_PDA.Msg.MsgBox.Err("Não tem permissão para eliminar a série " + TI_PDA.BD.TBL.Docum.Decode((UInt32)rec.TpDoc));
+                        TI_PDA.Msg.MsgBox.Err("Não tem permissão para eliminar a série " + QUAVADEX.BD.TBL.Docum.Decode((UInt32)rec.TpDoc));
                         return -1;
                     }
                     else
                     {
-                        if (DA.Delete(TI_PDA.BD.TBL.DocBase.DeleteMode.ByUser) == false)
+                        if (DA.Delete(QUAVADEX.BD.TBL.DocBase.DeleteMode.ByUser) == false)
                         {
                             return -1;
                         }
@@ -508,7 +508,7 @@ namespace DraneTia.Forms
 
             // The TpDoc cell of the selected row already holds the decoded text set in
             // m_advList_ValidateData, so it is encoded back to the numeric key here.
-            Int64 tpdoc = TI_PDA.BD.TBL.DocTpDoc.Decode(m_advL.SelectedRow[TI_PDA.BD.TBL.TBLTpDoc.TpDoc].ToString());
+            Int64 tpdoc = QUAVADEX.BD.TBL.DocTpDoc.Decode(m_advL.SelectedRow[TI_PDA.BD.TBL.TBLTpDoc.TpDoc].ToString());
 
             switch (e.Cell.Name)
             {
@@ -523,7 +523,7 @@ namespace DraneTia.Forms
                     {
                         // Deletion is refused before RemoveDoc runs whenever documents still
                         // reference this series.
-                        if (TI_PDA.BD.TBL.DocTpDoc.HasAssociatedDocuments(m_db, tpdoc))
+                        if (QUAVADEX.BD.TBL.DocTpDoc.HasAssociatedDocuments(m_db, tpdoc))
                         {
                             TI_PDA.Msg.MsgBox.Err("Existem documentos associados a esta série. Não é possível continuar com a operação.");
                             break;
@@ -558,7 +558,7 @@ namespace DraneTia.Forms
             // Column 0 holds the TpDoc as an Int64 and is replaced by its decoded text for
             // display. The cast to UInt32 keeps only the low 32 bits.
             Int64 tpdoc = (Int64)e.DataRow[0];
-            e.DataRow[0] = TI_PDA.BD.TBL.Docum.Decode((UInt32)tpdoc);
+            e.DataRow[0] = QUAVADEX.BD.TBL.Docum.Decode((UInt32)tpdoc);
         }
 
         private void Form_ListDocs_Closing(object sender, CancelEventArgs e)
@@ -628,12 +628,12 @@ namespace DraneTia.Forms
 
                 // Import uses its own connection instead of m_db, and disposes it when the import
                 // finishes.
-                using (TI_PDA.BD.BD_Base dbImport = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))                
+                using (QUAVADEX.BD.BD_Base dbImport = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))                
                     {
                     dbImport.OpenConnection();
                     writeCount = 0;
 
-                    using (TI_PDA.BD.TBL.DocTpDoc tbl = new TI_PDA.BD.TBL.DocTpDoc(dbImport))
+                    using (QUAVADEX.BD.TBL.DocTpDoc tbl = new QUAVADEX.BD.TBL.DocTpDoc(dbImport))
                     {
                         TI_PDA.BD.TBL.TBLTpDoc.Record rec;
 
@@ -717,7 +717,7 @@ namespace DraneTia.Forms
                             // primary key range, so at most one existing record is returned.
                             // Existing series are never overwritten; only TpDoc values not already
                             // in the table are inserted.
-                            tbl.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
+                            tbl.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
                             rec = tbl.First();
 
                             //registo novo
@@ -784,14 +784,14 @@ namespace DraneTia.Forms
             try
             {
                 //Create readable file for user...
-                using (TI_PDA.BD.BD_Base exportDB = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+                using (QUAVADEX.BD.BD_Base exportDB = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
                 {
                     exportDB.OpenConnection();
 
                     
-                    using (TI_PDA.BD.TBL.DocTpDoc tbl = new TI_PDA.BD.TBL.DocTpDoc(exportDB))
+                    using (QUAVADEX.BD.TBL.DocTpDoc tbl = new QUAVADEX.BD.TBL.DocTpDoc(exportDB))
                     {
-                        tbl.Load(TI_PDA.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc);
+                        tbl.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc);
 
                         TI_PDA.BD.TBL.TBLTpDoc.Record rec = tbl.First();
                         //there is no rows.. return

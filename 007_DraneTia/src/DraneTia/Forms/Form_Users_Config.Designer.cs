@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TI_PDA.BD.TBL;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 
 namespace DraneTia.Forms
 {

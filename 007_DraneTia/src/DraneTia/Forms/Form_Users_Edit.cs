@@ -4,12 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Resco.Controls.DetailView;
-using DraneTia.Generic;
 using TI_PDA.BD;
-using TI_PDA.BD.TBL.TBLUsers;
-using TI_PDA.Login;
 using TI_PDA.Msg;
-using TI_PDA.Security;
 using TI_PDA.Util;
 
 namespace DraneTia.Forms
@@ -17,7 +13,7 @@ namespace DraneTia.Forms
     /// <summary>
     /// Summary description for Form_EditUser.
     /// </summary>
-    public class Form_Users_Edit : TI_PDA.Forms.Form_Base
+    public class Form_Users_Edit : QUAVADEX.Forms.Form_Base
     {
         private System.ComponentModel.IContainer components = null;
 

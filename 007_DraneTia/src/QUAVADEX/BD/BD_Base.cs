@@ -1,11 +1,11 @@
 using System.Diagnostics;
 using System.Collections.Generic;
-using QUAVADEX.Msg;
+using TI_PDA.Msg;
 using System;
 using System.IO;
 using System.Data;
 using System.Data.SqlServerCe;
-using QUAVADEX.Error;
+using TI_PDA.Error;
 
 namespace QUAVADEX.BD
 {

@@ -4,7 +4,6 @@ using System.Threading;
 using Resco.Controls.MessageBox;
 
 using QUAVADEX.BD;
-using CObjPlugin;
 
 
 namespace QUAVADEX.Conn

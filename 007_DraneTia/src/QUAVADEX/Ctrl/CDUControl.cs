@@ -9,7 +9,6 @@ using Resco.Controls.DetailView;
 using QUAVADEX.Util;
 using QUAVADEX.BD.TBL;
 using Microsoft.WindowsCE.Forms;
-using QUAVADEX.BD.TBL.TBLCDU;
 
 namespace QUAVADEX.Ctrl
 {

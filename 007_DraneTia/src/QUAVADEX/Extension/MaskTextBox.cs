@@ -93,7 +93,7 @@ namespace QUAVADEX.Extension
             
             try
             {
-                valor = Convert.ToDecimal(tb.Text, TI_PDA.Util.convert.nfi);
+                valor = Convert.ToDecimal(tb.Text, QUAVADEX.Util.convert.nfi);
                 
                 
             }
@@ -119,7 +119,7 @@ namespace QUAVADEX.Extension
             {
                 if (texto.IndexOf(c) != -1)
                 {
-                    tb.Text = Math.Abs(valor).ToString(TI_PDA.Util.convert.nfi);
+                    tb.Text = Math.Abs(valor).ToString(QUAVADEX.Util.convert.nfi);
                     tb.SelectionStart = iStart>0 ? iStart-1 : 0;
                     tb.SelectionLength = iLength;
                     e.Handled = true;
@@ -129,7 +129,7 @@ namespace QUAVADEX.Extension
                     if (texto.IndexOf(c) == -1)
                     {
                         decimal valor2 = (decimal) valor * -1;
-                        tb.Text = valor2.ToString(TI_PDA.Util.convert.nfi);
+                        tb.Text = valor2.ToString(QUAVADEX.Util.convert.nfi);
                         tb.SelectionStart = iStart+1;
                         tb.SelectionLength = iLength;
                         e.Handled = true;

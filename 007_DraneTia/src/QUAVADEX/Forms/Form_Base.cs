@@ -84,7 +84,7 @@ namespace QUAVADEX.Forms {
             this.m_tBarWinMenuTop = new Resco.Controls.CommonControls.ToolbarControl();
             // The keyboard receives this form at construction and starts hidden. The toolbar
             // button or ShowKeyboard reveals it.
-            this.m_PnKB = new QUAVADEX.Ctrl.Keyboard(this);
+            this.m_PnKB = new TI_PDA.Ctrl.Keyboard(this);
             this.SuspendLayout();
             // 
             // Obbjectos de Menu

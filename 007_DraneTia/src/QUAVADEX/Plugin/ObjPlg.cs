@@ -1,5 +1,5 @@
 using System.IO;
-using QUAVADEX.Error;
+using TI_PDA.Error;
 using QUAVADEX.Util;
 using PelvoRo;
 

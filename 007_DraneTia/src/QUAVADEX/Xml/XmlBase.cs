@@ -5,7 +5,7 @@ namespace QUAVADEX.Xml
     using System.Xml;
     using System.ComponentModel;
 
-    using QUAVADEX.Error;
+    using TI_PDA.Error;
     using QUAVADEX.BD;
 
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Xml;
-using pt.belsavia.mobile;
 using pt.belsavia.mobile.lib.Util;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Util;

@@ -10,12 +10,9 @@ using System.ComponentModel;
 using System.Data;
 
 using QUAVADEX;
-using QUAVADEX.ErrMsgs;
 using QUAVADEX.BD;
 using QUAVADEX.BD.TBL;
-using QUAVADEX.WS;
-using QUAVADEX.Language;
-using QUAVADEX.Msg;
+using TI_PDA.Msg;
 using QUAVADEX.Util;
 using DraneTia;
 using Resco.Controls.AdvancedComboBox;
@@ -535,8 +532,8 @@ namespace QUAVADEX.Xml
                 m_AiDoc = aidoc;
             }
 
-            private QUAVADEX.BD.TBL.DocCDU m_DocCDU;
-            QUAVADEX.BD.TBL.DocEnumDiv m_DocCampoTipoLista;
+            private TI_PDA.BD.TBL.DocCDU m_DocCDU;
+            TI_PDA.BD.TBL.DocEnumDiv m_DocCampoTipoLista;
             /// <summary>
             /// Loads the header, third party, CDU definitions, articles and lines of the document.
             /// It returns -1 with ErrMsg set when the header, third party or any article is
@@ -2856,7 +2853,7 @@ namespace QUAVADEX.Xml
             int Parse(XmlReader XmlR)
             {
                 QUAVADEX.BD.TBL.DocTpDoc dbTpd = null;
-                QUAVADEX.BD.TBL.TBLTpDoc.Record dbTpdRCr = null;
+                TI_PDA.BD.TBL.TBLTpDoc.Record dbTpdRCr = null;
 
                 while (XmlR.Read())
                 {

@@ -180,11 +180,11 @@ namespace QUAVADEX.Xml
                                             return -1;
                                         }
                                         BelsaViatipodoc = TBL.DocumPoc.Code(tpdoc);
-                                        ctaLan = new QUAVADEX.BD.TBL.DocCtaLan(DB, DocCtaLan.Contex.User);
+                                        ctaLan = new TI_PDA.BD.TBL.DocCtaLan(DB, DocCtaLan.Contex.User);
                                         ctaLan.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc);
                                         terceiro = new QUAVADEX.BD.TBL.DocTerc(DB);
                                         terceiro.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
-                                        tpdocpoc = new QUAVADEX.BD.TBL.DocTpDocPoc(DB);
+                                        tpdocpoc = new TI_PDA.BD.TBL.DocTpDocPoc(DB);
                                         object[] ia = new object[]{BelsaViatipodoc};
                                         tpdocpoc.Load(DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, ia, ia);
                                         recTpDocPoc = tpdocpoc.First();

@@ -2,11 +2,9 @@ using System;
 using System.Xml;
 
 using QUAVADEX.BD;
-using QUAVADEX.BD.IF;
 using QUAVADEX.BD.TBL;
-using QUAVADEX.Documents;
 using QUAVADEX.Xml;
-using QUAVADEX.Error;
+using TI_PDA.Error;
 
 namespace QUAVADEX.Xml
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 
-using TI_PDA.SysLib;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.Utilities;
 
 namespace TI_PDA.Xml
 {

@@ -5,7 +5,6 @@ using System.IO;
 using TI_PDA;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.Utilities;
 
 namespace TI_PDA.Xml
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
-using QUAVADEX.Error;
+using TI_PDA.Error;
 using QUAVADEX.Util;
 
 namespace QUAVADEX.BD.TBL

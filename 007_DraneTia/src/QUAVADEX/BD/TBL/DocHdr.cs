@@ -8,7 +8,7 @@ using System.Text;
 using QUAVADEX;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Ctrl;
-using QUAVADEX.Msg;
+using TI_PDA.Msg;
 using QUAVADEX.Util;
 
 namespace QUAVADEX.BD.TBL

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Collections;
-using QUAVADEX.SYS.DAL;
 
 namespace QUAVADEX.BD.TBL
 {

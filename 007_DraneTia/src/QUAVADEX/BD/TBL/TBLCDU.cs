@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 
-using CtrlDataBD;
-using CrystalGlobals;
 
 namespace QUAVADEX.BD.TBL {
     public class TBLCDU : TBLBase {

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using pt.belsavia.mobile.lib.Util;
 using Microsoft.WindowsCE.Forms;
-using QUAVADEX.ROB;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 
-using QUAVADEX.BD.Exceptions;
 
 namespace QUAVADEX.BD.TBL
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Data;
-using QUAVADEX.Commons;
 
 namespace QUAVADEX.BD.TBL
 {

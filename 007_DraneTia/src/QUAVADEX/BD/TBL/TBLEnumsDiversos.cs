@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using QUAVADEX.Commons;
 
 namespace QUAVADEX.BD.TBL
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using QUAVADEX.Funcoes;
-using Mobile.BD;
 #if(COMPACT_FRAMEWORK)
     using System.Data.SqlServerCe;
 #else

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlServerCe;
-using DL_PrincFunc;
 
 namespace QUAVADEX.BD.TBL
 {

@@ -2,12 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using pt.belsavia.obj;
-using pt.belsavia.obj.acltablestructs;
 using pt.belsavia.mobile.lib;
 using pt.belsavia.mobile.lib.Util;
 using TI_PDA.Util;
-using BelsaViaDB.SQLAux;
 
 using TBLCtaLan = TI_PDA.BD.TBL.IDB.TBL_CtaLan;
 using TBLTpDoc = TI_PDA.BD.TBL.IDB.TBL_TpDoc;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Data.SqlServerCe;
-using ErrorHandling;
 using TI_PDA.Util;
 using DraneTia;
 namespace TI_PDA.BD.TBL

@@ -1,5 +1,3 @@
-using TI_Lib.IF;
-using TI_Lib.Logging;
 
 namespace TI_PDA.BD.TBL
 {

@@ -1,6 +1,4 @@
 using System;
-using TI_Lib.IF;
-using TI_Lib.Logging;
 
 namespace TI_PDA.BD.TBL
 {

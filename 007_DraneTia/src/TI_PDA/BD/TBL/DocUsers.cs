@@ -1,7 +1,4 @@
 using System;
-using TI_Lib.IF;
-using TI_Lib.Logging;
-using TI_PDA.Const;
 
 namespace TI_PDA.BD.TBL
 {

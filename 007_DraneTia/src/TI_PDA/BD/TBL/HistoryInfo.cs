@@ -1,4 +1,3 @@
-using TI_PDA.BD.ADO;
 using TI_PDA.BD;
 using DraneTia;
 

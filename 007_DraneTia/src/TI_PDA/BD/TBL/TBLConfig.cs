@@ -2743,12 +2743,12 @@ namespace TI_PDA.BD.TBL
                         data = PDARegistry.TpDocEntradaStockSync;
                         if (!string.IsNullOrEmpty(data))
                         {
-                            cfg.Doc.TpDocE = TI_PDA.BD.TBL.Docum.Code(data);
+                            cfg.Doc.TpDocE = QUAVADEX.BD.TBL.Docum.Code(data);
                         }
                         data = PDARegistry.TpDocSaidaStockSync;
                         if (!string.IsNullOrEmpty(data))
                         {
-                            cfg.Doc.TpDocS = TI_PDA.BD.TBL.Docum.Code(data);
+                            cfg.Doc.TpDocS = QUAVADEX.BD.TBL.Docum.Code(data);
                         }
                         cfg.Doc.OrdAsc = PDARegistry.OrdenaLanASC();
                         // Checked in this order. If none is set, OrdTp stays at 0 (None).

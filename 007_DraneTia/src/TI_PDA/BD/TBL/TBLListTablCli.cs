@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 
-using pt.pririto.Strings;
 
 using pt.belsavia.mobile.lib.Util;
 

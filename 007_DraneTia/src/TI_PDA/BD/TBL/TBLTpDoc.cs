@@ -10,8 +10,6 @@ using pt.belsavia.mobile.lib.Util;
 
 using TI_PDA;
 using TI_PDA.BD;
-using TI_PDA.BD.TDL;
-using TI_PDA.UI;
 
 namespace TI_PDA.BD.TBL
 {

@@ -1,0 +1,12 @@
+// The part's files name one set of classes under two roots (TI_PDA.* and QUAVADEX.*): every file sees both.
+global using QUAVADEX.BD;
+global using QUAVADEX.BD.TBL;
+global using QUAVADEX.Util;
+global using QUAVADEX.Forms;
+global using QUAVADEX.Ctrl;
+global using TI_PDA.BD;
+global using TI_PDA.BD.TBL;
+global using TI_PDA.BD.Enum;
+global using TI_PDA.Util;
+global using TI_PDA.Error;
+global using TI_PDA.Msg;
