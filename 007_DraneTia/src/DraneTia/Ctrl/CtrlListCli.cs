@@ -17,7 +17,7 @@ using Resco.Controls.AdvancedComboBox;
 using System.Globalization;
 using DraneTia.Forms;
 using pt.belsavia.mobile.lib.Util;
-using Ctx = TI_PDA.Forms.Form_Base.Ctx;
+using Ctx = QUAVADEX.Forms.Form_Base.Ctx;
 
 namespace DraneTia.Ctrl
 {

@@ -139,7 +139,7 @@ namespace DraneTia.Ctrl
 				else
 				{
 					using (Form_DocCC_List frm = new Form_DocCC_List(
-						TI_PDA.Forms.Form_Base.Ctx.POS,
+						QUAVADEX.Forms.Form_Base.Ctx.POS,
 						m_aiCli,
 						TI_PDA.BD.TBL.DocumPoc.Code(soutMenu.Name),
 						soutMenu.Text,

@@ -49,11 +49,11 @@ namespace DraneTia.Forms
         #region Construtor
 
         public Form_Art()
-            : this(TI_PDA.Forms.Form_Base.Ctx.Pick)
+            : this(QUAVADEX.Forms.Form_Base.Ctx.Pick)
         {
         }
 
-        public Form_Art(TI_PDA.Forms.Form_Base.Ctx ctx)
+        public Form_Art(QUAVADEX.Forms.Form_Base.Ctx ctx)
             : base("Artigos")
         {
             Cursor.Current = Cursors.WaitCursor;
@@ -78,7 +78,7 @@ namespace DraneTia.Forms
             Cursor.Current = Cursors.Default;
         }
 
-        public Form_Art(TI_PDA.Forms.Form_Base.Ctx ctx, string qry)
+        public Form_Art(QUAVADEX.Forms.Form_Base.Ctx ctx, string qry)
             : base("Artigos")
         {
             Cursor.Current = Cursors.WaitCursor;
@@ -167,7 +167,7 @@ namespace DraneTia.Forms
             // The template must be chosen before the button cells are fetched below. RowSelect
             // shows or hides these exact cell instances, so they have to belong to the template
             // that rows use when selected.
-            m_advL.SelectedTemplateIndex = (m_ctx == TI_PDA.Forms.Form_Base.Ctx.Pick ? (int)TemplateIndex.PickRow : (int)TemplateIndex.Selected);
+            m_advL.SelectedTemplateIndex = (m_ctx == QUAVADEX.Forms.Form_Base.Ctx.Pick ? (int)TemplateIndex.PickRow : (int)TemplateIndex.Selected);
             
             m_BtnCellFlag = (ButtonCell)m_advL.Templates[m_advL.SelectedTemplateIndex].CellTemplates["BtnFlag"];
             m_BtnCellUnL = (ButtonCell)m_advL.Templates[m_advL.SelectedTemplateIndex].CellTemplates["BtnUnL"];
@@ -194,18 +194,18 @@ namespace DraneTia.Forms
         {
             switch (this.m_ctx)
             {
-                case TI_PDA.Forms.Form_Base.Ctx.Edit:
-                case TI_PDA.Forms.Form_Base.Ctx.Default:
+                case QUAVADEX.Forms.Form_Base.Ctx.Edit:
+                case QUAVADEX.Forms.Form_Base.Ctx.Default:
                     m_advL.SelectedTemplateIndex = (int)TemplateIndex.Selected;
                     SetLeftBottomItem("m_Mnu", "Opções");
                     break;
 
-                case TI_PDA.Forms.Form_Base.Ctx.Pick:
+                case QUAVADEX.Forms.Form_Base.Ctx.Pick:
                     m_advL.SelectedTemplateIndex = (int)TemplateIndex.PickRow;
                     m_cmb_tpPesq.SelectedIndex = (int)CboxIndex.Design;
                     break;
 
-                case TI_PDA.Forms.Form_Base.Ctx.Cli:
+                case QUAVADEX.Forms.Form_Base.Ctx.Cli:
                     m_advL.SelectedTemplateIndex = (int)TemplateIndex.Selected;
                     break;
 
@@ -328,7 +328,7 @@ namespace DraneTia.Forms
         protected override void Search(bool comboBoxndexChanded)
         {
             // In client context the list is fixed and typing does not filter it.
-            if (m_ctx == TI_PDA.Forms.Form_Base.Ctx.Cli)
+            if (m_ctx == QUAVADEX.Forms.Form_Base.Ctx.Cli)
             {
                 //quando é um form de CLIENTE, deixa de ser pesquisa dinamica
                 return;
@@ -481,13 +481,13 @@ namespace DraneTia.Forms
                     using (Form_Art_Edit frm = new Form_Art_Edit())
                     {
                         long aiart = (long)e.DataRow[0];
-                        TI_PDA.Forms.Form_Base.Ctx ctx = m_ctx;
+                        QUAVADEX.Forms.Form_Base.Ctx ctx = m_ctx;
 
                         // An existing article (id > 0) always opens in read-only View mode,
                         // whatever this form's context is.
                         if (aiart > 0)
                         {
-                            ctx = TI_PDA.Forms.Form_Base.Ctx.View;
+                            ctx = QUAVADEX.Forms.Form_Base.Ctx.View;
                         }
 
                         CursorState(() =>
@@ -596,8 +596,8 @@ namespace DraneTia.Forms
                 case TBarBottom.iLeft:
                     switch (m_ctx)
                     {
-                        case TI_PDA.Forms.Form_Base.Ctx.Edit:
-                        case TI_PDA.Forms.Form_Base.Ctx.Default:
+                        case QUAVADEX.Forms.Form_Base.Ctx.Edit:
+                        case QUAVADEX.Forms.Form_Base.Ctx.Default:
                             // The options menu is only offered in Edit and Default contexts,
                             // matching the "Opções" label that LoadView sets.
                             SetCtxMenu(m_CMnuOpc, 3, 0);

@@ -846,11 +846,11 @@ namespace DraneTia.Forms
             if (m_tBarWinMenuTop.SelectedIndex < 0)
                 return;
 
-            TI_PDA.Forms.Form_Base.TBarTop selectedIndex = (TI_PDA.Forms.Form_Base.TBarTop)m_tBarWinMenuTop.SelectedIndex;
+            QUAVADEX.Forms.Form_Base.TBarTop selectedIndex = (QUAVADEX.Forms.Form_Base.TBarTop)m_tBarWinMenuTop.SelectedIndex;
 
             switch (selectedIndex)
             {
-                case TI_PDA.Forms.Form_Base.TBarTop.iClose:
+                case QUAVADEX.Forms.Form_Base.TBarTop.iClose:
                     switch (m_ctx)
                     {
                         case Ctx.PendingLan:
@@ -902,19 +902,19 @@ namespace DraneTia.Forms
             {
                 default: return;
                 case (int)TabIdx.Grid:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             m_multpicagens = false;
                             // Commit is true only when linking returned 0. The form closes either
                             // way.
                             Commit = DoRelateDocuments() == 0;
                             Close();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             // cancel
                             break;
                         default:
@@ -976,11 +976,11 @@ namespace DraneTia.Forms
             {
                 default: return;
                 case (int)TabIdx.Hdr:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             if (!UpdateLan())
                             {
                                 Close();
@@ -990,7 +990,7 @@ namespace DraneTia.Forms
                             Commit = true;
                             Close();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
                         default:
@@ -1001,9 +1001,9 @@ namespace DraneTia.Forms
                 case (int)TabIdx.Ter:
                     break;
                 case (int)TabIdx.Grid:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             // A settled entry cannot open the pending list.
                             if (m_LanRecord.DocSaldado == 1)
                             {
@@ -1017,12 +1017,12 @@ namespace DraneTia.Forms
                             LoadView();
                             LoadDocsPendentes();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             // Unlinks the selected row and then reloads the list.
                             DesRelacionaDoc();
                             LoadDocsRelacionados();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
                         default:
@@ -1039,17 +1039,17 @@ namespace DraneTia.Forms
             {
                 default: break;
                 case (int)TabIdx.Hdr:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             if (!InsertLan())
                                 return;
                             Commit = true;
                             Close();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
                         default:
@@ -1060,14 +1060,14 @@ namespace DraneTia.Forms
                 case (int)TabIdx.Ter:
                     break;
                 case (int)TabIdx.Grid:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             break;
                         default:
                                 base.m_tBarWinMenuBottom_ItemEntered(sender, e);
@@ -1292,7 +1292,7 @@ namespace DraneTia.Forms
             long NrTerc = 0;
             if (m_idvHTerc.Enabled)
             {
-                using (Form_Terceiros form = new Form_Terceiros(TI_PDA.Forms.Form_Base.Ctx.Pick))
+                using (Form_Terceiros form = new Form_Terceiros(QUAVADEX.Forms.Form_Base.Ctx.Pick))
                 {
                     if (TI_PDA.BD.TBL.DocumPoc.IsFor((uint)m_TpDocPoc))
                         form.ShowForOnly = true;

@@ -22,7 +22,7 @@ namespace DraneTia.Forms
 
         #region Class Fields
 
-        TI_PDA.Forms.Form_Base.Ctx m_ctx;
+        QUAVADEX.Forms.Form_Base.Ctx m_ctx;
         private long m_ID_Terc;
         private long m_TpDoc;
         private long m_NrDiasHistory;
@@ -46,11 +46,11 @@ namespace DraneTia.Forms
 
         #region Class Constructor
         public Form_DocHistory_List(long ID_Terc, long TpDoc)
-            : this(TI_PDA.Forms.Form_Base.Ctx.None, ID_Terc, TpDoc)
+            : this(QUAVADEX.Forms.Form_Base.Ctx.None, ID_Terc, TpDoc)
         {
         }
 
-        public Form_DocHistory_List(TI_PDA.Forms.Form_Base.Ctx ctx, long ID_Terc, long TpDoc)
+        public Form_DocHistory_List(QUAVADEX.Forms.Form_Base.Ctx ctx, long ID_Terc, long TpDoc)
             : base("Histórico")
         {
             try
@@ -141,7 +141,7 @@ namespace DraneTia.Forms
             // context.
             switch (m_ctx)
             {
-                case TI_PDA.Forms.Form_Base.Ctx.Pick:
+                case QUAVADEX.Forms.Form_Base.Ctx.Pick:
                     m_advL.SelectedTemplateIndex = (int)(TemplateIndex.TercSelectedPick);
                     break;
                 default:

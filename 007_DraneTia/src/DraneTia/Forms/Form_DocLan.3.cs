@@ -18,7 +18,7 @@ namespace DraneTia.Forms
 {
     public partial class Form_DocLan : QUAVADEX.Forms.Form_Base
     {
-        private TI_PDA.Forms.Form_Base.Ctx m_ctx = Ctx.Default;
+        private QUAVADEX.Forms.Form_Base.Ctx m_ctx = Ctx.Default;
         /// <summary>
         /// The lines and the header each get their own BD_Base on the same database file, and both
         /// are opened in InitComponent; DocHdr uses m_dbHdr and DocLan uses m_dbLan.
@@ -69,15 +69,6 @@ namespace DraneTia.Forms
             Cursor.Current = Cursors.Default;
         }
 
-        private struct MovAuto
-        {
-            public string artigo;
-            public decimal qt;
-            public decimal pv;
-            public decimal pkt;
-            public DateTime validade;
-            public decimal descverba; 
-        }
         private MovAuto m_movauto =new MovAuto();
         
         #region Inicialização do Formulário
@@ -564,10 +555,10 @@ namespace DraneTia.Forms
         {
             if (m_tBarWinMenuTop.SelectedIndex < 0)
                 return;
-            TI_PDA.Forms.Form_Base.TBarTop item = (TI_PDA.Forms.Form_Base.TBarTop)m_tBarWinMenuTop.SelectedIndex;
+            QUAVADEX.Forms.Form_Base.TBarTop item = (QUAVADEX.Forms.Form_Base.TBarTop)m_tBarWinMenuTop.SelectedIndex;
             switch (item)
             {
-                case TI_PDA.Forms.Form_Base.TBarTop.iClose:
+                case QUAVADEX.Forms.Form_Base.TBarTop.iClose:
                 {
                     if (m_HeaderRecord != null)
                     {
@@ -603,10 +594,10 @@ namespace DraneTia.Forms
         {
             if (m_tBarWinMenuBottom.SelectedIndex < 0)
                 return;
-            TI_PDA.Forms.Form_Base.TBarBottom item = (TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
+            QUAVADEX.Forms.Form_Base.TBarBottom item = (QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
             switch (item)
             {
-                case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                     switch (m_tbP.SelectedIndex)
                     {
                         case 0:
@@ -633,7 +624,7 @@ namespace DraneTia.Forms
                             break;
                     }
                     break;
-                case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                 {
                     // The normal toolbar height is saved the first time, so it can be restored
                     // when the keyboard is hidden.
@@ -656,7 +647,7 @@ namespace DraneTia.Forms
                     }
                     break;
                 }
-                case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                 {
                     m_sg.ActiveColumnIndex = c_codart.Index;
                     Row activeRow = null;
@@ -692,7 +683,7 @@ namespace DraneTia.Forms
                                 // detail form.
                                 if (m_Lan.ArtRecord.HasAgrFlag())
                                 {
-                                    using (Form_DocLanAgr f = new Form_DocLanAgr(TI_PDA.Forms.Form_Base.Ctx.View, m_dbLan, m_Header, m_HeaderRecord, m_Lan, m_LanRecord, m_Lan.ArtRecord))
+                                    using (Form_DocLanAgr f = new Form_DocLanAgr(QUAVADEX.Forms.Form_Base.Ctx.View, m_dbLan, m_Header, m_HeaderRecord, m_Lan, m_LanRecord, m_Lan.ArtRecord))
                                         f.ShowDialog();
                                 }
                             }

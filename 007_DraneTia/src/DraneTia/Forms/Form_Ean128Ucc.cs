@@ -25,7 +25,7 @@ namespace DraneTia.Forms
 
         private Mapping map;
 
-        TI_PDA.Forms.Form_Base.Ctx m_ctx = TI_PDA.Forms.Form_Base.Ctx.Default;
+        QUAVADEX.Forms.Form_Base.Ctx m_ctx = QUAVADEX.Forms.Form_Base.Ctx.Default;
 
         string m_ucc128 = string.Empty;
 
@@ -96,11 +96,11 @@ namespace DraneTia.Forms
             if (m_tBarWinMenuBottom.SelectedIndex < 0) return;
             switch ((TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
             {
-                case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                     // Opens the options menu, Limpar or Sair, from the left bottom toolbar item.
                     SetCtxMenu(m_CMnu, 2, 0);
                     break;
-                case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                     InsertLan();
                     break;
                 default:

@@ -361,7 +361,7 @@ namespace DraneTia.Forms
                 // Escolher cliente para imprimir
                 // -------------------------------
                 long aiterc = 0;
-                using (Form_Terceiros frmTerc = new Form_Terceiros(TI_PDA.Forms.Form_Base.Ctx.Pick))
+                using (Form_Terceiros frmTerc = new Form_Terceiros(QUAVADEX.Forms.Form_Base.Ctx.Pick))
                 {
                     if (frmTerc.ShowDialog() == DialogResult.OK)
                         aiterc = frmTerc.Cli.AiCli;

@@ -12,7 +12,7 @@ namespace DraneTia.Forms
         /// Context passed to the record control on load. When it is SoConsulta the form hides the
         /// keyboard icon and adds no save button, so the record is read-only.
         /// </summary>
-        public TI_PDA.Forms.Form_Base.Ctx Context
+        public QUAVADEX.Forms.Form_Base.Ctx Context
         {
             get { return m_Context; }
             set { m_Context = value; }
@@ -73,8 +73,8 @@ namespace DraneTia.Forms
                 return;
             }
 
-            TI_PDA.Forms.Form_Base.TBarBottom eVal = (TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
-            if (eVal == TI_PDA.Forms.Form_Base.TBarBottom.iRight)
+            QUAVADEX.Forms.Form_Base.TBarBottom eVal = (QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
+            if (eVal == QUAVADEX.Forms.Form_Base.TBarBottom.iRight)
             {
                 // Holds the result of the last save only. A later failed save resets it to false
                 // even if an earlier one succeeded.

@@ -479,11 +479,11 @@ namespace DraneTia.Forms
                 return;
 
             //converter...
-            TI_PDA.Forms.Form_Base.TBarBottom n = (TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
+            QUAVADEX.Forms.Form_Base.TBarBottom n = (QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
             switch (n)
             {
                 //novo
-                case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                     NewDoc();
                     break;
 

@@ -101,7 +101,7 @@ namespace DraneTia.Forms
             #region AdvList Setup
             // In pick mode the selected row uses the template with the select button. Otherwise it
             // uses the plain highlighted template.
-            this.m_advL.SelectedTemplateIndex = (this.m_ctx == TI_PDA.Forms.Form_Base.Ctx.Pick) ?
+            this.m_advL.SelectedTemplateIndex = (this.m_ctx == QUAVADEX.Forms.Form_Base.Ctx.Pick) ?
                 (int)TemplateIndex.PickRow : (int)TemplateIndex.Selected;
             
             this.m_advL.DbConnector.Command = new SqlCeCommand(

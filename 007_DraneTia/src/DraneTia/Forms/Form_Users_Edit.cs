@@ -500,7 +500,7 @@ namespace DraneTia.Forms
 
             // The selected index is read as a TBarBottom value, so the order of the bar's items
             // must follow that enum.
-            TI_PDA.Forms.Form_Base.TBarBottom opt = (TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
+            QUAVADEX.Forms.Form_Base.TBarBottom opt = (TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
 
             if (opt == TBarBottom.iRight)
             {

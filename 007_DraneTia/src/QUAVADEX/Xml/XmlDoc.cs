@@ -17,7 +17,6 @@ using QUAVADEX.Util;
 using DraneTia;
 using Resco.Controls.AdvancedComboBox;
 
-using XmlPolicy = QUAVADEX.Xml.XmlOpt.XmlPolicy;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Util;
 

@@ -8,12 +8,12 @@ namespace TI_PDA.Xml
 {
     public class XmlTabDscnt
     {
-        public class XmlReQuest : Xml.XmlRequestBase
+        public class XmlReQuest : QUAVADEX.Xml.XmlRequestBase
         {
 
         };
 
-        public class XmlResponse : Xml.XmlResponseBase
+        public class XmlResponse : QUAVADEX.Xml.XmlResponseBase
         {
             static class XmlTag 
             {
@@ -118,7 +118,7 @@ namespace TI_PDA.Xml
                     }
 
                     // *** Nr Recs
-                    string _nrrecs = m_XmlReader.GetAttribute(Xml.XmlResponseBase.XmlAttr.NrRecs);
+                    string _nrrecs = m_XmlReader.GetAttribute(QUAVADEX.Xml.XmlResponseBase.XmlAttr.NrRecs);
                     if (!string.IsNullOrEmpty(_nrrecs))
                     {
                         // NrRecs is used only for progress; when it is absent or 0, the progress

@@ -5,12 +5,12 @@ namespace TI_PDA.Xml
     public class XmlVersaoBelsaVia
     {
 
-        public class XmlReQuest:Xml.XmlRequestBase
+        public class XmlReQuest:QUAVADEX.Xml.XmlRequestBase
         {
         };
   
         
-        public class XmlResponse:Xml.XmlResponseBase
+        public class XmlResponse:QUAVADEX.Xml.XmlResponseBase
         {
 
             static class XmlTag

@@ -1,7 +1,6 @@
 using TI_PDA.BD;
 using DraneTia;
 
-using VO_TI_PDA = DraneTia.BD.TBL.VO;
 
 
 namespace TI_PDA.BD.TBL
