@@ -10,3 +10,4 @@ global using TI_PDA.BD.Enum;
 global using TI_PDA.Util;
 global using TI_PDA.Error;
 global using TI_PDA.Msg;
+global using TI_PDA.Conn;

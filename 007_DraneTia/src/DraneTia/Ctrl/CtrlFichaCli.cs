@@ -9,6 +9,7 @@ using Resco.Controls.OutlookControls;
 using Resco.Controls.AdvancedList;
 
 using TI_PDA;
+using static QUAVADEX.Forms.Form_Base;
 using TI_PDA.BD;
 using TI_PDA.BD.Enum;
 using QUAVADEX.Forms;

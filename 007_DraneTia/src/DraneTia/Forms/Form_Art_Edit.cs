@@ -245,7 +245,7 @@ namespace DraneTia.Forms
             EnableItems = true;
         }
 
-        private void SetData(TBL.TBLArt.Record artRecord)
+        private void SetData(QUAVADEX.BD.TBL.TBLArt.Record artRecord)
         {
             artRecord.CodArt = m_CodArt.Text;
             artRecord.Design = m_Design.Text;
@@ -337,7 +337,7 @@ namespace DraneTia.Forms
 
             if (tbarWinMenu == TBarBottom.iRight) // Edit OK
             {
-                using (var m_artDB = new TBL.DocArt(m_db))
+                using (var m_artDB = new TI_PDA.BD.TBL.DocArt(m_db))
                 {
                     // Moving focus first makes the detail view commit the value being edited
                     // before it is read.
@@ -347,8 +347,8 @@ namespace DraneTia.Forms
 
                     // Load must come before Create or Get so the table is opened on the AI_Art
                     // primary key.
-                    m_artDB.Load(TBL.DocBase.TIndex.TBLArt_PK_AI_Art);
-                    TBL.TBLArt.Record artInfo = null;
+                    m_artDB.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLArt_PK_AI_Art);
+                    QUAVADEX.BD.TBL.TBLArt.Record artInfo = null;
 
                     switch (m_ctx)
                     {

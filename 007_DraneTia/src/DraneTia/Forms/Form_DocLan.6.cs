@@ -28,7 +28,7 @@ namespace DraneTia.Forms
         /// refusal, cancel or failure shows a message and returns false, leaving the header and the
         /// MPag link as they were.
         /// </summary>
-        internal static bool PayDocument(BD_Base db, TBL.DocHdr dHeader, CtrlDV.ItemLink MPag)
+        internal static bool PayDocument(BD_Base db, QUAVADEX.BD.TBL.DocHdr dHeader, CtrlDV.ItemLink MPag)
         {
             CtrlAL.Row row = null;
             using (Form_InfoTBL pForm = new Form_InfoTBL(QUAVADEX.BD.Enum.ETBL.MPag, QUAVADEX.Forms.Form_Base.Ctx.Show))
@@ -53,13 +53,13 @@ namespace DraneTia.Forms
                         MPag.DisplayFormat = "{0} - " + design;
                     }
                 };
-                TBL.TBLDocHdr.Record hdr = dHeader.Get();
+                QUAVADEX.BD.TBL.TBLDocHdr.Record hdr = dHeader.Get();
 
                 // Only payment methods whose TpDocPoc is neither empty nor "0" produce a receipt.
                 // Any other row is treated as a table with no receipts.
                 if (!String.IsNullOrEmpty(fmtPoc) && !fmtPoc.Equals("0"))
                 {
-                    long tpDocPoc = TBL.DocTpDocPoc.Decode(fmtPoc);
+                    long tpDocPoc = TI_PDA.BD.TBL.DocTpDocPoc.Decode(fmtPoc);
                     if (dHeader.HasCCorrente())
                     {
                         // A zero-total document cannot be paid. The user is told, and the method
@@ -79,11 +79,11 @@ namespace DraneTia.Forms
                                 return false;
                             }
                             //Verificar se existe o Poc defenido na paramêtrização
-                            using (TBL.DocTpDocPoc tbl = new TBL.DocTpDocPoc(db))
+                            using (TI_PDA.BD.TBL.DocTpDocPoc tbl = new TI_PDA.BD.TBL.DocTpDocPoc(db))
                             {
                                 object[] param = new object[] { tpDocPoc };
-                                tbl.Load(TBL.DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, param, param);
-                                TBL.TBLTpDocPoc.Record tpDocPocRecord = tbl.First();
+                                tbl.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, param, param);
+                                TI_PDA.BD.TBL.TBLTpDocPoc.Record tpDocPocRecord = tbl.First();
                                 // When the receipt type is not yet set up, it is created on the
                                 // fly with bit 1 of Flags set. This lets CriaPagamento find it on
                                 // the next step.
@@ -94,7 +94,7 @@ namespace DraneTia.Forms
                                     ulong flags = 0;
                                     MUtil.SetBit(ref flags, 1, true);
                                     tpDocPocRecord.Flags = (long)flags;
-                                    tpDocPocRecord.Design = "Gerado por documento" + TBL.Docum.Decode((uint)hdr.TpDoc);
+                                    tpDocPocRecord.Design = "Gerado por documento" + QUAVADEX.BD.TBL.Docum.Decode((uint)hdr.TpDoc);
                                     tpDocPocRecord.Formulario = String.Empty;
                                     tbl.Insert();
                                 }
@@ -181,7 +181,7 @@ namespace DraneTia.Forms
                 {
                     // Incoming documents and supplier orders list only suppliers. Every other
                     // document type lists only customers.
-                    if (TBL.Docum.IsDocEntrada((uint)m_tpdoc) || TBL.Docum.IsDocEncForn((uint)m_tpdoc))
+                    if (QUAVADEX.BD.TBL.Docum.IsDocEntrada((uint)m_tpdoc) || QUAVADEX.BD.TBL.Docum.IsDocEncForn((uint)m_tpdoc))
                     {
                         pForm.ShowForOnly = true;
                     }
@@ -208,21 +208,21 @@ namespace DraneTia.Forms
         {
             if (m_aiTerc != 0)
             {
-                using (TBL.DocTerc tbl = new TBL.DocTerc(m_dbHdr))
+                using (QUAVADEX.BD.TBL.DocTerc tbl = new QUAVADEX.BD.TBL.DocTerc(m_dbHdr))
                 {
                     object[] param = new object[] { m_aiTerc };
-                    tbl.Load(TBL.DocBase.TIndex.TBLTerc_PK_AI_Terc, param, param);
-                    TBL.TBLTerc.Record terc = tbl.First();
+                    tbl.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTerc_PK_AI_Terc, param, param);
+                    QUAVADEX.BD.TBL.TBLTerc.Record terc = tbl.First();
                     if (terc != null)
                     {
                         // -1 is passed to the status checks when the Situacao has no TipoSituacao
                         // row.
                         short accao = -1;
-                        using (TBL.DocTipoSituacao tblA = new TBL.DocTipoSituacao(m_dbHdr))
+                        using (TI_PDA.BD.TBL.DocTipoSituacao tblA = new TI_PDA.BD.TBL.DocTipoSituacao(m_dbHdr))
                         {
                             object[] pA = new object[] { terc.Situacao };
-                            tblA.Load(TBL.DocBase.TIndex.TBLTipoSituacao, pA, pA);
-                            TBL.TBLTipoSituacao.Record record = tblA.First();
+                            tblA.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTipoSituacao, pA, pA);
+                            TI_PDA.BD.TBL.TBLTipoSituacao.Record record = tblA.First();
                             if (record != null)
                             {
                                 accao = record.Accao;
@@ -306,7 +306,7 @@ namespace DraneTia.Forms
                     d = d.AddDays(diasPag);
                     // Orders keep their own due date, so it is only recalculated for non-order
                     // documents.
-                    if (!TBL.Docum.IsDocEnc((uint)m_tpdoc))
+                    if (!QUAVADEX.BD.TBL.Docum.IsDocEnc((uint)m_tpdoc))
                     {
                         m_dvHiDtLimite.DateTime = d;
                     }
@@ -328,11 +328,11 @@ namespace DraneTia.Forms
                     }
                     else
                     {
-                        using (TBL.DocTpDoc tblT = new TBL.DocTpDoc(m_dbHdr))
+                        using (QUAVADEX.BD.TBL.DocTpDoc tblT = new QUAVADEX.BD.TBL.DocTpDoc(m_dbHdr))
                         {
                             object[] pT = new object[] { m_tpdoc };
-                            tblT.Load(TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, pT, pT);
-                            TBL.TBLTpDoc.Record rec = tblT.First();
+                            tblT.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, pT, pT);
+                            TI_PDA.BD.TBL.TBLTpDoc.Record rec = tblT.First();
                             if (rec != null && rec != null && rec.HasMExpGeral())
                             {
                                 sql = String.Format("SELECT {0} FROM {1} WHERE {2}={3}"
@@ -477,7 +477,7 @@ namespace DraneTia.Forms
                     m_tbP_CDU.Visible = (tabCDU > 0);
                     if (tabCDU > 0)
                     {
-                        m_HdrLstDocObs = new List<TBL.TBLDocObs.RecordEx>();  //Document
+                        m_HdrLstDocObs = new List<QUAVADEX.BD.TBL.TBLDocObs.RecordEx>();  //Document
                         LoadCDU(1, tabCDU);
                     }
                 }
@@ -503,7 +503,7 @@ namespace DraneTia.Forms
         {
             if (m_HdrLstDocObs.Count > 0)
             {
-                List<TBL.TBLDocObs.RecordEx> objs = TBL.TBLDocObs.Get(1, m_aidoc);
+                List<QUAVADEX.BD.TBL.TBLDocObs.RecordEx> objs = QUAVADEX.BD.TBL.TBLDocObs.Get(1, m_aidoc);
                 // Stored values are used only when their count matches the configured fields.
                 // Otherwise the empty records are kept, because the mapping by index would be
                 // misaligned.
@@ -565,8 +565,8 @@ namespace DraneTia.Forms
             // is cancelled, LstDocObs is set to null.
             if (m_Lan.ArtRecord.TabCpAdicArt > 0)
             {
-                List<TBL.TBLDocObs.RecordEx> objs = new List<TBL.TBLDocObs.RecordEx>();
-                objs = TBL.TBLDocObs.Get(2, m_LanRecord.AI_Lan);
+                List<QUAVADEX.BD.TBL.TBLDocObs.RecordEx> objs = new List<QUAVADEX.BD.TBL.TBLDocObs.RecordEx>();
+                objs = QUAVADEX.BD.TBL.TBLDocObs.Get(2, m_LanRecord.AI_Lan);
                 using (Form_CDU pForm = new Form_CDU((short)2, (short)m_Lan.ArtRecord.TabCpAdicArt))
                 {
                     pForm.SetRecords(objs);
@@ -596,24 +596,24 @@ namespace DraneTia.Forms
                 return;
             }
             BindingList<Form_DocLan.SerieENumero> lstTpDoc = new BindingList<Form_DocLan.SerieENumero>();
-            using (TBL.DocTpDoc tbl = new TBL.DocTpDoc(m_dbHdr))
+            using (QUAVADEX.BD.TBL.DocTpDoc tbl = new QUAVADEX.BD.TBL.DocTpDoc(m_dbHdr))
             {
-                tbl.Load(TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc);
-                TBL.TBLTpDoc.Record rec = null;
+                tbl.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc);
+                TI_PDA.BD.TBL.TBLTpDoc.Record rec = null;
                 rec = tbl.First();
                 while (rec != null)
                 {
                     if (!rec.IsDocRegularizacao() && !rec.IsDocEntrada() && !rec.IsDocSaida())
                     {
                         System.Collections.ArrayList lstDocHdr = new System.Collections.ArrayList();
-                        using (TBL.DocHdr hdr = new TBL.DocHdr(m_dbHdr))
+                        using (QUAVADEX.BD.TBL.DocHdr hdr = new QUAVADEX.BD.TBL.DocHdr(m_dbHdr))
                         {
-                            TBL.TBLDocHdr.Record hdrRecord = null;
+                            QUAVADEX.BD.TBL.TBLDocHdr.Record hdrRecord = null;
                             // This is a range scan over one type, from 0 up to Int64.MaxValue.
                             // TpDoc is checked again for each record.
                             object[] o1 = new object[] { rec.TpDoc, 0 };
                             object[] o2 = new object[] { rec.TpDoc, Int64.MaxValue };
-                            hdr.Load(TBL.DocBase.TIndex.TBLDocHdr_IX_TpDocNrDoc, o1, o2);
+                            hdr.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLDocHdr_IX_TpDocNrDoc, o1, o2);
                             hdrRecord = hdr.First();
                             while (hdrRecord != null)
                             {
@@ -627,7 +627,7 @@ namespace DraneTia.Forms
                         if (lstDocHdr.Count > 0)
                         {
                             Form_DocLan.SerieENumero serie = new Form_DocLan.SerieENumero();
-                            serie.TpDoc = TBL.Docum.Decode((uint)rec.TpDoc);
+                            serie.TpDoc = QUAVADEX.BD.TBL.Docum.Decode((uint)rec.TpDoc);
                             serie.NrDoc = (long[])lstDocHdr.ToArray(typeof(System.Int64));
                             lstTpDoc.Add(serie);
                         }
@@ -646,7 +646,7 @@ namespace DraneTia.Forms
                     {
                         if (!String.IsNullOrEmpty(pForm.TpDoc) && pForm.NrDoc != 0)
                         {
-                            m_LanRecord.LinkFaturaTpDoc = TBL.Docum.Code(pForm.TpDoc);
+                            m_LanRecord.LinkFaturaTpDoc = QUAVADEX.BD.TBL.Docum.Code(pForm.TpDoc);
                             m_LanRecord.LinkFaturaNrDoc = pForm.NrDoc;
                         }
                         else
@@ -864,17 +864,17 @@ namespace DraneTia.Forms
                     ean = item.valor;
             }
             lVal = lSofVal > 0 ? lSofVal : lShipVal;
-            using (TBL.DocLanAgr lanAgr = new TBL.DocLanAgr(m_dbLan, m_Header, m_HeaderRecord, m_LanRecord, m_Lan.ArtRecord))
+            using (QUAVADEX.BD.TBL.DocLanAgr lanAgr = new QUAVADEX.BD.TBL.DocLanAgr(m_dbLan, m_Header, m_HeaderRecord, m_LanRecord, m_Lan.ArtRecord))
             {
-                lanAgr.Load(TBL.DocBase.TIndex.TBLDocLanAgr_PK_AI_LanAI_Agr);
-                TBL.TBLDocLanAgr.Record record = null;
+                lanAgr.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLDocLanAgr_PK_AI_LanAI_Agr);
+                QUAVADEX.BD.TBL.TBLDocLanAgr.Record record = null;
                 // If FMCtrl is none of the three cases, record stays null, and the insert is
                 // refused with lanAgr's error message.
                 switch (m_Lan.ArtRecord.FMCtrl)
                 {
-                    case TBL.TBLArt.FlgMainCtrl.NrSerie: record = lanAgr.Create(ean); break;
-                    case TBL.TBLArt.FlgMainCtrl.Lote: record = lanAgr.Create(lote); break;
-                    case TBL.TBLArt.FlgMainCtrl.DtVal: record = lanAgr.Create((object)lVal); break;
+                    case QUAVADEX.BD.TBL.TBLArt.FlgMainCtrl.NrSerie: record = lanAgr.Create(ean); break;
+                    case QUAVADEX.BD.TBL.TBLArt.FlgMainCtrl.Lote: record = lanAgr.Create(lote); break;
+                    case QUAVADEX.BD.TBL.TBLArt.FlgMainCtrl.DtVal: record = lanAgr.Create((object)lVal); break;
                 }
                 if (record == null)
                 {

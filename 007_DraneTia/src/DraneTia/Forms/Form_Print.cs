@@ -400,7 +400,7 @@ namespace DraneTia.Forms
                     // the chosen date counts as nothing open, so neither the screen view nor the
                     // printout is offered.
                     if (bd.ExecuteScalar<decimal>(
-                        (TBL.DocCtaLan.Qry_GetTotalSaldoDocsPendentesTerceirosToPrint(aiterc, dtE)).ToString()) <= 0)
+                        (TI_PDA.BD.TBL.DocCtaLan.Qry_GetTotalSaldoDocsPendentesTerceirosToPrint(aiterc, dtE)).ToString()) <= 0)
                     {
                         MsgBox.Info("Não existem documentos em aberto.");
                         return;
@@ -627,13 +627,13 @@ namespace DraneTia.Forms
                 string formulario = string.Empty;
 
                 // Obter a definição do tipo de documento a imprimir
-                using (TBL.DocTpDocPoc docTpDoc = new TBL.DocTpDocPoc(bd))
+                using (TI_PDA.BD.TBL.DocTpDocPoc docTpDoc = new TI_PDA.BD.TBL.DocTpDocPoc(bd))
                 {
                     object[] key = new object[] { tpdoc };
                     // The same key is used as the lower and upper bound, so at most the record for
                     // exactly this type is loaded.
-                    docTpDoc.Load(TBL.DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, key, key);
-                    TBL.TBLTpDocPoc.Record rDocTpDoc = docTpDoc.First();
+                    docTpDoc.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, key, key);
+                    TI_PDA.BD.TBL.TBLTpDocPoc.Record rDocTpDoc = docTpDoc.First();
                     // If the type is missing, the method returns before any layout path is built,
                     // so no print is attempted.
                     if (rDocTpDoc == null)
@@ -723,11 +723,11 @@ namespace DraneTia.Forms
                 string formulario = string.Empty;
 
                 // Obter a definição do tipo de documento a imprimir
-                using (TBL.DocTpDoc docTpDoc = new TBL.DocTpDoc(bd))
+                using (QUAVADEX.BD.TBL.DocTpDoc docTpDoc = new QUAVADEX.BD.TBL.DocTpDoc(bd))
                 {
                     object[] key = new object[] { tpdoc };
-                    docTpDoc.Load(TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
-                    TBL.TBLTpDoc.Record rDocTpDoc = docTpDoc.First();
+                    docTpDoc.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
+                    TI_PDA.BD.TBL.TBLTpDoc.Record rDocTpDoc = docTpDoc.First();
                     if (rDocTpDoc == null)
                     {
                         TI_PDA.Msg.MsgBox.Err("Tipo de documento inexistente.");
@@ -814,11 +814,11 @@ namespace DraneTia.Forms
                 bd.OpenConnection();
 
                 // Obter o formulario a imprimir
-                using (QUAVADEX.BD.TBL.DocTpDoc docTpDoc = new TBL.DocTpDoc(bd))
+                using (QUAVADEX.BD.TBL.DocTpDoc docTpDoc = new QUAVADEX.BD.TBL.DocTpDoc(bd))
                 {
                     object[] key = new object[] { tpDoc };
-                    docTpDoc.Load(TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
-                    TBL.TBLTpDoc.Record rDocTpDoc = docTpDoc.First();
+                    docTpDoc.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
+                    TI_PDA.BD.TBL.TBLTpDoc.Record rDocTpDoc = docTpDoc.First();
                     if (rDocTpDoc == null)
                     {
                         // An unknown type ends the batch before any document is loaded or printed.
@@ -833,13 +833,13 @@ namespace DraneTia.Forms
                     LocalPrintIF.Print lprint = new LocalPrintIF.Print(
                         bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
-                    TBL.DocHdr docHdr = new TBL.DocHdr(bd);
+                    QUAVADEX.BD.TBL.DocHdr docHdr = new QUAVADEX.BD.TBL.DocHdr(bd);
                     try
                     {
                         object[] key1 = new object[] { tpDoc, nrdocI };
                         object[] key2 = new object[] { tpDoc, nrdocF };
-                        docHdr.Load(TBL.DocBase.TIndex.TBLDocHdr_IX_TpDocNrDoc, key1, key2);
-                        TBL.TBLDocHdr.Record rDocHdr = null;
+                        docHdr.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLDocHdr_IX_TpDocNrDoc, key1, key2);
+                        QUAVADEX.BD.TBL.TBLDocHdr.Record rDocHdr = null;
 
                         for (rDocHdr = docHdr.First(); rDocHdr != null; rDocHdr = docHdr.Next())
                         {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Resco.Controls.DetailView;
 using TI_PDA.BD;
 using TI_PDA.Msg;
+using static TI_PDA.BD.TBL.TBLUsers;
 using TI_PDA.Util;
 
 namespace DraneTia.Forms

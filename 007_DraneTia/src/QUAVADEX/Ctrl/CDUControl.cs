@@ -9,6 +9,7 @@ using Resco.Controls.DetailView;
 using QUAVADEX.Util;
 using QUAVADEX.BD.TBL;
 using Microsoft.WindowsCE.Forms;
+using static QUAVADEX.BD.TBL.TBLCDU;
 
 namespace QUAVADEX.Ctrl
 {

@@ -636,7 +636,9 @@ namespace QUAVADEX.Forms {
             Pick = 4,
             Default = 5,
             Cli = 6,
-            CliView = 7
+            CliView = 7,
+            NaoRegistrado = 8,
+            POS = 9
         }
 
         public enum EForm : short

@@ -176,11 +176,11 @@ namespace QUAVADEX.Xml
 
                 // The whole table is opened once on the type/number index so each incoming record
                 // can be looked up with dc.Get.
-                TBL.DocCtaLan dc = new TBL.DocCtaLan(DB, TBL.DocCtaLan.Contex.Auto);
-                dc.Load(TBL.DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc);
+                TI_PDA.BD.TBL.DocCtaLan dc = new TI_PDA.BD.TBL.DocCtaLan(DB, TI_PDA.BD.TBL.DocCtaLan.Contex.Auto);
+                dc.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc);
 
-                TBL.TBLCtaLan.Record CtLan = null;
-                TBL.TBLCtaLan.RecordEx RExCtaLan = new QUAVADEX.BD.TBL.TBLCtaLan.RecordEx();
+                QUAVADEX.BD.TBL.TBLCtaLan.Record CtLan = null;
+                QUAVADEX.BD.TBL.TBLCtaLan.RecordEx RExCtaLan = new QUAVADEX.BD.TBL.TBLCtaLan.RecordEx();
 
                 long nrMasterRecs = 0, cnt = 0, totwr = 0;
                 m_XmlReader = XmlReader.Create(strm, SetXmlReaderSettings());
@@ -258,7 +258,7 @@ namespace QUAVADEX.Xml
                                         // A fresh record per element makes sure values from the
                                         // previous rec do not carry over to attributes missing
                                         // from this one.
-                                        RExCtaLan = new TBL.TBLCtaLan.RecordEx();
+                                        RExCtaLan = new QUAVADEX.BD.TBL.TBLCtaLan.RecordEx();
                                         // The percentage is computed in long before the cast, e.g.
                                         // record 3 of 12 gives 25.
                                         if (nrMasterRecs != 0)

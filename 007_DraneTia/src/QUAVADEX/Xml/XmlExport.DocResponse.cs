@@ -145,12 +145,12 @@ namespace QUAVADEX.Xml
 
             private int Parse(System.Xml.XmlReader XmlR)
             {
-                TBL.DocTpDocPoc tpdocpoc = null;
-                TBL.TBLTpDocPoc.Record recTpDocPoc = null;
-                TBL.DocCtaLan ctaLan = null;
-                TBL.TBLCtaLan.Record recCta = null;
-                TBL.DocTerc terceiro = null;
-                TBL.TBLTerc.Record recter = null;
+                TI_PDA.BD.TBL.DocTpDocPoc tpdocpoc = null;
+                TI_PDA.BD.TBL.TBLTpDocPoc.Record recTpDocPoc = null;
+                TI_PDA.BD.TBL.DocCtaLan ctaLan = null;
+                QUAVADEX.BD.TBL.TBLCtaLan.Record recCta = null;
+                QUAVADEX.BD.TBL.DocTerc terceiro = null;
+                QUAVADEX.BD.TBL.TBLTerc.Record recter = null;
 
                 int RecCount = 0;
                 ResponseDescription = string.Empty;
@@ -179,7 +179,7 @@ namespace QUAVADEX.Xml
                                             ErrMsg = "Série de documento inexistente.";
                                             return -1;
                                         }
-                                        BelsaViatipodoc = TBL.DocumPoc.Code(tpdoc);
+                                        BelsaViatipodoc = TI_PDA.BD.TBL.DocumPoc.Code(tpdoc);
                                         ctaLan = new TI_PDA.BD.TBL.DocCtaLan(DB, DocCtaLan.Contex.User);
                                         ctaLan.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc);
                                         terceiro = new QUAVADEX.BD.TBL.DocTerc(DB);

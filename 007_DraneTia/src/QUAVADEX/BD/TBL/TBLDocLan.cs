@@ -162,7 +162,7 @@ namespace QUAVADEX.BD.TBL
             #region Variables
 
             // variavel do construtor
-            private Data.IDataRecordEx m_r;
+            private IDataRecordEx m_r;
 
             // variável com a referencia ao lançamento pai
             // útil para validar o fator do preço
@@ -751,7 +751,7 @@ namespace QUAVADEX.BD.TBL
             /// The DocLan reference is used by the setters for price revalidation, so it must not
             /// be null when Qtd, UniB, any Descnt or iQtd is set.
             /// </summary>
-            public Record(Data.IDataRecordEx r, DocLan lan)
+            public Record(IDataRecordEx r, DocLan lan)
             {
                 m_r = r;
                 m_lan = lan;
