@@ -11,3 +11,7 @@ global using TI_PDA.Util;
 global using TI_PDA.Error;
 global using TI_PDA.Msg;
 global using TI_PDA.Conn;
+global using QUAVADEX.Xml;
+global using QUAVADEX.Conn;
+global using TI_PDA.Xml;
+global using TI_PDA.Ctrl;

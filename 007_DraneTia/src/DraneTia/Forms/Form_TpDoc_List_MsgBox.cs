@@ -6,7 +6,6 @@ using TI_PDA;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
 using pt.belsavia.mobile.lib.MBox;
-using pt.belsavia.mobile.lib.Collections;
 
 namespace DraneTia.Forms
 {

@@ -38,5 +38,61 @@ namespace DraneTia.Properties {
                 resourceCulture = value;
             }
         }
+            
+        internal static System.Drawing.Icon AddClient {
+            get {
+                object obj = ResourceManager.GetObject("AddClient", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Icon AssociarCli {
+            get {
+                object obj = ResourceManager.GetObject("AssociarCli", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Icon Orcamento {
+            get {
+                object obj = ResourceManager.GetObject("Orcamento", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Icon download {
+            get {
+                object obj = ResourceManager.GetObject("download", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Icon PreVenda {
+            get {
+                object obj = ResourceManager.GetObject("PreVenda", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Icon ListClients {
+            get {
+                object obj = ResourceManager.GetObject("ListClients", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Icon sync {
+            get {
+                object obj = ResourceManager.GetObject("sync", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Icon SC {
+            get {
+                object obj = ResourceManager.GetObject("SC", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
     }
 }
