@@ -130,12 +130,12 @@ namespace TelraNix
         {
             // The sequence is kept under the current user's PrintCE registry key, so it holds for
             // every later print run of that user.
-            return Util.SetRegistryValue(@"HKEY_CURRENT_USER\Software\IneSoft\PrintCE", "InitSequence", sequence, RegistryValueKind.String);
+            return Util.SetRegistryValue(@"HKEY_CURRENT_USER\Software\VelroRex\PrintCE", "InitSequence", sequence, RegistryValueKind.String);
         }
 
         public object GetInitSequence()
         {
-            return Util.GetRegestryValue(@"HKEY_CURRENT_USER\Software\IneSoft\PrintCE", "InitSequence", string.Empty);
+            return Util.GetRegestryValue(@"HKEY_CURRENT_USER\Software\VelroRex\PrintCE", "InitSequence", string.Empty);
         }
     }
 }

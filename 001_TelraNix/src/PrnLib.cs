@@ -60,5 +60,8 @@ namespace TelraNix
         bool SetInitSequence(string sequence);
         object GetInitSequence();
     }
-    public enum PrinterType { ASCII, Graphic, Casio }
+    /// <summary>
+    /// Line is the ASCII line printer and Mpop the built-in printer (Casio), under the names the callers use.
+    /// </summary>
+    public enum PrinterType { ASCII, Graphic, Casio, Line = ASCII, Mpop = Casio }
 }

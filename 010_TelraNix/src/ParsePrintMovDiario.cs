@@ -6,8 +6,9 @@ using System.Text;
 namespace TelraNix
 {
 	/// <summary>
-	/// Fills a movement-report template for the listing selected in m_pdoc, expanding the [[F,
-	/// [[FA, [[RP, [[RR and [[STK repeat lines.
+	/// Fills a movement-report template for the listing selected in m_pdoc, expanding the [[F
+	/// (invoices), [[G (transport guides), [[RC (receipts by type), [[RR (settled receipts) and
+	/// [[STK (sales summary) repeat lines.
 	/// </summary>
 	public class ParsePrintMovDiario<T> : ParsePrintBase<T> where T : PrintMovDiario
 	{
@@ -112,11 +113,9 @@ namespace TelraNix
 					break;
 				}
 
-				// "[[F" and "[[FA" cannot both match, because a line ending in "FA" does not end
-				// in "[[F".
 				if (trimbeff.EndsWith("[[F"))		// Listagem Faturas
 				{
-					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.ListaFaturas);
+					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.DocsPorSituarFatura);
 					// The line after a repeat line is always consumed. It is passed on as the
 					// totals line only when it ends with the matching total marker; otherwise it
 					// is dropped.
@@ -125,25 +124,25 @@ namespace TelraNix
 						lastLine.EndsWith("[[TF") ? lastLine.Replace("[[TF", string.Empty) : null);
 				}
 				else
-					if (trimbeff.EndsWith("[[FA"))		// Listagem Faturas Anuladas
+					if (trimbeff.EndsWith("[[G"))		// Listagem Guias
 				{
-					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.ListaFaturasAnuladas);
+					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.DocsPorSituarGuias);
 					lastLine = m_reader.ReadLine();
-					continuepll = PrintLines(buff, "[[FA",
-						lastLine.EndsWith("[[TFA") ? lastLine.Replace("[[TFA", string.Empty) : null);
+					continuepll = PrintLines(buff, "[[G",
+						lastLine.EndsWith("[[TG") ? lastLine.Replace("[[TG", string.Empty) : null);
 				}
 				else
-					if (trimbeff.EndsWith("[[RP")) // Listagem Recibos por pagar (em Aberto)
+					if (trimbeff.EndsWith("[[RC")) // Listagem Recibos por tipo de documento
 				{
-					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.ListaRecibosEmAb);
+					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.DocsCCorrente);
 					lastLine = m_reader.ReadLine();
-					continuepll = PrintLines(buff, "[[RP",
-						lastLine.EndsWith("[[TRP") ? lastLine.Replace("[[TRP", string.Empty) : null);
+					continuepll = PrintLines(buff, "[[RC",
+						lastLine.EndsWith("[[TRC") ? lastLine.Replace("[[TRC", string.Empty) : null);
 				}
 				else
 					if (trimbeff.EndsWith("[[RR")) // Listagem Recibos pagos e baixados
 				{
-					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.ListaRecibosPagos);
+					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.DocsCCorrenteOld);
 					lastLine = m_reader.ReadLine();
 					continuepll = PrintLines(buff, "[[RR",
 						lastLine.EndsWith("[[TRR") ? lastLine.Replace("[[TRR", string.Empty) : null);
@@ -151,7 +150,7 @@ namespace TelraNix
 				else
 						if (trimbeff.EndsWith("[[STK"))		// Listagem de Movimentos de Stock
 				{
-					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.ListaMovStock);
+					m_pdoc.SetTpListagem(PrintMovDiario.ListagemMovDiario.ResumoVenda);
 					// The stock listing has no totals line, so the next template line is read and
 					// printed normally.
 					continuepll = PrintLines(buff, "[[STK", null);
@@ -213,7 +212,7 @@ namespace TelraNix
 					// The totals line is only printed for invoice and receipt listings, after the
 					// record that ends a series. It is followed by a blank line.
 					if (!string.IsNullOrEmpty(tline))
-						if (repSimbol.Equals("[[F") || repSimbol.Equals("[[FA"))
+						if (repSimbol.Equals("[[F") || repSimbol.Equals("[[G"))
 						{
 							if (m_pdoc.m_ListFatura.IsEndSerie())
 							{
@@ -226,7 +225,7 @@ namespace TelraNix
 							}
 						}
 						else
-							if (repSimbol.Equals("[[RP") || repSimbol.Equals("[[RR"))
+							if (repSimbol.Equals("[[RC") || repSimbol.Equals("[[RR"))
 						{
 							if (m_pdoc.m_ListRecibo.IsEndSerie())
 							{
@@ -312,7 +311,7 @@ namespace TelraNix
 						break;
 				}
 
-				if (m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.ListaMovStock)
+				if (m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.ResumoVenda)
 				{
 					switch (((VARDEF)vdef))
 					{
@@ -368,8 +367,8 @@ namespace TelraNix
 					}
 				}
 
-				if (m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.ListaFaturas ||
-					m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.ListaFaturasAnuladas)
+				if (m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.DocsPorSituarFatura ||
+					m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.DocsPorSituarGuias)
 				{
 					switch (((VARDEF)vdef))
 					{
@@ -425,8 +424,8 @@ namespace TelraNix
 					}
 				}
 
-				if (m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.ListaRecibosPagos ||
-					m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.ListaRecibosEmAb)
+				if (m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.DocsCCorrenteOld ||
+					m_pdoc.GetTpListagem() == PrintMovDiario.ListagemMovDiario.DocsCCorrente)
 				{
 					switch (((VARDEF)vdef))
 					{

@@ -5,10 +5,16 @@ namespace TelraNix
     /// </summary>
     public abstract class PrintListagemArtigos : PrintBase
     {
+        /// <summary>
+        /// colectas is the positive stock list, todos and Vendas the movements of the period.
+        /// </summary>
         public enum TpListArt
         {
             StockPositivo,
-            MovDiario
+            MovDiario,
+            colectas = StockPositivo,
+            todos = MovDiario,
+            Vendas = MovDiario
         }
 
         /// <summary>

@@ -16,7 +16,12 @@ namespace TelraNix
             ListaFaturasAnuladas,
             ListaRecibosEmAb,
             ListaRecibosPagos,
-            ListaMovStock
+            ListaMovStock,
+            DocsPorSituarGuias,
+            DocsCCorrente,
+            DocsPorSituarFatura = ListaFaturas,
+            DocsCCorrenteOld = ListaRecibosPagos,
+            ResumoVenda = ListaMovStock
         }
 
         protected ListagemMovDiario m_ListagemMovDiario = ListagemMovDiario.None;

@@ -699,6 +699,11 @@ namespace TelraNix
 			Todos = 0,
 			NaoAnulados,	// documentos que não estejam marcados como anulados
 			Anulados,	// documentos marcados como anulados
+			Faturas,
+			Guias,
+			TODOS = Todos,
+			NAOANULADOS = NaoAnulados,
+			ANULADOS = Anulados
 		}
 
 		protected long m_dateBeg;

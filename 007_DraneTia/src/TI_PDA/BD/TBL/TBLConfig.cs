@@ -2731,7 +2731,7 @@ namespace TI_PDA.BD.TBL
                         cfg.Company.CliHistorico = PDARegistry.DocHistoryByCLiente();
                         cfg.Company.NrDiasHistorico = PDARegistry.DocHistoryNrDias();
                         cfg.Company.PrinterModoGrafico = PDARegistry.FlagGrphPrn();
-                        cfg.Company.PrinterSendInitSeq = PDARegistry.GetRegestryValue(@"HKEY_CURRENT_USER\Software\IneSoft\PrintCE", "InitSequence", string.Empty).ToString();
+                        cfg.Company.PrinterSendInitSeq = PDARegistry.GetRegestryValue(@"HKEY_CURRENT_USER\Software\VelroRex\PrintCE", "InitSequence", string.Empty).ToString();
                         cfg.Company.BrowseKey = PDARegistry.KeyBrowse;
                         cfg.Company.BrowseKeyDescrition = PDARegistry.KeyBrowseDescription;
                         cfg.Company.Plugin = PDARegistry.PluginName;
