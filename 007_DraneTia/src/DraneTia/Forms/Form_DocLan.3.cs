@@ -246,6 +246,7 @@ namespace DraneTia.Forms
                     }
                 }
             }
+            PluginExecute(PluginCmd.OnBeginEdit);
         }
 
         /// <summary>

@@ -229,6 +229,10 @@ namespace DraneTia.Forms
             {
                 e.Cancel = true;
             }
+            else
+            {
+                PluginExecute(PluginCmd.OnEndEdit);
+            }
         }
 
         private bool Quit()

@@ -321,6 +321,16 @@ namespace DraneTia.Forms {
             OnBeginEdit = 0x01,
             OnEndEdit = 0x02
         };
+
+        /// <summary>
+        /// Passes the command, with the document type and id, to the plugin chosen in the
+        /// configuration, loading it on first use.
+        /// </summary>
+        private void PluginExecute(PluginCmd cmd)
+        {
+            if (m_HasPluginFile && (QUAVADEX.Plugin.ObjPlg.IsPlgLoaded() || new QUAVADEX.Plugin.ObjPlg().LoadPlg()))
+                QUAVADEX.Plugin.ObjPlg.m_ObjPlugin.Execute((ulong)cmd, m_tpdoc, m_aidoc);
+        }
         #endregion
     }
 }
