@@ -9,7 +9,6 @@ using CtrlSG       = Resco.Controls.SmartGrid;
 using CtrlDV       = Resco.Controls.DetailView;
 using CtrlAL       = Resco.Controls.AdvancedList;
 using CtrlOLC      = Resco.Controls.OutlookControls;
-using CtrlLocation = Resco.Controls.Location;
 
 using QUAVADEX.BD;
 using QUAVADEX.Forms;

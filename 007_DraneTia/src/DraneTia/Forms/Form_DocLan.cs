@@ -42,7 +42,7 @@ namespace DraneTia.Forms
         private Column c_qtd;
         private Column c_unib;
         private Column c_End;
-        private NumericUpDown m_numQtd;
+        private Resco.Controls.NumericUpDown.NumericUpDown m_numQtd;
         private ContextMenu m_CMnuLan;
         private MenuItem m_cmnuL_DeleteLan;
         private MenuItem m_cmnuL_FindArt;

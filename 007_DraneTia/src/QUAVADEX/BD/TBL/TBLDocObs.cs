@@ -4,7 +4,6 @@ using QUAVADEX.BD;
 using System.Data;
 using System.Data.SqlServerCe;
 using QUAVADEX.Util;
-using Resco.Data.SqlServerCe;
 using System.Data.Common;
 
 namespace QUAVADEX.BD.TBL

@@ -1,6 +1,5 @@
 namespace QUAVADEX.BD.TBL
 {
-    using Resco.Data.SmartDeviceProvider;
     using System;
     using System.Data;
     using System.Data.SqlServerCe;

@@ -6,11 +6,11 @@ using pt.belsavia.mobile.lib;
 using pt.belsavia.mobile.lib.Util;
 using TI_PDA.Util;
 
-using TBLCtaLan = QUAVADEX.BD.TBL.TBLCtaLan;
-using TBLTpDoc = TI_PDA.BD.TBL.TBLTpDoc;
-using TBLTerc = QUAVADEX.BD.TBL.TBLTerc;
-using TBLTpDocPoc = TI_PDA.BD.TBL.TBLTpDocPoc;
-using TBLDocFch = QUAVADEX.BD.TBL.TBLDocHdr;
+using TBLCtaLan = TI_PDA.BD.TBL.IDB.TBL_CtaLan;
+using TBLTpDoc = TI_PDA.BD.TBL.IDB.TBL_TpDoc;
+using TBLTerc = TI_PDA.BD.TBL.IDB.TBL_Terc;
+using TBLTpDocPoc = TI_PDA.BD.TBL.IDB.TBL_TpDocPoc;
+using TBLDocFch = TI_PDA.BD.TBL.IDB.TBL_DocFch;
 
 namespace TI_PDA.BD.TBL
 {
