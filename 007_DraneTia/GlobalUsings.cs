@@ -15,3 +15,5 @@ global using QUAVADEX.Xml;
 global using QUAVADEX.Conn;
 global using TI_PDA.Xml;
 global using TI_PDA.Ctrl;
+global using DraneTia;
+global using QUAVADEX.Security;

@@ -30,7 +30,7 @@ namespace DraneTia.Forms
         internal static bool PayDocument(BD_Base db, QUAVADEX.BD.TBL.DocHdr dHeader, CtrlDV.ItemLink MPag)
         {
             CtrlAL.Row row = null;
-            using (Form_InfoTBL pForm = new Form_InfoTBL(QUAVADEX.BD.Enum.ETBL.MPag, QUAVADEX.Forms.Form_Base.Ctx.Show))
+            using (Form_InfoTBL pForm = new Form_InfoTBL(TI_PDA.BD.Enum.ETBL.MPag, QUAVADEX.Forms.Form_Base.Ctx.Show))
             {
                 pForm.ShowDialog();
                 row = pForm.SelRow;

@@ -301,6 +301,9 @@ namespace QUAVADEX.BD
             if (Cmd.CommandType != CommandType.Text) Cmd.CommandType = CommandType.Text;
             Cmd.CommandText = qry;
         }
+        /// <summary> ExecNonQuery de uma instrução sem linhas (DDL) bem sucedida </summary>
+        public const int RET_SUCCESS = 0;
+
         public int ExecNonQuery(string qry)
         {
             PrepareQuery(qry);

@@ -638,7 +638,16 @@ namespace QUAVADEX.Forms {
             Cli = 6,
             CliView = 7,
             NaoRegistrado = 8,
-            POS = 9
+            // Outros nomes que os ecrãs dão aos mesmos contextos
+            POS = Edit,
+            Show = Pick,
+            DocLan = Pick,
+            ViewOnly = View,
+            SoConsulta = View,
+            ReadOnly = View,
+            Detail = View,
+            Any = Default,
+            ReloadPacket = Default
         }
 
         public enum EForm : short

@@ -13,6 +13,11 @@ namespace QUAVADEX.Xml
     /// </summary>
     public abstract class XmlResponseBase : XmlBase
     {
+        protected class XmlAttr
+        {
+            public const string NrRecs = XmlBase.NrRecs;
+        }
+
         protected string m_FileName;
 
         #region Types
@@ -29,7 +34,8 @@ namespace QUAVADEX.Xml
             Next      =  1,
             Empty     =  2,
             NoDoc     =  3,
-            NoLancEmAb = 4
+            NoLancEmAb = 4,
+            RespError = Err
         };
         #endregion
 

@@ -12,6 +12,8 @@ namespace QUAVADEX.BD.TBL
     /// </summary>
     public class DocLanAgr : DocBase
     {
+        public const string TBLName = TBLDocLanAgr.NAME;
+
         TBLDocLanAgr.Record m_NewRecord;
         TBLDocLanAgr.Record m_Record;
         TBLDocHdr.Record m_HdrRecord;

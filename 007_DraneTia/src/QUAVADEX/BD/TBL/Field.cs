@@ -12,6 +12,30 @@ namespace QUAVADEX.BD.TBL
         {
         }
         public const string IX_START = "IX_";
+
+        /// <summary> Campo preenchido por Name, Alias e Type </summary>
+        public Field()
+        {
+            m_P = new SqlCeParameter();
+        }
+
+        /// <summary> Nome do parâmetro: tabela seguida da coluna </summary>
+        public static string BuildDbName(string tname, string cname)
+        {
+            return tname + cname;
+        }
+
+        public string Alias
+        {
+            get { return PName; }
+            set { PName = value; }
+        }
+
+        public SqlDbType Type
+        {
+            get { return SqlType; }
+            set { SqlType = value; }
+        }
         private string m_IdxName = "";
         private SqlCeParameter m_P;
         private bool m_IsIdx;
@@ -37,7 +61,7 @@ namespace QUAVADEX.BD.TBL
         {
             get
             {
-                return m_IdxName;
+                return string.IsNullOrEmpty(m_IdxName) ? IX_START + Name : m_IdxName;
             }
             set
             {

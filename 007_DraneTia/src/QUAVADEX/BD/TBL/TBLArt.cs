@@ -12,6 +12,28 @@ namespace QUAVADEX.BD.TBL
     /// </summary>
     public class TBLArt : TBLBase
     {
+        #region Nomes usados no SQL escrito à mão
+        public const string TBLName = NAME;
+        public const string TABLE_NAME = NAME;
+        public new const string TableName = NAME;
+        public const Int16 CODART_MAXLEN = MAXLEN_CODART;
+        public class FN : Col { }
+        public class FieldNames : Col { }
+        /// <summary> Bits de StkFlags com os nomes da lista de artigos </summary>
+        public enum APFlag : short
+        {
+            NSerie = StkFlags.STKCtrlNSeri,
+            Lote = StkFlags.STKCtrlLotes,
+            DtVal = StkFlags.STKCtrlDtVal,
+            QtSugestAlt = StkFlags.STKCtrlQtAlt,
+            Bloqueado = StkFlags.STKSuspenso
+        }
+        public static class FlagBit
+        {
+            public const ushort DscntVal = (ushort)StkFlags.STKTpDscnt;
+        }
+        #endregion
+
         #region Constantes
         /// <summary>
         /// Limite de colunas na DB.

@@ -9,6 +9,11 @@ namespace QUAVADEX.BD.TBL {
     /// Must equal the number of ECol entries, because Init fills Fields by ECol index from 0 to 6.
     /// </summary>
     public class TBLArtAgr : TBLBase {
+        #region Nomes usados no SQL escrito à mão
+        public new const string TableName = NAME;
+        public class FieldNames : Col { }
+        #endregion
+
         const int MAX_COLUMNS = 7;
 
         public const short MAXLEN_NRSERIE = 25;

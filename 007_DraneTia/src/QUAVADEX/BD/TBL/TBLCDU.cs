@@ -5,6 +5,24 @@ using System.Data.SqlServerCe;
 
 namespace QUAVADEX.BD.TBL {
     public class TBLCDU : TBLBase {
+        /// <summary> Bits de Flags de um campo </summary>
+        public enum Bit_CDU : int { Obrigatorio = FlagsCDU.Obrigatorio, NaoAlteravel = 1 }
+
+        /// <summary> Nomes das tabelas e colunas usados pelo CDUControl </summary>
+        public static class TBL_CDU
+        {
+            public const string TABLE = NAME;
+            public const string CDU_TipoTabela = Col.TipoTabela;
+        }
+        public static class TBL_EnumDiversos
+        {
+            public const string TABLE = TBLEnumsDiversos.NAME;
+            public const string NrTabela = "NrTabela";
+            public const string NrCampo = "NrCampo";
+            public const string Omissao = "Omissao";
+            public const string Ctrl_Descricao = "Descricao";
+        }
+
         //
         private const int MAX_COLUMNS = 8;  // Número de colunas da tabela.
         //

@@ -14,6 +14,11 @@ namespace QUAVADEX.BD.TBL
     /// </summary>
     public class TBLDocHdr : TBLBase
     {
+        #region Nomes usados no SQL escrito à mão
+        public new const string TableName = NAME;
+        public class FieldNames : Col { }
+        #endregion
+
         /// <summary>
         /// Precision and scale shared by every money and VAT amount column. The V9 upgrade writes
         /// 15 and 5 literally, so change both places together.

@@ -36,6 +36,15 @@ namespace QUAVADEX.BD.TBL
 
     public class TBLDocLan : TBLBase
     {
+        #region Nomes usados no SQL escrito à mão
+        public const string TBLName = NAME;
+        public const string TABLE_NAME = NAME;
+        public new const string TableName = NAME;
+        public const int MAX_LEN_QRY_FK = 256;
+        public class FN : Col { }
+        public class FieldNames : Col { }
+        #endregion
+
         #region Structs
         
         // extended record with decimal descontos 

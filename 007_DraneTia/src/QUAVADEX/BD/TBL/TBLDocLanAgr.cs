@@ -10,6 +10,12 @@ namespace QUAVADEX.BD.TBL
     /// </summary>
     public class TBLDocLanAgr : TBLBase
     {
+        #region Nomes usados no SQL escrito à mão
+        public const string m_Table = NAME;
+        public class FN : Col { }
+        public class Fld : Col { }
+        #endregion
+
         /// <summary>
         /// Must equal the number of ECol members, since Init fills Fields by ECol index.
         /// </summary>

@@ -13,6 +13,23 @@ namespace QUAVADEX.BD.TBL
     /// </summary>
     public class TBLDocObs : TBLBase
     {
+        #region Nomes usados no SQL escrito à mão
+        public const string m_Table = NAME;
+        public class Fld : Col { }
+        /// <summary> Tabela dona da observação (coluna Tabela), como TBLCDU.CDU_TipoTab </summary>
+        public enum ETabela : short { Doc = 1, TBLDocLan = 2, DocLanAgr = 3 }
+        public enum EnTabela : short { Doc = 1, TBLDocLan = 2, DocLanAgr = 3 }
+        /// <summary> Tipo de linha (coluna TpLin), como TPLinha </summary>
+        public enum ETpLin : short { Observacao = TPLinha.OBS, Acessorio = TPLinha.CDU }
+        public enum EnTpLin : short { Observacao = TPLinha.OBS, Acessorio = TPLinha.CDU }
+        public static class TIPODOCOBS
+        {
+            public const short HEADER = (short)ETabela.Doc;
+            public const short LINHA = (short)ETabela.TBLDocLan;
+            public const short AGREGADO = (short)ETabela.DocLanAgr;
+        }
+        #endregion
+
         #region CONSTANTES
 
         /// <summary>

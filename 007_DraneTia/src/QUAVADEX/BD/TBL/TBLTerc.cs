@@ -7,6 +7,9 @@ namespace QUAVADEX.BD.TBL
 {
     public class TBLTerc : TBLBase
     {
+		/// <summary> Bits de Flags com os nomes da ficha do cliente </summary>
+		public enum TFlags : short { CCorrenteXFilial = TerFlags.CtrlCCFil, Empresa = TerFlags.Empresa }
+
 		public class Col
 		{
 			public const string AI_Terc = "AI_Terc";

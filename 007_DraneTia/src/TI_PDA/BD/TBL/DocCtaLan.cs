@@ -16,6 +16,9 @@ namespace TI_PDA.BD.TBL
 {
     public class DocCtaLan : DocBase
     {
+        /// <summary> Colunas de TBL_CtaLan numa linha de "SELECT CC.*" </summary>
+        public enum ICol : int { AI_DocCtLan = (int)TBLCtaLan.ECol.AI_Lct, NrDoc = (int)TBLCtaLan.ECol.NrDoc }
+
         public enum Contex : short{User=0, Auto};
         
         TBLCtaLan.Record      m_NewRecord;//set it on new
@@ -644,7 +647,7 @@ namespace TI_PDA.BD.TBL
                 tpdoc);
 
             ulong r1 = Convert.ToUInt64(m_db.ExecuteScalar<long>(s));    //Obter tipo de doc
-            MUtil.SetBit(ref r1, (ushort)Dbg.TpDocPocFlags.MvtAuto, true);
+            MUtil.SetBit(ref r1, (ushort)TBLTpDocPoc.DFlags.MovAutomatica, true);
             s = string.Format("UPDATE {0} SET {1}={2} WHERE {3}={4};",
                 TBLTpDocPoc.NAME,
                 TBLTpDocPoc.Flags,
@@ -667,7 +670,7 @@ namespace TI_PDA.BD.TBL
                 tpdoc);
 
             ulong r2 = Convert.ToUInt64(m_db.ExecuteScalar<long>(s));    //Obter tipo de doc
-            return MUtil.GetBit(r2, (ushort)Dbg.TpDocPocFlags.MvtAuto);
+            return MUtil.GetBit(r2, (ushort)TBLTpDocPoc.DFlags.MovAutomatica);
         }
         /// <summary>
         /// The next number is one past the larger of the highest NrDoc stored for the series and

@@ -13,6 +13,9 @@ namespace TI_PDA.BD.TBL
     /// </summary>
     public class DocLan : DocBase
     {
+        /// <summary> Valores de MovStock da linha </summary>
+        public enum ECampoMovStock : byte { SEM_MOVIMENTO = 0, COM_MOVIMENTO = 1 }
+
 
         /// <summary>
         /// Receives the warning text when an outgoing line leaves the article stock below zero.

@@ -112,6 +112,40 @@ namespace TI_PDA.BD.TBL
         public TBLTpDocPoc.Record Insert() { return Insert_Ex() != null ? m_Record : null; }
         public TBLTpDocPoc.Record Update() { return Update_Ex() != null ? m_Record : null; }
 
+        public bool IsMovAutomatica() { return m_Record.MovAutomatica(); }
+
+        /// <summary> Há lançamentos de conta corrente com o tipo atual </summary>
+        public bool TemLancamentosAssociados()
+        {
+            return CountLancamentos() > 0;
+        }
+
+        /// <summary> Apaga o tipo atual e os seus lançamentos de conta corrente </summary>
+        public bool DeleteCascade()
+        {
+            const string PAR = "@TpDocPoc";
+            m_db.AddSqlParameters(PAR, System.Data.SqlDbType.BigInt);
+            m_db.AddSqlParametersValue(PAR, m_Record.TpDocPoc);
+            int r = m_db.ExecNonQuery("DELETE FROM TBL_CtaLan WHERE TpDocPoc=" + PAR + ";");
+            m_db.RemoveParameter(PAR);
+            if (r < 0)
+            {
+                ErrMsg = m_db.ErrMsg;
+                return false;
+            }
+            return Delete(DeleteMode.None);
+        }
+
+        private int CountLancamentos()
+        {
+            const string PAR = "@TpDocPoc";
+            m_db.AddSqlParameters(PAR, System.Data.SqlDbType.BigInt);
+            m_db.AddSqlParametersValue(PAR, m_Record.TpDocPoc);
+            int n = m_db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_CtaLan WHERE TpDocPoc=" + PAR + ";");
+            m_db.RemoveParameter(PAR);
+            return n;
+        }
+
         public static char GetCategoria(uint tpdoc) { return DocumPoc.GetCategoria(tpdoc); }
         public static bool IsDebito(long tpdoc) { return DocumPoc.IsDebitoCli((uint)tpdoc) || DocumPoc.IsDebitoFor((uint)tpdoc); }
         public static bool IsCredito(long tpdoc) { return DocumPoc.IsCreditoCli((uint)tpdoc) || DocumPoc.IsCreditoFor((uint)tpdoc); }

@@ -15,6 +15,10 @@ namespace TI_PDA.BD.TBL
 {
     public class TBLTpDoc : TBLBase
     {
+        public const string __TBLName = NAME;
+        /// <summary> Bits de Flags com os nomes do documento </summary>
+        public enum flag : short { TempMask_Exiguidade = DocFlags.SignScanning }
+
         #region Enumerations
 
         /// <summary>
