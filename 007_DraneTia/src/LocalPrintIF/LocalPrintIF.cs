@@ -191,7 +191,7 @@ namespace LocalPrintIF
                         {
                             if (c!=0)
                                 sb.Append(";");
-                            sb.Append(Docum.Decode(rec.TpDoc, rec.NrDoc));
+                            sb.Append(Docum.Decode((uint)rec.TpDoc, (ulong)rec.NrDoc));
                             c++;
                         }
                         rec = docHdr.Next();
@@ -537,7 +537,7 @@ SELECT {1} FROM {2} L JOIN {3} D ON D.{5}=L.{5} WHERE D.{4} BETWEEN 1 AND 999 AN
 JOIN {8} D ON L.{4}=D.{4} JOIN {9} T ON D.{5}=T.{5}
 WHERE L.{2}={3} AND D.{10}<>{13} AND D.{11}=0 GROUP BY D.{5},D.{6};",   TBLDocLan.FieldNames.Qtd, TBLDocLan.TableName,
                    TBLDocLan.FieldNames.AI_Art, m_ArtRecord.AI_Art, TBLDocLan.FieldNames.AI_Doc,TBLDocHdr.FieldNames.TpDoc,
-                   TBLDocHdr.FieldNames.NrDoc,TBLArt.FieldNames.Design,TBLDocHdr.TableName, TBLTpDoc.TableName,TBLDocHdr.FieldNames.Deleted,
+                   TBLDocHdr.FieldNames.NrDoc,TBLArt.FieldNames.Design,TBLDocHdr.TableName, TBLTpDoc.NAME,TBLDocHdr.FieldNames.Deleted,
                    TBLDocHdr.FieldNames.Anulado,"QtdA",1);
 
             m_rs = m_db.ExecResultSet(q, ResultSetOptions.Scrollable);

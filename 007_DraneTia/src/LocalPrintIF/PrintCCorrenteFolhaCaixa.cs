@@ -134,7 +134,7 @@ namespace LocalPrintIF
                 return;
             }
 
-            m_DocCtaLan = new DocCtaLan(m_db, DocBase.Contex.User);
+            m_DocCtaLan = new DocCtaLan(m_db, DocCtaLan.Contex.User);
         }
 
         private void SetVendedor()

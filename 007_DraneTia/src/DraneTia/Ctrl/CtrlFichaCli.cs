@@ -99,7 +99,7 @@ namespace DraneTia.Ctrl
 
 
             // The connection is opened only for this load and closed when the using block ends.
-            using (BD_Base BDBase = new BD_Base(Util.PDARegistry.DBPathFull))
+            using (BD_Base BDBase = new BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 BDBase.OpenConnection();
 
@@ -411,7 +411,7 @@ namespace DraneTia.Ctrl
             if (m_Context == Ctx.New)
                 return;
 
-            using (BD_Base BDBase = new BD_Base(Util.PDARegistry.DBPathFull))
+            using (BD_Base BDBase = new BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 BDBase.OpenConnection();
 
@@ -501,7 +501,7 @@ namespace DraneTia.Ctrl
 
             bool isOk = false;
 
-            using (BD_Base BDBase = new BD_Base(Util.PDARegistry.DBPathFull))
+            using (BD_Base BDBase = new BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 BDBase.OpenConnection();
 
@@ -593,9 +593,9 @@ namespace DraneTia.Ctrl
             m_MTerc.CPag = Convert.ToInt16(((Item)m_iCPag).Value == null ? 0 : ((Item)m_iCPag).Value);           
             m_MTerc.Situacao = Convert.ToInt16(((Item)m_iTipoSit).Value == null ? 0 : ((Item)m_iTipoSit).Value);
             m_MTerc.MExp = Convert.ToInt16(((Item)m_iMExp).Value == null ? 0 : ((Item)m_iMExp).Value);
-            m_MTerc.Descnt = Util.convert.ToDecimal(((Item)m_iDescComer).Value == null ? 0 : ((Item)m_iDescComer).Value);
-            m_MTerc.Descnt1 = Util.convert.ToDecimal(((Item)m_iDescComer1).Value == null ? 0 : ((Item)m_iDescComer1).Value);
-            m_MTerc.Descnt2 = Util.convert.ToDecimal(((Item)m_iDescComer2).Value == null ? 0 : ((Item)m_iDescComer2).Value);
+            m_MTerc.Descnt = QUAVADEX.Util.convert.ToDecimal(((Item)m_iDescComer).Value == null ? 0 : ((Item)m_iDescComer).Value);
+            m_MTerc.Descnt1 = QUAVADEX.Util.convert.ToDecimal(((Item)m_iDescComer1).Value == null ? 0 : ((Item)m_iDescComer1).Value);
+            m_MTerc.Descnt2 = QUAVADEX.Util.convert.ToDecimal(((Item)m_iDescComer2).Value == null ? 0 : ((Item)m_iDescComer2).Value);
             m_MTerc.NrFor = Convert.ToInt64(((Item)m_iNrFor).Value == null ? 0 : ((Item)m_iNrFor).Value);
             m_MTerc.TpCli = Convert.ToInt16(((Item)m_iTpCliente).Value == null ? 0 : ((Item)m_iTpCliente).Value);
             // The flags changed by the checkboxes are saved here.

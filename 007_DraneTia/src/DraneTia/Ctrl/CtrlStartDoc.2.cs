@@ -126,7 +126,7 @@ namespace DraneTia.Ctrl
             {
                 // Any failure, from the database, the decoding or the list form, is shown as a
                 // message and does not escape the event.
-                QUAVADEX.Msg.MsgBox.Err(E.Message);
+                TI_PDA.Msg.MsgBox.Err(E.Message);
             }
         }
     }

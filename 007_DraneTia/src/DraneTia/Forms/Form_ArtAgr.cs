@@ -253,7 +253,7 @@ namespace DraneTia.Forms
                     }
                     catch
                     {
-                        QUAVADEX.Msg.MsgBox.Err("Número inválido");
+                        TI_PDA.Msg.MsgBox.Err("Número inválido");
                         return;
                     }
 

@@ -34,12 +34,12 @@ namespace DraneTia.Forms
 			//validação da alteração do nome do plugin
 			//--- o utilizador aceitar parar o plugin em execução ???
 			if (((object)e.OldText).ToString() != ((object)e.NewText).ToString() &&
-			TI_PDA.Plugin.ObjPlg.m_ObjPlugin != null)
+			QUAVADEX.Plugin.ObjPlg.m_ObjPlugin != null)
 			{
 				// Changing the plugin file while a plugin is loaded asks first. Yes drops the
 				// running instance; No cancels the validation, so the old text stays.
 				if (TI_PDA.Msg.MsgBox.YesAnswer_Critical("Existe Plugin em execução. Suspender?"))
-					TI_PDA.Plugin.ObjPlg.m_ObjPlugin = null;
+					QUAVADEX.Plugin.ObjPlg.m_ObjPlugin = null;
 				else
 					e.Cancel = true;	//cancelar evento == cancelar alteração
 			}

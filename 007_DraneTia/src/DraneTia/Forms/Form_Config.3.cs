@@ -322,7 +322,7 @@ namespace DraneTia.Forms {
                 Int64 verBelsaVia = fSync.GetVersaoBelsaVia();
                 if(verBelsaVia > 0) {
                     CtrlAppVersion verDim = new CtrlAppVersion();
-                    s = verDim.AppVersion;
+                    s = verDim.AppVersion.ToString();
                     if(verDim.CompatibilidadeComVersaoBelsaVia(verBelsaVia) == false) {
                         // Both versions are split into their parts; only the first three parts of
                         // each appear in the message.

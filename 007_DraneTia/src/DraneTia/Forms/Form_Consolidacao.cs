@@ -25,7 +25,7 @@ namespace DraneTia.Forms
             this.HideTBarWinMenuBottomKBIcon();
             this.HideTBarWinMenuBottomRightIcon();
             this.HideTBarWinMenuBottomLeftIcon();
-            SetChildIndex(new[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_dv });
+            SetChildIndex(new Control[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_dv });
             m_dvPiConsolidaStock.Clicked += m_dvPiConsolidaStock_Clicked;
             m_dvPiConsolidaDock.Clicked += m_dvPiConsolidaDock_Clicked;
             m_dvPiConsolidaAssLastDoc.Clicked += m_dvPiConsolidaAssLastDoc_Clicked;

@@ -786,7 +786,7 @@ namespace DraneTia.Forms
                 // Walks backwards past deleted headers until a live one is found.
                 while (hdr != null)
                 {
-                    if (hdr.Deleted)
+                    if (hdr.Deleted != 0)
                     {
                         
                     }

@@ -977,7 +977,7 @@ namespace DraneTia.Forms
                 return;
             }
 
-            if (this.PayDocument(m_dbHdr, m_Header, m_dvHiMPag))  //Trata-se dos diálogos para o pagamento do documento ... 
+            if (PayDocument(m_dbHdr, m_Header, m_dvHiMPag))  //Trata-se dos diálogos para o pagamento do documento ... 
             {
                 m_isDocPago = true;
                 LoadViewDocPagoOrDocAssinado();

@@ -355,7 +355,7 @@ namespace DraneTia.Forms
             m_advL.DbConnector.Command =
                 new SqlCeCommand(string.Format("SELECT * FROM {0} ORDER BY {1};",
                                                TI_PDA.BD.TBL.TBLTpDoc.__TBLName,
-                                               TI_PDA.BD.TBL.TBLTpDoc.TpDoc),
+                                               TI_PDA.BD.TBL.TBLTpDoc.Col.TpDoc),
                                  new SqlCeConnection(
                                      new TI_PDA.BD.ConnStr(QUAVADEX.Util.PDARegistry.DBPathFull).ConnString));
         }
@@ -508,7 +508,7 @@ namespace DraneTia.Forms
 
             // The TpDoc cell of the selected row already holds the decoded text set in
             // m_advList_ValidateData, so it is encoded back to the numeric key here.
-            Int64 tpdoc = QUAVADEX.BD.TBL.DocTpDoc.Decode(m_advL.SelectedRow[TI_PDA.BD.TBL.TBLTpDoc.TpDoc].ToString());
+            Int64 tpdoc = QUAVADEX.BD.TBL.DocTpDoc.Decode(m_advL.SelectedRow[TI_PDA.BD.TBL.TBLTpDoc.Col.TpDoc].ToString());
 
             switch (e.Cell.Name)
             {

@@ -201,7 +201,7 @@ namespace DraneTia.Forms
         {
             // The placeholder sentence and an empty box both mean no filter, so all rows are
             // listed ordered by ID.
-            if (m_tb_Filter.Text != this.m_sentence && !string.IsNullOrEmpty(this.m_tb_Filter.Text))
+            if (m_tb_Filter.Text != m_sentence && !string.IsNullOrEmpty(this.m_tb_Filter.Text))
             {
                 // Only text that parses as Int32 reaches the WHERE clause; anything else shows an
                 // error and returns before ORDER BY is added.
@@ -222,7 +222,7 @@ namespace DraneTia.Forms
 
         private void SearchByUtilizador(StringBuilder q)
         {
-            if (m_tb_Filter.Text != this.m_sentence && !string.IsNullOrEmpty(this.m_tb_Filter.Text))
+            if (m_tb_Filter.Text != m_sentence && !string.IsNullOrEmpty(this.m_tb_Filter.Text))
             {
                 // Single quotes are doubled so the name stays inside the LIKE literal, e.g. O'Neil
                 // becomes O''Neil.

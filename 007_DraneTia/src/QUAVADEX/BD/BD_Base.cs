@@ -345,6 +345,10 @@ namespace QUAVADEX.BD
         // [ExecResutSet]
         // Executa o SQL Statements que retornam linhas
         //
+        public SqlCeResultSet ExecResultSet(string qry)
+        {
+            return ExecResultSet(qry, ResultSetOptions.Scrollable);
+        }
         public SqlCeResultSet ExecResultSet(string qry, ResultSetOptions opts)
         {
             // Range options 0 with null bounds means no range is applied, since no index name is

@@ -313,7 +313,7 @@ namespace QUAVADEX.Conn
                 }
 
                 strm2Srv = m_Response.GetResponseStream();
-                int reslt = Convert.ToInt32(m_Response.Headers.GetValues(CONTENT_LEN).ElementAt(0));
+                int reslt = System.Convert.ToInt32(m_Response.Headers.GetValues(CONTENT_LEN).ElementAt(0));
                 if (reslt <= 0)
                 {
                     Err(ErrCod.NoContentLen);

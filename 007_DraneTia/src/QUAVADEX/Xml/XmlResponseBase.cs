@@ -13,11 +13,6 @@ namespace QUAVADEX.Xml
     /// </summary>
     public abstract class XmlResponseBase : XmlBase
     {
-        protected class XmlAttr
-        {
-            public const string NrRecs = XmlBase.NrRecs;
-        }
-
         protected string m_FileName;
 
         #region Types

@@ -69,10 +69,10 @@ namespace TI_PDA.Xml
                         {
                             break;
                         }
-                    } while (m_XmlReader.Name != XmlResponseBase.RootTag);
+                    } while (m_XmlReader.Name != RootTag);
 
                     //
-                    if (m_XmlReader.Name != XmlResponseBase.RootTag)
+                    if (m_XmlReader.Name != RootTag)
                     {
                         ErrMsg = "Raiz de documento inexistente.";   
                         CloseReader();

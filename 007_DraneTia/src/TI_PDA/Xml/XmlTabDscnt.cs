@@ -118,7 +118,7 @@ namespace TI_PDA.Xml
                     }
 
                     // *** Nr Recs
-                    string _nrrecs = m_XmlReader.GetAttribute(QUAVADEX.Xml.XmlResponseBase.XmlAttr.NrRecs);
+                    string _nrrecs = m_XmlReader.GetAttribute(QUAVADEX.Xml.XmlBase.NrRecs);
                     if (!string.IsNullOrEmpty(_nrrecs))
                     {
                         // NrRecs is used only for progress; when it is absent or 0, the progress

@@ -95,6 +95,12 @@ namespace CyroTix.Security.Crypt
             return Compute(usrName, challange, hashPwd, eHashAlgorithm.SHA1, btoS);
         }
 
+        /// <summary> Resposta ao desafio em Base64 </summary>
+        public static string SHA1(string usrName, string challange, byte[] hashPwd)
+        {
+            return SHA1(usrName, challange, hashPwd, Util.eBinaryToString.Base64);
+        }
+
         public static string Compute(string usrName, string challange, byte[] hashPwd, eHashAlgorithm alg, Util.eBinaryToString btoS)
         {
             Digest hClt = new Digest(alg);

@@ -1526,7 +1526,7 @@ namespace QUAVADEX.BD.TBL
 					{
 						recordEx.Tabela = (short) 1;
 						recordEx.AIRec = this.m_Record.AI_Doc;
-						recordEx.TpLin = (short) 1;
+						recordEx.TpLin = (byte) 1;
 						tblDocObs.Insert(recordEx);
 					}
 				}
@@ -1669,7 +1669,7 @@ namespace QUAVADEX.BD.TBL
 							record.SignatureVersion = 0;
 							record.SystemEntryDate = 0L;
 							record.SystemEntryTime = 0L;
-							record.SignatureImage = (byte[]) null;
+							record.SignatureImage = null;
 							// Inserting through the stand-alone DocHdr may also create a
 							// current-account entry through Insert, depending on the series.
 							record = docHdr.Insert();

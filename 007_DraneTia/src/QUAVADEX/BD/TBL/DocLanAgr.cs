@@ -1474,7 +1474,7 @@ namespace QUAVADEX.BD.TBL
                         {
                             ex.Tabela = (Int16)TBLDocObs.ETabela.DocLanAgr;
                             ex.AIRec = m_Record.AI_Agr;
-                            ex.TpLin = (Int16)TBLDocObs.ETpLin.Observacao;
+                            ex.TpLin = (byte)TBLDocObs.ETpLin.Observacao;
                             ls.Insert(ex);
                         }
                     }

@@ -13,6 +13,12 @@ namespace QUAVADEX.BD.TBL
         }
         public const string IX_START = "IX_";
 
+        /// <summary> Coluna BIGINT </summary>
+        public Field(string name, string pname)
+            : this(name, pname, SqlDbType.BigInt)
+        {
+        }
+
         /// <summary> Campo preenchido por Name, Alias e Type </summary>
         public Field()
         {

@@ -111,8 +111,8 @@ namespace TI_PDA.BD.TBL
             string qry = string.Format(
                 "SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",
                 TBLDocLan.TABLE_NAME,
-                TBLDocLan.AI_Lan.COL_NAME,
-                TBLDocLan.AI_Art.COL_NAME,
+                TBLDocLan.Col.AI_Lan,
+                TBLDocLan.Col.AI_Art,
                 m_Record.AI_Art
             );
 
@@ -249,7 +249,7 @@ namespace TI_PDA.BD.TBL
             string.Format(
                 "SELECT MIN({1}) M FROM {0};",
                 TBLArt.TABLE_NAME,                                      //0
-                TBLArt.AI_Art.COL_NAME                                  //1            
+                TBLArt.Col.AI_Art                                  //1            
             );
 
             long minaiart = m_db.ExecuteScalar<long>(qry);
@@ -347,8 +347,8 @@ namespace TI_PDA.BD.TBL
             string.Format(
                 "UPDATE {0} SET {1}={3}, {2}={3};",
                 TBLArt.TABLE_NAME,                  //0
-                TBLArt.Qtd.COL_NAME,                //1                    
-                TBLArt.QtdLog.COL_NAME,             //2            
+                TBLArt.Col.Qtd,                //1                    
+                TBLArt.Col.QtdLog,             //2            
                 0                                   //3            
             );
 

@@ -642,17 +642,17 @@ namespace TI_PDA.BD.TBL
         {
             string s = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.Flags,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
 
             ulong r1 = Convert.ToUInt64(m_db.ExecuteScalar<long>(s));    //Obter tipo de doc
             MUtil.SetBit(ref r1, (ushort)TBLTpDocPoc.DFlags.MovAutomatica, true);
             s = string.Format("UPDATE {0} SET {1}={2} WHERE {3}={4};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
+                TBLTpDocPoc.Col.Flags,
                 r1,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
             int nr = m_db.ExecNonQuery(s);
             return nr == 1;
@@ -665,8 +665,8 @@ namespace TI_PDA.BD.TBL
         {
             string s = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.Flags,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
 
             ulong r2 = Convert.ToUInt64(m_db.ExecuteScalar<long>(s));    //Obter tipo de doc
@@ -691,7 +691,7 @@ namespace TI_PDA.BD.TBL
             s1 = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",   //Ultimo nr
                 TBLTpDocPoc.NAME,
                 "UltNr",
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdocpoc);
 
             long r2 = m_db.ExecuteScalar<long>(s1);

@@ -695,7 +695,7 @@ namespace TI_PDA.BD.TBL
                         {
                             reg.Tabela = (short)TBLDocObs.EnTabela.TBLDocLan;
                             reg.AIRec = m_Record.AI_Lan;
-                            reg.TpLin = (ushort)TBLDocObs.EnTpLin.Acessorio;
+                            reg.TpLin = (byte)TBLDocObs.EnTpLin.Acessorio;
                             obs.Insert(reg);
                         }
                     }
@@ -920,7 +920,7 @@ namespace TI_PDA.BD.TBL
             {
                 if ((m_MatDscntRecord = m_MatDscnt.Get(TercRecord.TpCli, ArtRecord.TpArt)) == null)
                     return false;
-                return Util.MUtil.GetBit(ArtRecord.Flags, TBLArt.FlagBit.DscntVal);
+                return QUAVADEX.Util.MUtil.GetBit((ushort)ArtRecord.Flags, TBLArt.FlagBit.DscntVal);
             }
             return false;
         }
@@ -1064,7 +1064,7 @@ namespace TI_PDA.BD.TBL
                 return;
             }
 
-            bool calcDescnt = Util.MUtil.GetBit(ArtRecord.Flags, TBLArt.FlagBit.DscntVal);
+            bool calcDescnt = QUAVADEX.Util.MUtil.GetBit((ushort)ArtRecord.Flags, TBLArt.FlagBit.DscntVal);
              
             // A value discount subtracts a fixed amount from the base price. Header and customer
             // percentages are not applied in this case.

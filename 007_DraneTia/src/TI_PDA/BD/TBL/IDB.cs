@@ -35,8 +35,6 @@ namespace TI_PDA.BD.TBL
 
         public class TBL_TpDocPoc : TBLTpDocPoc
         {
-            public new const string Flags = Col.Flags;
-            public new const string TpDocPoc = Col.TpDocPoc;
         }
 
         public class TBL_DocFch : QUAVADEX.BD.TBL.TBLDocHdr
