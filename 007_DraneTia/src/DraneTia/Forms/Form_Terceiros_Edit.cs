@@ -41,7 +41,7 @@ namespace DraneTia.Forms
 
         private void InitComponent()
         {
-            SetChildIndex(new Control[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_CtrlFichaCli });
+            SetChildIndex(new System.Windows.Forms.Control[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_CtrlFichaCli });
 		}
 
         #endregion Constructors
