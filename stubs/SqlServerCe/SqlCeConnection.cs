@@ -31,15 +31,37 @@ namespace System.Data.SqlServerCe
                 int eq = part.IndexOf('=');
                 if (eq < 0) continue;
                 string key = part.Substring(0, eq).Replace(" ", "").ToLowerInvariant();
-                if (key == "datasource" || key == "data source")
-                    return part.Substring(eq + 1).Trim().Trim('"', '\'').Replace('\\', '/');
+                if (key == "datasource")
+                    return Resolve(part.Substring(eq + 1).Trim().Trim('"', '\'').Replace('\\', '/'));
             }
             return "";
         }
 
-        internal static SqliteConnection OpenFile(string path)
+        /// <summary>The path with each part spelt as on disk when only its case differs (Windows paths are written in any case).</summary>
+        static string Resolve(string path)
         {
-            SqliteConnection c = new SqliteConnection("Data Source=" + path + ";Version=3;Pooling=False");
+            string cur = path.StartsWith("/") ? "/" : "";
+            foreach (string part in path.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string name = part;
+                try
+                {
+                    foreach (string e in Directory.GetFileSystemEntries(cur.Length == 0 ? "." : cur))
+                    {
+                        string n = Path.GetFileName(e);
+                        if (n == part) { name = n; break; }
+                        if (string.Equals(n, part, StringComparison.OrdinalIgnoreCase)) name = n;
+                    }
+                }
+                catch (Exception) { }
+                cur = cur.Length == 0 || cur.EndsWith("/") ? cur + name : cur + "/" + name;
+            }
+            return cur;
+        }
+
+        internal static SqliteConnection OpenFile(string path, bool mustExist = false)
+        {
+            SqliteConnection c = new SqliteConnection("Data Source=" + path + ";Version=3;Pooling=False" + (mustExist ? ";FailIfMissing=True" : ""));
             c.Open();
             using (SqliteCommand cmd = c.CreateCommand())
             {
@@ -56,7 +78,7 @@ namespace System.Data.SqlServerCe
             string path = DataSource;
             if (path.Length == 0 || !File.Exists(path))
                 throw new SqlCeException("The database file cannot be found. Check the path to the database. [ Data Source = " + path + " ]", 25046);
-            try { Inner = OpenFile(path); }
+            try { Inner = OpenFile(path, true); }
             catch (SqliteException e) { throw SqlCeException.From(e); }
         }
 

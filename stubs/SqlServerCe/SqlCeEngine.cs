@@ -60,7 +60,7 @@ namespace System.Data.SqlServerCe
             string path = FilePath;
             try
             {
-                using (SqliteConnection c = SqlCeConnection.OpenFile(path))
+                using (SqliteConnection c = SqlCeConnection.OpenFile(path, true))
                 using (SqliteCommand cmd = c.CreateCommand())
                 {
                     cmd.CommandText = "VACUUM;";
