@@ -1,7 +1,9 @@
-// Stand-in for System.Data.SqlServerCe.SqlCeResultSet, SqlCeUpdatableRecord, ResultSetView and
+// Stand-in for System.Data.SqlServerCe.SqlCeResultSet, SqlCeUpdatableRecord, ResultSetView, RowView and
 // their options (SQL Server Compact): a scrollable, updatable cursor over SQLite rows, written back
 // by rowid.
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Text;
 using Mono.Data.Sqlite;
 
@@ -243,17 +245,92 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    /// <summary>The rows of a result set for data binding (a snapshot; edits are not written back).</summary>
-    public class ResultSetView : DataView
+    /// <summary>The rows of a result set for data binding; a bound value that is changed is written to its row.</summary>
+    public class ResultSetView : IList, ITypedList
     {
-        internal ResultSetView(SqlCeResultSet rs) : base(ToTable(rs)) { }
+        readonly SqlCeResultSet m_rs;
+        readonly List<RowView> m_rows = new List<RowView>();
 
-        static DataTable ToTable(SqlCeResultSet rs)
+        internal ResultSetView(SqlCeResultSet rs)
         {
-            DataTable t = new DataTable();
-            for (int i = 0; i < rs.FieldCount; i++) t.Columns.Add(rs.GetName(i), rs.GetFieldType(i));
-            foreach (object[] row in rs.m_rows) t.Rows.Add(row);
-            return t;
+            m_rs = rs;
+            for (int i = 0; i < rs.m_rows.Count; i++) m_rows.Add(new RowView(rs, i));
+        }
+
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            PropertyDescriptor[] cols = new PropertyDescriptor[m_rs.FieldCount];
+            for (int i = 0; i < cols.Length; i++) cols[i] = new ColumnDescriptor(m_rs, i);
+            return new PropertyDescriptorCollection(cols);
+        }
+        public string GetListName(PropertyDescriptor[] listAccessors) { return ""; }
+
+        public object this[int index] { get { return m_rows[index]; } set { throw new NotSupportedException(); } }
+        public int Count { get { return m_rows.Count; } }
+        public bool IsReadOnly { get { return true; } }
+        public bool IsFixedSize { get { return true; } }
+        public bool IsSynchronized { get { return false; } }
+        public object SyncRoot { get { return m_rows; } }
+        public int Add(object value) { throw new NotSupportedException(); }
+        public void Clear() { throw new NotSupportedException(); }
+        public bool Contains(object value) { return m_rows.Contains(value as RowView); }
+        public int IndexOf(object value) { return m_rows.IndexOf(value as RowView); }
+        public void Insert(int index, object value) { throw new NotSupportedException(); }
+        public void Remove(object value) { throw new NotSupportedException(); }
+        public void RemoveAt(int index) { throw new NotSupportedException(); }
+        public void CopyTo(Array array, int index) { ((ICollection)m_rows).CopyTo(array, index); }
+        public IEnumerator GetEnumerator() { return m_rows.GetEnumerator(); }
+
+        sealed class ColumnDescriptor : PropertyDescriptor
+        {
+            readonly SqlCeResultSet m_rs;
+            readonly int m_col;
+
+            public ColumnDescriptor(SqlCeResultSet rs, int col) : base(rs.GetName(col), null) { m_rs = rs; m_col = col; }
+
+            public override Type ComponentType { get { return typeof(RowView); } }
+            public override Type PropertyType { get { return m_rs.GetFieldType(m_col); } }
+            public override bool IsReadOnly { get { return !m_rs.Updatable; } }
+            public override bool CanResetValue(object component) { return false; }
+            public override void ResetValue(object component) { }
+            public override bool ShouldSerializeValue(object component) { return false; }
+            public override object GetValue(object component) { return ((RowView)component).Values[m_col]; }
+            public override void SetValue(object component, object value)
+            {
+                RowView row = (RowView)component;
+                m_rs.m_pos = row.Index;
+                m_rs.SetValue(m_col, value ?? DBNull.Value);
+                m_rs.Update();
+                OnValueChanged(component, EventArgs.Empty);
+            }
+        }
+    }
+
+    /// <summary>One row of a ResultSetView.</summary>
+    public class RowView
+    {
+        readonly SqlCeResultSet m_rs;
+        readonly int m_index;
+        readonly long m_rowid;
+
+        internal RowView(SqlCeResultSet rs, int index) { m_rs = rs; m_index = index; m_rowid = rs.m_rowids[index]; }
+
+        internal int Index
+        {
+            get { return m_index < m_rs.m_rowids.Count && m_rs.m_rowids[m_index] == m_rowid ? m_index : m_rs.m_rowids.IndexOf(m_rowid); }
+        }
+
+        internal object[] Values { get { return m_rs.m_rows[Index]; } }
+
+        /// <summary>The row's values as a record.</summary>
+        public SqlCeUpdatableRecord UpdatableRecord
+        {
+            get
+            {
+                SqlCeUpdatableRecord rec = new SqlCeUpdatableRecord(m_rs.m_names, m_rs.m_types);
+                Values.CopyTo(rec.m_values, 0);
+                return rec;
+            }
         }
     }
 }
