@@ -19,7 +19,7 @@ namespace System.Data.SqlServerCe
         static readonly Regex DropIndex = new Regex(@"^\s*DROP\s+INDEX\s+(?:" + Name + @"\s*\.\s*)?" + Name + @"\s*;?\s*$", I);
         static readonly Regex CreateIndex = new Regex(@"^\s*CREATE\s+(UNIQUE\s+)?INDEX\s+" + Name + @"\s+ON\s+" + Name + @"\s*(\(.*)$", I);
         static readonly Regex CreateTable = new Regex(@"^\s*CREATE\s+TABLE\s+" + Name + @"\s*\((.*)\)\s*;?\s*$", I);
-        static readonly Regex Identity = new Regex(@"\bIDENTITY\s*(?:\(\s*(\d+)\s*,\s*(\d+)\s*\))?", I);
+        static readonly Regex Identity = new Regex(@"\bIDENTITY\b\s*(?:\(\s*(\d+)\s*,\s*(\d+)\s*\))?", I);
         static readonly Regex AlterColumn = new Regex(@"^\s*ALTER\s+TABLE\s+" + Name + @"\s+ALTER\s+COLUMN\s+" + Name + @"\s+(.*?)\s*;?\s*$", I);
         static readonly Regex AddPk = new Regex(@"^\s*ALTER\s+TABLE\s+" + Name + @"\s+ADD\s+CONSTRAINT\s+" + Name + @"\s+(?:PRIMARY\s+KEY|UNIQUE)\s*\((.*?)\)\s*;?\s*$", I);
         static readonly Regex AddFk = new Regex(@"^\s*ALTER\s+TABLE\s+" + Name + @"\s+ADD\s+CONSTRAINT\s+" + Name + @"\s+FOREIGN\s+KEY\s*\((.*?)\)\s*REFERENCES\s+" + Name + @"\s*(\((.*?)\))?(.*?)\s*;?\s*$", I);
@@ -126,7 +126,7 @@ namespace System.Data.SqlServerCe
             Match m = Regex.Match(sql, @"^\s*SELECT\s+(?!DISTINCT\b)(.*?)\s+FROM\s+" + Name + @"(\s+(?!WHERE\b|ORDER\b|LIMIT\b)\w+)?\s*(WHERE\b.*|ORDER\b.*|LIMIT\b.*|;?\s*)$", I);
             if (!m.Success) return null;
             string upper = sql.ToUpperInvariant();
-            if (Regex.IsMatch(upper, @"\b(JOIN|GROUP\s+BY|UNION|COUNT|SUM|MAX|MIN|AVG)\b") || m.Groups[2].Value.StartsWith("(")) return null;
+            if (Regex.IsMatch(upper, @"\b(JOIN|GROUP\s+BY|UNION|COUNT|SUM|MAX|MIN|AVG)\b")) return null;
             if (Regex.IsMatch(sql.Substring(m.Groups[2].Index), @"^\w+\]?\s*,")) return null;
             sql = Regex.Replace(sql, @"^\s*SELECT\s+", "SELECT rowid, ", I);
             return m.Groups[2].Value;
