@@ -11,9 +11,6 @@ namespace System.Data.SQLite
     {
         internal readonly SqliteConnection Inner = new SqliteConnection();
 
-        public SQLiteConnection() { }
-        public SQLiteConnection(string connectionString) { Inner.ConnectionString = connectionString; }
-
         public static void CreateFile(string databaseFileName) { SqliteConnection.CreateFile(databaseFileName); }
 
         public override string ConnectionString { get { return Inner.ConnectionString; } set { Inner.ConnectionString = value; } }
@@ -28,8 +25,7 @@ namespace System.Data.SQLite
         {
             return new SQLiteTransaction(this, Inner.BeginTransaction());
         }
-        public new SQLiteCommand CreateCommand() { return new SQLiteCommand { Connection = this }; }
-        protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+        protected override DbCommand CreateDbCommand() { return new SQLiteCommand { Connection = this }; }
         protected override void Dispose(bool disposing)
         {
             if (disposing) Inner.Dispose();
@@ -51,9 +47,6 @@ namespace System.Data.SQLite
 
     public sealed class SQLiteParameter : DbParameter
     {
-        public SQLiteParameter() { }
-        public SQLiteParameter(string name, object value) { ParameterName = name; Value = value; }
-
         DbType m_type = DbType.String;
         internal bool TypeSet;    // a DbType given by the caller; otherwise the value's own type is bound
 
@@ -106,13 +99,11 @@ namespace System.Data.SQLite
 
         public override int ExecuteNonQuery() { using (SqliteCommand c = Inner()) return c.ExecuteNonQuery(); }
         public override object ExecuteScalar() { using (SqliteCommand c = Inner()) return c.ExecuteScalar(); }
-        public new SQLiteDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
-        public new SQLiteDataReader ExecuteReader(CommandBehavior behavior)
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
             SqliteCommand c = Inner();
             return new SQLiteDataReader(c, c.ExecuteReader(behavior));
         }
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return ExecuteReader(behavior); }
     }
 
     public sealed class SQLiteParameterCollection : DbParameterCollection

@@ -46,7 +46,6 @@ namespace System.Data.SqlServerCe
         public override void Cancel() { }
         public override void Prepare() { }
         protected override DbParameter CreateDbParameter() { return new SqlCeParameter(); }
-        public new SqlCeParameter CreateParameter() { return new SqlCeParameter(); }
 
         internal SqliteCommand NewSqlite(string sql)
         {

@@ -8,10 +8,6 @@ namespace System.Data.SqlServerCe
     {
         public SqlCeDataAdapter() { }
         public SqlCeDataAdapter(SqlCeCommand selectCommand) { SelectCommand = selectCommand; }
-        public SqlCeDataAdapter(string selectCommandText, SqlCeConnection connection)
-        {
-            SelectCommand = new SqlCeCommand(selectCommandText, connection);
-        }
 
         public new SqlCeCommand SelectCommand
         {

@@ -99,8 +99,6 @@ namespace System.Data.SqlServerCe
 
         public SqlCeParameter Add(SqlCeParameter value) { m_list.Add(value); return value; }
         public SqlCeParameter Add(string name, SqlDbType type) { return Add(new SqlCeParameter(name, type)); }
-        public SqlCeParameter Add(string name, SqlDbType type, int size) { return Add(new SqlCeParameter(name, type, size)); }
-        public SqlCeParameter Add(string name, object value) { return Add(new SqlCeParameter(name, value)); }
         public SqlCeParameter AddWithValue(string name, object value) { return Add(new SqlCeParameter(name, value)); }
 
         public override int Add(object value) { m_list.Add((SqlCeParameter)value); return m_list.Count - 1; }
