@@ -11,9 +11,6 @@ namespace System.Data.SQLite
     {
         internal readonly SqliteConnection Inner = new SqliteConnection();
 
-        public SQLiteConnection() { }
-        public SQLiteConnection(string connectionString) { Inner.ConnectionString = connectionString; }
-
         public static void CreateFile(string databaseFileName) { SqliteConnection.CreateFile(databaseFileName); }
 
         public override string ConnectionString { get { return Inner.ConnectionString; } set { Inner.ConnectionString = value; } }
@@ -28,8 +25,7 @@ namespace System.Data.SQLite
         {
             return new SQLiteTransaction(this, Inner.BeginTransaction());
         }
-        public new SQLiteCommand CreateCommand() { return new SQLiteCommand { Connection = this }; }
-        protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+        protected override DbCommand CreateDbCommand() { return new SQLiteCommand { Connection = this }; }
         protected override void Dispose(bool disposing)
         {
             if (disposing) Inner.Dispose();
@@ -51,10 +47,10 @@ namespace System.Data.SQLite
 
     public sealed class SQLiteParameter : DbParameter
     {
-        public SQLiteParameter() { }
-        public SQLiteParameter(string name, object value) { ParameterName = name; Value = value; }
+        DbType m_type = DbType.String;
+        internal bool TypeSet;    // a DbType given by the caller; otherwise the value's own type is bound
 
-        public override DbType DbType { get; set; } = DbType.String;
+        public override DbType DbType { get { return m_type; } set { m_type = value; TypeSet = true; } }
         public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
         public override bool IsNullable { get; set; }
         public override string ParameterName { get; set; }
@@ -63,7 +59,7 @@ namespace System.Data.SQLite
         public override bool SourceColumnNullMapping { get; set; }
         public override DataRowVersion SourceVersion { get; set; } = DataRowVersion.Current;
         public override object Value { get; set; }
-        public override void ResetDbType() { DbType = DbType.String; }
+        public override void ResetDbType() { m_type = DbType.String; TypeSet = false; }
     }
 
     public sealed class SQLiteCommand : DbCommand
@@ -92,19 +88,22 @@ namespace System.Data.SQLite
             c.CommandTimeout = CommandTimeout;
             if (m_trans != null && m_trans.Inner.Connection != null) c.Transaction = m_trans.Inner;
             foreach (DbParameter p in m_params)
-                c.Parameters.Add(new SqliteParameter(p.ParameterName, p.DbType) { Value = p.Value ?? DBNull.Value });
+            {
+                SQLiteParameter lp = p as SQLiteParameter;
+                SqliteParameter sp = lp != null && !lp.TypeSet ? new SqliteParameter(p.ParameterName) : new SqliteParameter(p.ParameterName, p.DbType);
+                sp.Value = p.Value ?? DBNull.Value;
+                c.Parameters.Add(sp);
+            }
             return c;
         }
 
         public override int ExecuteNonQuery() { using (SqliteCommand c = Inner()) return c.ExecuteNonQuery(); }
         public override object ExecuteScalar() { using (SqliteCommand c = Inner()) return c.ExecuteScalar(); }
-        public new SQLiteDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
-        public new SQLiteDataReader ExecuteReader(CommandBehavior behavior)
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
             SqliteCommand c = Inner();
             return new SQLiteDataReader(c, c.ExecuteReader(behavior));
         }
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return ExecuteReader(behavior); }
     }
 
     public sealed class SQLiteParameterCollection : DbParameterCollection

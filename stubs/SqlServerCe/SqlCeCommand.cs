@@ -46,7 +46,6 @@ namespace System.Data.SqlServerCe
         public override void Cancel() { }
         public override void Prepare() { }
         protected override DbParameter CreateDbParameter() { return new SqlCeParameter(); }
-        public new SqlCeParameter CreateParameter() { return new SqlCeParameter(); }
 
         internal SqliteCommand NewSqlite(string sql)
         {
@@ -149,6 +148,7 @@ namespace System.Data.SqlServerCe
         {
             string sql;
             bool withRowId;
+            Type[] hints = null;
             List<object> range = new List<object>();
             string table = null;
             if (CommandType == CommandType.TableDirect)
@@ -173,6 +173,7 @@ namespace System.Data.SqlServerCe
             else
             {
                 sql = SqlCeSql.Translate(m_text);
+                hints = SqlCeSql.Hints(this, sql);
                 table = SqlCeSql.SingleTable(ref sql);
                 withRowId = table != null;
             }
@@ -182,7 +183,7 @@ namespace System.Data.SqlServerCe
                 {
                     foreach (object v in range) c.Parameters.Add(new SqliteParameter { Value = v });
                     using (SqliteDataReader dr = c.ExecuteReader())
-                        r.Load(dr, withRowId);
+                        r.Load(dr, withRowId, hints);
                 }
             }
             catch (SqliteException e) { throw SqlCeException.From(e); }

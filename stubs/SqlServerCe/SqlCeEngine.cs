@@ -53,16 +53,14 @@ namespace System.Data.SqlServerCe
             catch (SqliteException) { return false; }
         }
 
-        public void Repair(string connectionString, RepairOption options) { Compact(connectionString); }
-
-        /// <summary>Rebuilds the file in place (VACUUM); a connection string naming another file gets a copy there.</summary>
-        public void Compact(string connectionString)
+        /// <summary>Rebuilds the file in place (SQLite's VACUUM).</summary>
+        public void Repair(string connectionString, RepairOption options)
         {
+            if (string.IsNullOrEmpty(LocalConnectionString)) LocalConnectionString = connectionString;
             string path = FilePath;
-            string dest = SqlCeConnection.PathOf(connectionString);
             try
             {
-                using (SqliteConnection c = SqlCeConnection.OpenFile(path))
+                using (SqliteConnection c = SqlCeConnection.OpenFile(path, true))
                 using (SqliteCommand cmd = c.CreateCommand())
                 {
                     cmd.CommandText = "VACUUM;";
@@ -70,11 +68,7 @@ namespace System.Data.SqlServerCe
                 }
             }
             catch (SqliteException e) { throw SqlCeException.From(e); }
-            if (dest.Length > 0 && Path.GetFullPath(dest) != Path.GetFullPath(path))
-                File.Copy(path, dest);
         }
-
-        public void Shrink() { Compact(null); }
 
         public void Dispose() { }
     }

@@ -1,7 +1,9 @@
-// Stand-in for System.Data.SqlServerCe.SqlCeResultSet, SqlCeUpdatableRecord, ResultSetView and
+// Stand-in for System.Data.SqlServerCe.SqlCeResultSet, SqlCeUpdatableRecord, ResultSetView, RowView and
 // their options (SQL Server Compact): a scrollable, updatable cursor over SQLite rows, written back
 // by rowid.
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Text;
 using Mono.Data.Sqlite;
 
@@ -29,8 +31,6 @@ namespace System.Data.SqlServerCe
         }
 
         public bool Updatable { get { return (m_opts & ResultSetOptions.Updatable) != 0 && m_table != null; } }
-        public bool Scrollable { get { return (m_opts & ResultSetOptions.Scrollable) != 0; } }
-        public ResultSetSensitivity Sensitivity { get { return (m_opts & ResultSetOptions.Sensitive) != 0 ? ResultSetSensitivity.Sensitive : ResultSetSensitivity.Insensitive; } }
 
         public ResultSetView ResultSetView { get { return new ResultSetView(this); } }
 
@@ -38,19 +38,8 @@ namespace System.Data.SqlServerCe
         public bool ReadFirst() { m_pending = null; m_pos = 0; return m_pos < m_rows.Count; }
         public bool ReadLast() { m_pending = null; m_pos = m_rows.Count - 1; return m_pos >= 0; }
         public bool ReadPrevious() { m_pending = null; if (m_pos >= 0) m_pos--; return m_pos >= 0; }
-        public bool ReadAbsolute(int position)
-        {
-            m_pending = null;
-            m_pos = position < 0 ? m_rows.Count + position : position;
-            if (m_pos < -1) m_pos = -1;
-            if (m_pos > m_rows.Count) m_pos = m_rows.Count;
-            return m_pos >= 0 && m_pos < m_rows.Count;
-        }
-        public bool ReadRelative(int position) { return ReadAbsolute(m_pos + position); }
 
         public SqlCeUpdatableRecord CreateRecord() { return new SqlCeUpdatableRecord(m_names, m_types); }
-
-        public void Insert(SqlCeUpdatableRecord record) { Insert(record, DbInsertOptions.KeepCurrentPosition); }
 
         public void Insert(SqlCeUpdatableRecord record, DbInsertOptions options)
         {
@@ -66,9 +55,10 @@ namespace System.Data.SqlServerCe
             string sql = cols.Count == 0
                 ? "INSERT INTO [" + m_table + "] DEFAULT VALUES"
                 : "INSERT INTO [" + m_table + "] (" + string.Join(",", cols.ToArray()) + ") VALUES (" + Marks(cols.Count) + ")";
-            long keep = m_pos >= 0 && m_pos < m_rowids.Count ? m_rowids[m_pos] : -1;
             long rowid = (long)Write(sql, vals, true);
-            Reload(options == DbInsertOptions.PositionOnInsertedRow ? rowid : keep, 0);
+            m_rows.Add(Row(rowid));
+            m_rowids.Add(rowid);
+            if (options == DbInsertOptions.PositionOnInsertedRow) m_pos = m_rows.Count - 1;
         }
 
         public void Update()
@@ -89,29 +79,31 @@ namespace System.Data.SqlServerCe
             long rowid = m_rowids[m_pos];
             vals.Add(rowid);
             Write("UPDATE [" + m_table + "] SET " + string.Join(",", sets.ToArray()) + " WHERE rowid=?", vals, false);
-            Reload(rowid, 0);
+            m_rows[m_pos] = Row(rowid);
         }
 
         public void Delete()
         {
             CheckUpdatable();
             object[] row = Current;
-            long rowid = m_rowids[m_pos];
-            int at = m_pos;
-            Write("DELETE FROM [" + m_table + "] WHERE rowid=?", new List<object> { rowid }, false);
+            Write("DELETE FROM [" + m_table + "] WHERE rowid=?", new List<object> { m_rowids[m_pos] }, false);
             m_pending = null;
-            Reload(-1, at - 1);
+            m_rows.RemoveAt(m_pos);
+            m_rowids.RemoveAt(m_pos);
+            m_pos--;
         }
 
+        /// <summary>Sets a column of the current row for Update; null (not DBNull) leaves the column as stored.</summary>
         public void SetValue(int ordinal, object value)
         {
             object[] row = Current;
+            if (value == null) return;
             if (m_pending == null)
             {
                 m_pending = new object[m_names.Length];
                 for (int i = 0; i < m_pending.Length; i++) m_pending[i] = Unset;
             }
-            m_pending[ordinal] = value ?? DBNull.Value;
+            m_pending[ordinal] = value;
         }
         public int SetValues(params object[] values)
         {
@@ -119,15 +111,6 @@ namespace System.Data.SqlServerCe
             for (int i = 0; i < n; i++) SetValue(i, values[i]);
             return n;
         }
-        public void SetString(int ordinal, string value) { SetValue(ordinal, value); }
-        public void SetInt16(int ordinal, short value) { SetValue(ordinal, value); }
-        public void SetInt32(int ordinal, int value) { SetValue(ordinal, value); }
-        public void SetInt64(int ordinal, long value) { SetValue(ordinal, value); }
-        public void SetByte(int ordinal, byte value) { SetValue(ordinal, value); }
-        public void SetBoolean(int ordinal, bool value) { SetValue(ordinal, value); }
-        public void SetDecimal(int ordinal, decimal value) { SetValue(ordinal, value); }
-        public void SetDouble(int ordinal, double value) { SetValue(ordinal, value); }
-        public void SetDateTime(int ordinal, DateTime value) { SetValue(ordinal, value); }
 
         public override object GetValue(int ordinal)
         {
@@ -167,16 +150,22 @@ namespace System.Data.SqlServerCe
             }
         }
 
-        /// <summary>Reads the rows again and stands on the row with the given rowid, or else at position 'at'.</summary>
-        void Reload(long rowid, int at)
+        /// <summary>The row with this rowid as it now stands in the table, in this result set's columns.</summary>
+        object[] Row(long rowid)
         {
-            m_cmd.Fill(this);
-            m_pos = rowid >= 0 ? m_rowids.IndexOf(rowid) : at;
-            if (rowid >= 0 && m_pos < 0) m_pos = at;
+            SqlCeDataReader one = new SqlCeDataReader();
+            using (SqliteCommand c = m_cmd.NewSqlite("SELECT rowid, [" + string.Join("],[", m_names) + "] FROM [" + m_table + "] WHERE rowid=?"))
+            {
+                c.Parameters.Add(new SqliteParameter { Value = rowid });
+                try
+                {
+                    using (SqliteDataReader r = c.ExecuteReader()) one.Load(r, true, null);
+                }
+                catch (SqliteException e) { throw SqlCeException.From(e); }
+            }
+            return one.m_rows.Count > 0 ? one.m_rows[0] : new object[m_names.Length];
         }
     }
-
-    public enum ResultSetSensitivity { Asensitive, Insensitive, Sensitive }
 
     public class SqlCeUpdatableRecord : IDataRecord
     {
@@ -207,23 +196,14 @@ namespace System.Data.SqlServerCe
         public object this[int ordinal] { get { return GetValue(ordinal); } set { SetValue(ordinal, value); } }
         public object this[string name] { get { return GetValue(GetOrdinal(name)); } set { SetValue(GetOrdinal(name), value); } }
 
-        public void SetValue(int ordinal, object value) { m_values[ordinal] = value ?? DBNull.Value; m_set[ordinal] = true; }
+        /// <summary>null (not DBNull) leaves the column to the table's default or identity.</summary>
+        public void SetValue(int ordinal, object value) { m_values[ordinal] = value ?? DBNull.Value; m_set[ordinal] = value != null; }
         public int SetValues(params object[] values)
         {
             int n = Math.Min(values.Length, FieldCount);
             for (int i = 0; i < n; i++) SetValue(i, values[i]);
             return n;
         }
-        public void SetString(int ordinal, string value) { SetValue(ordinal, value); }
-        public void SetInt16(int ordinal, short value) { SetValue(ordinal, value); }
-        public void SetInt32(int ordinal, int value) { SetValue(ordinal, value); }
-        public void SetInt64(int ordinal, long value) { SetValue(ordinal, value); }
-        public void SetByte(int ordinal, byte value) { SetValue(ordinal, value); }
-        public void SetBoolean(int ordinal, bool value) { SetValue(ordinal, value); }
-        public void SetDecimal(int ordinal, decimal value) { SetValue(ordinal, value); }
-        public void SetDouble(int ordinal, double value) { SetValue(ordinal, value); }
-        public void SetDateTime(int ordinal, DateTime value) { SetValue(ordinal, value); }
-        public void SetDefault(int ordinal) { m_values[ordinal] = DBNull.Value; m_set[ordinal] = false; }
 
         public object GetValue(int ordinal) { return m_values[ordinal]; }
         public int GetValues(object[] values)
@@ -265,17 +245,92 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    /// <summary>The rows of a result set for data binding (a snapshot; edits are not written back).</summary>
-    public class ResultSetView : DataView
+    /// <summary>The rows of a result set for data binding; a bound value that is changed is written to its row.</summary>
+    public class ResultSetView : IList, ITypedList
     {
-        internal ResultSetView(SqlCeResultSet rs) : base(ToTable(rs)) { }
+        readonly SqlCeResultSet m_rs;
+        readonly List<RowView> m_rows = new List<RowView>();
 
-        static DataTable ToTable(SqlCeResultSet rs)
+        internal ResultSetView(SqlCeResultSet rs)
         {
-            DataTable t = new DataTable();
-            for (int i = 0; i < rs.FieldCount; i++) t.Columns.Add(rs.GetName(i), rs.GetFieldType(i));
-            foreach (object[] row in rs.m_rows) t.Rows.Add(row);
-            return t;
+            m_rs = rs;
+            for (int i = 0; i < rs.m_rows.Count; i++) m_rows.Add(new RowView(rs, i));
+        }
+
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            PropertyDescriptor[] cols = new PropertyDescriptor[m_rs.FieldCount];
+            for (int i = 0; i < cols.Length; i++) cols[i] = new ColumnDescriptor(m_rs, i);
+            return new PropertyDescriptorCollection(cols);
+        }
+        public string GetListName(PropertyDescriptor[] listAccessors) { return ""; }
+
+        public object this[int index] { get { return m_rows[index]; } set { throw new NotSupportedException(); } }
+        public int Count { get { return m_rows.Count; } }
+        public bool IsReadOnly { get { return true; } }
+        public bool IsFixedSize { get { return true; } }
+        public bool IsSynchronized { get { return false; } }
+        public object SyncRoot { get { return m_rows; } }
+        public int Add(object value) { throw new NotSupportedException(); }
+        public void Clear() { throw new NotSupportedException(); }
+        public bool Contains(object value) { return m_rows.Contains(value as RowView); }
+        public int IndexOf(object value) { return m_rows.IndexOf(value as RowView); }
+        public void Insert(int index, object value) { throw new NotSupportedException(); }
+        public void Remove(object value) { throw new NotSupportedException(); }
+        public void RemoveAt(int index) { throw new NotSupportedException(); }
+        public void CopyTo(Array array, int index) { ((ICollection)m_rows).CopyTo(array, index); }
+        public IEnumerator GetEnumerator() { return m_rows.GetEnumerator(); }
+
+        sealed class ColumnDescriptor : PropertyDescriptor
+        {
+            readonly SqlCeResultSet m_rs;
+            readonly int m_col;
+
+            public ColumnDescriptor(SqlCeResultSet rs, int col) : base(rs.GetName(col), null) { m_rs = rs; m_col = col; }
+
+            public override Type ComponentType { get { return typeof(RowView); } }
+            public override Type PropertyType { get { return m_rs.GetFieldType(m_col); } }
+            public override bool IsReadOnly { get { return !m_rs.Updatable; } }
+            public override bool CanResetValue(object component) { return false; }
+            public override void ResetValue(object component) { }
+            public override bool ShouldSerializeValue(object component) { return false; }
+            public override object GetValue(object component) { return ((RowView)component).Values[m_col]; }
+            public override void SetValue(object component, object value)
+            {
+                RowView row = (RowView)component;
+                m_rs.m_pos = row.Index;
+                m_rs.SetValue(m_col, value ?? DBNull.Value);
+                m_rs.Update();
+                OnValueChanged(component, EventArgs.Empty);
+            }
+        }
+    }
+
+    /// <summary>One row of a ResultSetView.</summary>
+    public class RowView
+    {
+        readonly SqlCeResultSet m_rs;
+        readonly int m_index;
+        readonly long m_rowid;
+
+        internal RowView(SqlCeResultSet rs, int index) { m_rs = rs; m_index = index; m_rowid = rs.m_rowids[index]; }
+
+        internal int Index
+        {
+            get { return m_index < m_rs.m_rowids.Count && m_rs.m_rowids[m_index] == m_rowid ? m_index : m_rs.m_rowids.IndexOf(m_rowid); }
+        }
+
+        internal object[] Values { get { return m_rs.m_rows[Index]; } }
+
+        /// <summary>The row's values as a record.</summary>
+        public SqlCeUpdatableRecord UpdatableRecord
+        {
+            get
+            {
+                SqlCeUpdatableRecord rec = new SqlCeUpdatableRecord(m_rs.m_names, m_rs.m_types);
+                Values.CopyTo(rec.m_values, 0);
+                return rec;
+            }
         }
     }
 }
