@@ -8,7 +8,11 @@ namespace TelraNix
         public enum TpListArt
         {
             StockPositivo,
-            MovDiario
+            MovDiario,
+            // Listagens de artigos do DraneTia
+            todos,
+            colectas,
+            Vendas
         }
 
         /// <summary>

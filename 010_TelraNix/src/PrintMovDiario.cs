@@ -16,7 +16,13 @@ namespace TelraNix
             ListaFaturasAnuladas,
             ListaRecibosEmAb,
             ListaRecibosPagos,
-            ListaMovStock
+            ListaMovStock,
+            // Listagens do movimento diário do DraneTia
+            DocsPorSituarFatura,
+            DocsPorSituarGuias,
+            ResumoVenda,
+            DocsCCorrenteOld,
+            DocsCCorrente
         }
 
         protected ListagemMovDiario m_ListagemMovDiario = ListagemMovDiario.None;

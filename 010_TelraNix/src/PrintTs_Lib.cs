@@ -699,6 +699,8 @@ namespace TelraNix
 			Todos = 0,
 			NaoAnulados,	// documentos que não estejam marcados como anulados
 			Anulados,	// documentos marcados como anulados
+			Faturas,	// faturas do movimento diário (DraneTia)
+			Guias,	// guias do movimento diário (DraneTia)
 		}
 
 		protected long m_dateBeg;

@@ -7,6 +7,9 @@ namespace TelraNix
 	{
 		EmAberto,
 		Pagos,
-		Todos
+		Todos,
+		// Modos da listagem de recibos do movimento diário (DraneTia)
+		Normal,
+		Simplificado
 	}
 }

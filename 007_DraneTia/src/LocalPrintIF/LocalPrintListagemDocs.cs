@@ -79,7 +79,7 @@ namespace LocalPrintIF
         /// <param name="datebeg">data de início da pesquisa (em formato de 64bits)</param>
         /// <param name="dateend">data de fim da pesquisa (em formato de 64bits).</param>
         public LocalPrintListagemDocs(BD_Base db, long datebeg, long dateend)
-            : base(datebeg, dateend, TpListDoc.TODOS)
+            : base(datebeg, dateend, TpListDoc.Todos)
         {
             m_db = db;
         }
@@ -106,11 +106,11 @@ namespace LocalPrintIF
 
             // For this listing type the filter keeps Anulado = 0 rows, and the next one keeps
             // Anulado <> 0 rows; the SQL is what decides the rows, not the enum name.
-            if (m_TipoListagem == TpListDoc.ANULADOS)
+            if (m_TipoListagem == TpListDoc.Anulados)
                 sql = String.Format("SELECT * FROM {0} WHERE {4}<>{8} AND {1} BETWEEN {2} AND {3} AND {5}=0 ORDER BY {6},{7};",
                 "TBL_DocFch", "DtDocum", m_dateBeg, m_dateEnd, "Deleted", "Anulado", "TpDoc", "NrDoc", 1);
 
-            if (m_TipoListagem == TpListDoc.NAOANULADOS)
+            if (m_TipoListagem == TpListDoc.NaoAnulados)
                 sql = String.Format("SELECT * FROM {0} WHERE {4}<>{8} AND {1} BETWEEN {2} AND {3} AND {5}<>0 ORDER BY {6},{7};",
                 "TBL_DocFch", "DtDocum", m_dateBeg, m_dateEnd, "Deleted", "Anulado", "TpDoc", "NrDoc", 1);
 
@@ -423,7 +423,7 @@ namespace LocalPrintIF
         /// sql e ligado ao mecanismo de pesquisa m_DocHdr, através do método Load(sql). Após a modificação do método é
         /// necessário inicializar o objeto chamando novamente o método Init().
         ///</summary>
-        /// <param name="tpListDoc">Tipo de listagem de documentos: TpListDoc.TODOS, TpListDoc.ANULADOS, TpListDoc.NAOANULADOS</param>
+        /// <param name="tpListDoc">Tipo de listagem de documentos: TpListDoc.Todos, TpListDoc.Anulados, TpListDoc.NaoAnulados</param>
         public override void SetTpListagem(PrintListagemDocs.TpListDoc tpListDoc)
         {
             m_TipoListagem = tpListDoc;
@@ -499,7 +499,7 @@ namespace LocalPrintIF
         ///</summary>
         public override decimal TotalTotalLiquido()
         {
-            if (m_TipoListagem == TpListDoc.NAOANULADOS || m_TipoListagem == TpListDoc.ANULADOS)
+            if (m_TipoListagem == TpListDoc.NaoAnulados || m_TipoListagem == TpListDoc.Anulados)
             {
                 return m_PrevTotalSerieDoc;
             }

@@ -169,7 +169,7 @@ namespace LocalPrintIF
             // modes are walked, since only SetMode loads the entry cursor.
             switch (m_TipoListagem)
             {
-                case TipoListagem.portodocs:
+                case TipoListagem.Todos:
                     if ((m_DocPocRecord = m_DocPocT.First()) == null)
                     {
                         return false;
@@ -180,8 +180,8 @@ namespace LocalPrintIF
                     CCRec = new LocalPrintCCorrenteFolhaCaixaRecord(m_DocPocRecord);
 
                     return true;
-                case TipoListagem.pendentes:
-                case TipoListagem.regularizados:
+                case TipoListagem.EmAberto:
+                case TipoListagem.Pagos:
                     {
                         if ((m_DocCtaLanRecord = m_DocCtaLan.First()) == null)
                         {
@@ -219,7 +219,7 @@ namespace LocalPrintIF
 
             switch (m_TipoListagem)
             {
-                case TipoListagem.portodocs:
+                case TipoListagem.Todos:
 
                     if ((m_DocPocRecord = m_DocPocT.Prev()) == null)
                     {
@@ -232,8 +232,8 @@ namespace LocalPrintIF
 
                     return true;
 
-                case TipoListagem.pendentes:
-                case TipoListagem.regularizados:
+                case TipoListagem.EmAberto:
+                case TipoListagem.Pagos:
                     {
 
                         // Moving backwards does not touch the series totals, which only follow
@@ -264,7 +264,7 @@ namespace LocalPrintIF
 
             switch (m_TipoListagem)
             {
-                case TipoListagem.portodocs:
+                case TipoListagem.Todos:
 
                     if ((m_DocPocRecord = m_DocPocT.Next()) == null)
                     {
@@ -277,8 +277,8 @@ namespace LocalPrintIF
 
                     return true;
 
-                case TipoListagem.pendentes:
-                case TipoListagem.regularizados:
+                case TipoListagem.EmAberto:
+                case TipoListagem.Pagos:
 
                     // At the end of the list the open series is closed so that the last subtotal
                     // can be printed.
@@ -334,10 +334,10 @@ namespace LocalPrintIF
             this.m_TipoListagem = mode;
             switch (mode)
             {
-                case TipoListagem.pendentes:
+                case TipoListagem.EmAberto:
                     m_DocCtaLan.Load(DocCtaLan.Qry_GetDocsPendentesToPrint(m_dataLan).ToString(), true);
                     break;
-                case TipoListagem.regularizados:
+                case TipoListagem.Pagos:
                     m_DocCtaLan.Load(DocCtaLan.Qry_GetDocsRegularizadosToPrint(m_dataLan).ToString(), true);
                     break;
                 // The by-type mode uses the document-type cursor already loaded in Init.
@@ -353,7 +353,7 @@ namespace LocalPrintIF
             string Qry;
             switch (m_TipoListagem)
             {
-                case TipoListagem.portodocs:
+                case TipoListagem.Todos:
                     {
                         if (m_DocPocRecord == null)
                         {
@@ -365,8 +365,8 @@ namespace LocalPrintIF
                         Qry = String.Format("SELECT SUM(ROUND({1},{6})) FROM {0} WHERE {2}={3} AND {4}={5}", "TBL_CtaLan", "SaldoDoc", "TpDocPoc", m_DocPocRecord.TpDocPoc, "DtLct", m_dataLan, PDAApplication.Config.Company.DecVal);
                         return m_db.ExecuteScalar<decimal>(Qry);
                     }
-                case TipoListagem.pendentes:
-                case TipoListagem.regularizados:
+                case TipoListagem.EmAberto:
+                case TipoListagem.Pagos:
                     {
                         // This is the subtotal of the series that just closed, valid only right
                         // after IsEndSerie becomes true.
@@ -382,7 +382,7 @@ namespace LocalPrintIF
             string Qry;
             switch (m_TipoListagem)
             {
-                case TipoListagem.portodocs:
+                case TipoListagem.Todos:
                     {
                         if (m_DocPocRecord == null)
                         {
@@ -392,8 +392,8 @@ namespace LocalPrintIF
                         Qry = String.Format("SELECT SUM(ROUND({1},{6})) FROM {0} WHERE {2}={3} AND {4}={5}", "TBL_CtaLan", "ValLct", "TpDocPoc", m_DocPocRecord.TpDocPoc, "DtLct", m_dataLan, PDAApplication.Config.Company.DecVal);
                         return m_db.ExecuteScalar<decimal>(Qry);
                     }
-                case TipoListagem.pendentes:
-                case TipoListagem.regularizados:
+                case TipoListagem.EmAberto:
+                case TipoListagem.Pagos:
                     {
                         return m_PrevTotalVL;
                     }

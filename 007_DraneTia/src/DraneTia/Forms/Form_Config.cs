@@ -153,10 +153,10 @@ namespace DraneTia.Forms
             SetToolTipInfo(m_SyncMaxArt, "A sincronização é feita em grupos de x Artigos.");
             SetToolTipInfo(m_SyncMaxTerc, "A sincronização é feita em grupos de x Terceiros.");
             SetNrDaysCCTooltip();
-            // With the Mpop printer type the printer options do not apply, so they are hidden and
+            // With the built-in (Casio) printer type the printer options do not apply, so they are hidden and
             // also removed from the DetailView together with their page break, leaving no empty
             // page.
-            if (QUAVADEX.Util.PDARegistry.GetPrinterType() == TelraNix.PrinterType.Mpop)
+            if (QUAVADEX.Util.PDARegistry.GetPrinterType() == TelraNix.PrinterType.Casio)
             {
                 m_PrnGrphFlag.Visible = false;
                 m_PrnInitSeqFlag.Visible = false;

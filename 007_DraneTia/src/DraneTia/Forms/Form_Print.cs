@@ -777,7 +777,7 @@ namespace DraneTia.Forms
                 // The 0 passed before the end date sits in the start position, next to the chosen
                 // final date.
                 if (lprint.PrintListagemCCorrente(
-                    aiterc, TelraNix.TipoListagem.ListagemDocsEmAberto, 0, dtE) == 0)
+                    aiterc, TelraNix.TipoListagem.EmAberto, 0, dtE) == 0)
                 {
                     TI_PDA.Msg.MsgBox.Info("Impressão efetuada com sucesso.");
                 }

@@ -1571,7 +1571,7 @@ namespace QUAVADEX.Util
             if (DraneTia.Program.Config != null && DraneTia.Program.Config.Company.PrinterModoGrafico)
                 return TelraNix.PrinterType.Graphic;
             else
-                return TelraNix.PrinterType.Line;
+                return TelraNix.PrinterType.ASCII;
         }
     }
 }
