@@ -9,7 +9,6 @@ using CtrlSG       = Resco.Controls.SmartGrid;
 using CtrlDV       = Resco.Controls.DetailView;
 using CtrlAL       = Resco.Controls.AdvancedList;
 using CtrlOLC      = Resco.Controls.OutlookControls;
-using CtrlLocation = Resco.Controls.Location;
 
 using QUAVADEX.BD;
 using QUAVADEX.Forms;
@@ -31,7 +30,7 @@ namespace DraneTia.Forms
         internal static bool PayDocument(BD_Base db, QUAVADEX.BD.TBL.DocHdr dHeader, CtrlDV.ItemLink MPag)
         {
             CtrlAL.Row row = null;
-            using (Form_InfoTBL pForm = new Form_InfoTBL(QUAVADEX.BD.Enum.ETBL.MPag, QUAVADEX.Forms.Form_Base.Ctx.Show))
+            using (Form_InfoTBL pForm = new Form_InfoTBL(TI_PDA.BD.Enum.ETBL.MPag, QUAVADEX.Forms.Form_Base.Ctx.Show))
             {
                 pForm.ShowDialog();
                 row = pForm.SelRow;

@@ -6,16 +6,19 @@ using pt.belsavia.mobile.lib;
 using pt.belsavia.mobile.lib.Util;
 using TI_PDA.Util;
 
-using TBLCtaLan = QUAVADEX.BD.TBL.TBLCtaLan;
-using TBLTpDoc = TI_PDA.BD.TBL.TBLTpDoc;
-using TBLTerc = QUAVADEX.BD.TBL.TBLTerc;
-using TBLTpDocPoc = TI_PDA.BD.TBL.TBLTpDocPoc;
-using TBLDocFch = QUAVADEX.BD.TBL.TBLDocHdr;
+using TBLCtaLan = TI_PDA.BD.TBL.IDB.TBL_CtaLan;
+using TBLTpDoc = TI_PDA.BD.TBL.IDB.TBL_TpDoc;
+using TBLTerc = TI_PDA.BD.TBL.IDB.TBL_Terc;
+using TBLTpDocPoc = TI_PDA.BD.TBL.IDB.TBL_TpDocPoc;
+using TBLDocFch = TI_PDA.BD.TBL.IDB.TBL_DocFch;
 
 namespace TI_PDA.BD.TBL
 {
     public class DocCtaLan : DocBase
     {
+        /// <summary> Colunas de TBL_CtaLan numa linha de "SELECT CC.*" </summary>
+        public enum ICol : int { AI_DocCtLan = (int)TBLCtaLan.ECol.AI_Lct, NrDoc = (int)TBLCtaLan.ECol.NrDoc }
+
         public enum Contex : short{User=0, Auto};
         
         TBLCtaLan.Record      m_NewRecord;//set it on new
@@ -639,17 +642,17 @@ namespace TI_PDA.BD.TBL
         {
             string s = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.Flags,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
 
             ulong r1 = Convert.ToUInt64(m_db.ExecuteScalar<long>(s));    //Obter tipo de doc
-            MUtil.SetBit(ref r1, (ushort)Dbg.TpDocPocFlags.MvtAuto, true);
+            MUtil.SetBit(ref r1, (ushort)TBLTpDocPoc.DFlags.MovAutomatica, true);
             s = string.Format("UPDATE {0} SET {1}={2} WHERE {3}={4};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
+                TBLTpDocPoc.Col.Flags,
                 r1,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
             int nr = m_db.ExecNonQuery(s);
             return nr == 1;
@@ -662,12 +665,12 @@ namespace TI_PDA.BD.TBL
         {
             string s = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.Flags,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
 
             ulong r2 = Convert.ToUInt64(m_db.ExecuteScalar<long>(s));    //Obter tipo de doc
-            return MUtil.GetBit(r2, (ushort)Dbg.TpDocPocFlags.MvtAuto);
+            return MUtil.GetBit(r2, (ushort)TBLTpDocPoc.DFlags.MovAutomatica);
         }
         /// <summary>
         /// The next number is one past the larger of the highest NrDoc stored for the series and
@@ -688,7 +691,7 @@ namespace TI_PDA.BD.TBL
             s1 = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",   //Ultimo nr
                 TBLTpDocPoc.NAME,
                 "UltNr",
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdocpoc);
 
             long r2 = m_db.ExecuteScalar<long>(s1);
