@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using QUAVADEX.BD;
+using QUAVADEX.Util;
+using TI_PDA.BD.TBL;
+using Xunit;
+
+namespace Enterprise.Tests.DraneTia
+{
+    /// <summary>
+    /// A DraneTia database of its own in a temporary folder, set in the registry as the program's
+    /// database folder, with the configuration loaded into Program.Config. The tests that use it run
+    /// one at a time (the registry and Program are shared).
+    /// </summary>
+    public sealed class DraneTiaEnv : IDisposable
+    {
+        public string Dir { get; private set; }
+        public BD_Base Db { get; private set; }
+
+        public DraneTiaEnv(bool createDb = true)
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "dranetia-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            PDARegistry.BDpath = Dir;
+            if (!createDb)
+                return;
+            Db = new BD_Base(PDARegistry.DBPathFull);
+            Assert.True(Db.CreateDB(), Db.ErrMsg);
+            Assert.True(TBLFactory.Create(Db), TBLFactory.ErrMsg);
+            global::DraneTia.Program.m_Db = Db;
+            global::DraneTia.Program.Config = new TBLConfig.Configuration(Db);
+            global::DraneTia.Program.Config.Load();
+            global::DraneTia.Program.Config.Company.NrArm = 1;
+        }
+
+        public void Dispose()
+        {
+            if (Db != null && !Db.IsDisposed)
+                Db.Dispose();
+            global::DraneTia.Program.m_Db = null;
+            global::DraneTia.Program.Config = null;
+            global::DraneTia.Program.LoginOK = false;
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+    }
+
+    [CollectionDefinition("DraneTia", DisableParallelization = true)]
+    public class DraneTiaCollection { }
+}
