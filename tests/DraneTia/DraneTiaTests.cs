@@ -6,6 +6,7 @@ using DraneTia.Forms;
 using QUAVADEX.BD;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Forms;
+using QUAVADEX.Security;
 using TI_PDA.BD.TBL;
 using Xunit;
 
@@ -183,6 +184,30 @@ namespace Enterprise.Tests.DraneTia
                 }
                 Assert.Equal(0m, db.ExecuteScalar<decimal>("SELECT SaldoDoc FROM TBL_CtaLan WHERE TpDocPoc=1025"));
                 Assert.Equal((short)1, db.ExecuteScalar<short>("SELECT DocSaldado FROM TBL_CtaLan WHERE TpDocPoc=1025"));
+            }
+        }
+
+        [Fact]
+        public void AdminAddsAUserWhoseNewPasswordReplacesTheOld()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                UsrLogIn login = new UsrLogIn(env.Db);
+                TBLUsers.RecordEx admin = login.Login("Admin", "admin");
+                UsrManager mgr = new UsrManager(env.Db, admin);
+                Assert.True(mgr.CreateUser("joao", "pw1", "pw1", 1, 0, 0), mgr.ErrMsg);
+                mgr.Close();
+
+                TBLUsers.RecordEx joao = login.Login("joao", "pw1");
+                Assert.NotNull(joao);
+                Assert.True(joao.CanAccessTabDocumentos());
+                Assert.False(joao.CanAccessTabArtigos());
+                mgr = new UsrManager(env.Db, joao);
+                Assert.True(mgr.ChangePwd("pw1", "pw2", "pw2"), mgr.ErrMsg);
+                Assert.False(mgr.CreateUser("maria", "x", "x", 0, 0, 0));
+                mgr.Close();
+                Assert.Null(login.Login("joao", "pw1"));
+                Assert.NotNull(login.Login("joao", "pw2"));
             }
         }
 
