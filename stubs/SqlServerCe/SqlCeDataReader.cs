@@ -39,6 +39,9 @@ namespace System.Data.SqlServerCe
             while (r.Read())
             {
                 if (m_types == null) m_types = Types(r, skip, hints);
+                // INFORMATION_SCHEMA.COLUMNS gives the length of a text column as int in SQL Compact.
+                for (int i = 0; i < n; i++)
+                    if (m_names[i] == "CHARACTER_MAXIMUM_LENGTH") m_types[i] = typeof(int);
                 object[] row = new object[n];
                 for (int i = 0; i < n; i++)
                 {
@@ -46,7 +49,7 @@ namespace System.Data.SqlServerCe
                     try { v = r.GetValue(i + skip); }
                     catch (FormatException) { v = r.GetString(i + skip); }
                     catch (InvalidCastException) { v = r.GetString(i + skip); }
-                    if (!(v is DBNull) && v.GetType() != m_types[i] && (m_types[i] == typeof(decimal) || hints != null && hints[i] != null))
+                    if (!(v is DBNull) && v.GetType() != m_types[i] && (m_types[i] == typeof(decimal) || m_types[i] == typeof(int) || hints != null && hints[i] != null))
                     {
                         try { v = Convert.ChangeType(v, m_types[i]); }
                         catch (Exception) { }
