@@ -10,7 +10,7 @@ using Resco.Controls.NumericUpDown;
 
 namespace Resco.Controls.DetailView
 {
-    public enum ItemBorder { None, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
+    public enum ItemBorder { None, Bevel, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
     public enum ItemTextBoxCharacterCasing { Normal, Upper, Lower, Numbers }
     public enum VerticalAlignment { Top, Middle, Center, Bottom }
     public enum RescoItemStyle { Normal, Blue, BrickBorder, Button, Caption, Checkbox, Colors, ColumnFillValue, Container, Decorated, Flat, FlatWithLabel,
@@ -202,6 +202,10 @@ namespace Resco.Controls.DetailView
         public bool MultiLine { get; set; }
         public bool WordWrap { get; set; }
         public char PasswordChar { get; set; }
+        TextBoxBase Box { get { return m_editor as TextBoxBase; } }
+        public int SelectionStart { get { return Box?.SelectionStart ?? 0; } set { if (Box != null) Box.SelectionStart = value; } }
+        public int SelectionLength { get { return Box?.SelectionLength ?? 0; } set { if (Box != null) Box.SelectionLength = value; } }
+        public string SelectedText { get { return Box?.SelectedText ?? ""; } set { if (Box != null) Box.SelectedText = value; else Text += value; } }
         protected override Control CreateEditor()
         {
             var t = new TextBox { MaxLength = MaxLength, Multiline = MultiLine, WordWrap = WordWrap, PasswordChar = PasswordChar, ReadOnly = ReadOnly, TextAlign = TextAlign };

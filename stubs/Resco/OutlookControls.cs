@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace Resco.Controls.OutlookControls
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum FillDirection { Horizontal, Vertical, ForwardDiagonal, BackwardDiagonal, BottomToTop, LeftRight, TopToBottom }
+    public enum FillDirection { Horizontal, Vertical, Top, ForwardDiagonal, BackwardDiagonal, BottomToTop, LeftRight, TopToBottom }
     public enum DateTimePickerFormat { Long, Short, Time, Custom }
     public enum TextStyle { ImageAndText, TextOnly, ImageOnly }
     public enum ToolTipStyle { Normal, Colors }
@@ -214,6 +214,7 @@ namespace Resco.Controls.OutlookControls
         public bool StretchImage { get; set; }
         public bool AutoTransparent { get; set; }
         public bool AutoFocus { get; set; }
+        public AutoValidate AutoValidate { get; set; }
         public bool BorderEnabled { get; set; } = true;
         public bool Checked { get; set; }
         public Color BorderColor { get { return FlatAppearance.BorderColor; } set { FlatAppearance.BorderColor = value; } }
