@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Resco.Controls.OutlookControls;
+using Shortcut = Resco.Controls.OutlookControls.Shortcut;
 
 namespace DraneTia.Ctrl
 {
