@@ -41,7 +41,10 @@ namespace Resco.Controls.AdvancedList
         }
     }
 
-    public class Cell
+    /// <summary>Base of the cells of a row template.</summary>
+    public abstract class CellTemplate { }
+
+    public class Cell : CellTemplate
     {
         public string Name { get; set; } = "";
         public string DesignName { get; set; }
@@ -259,6 +262,8 @@ namespace Resco.Controls.AdvancedList
 
     public class HeaderRow
     {
+        public HeaderRow() { }
+        public HeaderRow(int templateIndex, string[] data) { TemplateIndex = templateIndex; Row = new Row(data, new Mapping()); }
         public int TemplateIndex { get; set; } = -1;
         public Row Row { get; } = new Row();
         public object this[int i] { get { return Row[i]; } set { Row[i] = value; } }
@@ -330,7 +335,7 @@ namespace Resco.Controls.AdvancedList
         public TemplateCollection Templates { get; }
         public DbConnector DbConnector { get; }
         public HeaderRow HeaderRow { get; } = new HeaderRow();
-        public HeaderRow FooterRow { get; } = new HeaderRow();
+        public HeaderRow FooterRow { get; set; } = new HeaderRow();
         public int TemplateIndex { get; set; }
         public int SelectedTemplateIndex { get; set; }
         public bool DelayLoad { get; set; }
@@ -380,25 +385,28 @@ namespace Resco.Controls.AdvancedList
             set { m_dataSource = value; Reload(); }
         }
 
-        public void Reload()
+        /// <summary>Loads the rows again; returns the mapping of the loaded columns.</summary>
+        public Mapping Reload()
         {
+            Mapping map = null;
             SuspendChanged = true;
             try
             {
                 DataRows.Clear();
                 m_active = -1; m_top = 0;
-                if (m_dataSource != null) LoadFrom(m_dataSource);
-                else if (DbConnector.Command != null) LoadFromCommand(DbConnector.Command);
+                if (m_dataSource != null) map = LoadFrom(m_dataSource);
+                else if (DbConnector.Command != null) map = LoadFromCommand(DbConnector.Command);
             }
             finally { SuspendChanged = false; }
             Changed();
+            return map ?? new Mapping();
         }
 
         public void LoadData() { Reload(); }
 
         public void CloseConnector() { DbConnector.Close(); }
 
-        void LoadFromCommand(IDbCommand cmd)
+        Mapping LoadFromCommand(IDbCommand cmd)
         {
             bool open = cmd.Connection != null && cmd.Connection.State == ConnectionState.Closed;
             if (open) cmd.Connection.Open();
@@ -414,12 +422,13 @@ namespace Resco.Controls.AdvancedList
                         r.GetValues(vals);
                         AddLoaded(new Row(vals, map));
                     }
+                    return map;
                 }
             }
             finally { if (open) cmd.Connection.Close(); }
         }
 
-        void LoadFrom(object src)
+        Mapping LoadFrom(object src)
         {
             DataView dv = src as DataView ?? (src as DataTable)?.DefaultView;
             if (dv != null)
@@ -427,9 +436,11 @@ namespace Resco.Controls.AdvancedList
                 var map = new Mapping();
                 foreach (DataColumn c in dv.Table.Columns) map.Names.Add(c.ColumnName);
                 foreach (DataRowView rv in dv) AddLoaded(new Row(rv.Row.ItemArray, map));
+                return map;
             }
-            else if (src is IEnumerable)
+            if (src is IEnumerable)
                 foreach (object o in (IEnumerable)src) if (o is Row) AddLoaded((Row)o);
+            return null;
         }
 
         void AddLoaded(Row row)

@@ -153,6 +153,14 @@ namespace Resco.Controls.CommonControls
         public void EndInit() { }
     }
 
+    public class SelectionChaningEventArgs : CancelEventArgs
+    {
+        public SelectionChaningEventArgs(int oldIndex, int newIndex) { OldIndex = oldIndex; NewIndex = newIndex; }
+        public int OldIndex { get; }
+        public int NewIndex { get; }
+    }
+    public delegate void SelectionChaningEventHandler(object sender, SelectionChaningEventArgs e);
+
     public class TabPage : Panel
     {
         public TabPage() { TabItem = new ToolbarItem(); Visible = false; }
@@ -196,6 +204,7 @@ namespace Resco.Controls.CommonControls
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; m_bar.ForeColor = value; } }
         public override Image BackgroundImage { get { return m_bar.BackgroundImage; } set { m_bar.BackgroundImage = value; } }
         public event EventHandler SelectedIndexChanged;
+        public event SelectionChaningEventHandler SelectedIndexChanging;
         public event EventHandler ItemEntered;
 
         public int SelectedIndex
@@ -205,6 +214,9 @@ namespace Resco.Controls.CommonControls
             {
                 if (value >= TabPages.Count) value = TabPages.Count - 1;
                 if (value == m_selected) return;
+                var a = new SelectionChaningEventArgs(m_selected, value);
+                SelectedIndexChanging?.Invoke(this, a);
+                if (a.Cancel) { m_bar.SelectedIndex = m_selected; return; }
                 m_selected = value;
                 for (int i = 0; i < TabPages.Count; i++) TabPages[i].Visible = i == value;
                 m_bar.SelectedIndex = value;

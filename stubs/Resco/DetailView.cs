@@ -10,17 +10,17 @@ using Resco.Controls.NumericUpDown;
 
 namespace Resco.Controls.DetailView
 {
-    public enum ItemBorder { None, Bevel, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
-    public enum ItemTextBoxCharacterCasing { Normal, Upper, Lower, Numbers }
+    public enum ItemBorder { None, Bevel, BottomLeftRight, Single, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
+    public enum ItemTextBoxCharacterCasing { Normal, Upper, Lower, Numbers, Numeric }
     public enum VerticalAlignment { Top, Middle, Center, Bottom }
     public enum RescoItemStyle { Normal, Blue, BrickBorder, Button, Caption, Checkbox, Colors, ColumnFillValue, Container, Decorated, Flat, FlatWithLabel,
-        Full, Office3, HeaderLabel, HorizLine, LabelRight, LabelTop, NET, NoImages, Office, OfficeXP, Panel, Raised, Red, Right, Separator, Switch, Title, UsePictures, Value, YesNo }
-    public enum FillDirection { Horizontal, Vertical, ForwardDiagonal, LeftToRight, ToBottom, ToRight, TopToBottom }
+        Full, Office3, Office2003, Value2XXP, Value2X2X, HeaderLabel, HorizLine, LabelRight, LabelTop, NET, NoImages, Office, OfficeXP, Panel, Raised, Red, Right, Separator, Switch, Title, UsePictures, Value, YesNo }
+    public enum FillDirection { Horizontal, Vertical, Diagonal, ForwardDiagonal, LeftToRight, ToBottom, ToRight, TopToBottom }
     public enum RescoPagesLocation { Top, Bottom, Left, Right, InHeader, Next }
     public enum RescoPageStyle { Dots, FullScreen, ScrollButtons }
     public enum RescoDateTimePickerStyle { Date, DateOnly, DropDownButton, LongDate, Vista, Time, DateTime }
     public enum RescoComboBoxStyle { DropDown, DropDownList }
-    public enum ErrorBackground { None, Background, Blink, ItemColor }
+    public enum ErrorBackground { None, Background, Blink, ItemColor, Fill }
     [Flags] public enum RoundedCornerStyles { None = 0, All = 15 }
     public enum TouchScrollDirection { Vertical, Horizontal, Both }
 
@@ -41,9 +41,11 @@ namespace Resco.Controls.DetailView
     }
     public class ValidatingEventArgs : CancelEventArgs
     {
-        public ValidatingEventArgs(Item item, object newValue) { this.item = item; NewValue = newValue; }
+        public ValidatingEventArgs(Item item, object newValue) { this.item = item; NewValue = newValue; OldText = item.Text; }
         public Item item;
         public object NewValue { get; set; }
+        public string OldText { get; }
+        public string NewText { get { return Convert.ToString(NewValue); } set { NewValue = value; } }
     }
     public delegate void ItemEventHandler(object sender, ItemEventArgs e);
     public delegate void ItemValidatingEventHandler(object sender, ValidatingEventArgs e);
@@ -74,7 +76,7 @@ namespace Resco.Controls.DetailView
         public Font TextFont { get; set; }
         public Color LabelBackColor { get; set; } = Color.Transparent;
         public Color TextBackColor { get; set; } = Color.Transparent;
-        public string LabelToolTip { get; set; }
+        public bool LabelToolTip { get; set; }
         public ErrorBackground ErrorBackground { get; set; }
         public Color ErrorColor { get; set; }
         public string ErrorMessage { get; set; }
@@ -379,12 +381,13 @@ namespace Resco.Controls.DetailView
         protected override void ShowValue(Control editor) { if (m_value is System.DateTime) ((DateTimePicker)editor).Value = (System.DateTime)m_value; }
     }
 
-    public class ItemLink : Item
+    public class ItemLink : ItemTextBox
     {
         public bool ButtonLike { get; set; }
         public bool Editable { get; set; }
         protected override Control CreateEditor()
         {
+            if (Editable) return base.CreateEditor();
             var b = new Button { Text = Text, TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat };
             b.Click += (s, e) => OnClicked();
             return b;
@@ -408,6 +411,7 @@ namespace Resco.Controls.DetailView
         public void Remove(Item i) { List.Remove(i); }
         public bool Contains(Item i) { return List.Contains(i); }
         public int IndexOf(Item i) { return List.IndexOf(i); }
+        public Item[] All { get { var a = new Item[Count]; List.CopyTo(a, 0); return a; } }
         protected override void OnInsertComplete(int index, object value) { ((Item)value).Owner = m_owner; m_owner.LayoutItems(); }
         protected override void OnRemoveComplete(int index, object value)
         {

@@ -134,6 +134,7 @@ namespace Resco.Controls.KeyboardPro
         readonly Panel m_panel = new Panel { Dock = DockStyle.Bottom, Height = 100, Visible = false, BackColor = Color.LightGray };
         string m_layout;
 
+        public KeyboardPro(Form parent) : this(parent, null) { }
         public KeyboardPro(Form parent, IContainer container)
         {
             m_form = parent;

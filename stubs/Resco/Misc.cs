@@ -77,6 +77,7 @@ namespace Resco.Controls.ScrollBar
     {
         public Color StartColor, EndColor;
         public GradientColor(Color start, Color end, FillDirection fd) { StartColor = start; EndColor = end; }
+        public GradientColor(Color start, Color m1, Color m2, Color end, int middle1, int middle2, FillDirection fd) : this(start, end, fd) { }
     }
 
     public struct MarginPadding
@@ -122,5 +123,6 @@ namespace Resco.Controls.ScrollBar
         public MarginPadding ThumbMargins { get; set; }
         public int MaximumThumbHeight { get; set; }
         public int MinimumThumbHeight { get; set; }
+        public int ExtensionWidth { get; set; }
     }
 }

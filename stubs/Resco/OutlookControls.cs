@@ -94,6 +94,7 @@ namespace Resco.Controls.OutlookControls
         protected override void OnInsertComplete(int index, object value) { ((Group)value).Shortcuts.Bar = m_bar; if (m_bar.SelectedIndex < 0) m_bar.SelectedIndex = 0; m_bar.Invalidate(); }
         protected override void OnRemoveComplete(int index, object value) { if (m_bar.SelectedIndex >= Count) m_bar.SelectedIndex = Count - 1; m_bar.Invalidate(); }
         protected override void OnClearComplete() { m_bar.SelectedIndex = -1; }
+        public int SelectedIndex { get { return m_bar.SelectedIndex; } set { m_bar.SelectedIndex = value; } }
     }
 
     /// <summary>Group headers stacked; the selected group shows its shortcuts in a grid. A tap on a
@@ -195,9 +196,11 @@ namespace Resco.Controls.OutlookControls
     }
 
     /// <summary>A button showing an image (ImageDefault / ImagePressed) and text.</summary>
-    public class ImageButton : Button
+    public class ImageButton : Button, ISupportInitialize
     {
         public enum ButtonType { Normal, NormalButton, Image, ImageButton, Custom }
+        public void BeginInit() { }
+        public void EndInit() { }
         Image m_default;
         public ImageButton() { FlatStyle = FlatStyle.Flat; TextImageRelation = TextImageRelation.ImageBeforeText; }
         public Image ImageDefault { get { return m_default; } set { m_default = value; Image = value; } }
@@ -234,6 +237,7 @@ namespace Resco.Controls.OutlookControls
     {
         public ToolTip() { BackColor = SystemColors.Info; BorderStyle = BorderStyle.FixedSingle; }
         public GradientColor GradientBackColor { get; set; }
+        public bool UseGradient { get; set; }
         public ToolTipStyle Style { get; set; }
     }
 
@@ -243,7 +247,10 @@ namespace Resco.Controls.OutlookControls
         Bitmap m_img;
         Point? m_last;
         public InkBox() { SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true); BackColor = Color.White; }
+        public enum BitmapType { Bmp, Png, Jpeg }
         public Size ImageSize { get; set; } = new Size(240, 320);
+        /// <summary>True until something is drawn (or loaded) after the last Clear.</summary>
+        public bool IsEmpty { get; private set; } = true;
         public int ScrollBarHeight { get; set; }
         public int ScrollBarWidth { get; set; }
         public GradientColor GradientBackColor { get; set; }
@@ -255,9 +262,18 @@ namespace Resco.Controls.OutlookControls
                 return m_img;
             }
         }
-        public void Clear() { m_img?.Dispose(); m_img = null; Invalidate(); }
-        /// <summary>Writes the drawing to the stream (format 0: bitmap, otherwise PNG).</summary>
-        public void Save(Stream stream, int format, bool crop) { Image.Save(stream, format == 0 ? ImageFormat.Bmp : ImageFormat.Png); }
+        public void Clear() { m_img?.Dispose(); m_img = null; IsEmpty = true; Invalidate(); }
+        /// <summary>Writes the drawing to the stream in the given format.</summary>
+        public void Save(Stream stream, BitmapType format, bool crop) { Image.Save(stream, format == BitmapType.Png ? ImageFormat.Png : format == BitmapType.Jpeg ? ImageFormat.Jpeg : ImageFormat.Bmp); }
+        /// <summary>Shows a drawing saved before (null or empty clears the box).</summary>
+        public void Load(Stream data, BitmapType format, bool crop)
+        {
+            Clear();
+            if (data == null || data.Length == 0) return;
+            using (var img = System.Drawing.Image.FromStream(data)) using (var g = Graphics.FromImage(Image)) g.DrawImage(img, 0, 0);
+            IsEmpty = false;
+            Invalidate();
+        }
         public void Save(string fileName) { Image.Save(fileName, ImageFormat.Bmp); }
         protected override void OnPaint(PaintEventArgs e) { e.Graphics.Clear(BackColor); e.Graphics.DrawImage(Image, 0, 0); }
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); m_last = e.Location; }
@@ -267,6 +283,7 @@ namespace Resco.Controls.OutlookControls
             base.OnMouseMove(e);
             if (m_last == null) return;
             using (var g = Graphics.FromImage(Image)) using (var p = new Pen(ForeColor, 2)) g.DrawLine(p, m_last.Value, e.Location);
+            IsEmpty = false;
             m_last = e.Location;
             Invalidate();
         }
@@ -284,6 +301,7 @@ namespace Resco.Controls.OutlookControls
         public new DateTime MinDate { get { return base.MinDate; } set { base.MinDate = value < System.Windows.Forms.DateTimePicker.MinimumDateTime ? System.Windows.Forms.DateTimePicker.MinimumDateTime : value; } }
         public new DateTime MaxDate { get { return base.MaxDate; } set { base.MaxDate = value > System.Windows.Forms.DateTimePicker.MaximumDateTime ? System.Windows.Forms.DateTimePicker.MaximumDateTime : value; } }
         public bool ShowNone { get; set; }
+        public string NoneText { get; set; }
         public Size CalendarSize { get; set; }
         public bool CalendarTitleVistaStyle { get; set; }
         public bool IsNone { get { return m_none; } set { m_none = value; base.CustomFormat = value ? " " : CustomFormat; } }

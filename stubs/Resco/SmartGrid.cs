@@ -11,8 +11,8 @@ using System.Windows.Forms;
 namespace Resco.Controls.SmartGrid
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Left, Right }
-    public enum EditMode { None, Auto, Single, OnClick, LostFocus, Locked, ActivateAndEditSingle, EditDisabled, Input, ReadOnly, Always, Never, Editable, OnEnter, TextEdit, allReadOnly, updateReadOnly }
-    public enum CellEditType { TextBox, TextBoxControl, TextBoxEdit, textBoxUppercase, Overlapped, NoEditControl, CheckBox, Checkbox, ComboBox, DropDown, Custom }
+    public enum EditMode { None, Auto, Single, OnClick, LostFocus, Locked, ActivateAndEditSingle, EditDisabled, Input, ReadOnly, Always, Never, Editable, OnEnter, TextEdit, allReadOnly, updateReadOnly, EditOnKeystroke, EditOnEnter, NoneEditable, EditLocked, ShowEditor }
+    public enum CellEditType { None, CustomControl, TextBox, TextBoxControl, TextBoxEdit, textBoxUppercase, Overlapped, NoEditControl, CheckBox, Checkbox, ComboBox, DropDown, Custom }
     public enum TouchScrollDirection { Vertical, Horizontal, Both }
 
     public class Style
@@ -94,6 +94,7 @@ namespace Resco.Controls.SmartGrid
         public Row(object[] data, Mapping map) { Map = map ?? new Mapping(); m_data = (object[])data.Clone(); }
         public int Height { get; set; } = -1;
         public bool Enabled { get; set; } = true;
+        public bool IsHeader { get; set; }
         public object Tag { get; set; }
         public int Index { get { return Grid == null ? -1 : Grid.Rows.IndexOf(this); } }
         public int Count { get { return m_data.Length; } }
@@ -242,6 +243,8 @@ namespace Resco.Controls.SmartGrid
         public Color HeaderBackColor { get; set; } = SystemColors.Control;
         public Color HeaderForeColor { get; set; } = SystemColors.ControlText;
         public BorderStyle BorderStyle { get; set; }
+        /// <summary>An outside scroll bar the caller places next to the grid (kept; the grid scrolls by wheel and keys).</summary>
+        public Control VScrollBar { get; set; }
         public int TopmostRowIndex
         {
             get { int y = 0; for (int i = 0; i < Rows.Count; i++) { if (y >= m_top) return i; y += RowH(i); } return Rows.Count > 0 ? Rows.Count - 1 : -1; }
@@ -307,13 +310,14 @@ namespace Resco.Controls.SmartGrid
             m_row = row; m_col = col;
             EnsureVisible(row);
             Invalidate();
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
+            OnSelectionChanged(EventArgs.Empty);
             return true;
         }
 
         protected virtual void OnSelectionChanging(SelectionChangingEventArgs e) { SelectionChanging?.Invoke(this, e); }
         protected virtual void OnTextBoxEdit(TextBoxEditEventArgs e) { TextBoxEdit?.Invoke(this, e); }
         protected virtual void OnCellClick(CellEventArgs e) { CellClick?.Invoke(this, e); }
+        protected virtual void OnSelectionChanged(EventArgs e) { SelectionChanged?.Invoke(this, e); }
 
         internal void RowRemoved()
         {
@@ -440,7 +444,7 @@ namespace Resco.Controls.SmartGrid
         {
             Cell cell = SelectedCell;
             Column col = cell.Column;
-            if (cell.Row == null || col == null || col.EditMode == EditMode.None || col.EditMode == EditMode.EditDisabled || col.EditMode == EditMode.Locked || col.EditMode == EditMode.ReadOnly || col.EditMode == EditMode.allReadOnly || col.ReadOnly) return;
+            if (cell.Row == null || col == null || col.EditMode == EditMode.None || col.EditMode == EditMode.EditDisabled || col.EditMode == EditMode.Locked || col.EditMode == EditMode.NoneEditable || col.EditMode == EditMode.EditLocked || col.EditMode == EditMode.ReadOnly || col.EditMode == EditMode.allReadOnly || col.ReadOnly) return;
             EditingTextBox.CharacterCasing = col.CellEdit == CellEditType.textBoxUppercase ? CharacterCasing.Upper : CharacterCasing.Normal;
             EditingCell = cell;
             Control ed = col.CellEditCustomControl ?? EditingTextBox;
