@@ -126,8 +126,7 @@ public class PrintMovDiarioTests
             L("Guias 1", 20) + " " + L("Cliente", 16) + " " + N(10, 11) + "\r\n" +
             "Total                                " + N(10, 11) + "\r\n\r\n" +
             "Recibos\r\n" +
-            L("Todos 7", 20) + " " + L("Recibo", 16) + "\r\n" +
-            "                      Valor " + N(5, 10) + " Saldo " + N(1, 10) + "\r\n\r\n" +
+            L("Todos 7", 20) + " " + L("Recibo", 16) + " " + N(5, 10) + " " + N(1, 10) + "\r\n" +
             "Recibos regularizados\r\n" +
             L("Pagos 7", 20) + " 2026-12-13   " + N(5, 10) + " " + N(1, 10) + "\r\n" +
             "Total                         " + N(5, 11) + " " + N(1, 11) + "\r\n\r\n" +
