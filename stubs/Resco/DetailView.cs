@@ -58,7 +58,7 @@ namespace Resco.Controls.DetailView
         internal Panel Row;
         protected Label m_label;
         protected Control m_editor;
-        bool m_visible = true, m_enabled = true;
+        bool m_visible = true, m_enabled = true, m_readOnly;
         string m_labelText;
         bool m_setting;
 
@@ -88,11 +88,20 @@ namespace Resco.Controls.DetailView
         public bool NewLine { get; set; } = true;
         public string DataMember { get; set; }
         public string DisplayFormat { get; set; }
-        public bool ReadOnly { get; set; }
+        public bool ReadOnly { get { return m_readOnly; } set { m_readOnly = value; ApplyState(); } }
         public object Tag { get; set; }
         public int Index { get { return Owner == null ? -1 : Owner.Items.IndexOf(this); } }
         public bool Visible { get { return m_visible; } set { if (m_visible == value) return; m_visible = value; Owner?.LayoutItems(); } }
-        public bool Enabled { get { return m_enabled; } set { m_enabled = value; if (m_editor != null) m_editor.Enabled = value && !ReadOnly; } }
+        public bool Enabled { get { return m_enabled; } set { m_enabled = value; ApplyState(); } }
+
+        /// <summary>Shows Enabled/ReadOnly on the editor: text boxes turn read-only, buttons stay usable, others are disabled.</summary>
+        void ApplyState()
+        {
+            if (m_editor == null) return;
+            var tb = m_editor as TextBoxBase;
+            if (tb != null) { tb.ReadOnly = m_readOnly; tb.Enabled = m_enabled; }
+            else m_editor.Enabled = m_enabled && (!m_readOnly || m_editor is Button || m_editor is Label);
+        }
 
         public event ItemEventHandler Changed;
         public event ItemEventHandler Clicked;
@@ -176,7 +185,6 @@ namespace Resco.Controls.DetailView
             Row = new Panel { Height = Math.Max(Height, 16) };
             m_editor = CreateEditor();
             if (TextFont != null) m_editor.Font = TextFont;
-            m_editor.Enabled = m_enabled && !(ReadOnly && !(this is ItemLink));
             m_editor.GotFocus += (s, e) => { var a = new ItemEventArgs(this, Index); GotFocus?.Invoke(this, a); Owner?.RaiseItemGotFocus(a); };
             m_editor.LostFocus += (s, e) => LostFocus?.Invoke(this, new ItemEventArgs(this, Index));
             Row.Controls.Add(m_editor);
@@ -191,6 +199,7 @@ namespace Resco.Controls.DetailView
                 Row.Controls.Add(m_label);
             }
             m_editor.Dock = DockStyle.Fill;
+            ApplyState();
             Show();
             return Row;
         }
@@ -470,8 +479,13 @@ namespace Resco.Controls.DetailView
             catch (InvalidCastException) { } catch (FormatException) { }
         }
 
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); LayoutItems(); }
+
+        /// <summary>Places the items one under the other (built once the view has a window, so the
+        /// designer's item settings made after Items.Add are in place).</summary>
         internal void LayoutItems()
         {
+            if (!IsHandleCreated) return;
             SuspendLayout();
             int y = AutoScrollPosition.Y, x = 0, lineH = 0;
             foreach (Item i in Items)
