@@ -493,7 +493,8 @@ namespace Resco.Controls.AdvancedList
         Rectangle CellRect(Cell c, int y, RowTemplate t)
         {
             int w = ClientSize.Width - (m_sb.Visible ? m_sb.Width : 0);
-            Rectangle r = new Rectangle(c.Location.X, y + c.Location.Y, c.Size.Width, c.Size.Height);
+            // A width or height of -1 reaches to the right edge / bottom of the row.
+            Rectangle r = new Rectangle(c.Location.X, y + c.Location.Y, c.Size.Width < 0 ? w - c.Location.X : c.Size.Width, c.Size.Height < 0 ? t.Height - c.Location.Y : c.Size.Height);
             if ((c.Anchor & AnchorStyles.Right) != 0 && (c.Anchor & AnchorStyles.Left) != 0) r.Width = Math.Max(r.Width, w - r.X - 5);
             else if ((c.Anchor & AnchorStyles.Right) != 0 && c.Location.X + c.Size.Width < w) r.X = Math.Max(0, w - (240 - c.Location.X));
             return r;

@@ -14,23 +14,29 @@ namespace Resco.Controls.Keyboard
     /// <summary>Sends typed text to the control that has the focus in the active form.</summary>
     public static class KeySender
     {
-        public static Control Focused()
+        public static Control Focused(Form hint = null)
         {
-            Form f = Form.ActiveForm;
+            Form f = hint ?? Form.ActiveForm;
             Control c = f;
-            while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;
+            while (c != null)
+            {
+                Control next = (c as ContainerControl)?.ActiveControl;
+                if (next == null) foreach (Control k in c.Controls) if (k.ContainsFocus) { next = k; break; }
+                if (next == null) break;
+                c = next;
+            }
             return c == f ? null : c;
         }
-        public static void Send(string text)
+        public static void Send(string text, Form hint = null)
         {
-            Control c = Focused();
+            Control c = Focused(hint);
             var tb = c as TextBoxBase;
             if (tb != null && !tb.ReadOnly) { tb.SelectedText = text; return; }
             if (c != null && c.IsHandleCreated) SendKeys.SendWait(text.Replace("{", "{{}").Replace("+", "{+}").Replace("^", "{^}").Replace("%", "{%}").Replace("~", "{~}"));
         }
-        public static void Backspace()
+        public static void Backspace(Form hint = null)
         {
-            var tb = Focused() as TextBoxBase;
+            var tb = Focused(hint) as TextBoxBase;
             if (tb == null) { SendKeys.SendWait("{BACKSPACE}"); return; }
             if (tb.SelectionLength == 0 && tb.SelectionStart > 0) tb.Select(tb.SelectionStart - 1, 1);
             tb.SelectedText = "";
@@ -111,7 +117,7 @@ namespace Resco.Controls.Keyboard
                 {
                     var a = new KeyPressedEventArgs(k);
                     KeyboardKeyUp?.Invoke(this, a);
-                    if (!a.Handled && !string.IsNullOrEmpty(k.KeyText) && k.Name != "KDbackspace") KeySender.Send(k.KeyText);
+                    if (!a.Handled && !string.IsNullOrEmpty(k.KeyText) && k.Name != "KDbackspace") KeySender.Send(k.KeyText, FindForm());
                     return;
                 }
         }
@@ -171,17 +177,17 @@ namespace Resco.Controls.KeyboardPro
                 char ch = all[i];
                 var b = new KeyButton { Text = ch == '\b' ? "<-" : ch == '\r' ? "Enter" : ch == ' ' ? "Espaço" : ch.ToString(), Tag = ch };
                 b.SetBounds((i % cols) * w, (i / cols) * h, ch == ' ' || ch == '\r' ? w * 2 : w, h);
-                b.Click += (s, e) => Press((char)((Control)s).Tag);
+                b.Click += (s, e) => Press((char)((Control)s).Tag, m_form);
                 m_panel.Controls.Add(b);
             }
             m_panel.Height = ((all.Length + cols - 1) / cols) * h;
         }
 
-        static void Press(char ch)
+        static void Press(char ch, Form form)
         {
-            if (ch == '\b') KeySender.Backspace();
+            if (ch == '\b') KeySender.Backspace(form);
             else if (ch == '\r') SendKeys.SendWait("{ENTER}");
-            else KeySender.Send(ch.ToString());
+            else KeySender.Send(ch.ToString(), form);
         }
 
         /// <summary>A key that never takes the focus from the control being typed into.</summary>
