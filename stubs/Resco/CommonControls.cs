@@ -165,7 +165,7 @@ namespace Resco.Controls.CommonControls
     {
         public TabPage() { TabItem = new ToolbarItem(); Visible = false; }
         public ToolbarItem TabItem { get; }
-        public override string Text { get { return TabItem.Text; } set { TabItem.Text = value; } }
+        public override string Text { get { return TabItem.Text ?? ""; } set { TabItem.Text = value; } }
     }
 
     public class TabPageCollection : CollectionBase
@@ -184,8 +184,8 @@ namespace Resco.Controls.CommonControls
     /// <summary>Pages shown one at a time, chosen through a toolbar of their TabItems.</summary>
     public class TabControl : Control, ISupportInitialize
     {
-        readonly ToolbarControl m_bar = new ToolbarControl { Dock = DockStyle.Top, Height = 24 };
-        readonly Panel m_area = new Panel { Dock = DockStyle.Fill };
+        readonly ToolbarControl m_bar = new ToolbarControl { Height = 24 };
+        readonly Panel m_area = new Panel();
         int m_selected = -1;
         TabsDockType m_dock;
 
@@ -197,9 +197,9 @@ namespace Resco.Controls.CommonControls
             m_bar.ItemEntered += (s, e) => { SelectedIndex = m_bar.SelectedIndex; ItemEntered?.Invoke(this, e); };
         }
         public TabPageCollection TabPages { get; }
-        public TabsDockType DockType { get { return m_dock; } set { m_dock = value; m_bar.Dock = value == TabsDockType.Bottom ? DockStyle.Bottom : DockStyle.Top; } }
+        public TabsDockType DockType { get { return m_dock; } set { m_dock = value; LayoutPages(); } }
         public Alignment ItemsAlignment { get { return m_bar.ItemsAlignment; } set { m_bar.ItemsAlignment = value; } }
-        public Size ToolbarSize { get { return m_bar.Size; } set { m_bar.Height = value.Height; } }
+        public Size ToolbarSize { get { return m_bar.Size; } set { m_bar.Height = value.Height; LayoutPages(); } }
         public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; m_bar.BackColor = value; } }
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; m_bar.ForeColor = value; } }
         public override Image BackgroundImage { get { return m_bar.BackgroundImage; } set { m_bar.BackgroundImage = value; } }
@@ -225,10 +225,21 @@ namespace Resco.Controls.CommonControls
         }
         public TabPage SelectedTab { get { return m_selected < 0 ? null : TabPages[m_selected]; } set { SelectedIndex = TabPages.IndexOf(value); } }
 
+        /// <summary>Bar and pages are placed by hand as soon as the size is known, so the pages have
+        /// their size before the form first lays out (callers size their contents in constructors).</summary>
+        void LayoutPages()
+        {
+            int w = ClientSize.Width, h = ClientSize.Height, bh = m_bar.Height;
+            m_bar.SetBounds(0, m_dock == TabsDockType.Bottom ? Math.Max(0, h - bh) : 0, w, bh);
+            m_area.SetBounds(0, m_dock == TabsDockType.Bottom ? 0 : bh, w, Math.Max(0, h - bh));
+            foreach (TabPage p in TabPages) p.SetBounds(0, 0, m_area.Width, m_area.Height);
+        }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); LayoutPages(); }
+
         internal void PageAdded(TabPage p)
         {
-            p.Dock = DockStyle.Fill;
             m_area.Controls.Add(p);
+            p.SetBounds(0, 0, m_area.Width, m_area.Height);
             m_bar.Items.Add(p.TabItem);
             if (m_selected < 0) SelectedIndex = 0; else p.Visible = TabPages.IndexOf(p) == m_selected;
         }

@@ -286,10 +286,13 @@ namespace Resco.Controls.DetailView
         public bool QuickChange { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
+        string m_caption;
+        /// <summary>The caption shown beside the box (the value is Checked).</summary>
+        public override string Text { get { return m_caption; } set { m_caption = value; if (m_editor != null) m_editor.Text = value ?? ""; } }
         public override object Value { get { return m_value; } set { SetValue(value is bool ? value : (object)(value != null && !(value is DBNull) && Convert.ToBoolean(value)), false); } }
         protected override Control CreateEditor()
         {
-            var c = new CheckBox { ThreeState = ThreeState, Text = "" };
+            var c = new CheckBox { ThreeState = ThreeState, Text = m_caption ?? "" };
             c.CheckedChanged += (s, e) => { SetValue(c.Checked, true); OnClicked(); };
             return c;
         }
