@@ -342,8 +342,9 @@ namespace Resco.Controls.AdvancedList
         public bool KeyNavigation { get; set; }
         public bool TouchScrolling { get; set; }
         public bool ShowScrollbar { get; set; } = true;
-        public bool ShowHeader { get; set; }
-        public bool ShowFooter { get; set; }
+        bool m_showHeader, m_showFooter;
+        public bool ShowHeader { get { return m_showHeader; } set { m_showHeader = value; Changed(); } }
+        public bool ShowFooter { get { return m_showFooter; } set { m_showFooter = value; Changed(); } }
         public int ScrollbarWidth { get; set; }
         public Color GridColor { get; set; } = Color.Gray;
         public GradientColor GradientBackColor { get; set; }
@@ -457,7 +458,7 @@ namespace Resco.Controls.AdvancedList
             if (m_active >= DataRows.Count) m_active = DataRows.Count - 1;
             int total = 0;
             for (int i = 0; i < DataRows.Count; i++) total += RowHeight(i);
-            int page = Math.Max(1, ClientSize.Height);
+            int page = Math.Max(1, ClientSize.Height - FixedH(HeaderRow, ShowHeader) - FixedH(FooterRow, ShowFooter));
             m_sb.Visible = total > page;
             m_sb.Maximum = Math.Max(0, total);
             m_sb.LargeChange = page;
@@ -484,7 +485,8 @@ namespace Resco.Controls.AdvancedList
             for (int j = 0; j < i; j++) y += RowHeight(j);
             int h = RowHeight(i);
             if (y < m_top) m_top = y;
-            else if (y + h > m_top + ClientSize.Height) m_top = y + h - ClientSize.Height;
+            int page = ClientSize.Height - FixedH(HeaderRow, ShowHeader) - FixedH(FooterRow, ShowFooter);
+            if (y + h > m_top + page) m_top = y + h - page;
             Changed();
         }
 
@@ -504,21 +506,30 @@ namespace Resco.Controls.AdvancedList
         {
             Graphics g = pe.Graphics;
             g.Clear(BackColor);
-            int y = -m_top, w = ClientSize.Width;
+            int top = FixedH(HeaderRow, ShowHeader), y = top - m_top;
             for (int i = 0; i < DataRows.Count && y < ClientSize.Height; i++)
             {
                 RowTemplate t = TemplateOf(i);
                 int h = t == null ? 16 : t.Height;
-                if (y + h > 0 && t != null)
-                {
-                    using (var b = new SolidBrush(t.BackColor)) g.FillRectangle(b, 0, y, w, h);
-                    foreach (Cell c in t.CellTemplates) if (c.Visible) c.Draw(g, CellRect(c, y, t), DataRows[i]);
-                    using (var p = new Pen(GridColor)) g.DrawLine(p, 0, y + h - 1, w, y + h - 1);
-                }
+                if (y + h > top && t != null) DrawRow(g, t, DataRows[i], y);
                 y += h;
             }
+            if (top > 0) DrawRow(g, Templates[HeaderRow.TemplateIndex], HeaderRow.Row, 0);
+            int fh = FixedH(FooterRow, ShowFooter);
+            if (fh > 0) DrawRow(g, Templates[FooterRow.TemplateIndex], FooterRow.Row, ClientSize.Height - fh);
             base.OnPaint(pe);
         }
+
+        void DrawRow(Graphics g, RowTemplate t, Row row, int y)
+        {
+            int w = ClientSize.Width;
+            using (var b = new SolidBrush(t.BackColor)) g.FillRectangle(b, 0, y, w, t.Height);
+            foreach (Cell c in t.CellTemplates) if (c.Visible) c.Draw(g, CellRect(c, y, t), row);
+            using (var p = new Pen(GridColor)) g.DrawLine(p, 0, y + t.Height - 1, w, y + t.Height - 1);
+        }
+
+        /// <summary>Height of the header or footer row when shown (with a valid template), else 0.</summary>
+        int FixedH(HeaderRow r, bool show) { return show && r != null && r.TemplateIndex >= 0 && r.TemplateIndex < Templates.Count ? Templates[r.TemplateIndex].Height : 0; }
 
         protected override void OnResize(EventArgs e) { base.OnResize(e); Changed(); }
 
@@ -533,7 +544,8 @@ namespace Resco.Controls.AdvancedList
         {
             base.OnMouseDown(e);
             Focus();
-            int y = -m_top;
+            int y = FixedH(HeaderRow, ShowHeader) - m_top;
+            if (e.Y < FixedH(HeaderRow, ShowHeader) || e.Y >= ClientSize.Height - FixedH(FooterRow, ShowFooter)) return;
             for (int i = 0; i < DataRows.Count; i++)
             {
                 RowTemplate t = TemplateOf(i);
