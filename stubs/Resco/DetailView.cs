@@ -162,6 +162,9 @@ namespace Resco.Controls.DetailView
             Owner?.RaiseItemClick(a);
         }
 
+        /// <summary>True while the value is being put on the editor (its change events are not the user's).</summary>
+        protected bool Showing { get { return m_setting; } }
+
         void Show()
         {
             if (m_editor == null) return;
@@ -293,7 +296,7 @@ namespace Resco.Controls.DetailView
         protected override Control CreateEditor()
         {
             var c = new CheckBox { ThreeState = ThreeState, Text = m_caption ?? "" };
-            c.CheckedChanged += (s, e) => { SetValue(c.Checked, true); OnClicked(); };
+            c.CheckedChanged += (s, e) => { if (Showing) return; SetValue(c.Checked, true); OnClicked(); };
             return c;
         }
         protected override void ShowValue(Control editor) { ((CheckBox)editor).Checked = Checked; }

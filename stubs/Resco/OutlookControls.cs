@@ -220,7 +220,8 @@ namespace Resco.Controls.OutlookControls
         public AutoValidate AutoValidate { get; set; }
         public bool BorderEnabled { get; set; } = true;
         public bool Checked { get; set; }
-        public Color BorderColor { get { return FlatAppearance.BorderColor; } set { FlatAppearance.BorderColor = value; } }
+        Color m_border;
+        public Color BorderColor { get { return m_border; } set { m_border = value; if (value.A == 255) FlatAppearance.BorderColor = value; } }
         public Color FocusedBorderColor { get; set; }
         public Color FocusedColor { get; set; }
         public Color PressedBackColor { get; set; }
