@@ -252,6 +252,16 @@ namespace Resco.Controls.DetailView
         public bool ShowArrows { get; set; }
         public UpDownAlignment UpDownAlign { get; set; }
         public int UpDownWidth { get; set; }
+        public override string Text
+        {
+            get { return FormatValue(m_value); }
+            set
+            {
+                decimal d;
+                if (string.IsNullOrEmpty(value)) Value = null;
+                else if (decimal.TryParse(value, out d) || decimal.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d)) Value = d;
+            }
+        }
         public decimal NumericValue
         {
             get { return m_value == null || m_value is DBNull ? 0m : Convert.ToDecimal(m_value); }
@@ -386,6 +396,18 @@ namespace Resco.Controls.DetailView
         public bool ShowTimeNone { get; set; }
         public bool CalendarTitleVistaStyle { get; set; }
         public System.DateTime DateTime { get { return m_value is System.DateTime ? (System.DateTime)m_value : System.DateTime.MinValue; } set { Value = value; } }
+        /// <summary>Text set by the callers is a date in Format (or any usual form); other text is the "none" text.</summary>
+        public override string Text
+        {
+            get { return FormatValue(m_value); }
+            set
+            {
+                System.DateTime d;
+                if (!string.IsNullOrEmpty(Format) && System.DateTime.TryParseExact(value, Format, null, System.Globalization.DateTimeStyles.None, out d)) Value = d;
+                else if (System.DateTime.TryParseExact(value, "dd-MM-yyyy", null, System.Globalization.DateTimeStyles.None, out d) || System.DateTime.TryParse(value, out d)) Value = d;
+                else { NoneText = value; Value = null; }
+            }
+        }
         protected override string FormatValue(object v) { return v is System.DateTime ? ((System.DateTime)v).ToString(string.IsNullOrEmpty(Format) ? "dd-MM-yyyy" : Format) : NoneText; }
         protected override Control CreateEditor()
         {
