@@ -221,7 +221,7 @@ namespace Resco.Controls.OutlookControls
         public bool BorderEnabled { get; set; } = true;
         public bool Checked { get; set; }
         Color m_border;
-        public Color BorderColor { get { return m_border; } set { m_border = value; if (value.A == 255) FlatAppearance.BorderColor = value; } }
+        public Color BorderColor { get { return m_border; } set { m_border = value; if (value.A == 255) FlatAppearance.BorderColor = value; else FlatAppearance.BorderSize = 0; } }
         public Color FocusedBorderColor { get; set; }
         public Color FocusedColor { get; set; }
         public Color PressedBackColor { get; set; }
