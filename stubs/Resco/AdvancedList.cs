@@ -439,6 +439,20 @@ namespace Resco.Controls.AdvancedList
                 foreach (DataRowView rv in dv) AddLoaded(new Row(rv.Row.ItemArray, map));
                 return map;
             }
+            var typed = src as ITypedList;
+            if (typed != null && src is IEnumerable)
+            {
+                PropertyDescriptorCollection props = typed.GetItemProperties(null);
+                var map = new Mapping();
+                foreach (PropertyDescriptor pd in props) map.Names.Add(pd.Name);
+                foreach (object o in (IEnumerable)src)
+                {
+                    var vals = new object[props.Count];
+                    for (int i = 0; i < vals.Length; i++) vals[i] = props[i].GetValue(o);
+                    AddLoaded(new Row(vals, map));
+                }
+                return map;
+            }
             if (src is IEnumerable)
                 foreach (object o in (IEnumerable)src) if (o is Row) AddLoaded((Row)o);
             return null;

@@ -497,7 +497,13 @@ namespace Resco.Controls.DetailView
             set { m_dataSource = value; foreach (Item i in Items) if (!string.IsNullOrEmpty(i.DataMember)) { var p = Prop(i.DataMember); if (p != null) i.Value = p.GetValue(Current); } }
         }
         object Current { get { var l = m_dataSource as IList; return l != null ? (l.Count > 0 ? l[0] : null) : m_dataSource; } }
-        PropertyDescriptor Prop(string name) { object c = Current; return c == null ? null : TypeDescriptor.GetProperties(c)[name]; }
+        PropertyDescriptor Prop(string name)
+        {
+            object c = Current;
+            if (c == null) return null;
+            var typed = m_dataSource as ITypedList;
+            return (typed != null ? typed.GetItemProperties(null) : TypeDescriptor.GetProperties(c))[name];
+        }
         internal void WriteBack(Item i)
         {
             if (m_dataSource == null || string.IsNullOrEmpty(i.DataMember)) return;
