@@ -567,13 +567,16 @@ namespace Resco.Controls.AdvancedList
                 if (e.Y >= y && e.Y < y + h)
                 {
                     Row row = DataRows[i];
+                    // The tap selects the row; on the row already selected, or on a button the
+                    // unselected row shows, it also reaches the cell under it.
                     bool wasActive = i == m_active;
                     if (!wasActive) ActiveRowIndex = i;
-                    if (!wasActive || t == null) return;
+                    if (t == null) return;
                     for (int k = t.CellTemplates.Count - 1; k >= 0; k--)
                     {
                         Cell c = t.CellTemplates[k];
                         if (!c.Visible || !CellRect(c, y, t).Contains(e.Location)) continue;
+                        if (!wasActive && !(c is ButtonCell)) return;
                         var a = new CellEventArgs(row, c, i, k);
                         if (c is ButtonCell) { if (c.Enabled) ButtonClick?.Invoke(this, a); }
                         else CellClick?.Invoke(this, a);
