@@ -188,8 +188,12 @@ namespace Resco.Controls.DetailView
             Row = new Panel { Height = Math.Max(Height, 16) };
             m_editor = CreateEditor();
             if (TextFont != null) m_editor.Font = TextFont;
-            m_editor.GotFocus += (s, e) => { var a = new ItemEventArgs(this, Index); GotFocus?.Invoke(this, a); Owner?.RaiseItemGotFocus(a); };
+            m_editor.GotFocus += (s, e) => { if (Owner != null) Owner.FocusedItem = this; var a = new ItemEventArgs(this, Index); GotFocus?.Invoke(this, a); Owner?.RaiseItemGotFocus(a); };
             m_editor.LostFocus += (s, e) => LostFocus?.Invoke(this, new ItemEventArgs(this, Index));
+            // Keys typed into an item reach the view's key events first (the callers mask them there).
+            m_editor.KeyDown += (s, e) => Owner?.RaiseKey(this, e, null);
+            m_editor.KeyPress += (s, e) => Owner?.RaiseKey(this, null, e);
+            m_editor.KeyUp += (s, e) => Owner?.RaiseKeyUp(e);
             Row.Controls.Add(m_editor);
             int lw = LabelWidth >= 0 ? LabelWidth : dv.LabelWidth;
             if (!string.IsNullOrEmpty(m_labelText) && lw > 0)
@@ -479,7 +483,7 @@ namespace Resco.Controls.DetailView
         public Control VScrollBar { get; set; }
         public Item SelectedItem
         {
-            get { foreach (Item i in Items) if (i.Row != null && i.Row.ContainsFocus) return i; return null; }
+            get { foreach (Item i in Items) if (i.Row != null && i.Row.ContainsFocus) return i; return FocusedItem != null && Items.Contains(FocusedItem) ? FocusedItem : null; }
             set { value?.SetFocus(); }
         }
 
@@ -489,6 +493,9 @@ namespace Resco.Controls.DetailView
         internal void RaiseItemChanged(ItemEventArgs a) { ItemChanged?.Invoke(this, a); }
         internal void RaiseItemClick(ItemEventArgs a) { ItemClick?.Invoke(this, a); }
         internal void RaiseItemGotFocus(ItemEventArgs a) { ItemGotFocus?.Invoke(this, a); }
+        internal Item FocusedItem;
+        internal void RaiseKey(Item item, KeyEventArgs down, KeyPressEventArgs press) { FocusedItem = item; if (down != null) OnKeyDown(down); else OnKeyPress(press); }
+        internal void RaiseKeyUp(KeyEventArgs e) { OnKeyUp(e); }
 
         /// <summary>An object (record, DataRowView, list of them) whose properties the items show by DataMember.</summary>
         public object DataSource
