@@ -212,6 +212,13 @@ namespace Resco.Controls.SmartGrid
 
     public class SmartGrid : Control, ISupportInitialize
     {
+        /// <summary>The editing text box; its own Enter/Escape handling comes after the callers' handlers.</summary>
+        class EditBox : TextBox
+        {
+            internal Action<KeyEventArgs> AfterKeyDown;
+            protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); AfterKeyDown?.Invoke(e); }
+        }
+
         public const int DefaultColumnWidth = 50;
         int m_row = -1, m_col = -1, m_top;
         object m_dataSource;
@@ -222,9 +229,16 @@ namespace Resco.Controls.SmartGrid
             Columns = new ColumnCollection(this);
             Rows = new RowCollection(this);
             Cells = new CellCollection(this);
-            EditingTextBox = new TextBox { Visible = false, BorderStyle = BorderStyle.FixedSingle };
-            // Enter ends the edit after the key's KeyUp handlers, unless one of them (TI_SmartGrid) ended it already
-            EditingTextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && !e.Handled) { Cell c = EditingCell; BeginInvoke(new Action(() => { if (EditingCell == c) EndEdit(); })); e.Handled = true; } else if (e.KeyCode == Keys.Escape) CancelEdit(); };
+            var box = new EditBox { Visible = false, BorderStyle = BorderStyle.FixedSingle };
+            // After the callers' KeyDown handlers: Enter not handled by them ends the edit once the
+            // key's KeyUp handlers have run (TI_SmartGrid ends it there itself); Escape cancels it.
+            box.AfterKeyDown = e =>
+            {
+                if (e.Handled) return;
+                if (e.KeyCode == Keys.Enter) { Cell c = EditingCell; BeginInvoke(new Action(() => { if (EditingCell == c) EndEdit(); })); }
+                else if (e.KeyCode == Keys.Escape) CancelEdit();
+            };
+            EditingTextBox = box;
             EditingTextBox.Leave += (s, e) => EndEdit();
             Controls.Add(EditingTextBox);
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
