@@ -466,6 +466,12 @@ namespace Resco.Controls.SmartGrid
             ed.Bounds = CellRect(cell.RowIndex, cell.ColumnIndex);
             if (ed is System.Windows.Forms.DateTimePicker && cell.Data is DateTime) ((System.Windows.Forms.DateTimePicker)ed).Value = (DateTime)cell.Data;
             else ed.Text = Text(cell.Data, StyleOf(col.Style));
+            if (ed != EditingTextBox)
+            {
+                EventHandler leave = null;
+                leave = (s, e) => { ed.Leave -= leave; if (EditingCell == cell) EndEdit(); };
+                ed.Leave += leave;
+            }
             ed.Visible = true;
             ed.BringToFront();
             ed.Focus();
