@@ -338,6 +338,8 @@ namespace Resco.Controls.DetailView
                 foreach (object o in m_dataSource is IListSource ? ((IListSource)m_dataSource).GetList() : (IList)m_dataSource) Items.Add(o);
             if (m_cb != null) Bind(m_cb);
         }
+        /// <summary>Equal values, also across number types (a long key matches an int value).</summary>
+        static bool Same(object a, object b) { return Equals(a, b) || a != null && b != null && a.ToString() == b.ToString(); }
         static object Prop(object o, string name)
         {
             if (o == null || string.IsNullOrEmpty(name)) return o;
@@ -362,7 +364,7 @@ namespace Resco.Controls.DetailView
             set
             {
                 m_index = -1;
-                for (int i = 0; i < Items.Count; i++) if (Equals(Prop(Items[i], ValueMember), value) || Equals(Items[i], value)) { m_index = i; break; }
+                for (int i = 0; i < Items.Count; i++) if (Same(Prop(Items[i], ValueMember), value) || Equals(Items[i], value)) { m_index = i; break; }
                 SetValue(value, false);
             }
         }
