@@ -6,6 +6,9 @@ using System.Globalization;
 
 using Resco.Controls.AdvancedList;
 using Resco.Controls.OutlookControls;
+using Alignment = Resco.Controls.AdvancedList.Alignment;
+using GradientColor = Resco.Controls.AdvancedList.GradientColor;
+using FillDirection = Resco.Controls.AdvancedList.FillDirection;
 
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;

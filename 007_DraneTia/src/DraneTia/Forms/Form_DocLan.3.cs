@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Resco.Controls.DetailView;
 using Resco.Controls.OutlookControls;
 using Resco.Controls.SmartGrid;
+using TouchScrollDirection = Resco.Controls.SmartGrid.TouchScrollDirection;
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
 using TI_PDA.Ctrl;

@@ -213,8 +213,8 @@ namespace DraneTia.Forms
                 q.AppendFormat("WHERE {0}={1} ", m_ItemID, m_tb_Filter.Text);
                 // The same match is highlighted in both templates so it remains visible when the
                 // row is selected.
-                this.SetCellSelection((int)CellType.Normal, "m_ID", m_tb_Filter.Text);
-                this.SetCellSelection((int)CellType.Selected, "m_ID", m_tb_Filter.Text);
+                this.SetCellSelection((int)TemplateIndex.Normal, "m_ID", m_tb_Filter.Text);
+                this.SetCellSelection((int)TemplateIndex.Selected, "m_ID", m_tb_Filter.Text);
             }
 
             q.AppendFormat("ORDER BY {0};", m_ItemID);
@@ -227,8 +227,8 @@ namespace DraneTia.Forms
                 // Single quotes are doubled so the name stays inside the LIKE literal, e.g. O'Neil
                 // becomes O''Neil.
                 q.AppendFormat("WHERE {0} LIKE '%{1}%' ", "UsrName", m_tb_Filter.Text.Replace("'", "''"));
-                this.SetCellSelection((int)CellType.Normal, "m_UsrName", m_tb_Filter.Text);
-                this.SetCellSelection((int)CellType.Selected, "m_UsrName", m_tb_Filter.Text);
+                this.SetCellSelection((int)TemplateIndex.Normal, "m_UsrName", m_tb_Filter.Text);
+                this.SetCellSelection((int)TemplateIndex.Selected, "m_UsrName", m_tb_Filter.Text);
             }
 
             q.AppendFormat("ORDER BY {0};", "UsrName");
