@@ -68,7 +68,7 @@ namespace Enterprise.Tests.DraneTia
                     Field<Control>(ctrl, "m_TbFilter").Text = "Central";
                     Call(ctrl, "Search");
                     Resco.Controls.AdvancedList.AdvancedList advList = Field<Resco.Controls.AdvancedList.AdvancedList>(ctrl, "m_advList");
-                    Assert.Equal(1, advList.DataRows.Count);
+                    Assert.Single(advList.DataRows);
                     Assert.Equal("Padaria Central", advList.DataRows[0]["Nome"]);
                     list.Close();
                 }
@@ -168,16 +168,23 @@ namespace Enterprise.Tests.DraneTia
                     p.Design = "Recibos";
                     Assert.NotNull(poc.Insert());
                 }
-                long aiFat;
+                long aiFat, aiTerc;
+                using (DocTerc terc = new DocTerc(db))
+                {
+                    terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                    terc.Create().Nome = "Cliente";
+                    aiTerc = terc.Insert(true).AI_Terc;
+                }
                 using (DocCtaLan cc = new DocCtaLan(db, DocCtaLan.Contex.User))
                 {
                     cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan);
-                    TBLCtaLan.Record fat = NewEntry(cc, A001, 24.60m);
-                    Assert.NotNull(fat = cc.Insert());
+                    TBLCtaLan.Record fat = NewEntry(cc, A001, aiTerc, 24.60m);
+                    fat = cc.Insert();
+                    Assert.True(fat != null, cc.ErrMsg);
                     aiFat = fat.AI_Lct;
 
-                    TBLCtaLan.Record rec = NewEntry(cc, B001, 24.60m);
-                    Assert.NotNull(cc.Insert());
+                    NewEntry(cc, B001, aiTerc, 24.60m);
+                    Assert.True(cc.Insert() != null, cc.ErrMsg);
                     decimal rest = 0;
                     Assert.Equal(0, cc.RelacionaDocumento(aiFat, ref rest, false));
                     Assert.True(cc.EstaSaldado());
@@ -211,12 +218,12 @@ namespace Enterprise.Tests.DraneTia
             }
         }
 
-        static TBLCtaLan.Record NewEntry(DocCtaLan cc, long tpDocPoc, decimal val)
+        static TBLCtaLan.Record NewEntry(DocCtaLan cc, long tpDocPoc, long aiTerc, decimal val)
         {
             TBLCtaLan.Record r = cc.Create();
             r.TpDocPoc = tpDocPoc;
             r.NrDoc = cc.GenerateNrDoc(tpDocPoc);
-            r.AI_Terc = -1;
+            r.AI_Terc = aiTerc;
             r.DtLct = 20261213;
             r.DtLimite = 20261213;
             r.ValLct = val;
