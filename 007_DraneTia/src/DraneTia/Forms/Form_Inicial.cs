@@ -85,7 +85,8 @@ namespace DraneTia.Forms
             {
                 if (!string.IsNullOrEmpty(ErrMsg))
                     MsgBox.Err(ErrMsg);
-                Close();
+                // Fecha depois de a janela aparecer: fechar dentro de Load deixa Application.Run com a janela já destruída.
+                BeginInvoke(new MethodInvoker(Close));
                 return;
             }
             m_TbUser.Focus();
