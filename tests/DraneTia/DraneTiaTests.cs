@@ -75,80 +75,111 @@ namespace Enterprise.Tests.DraneTia
             }
         }
 
+        const long V001 = 4097;
+
+        /// <summary> Invoice type V001, a customer and articles A1 (2.50) and B2 (10.00), 100 in stock, 23% VAT </summary>
+        static long MasterData(BD_Base db)
+        {
+            using (DocTpDoc tp = new DocTpDoc(db))
+            {
+                tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
+                TBLTpDoc.Record r = tp.Create();
+                r.TpDoc = V001;
+                r.Design = "Fatura";
+                Assert.NotNull(tp.Insert());
+            }
+            long aiTerc;
+            using (DocTerc terc = new DocTerc(db))
+            {
+                terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                TBLTerc.Record r = terc.Create();
+                r.Nome = "Cliente";
+                Assert.NotNull(r = terc.Insert(true));
+                aiTerc = r.AI_Terc;
+            }
+            using (DocArt art = new DocArt(db))
+            {
+                art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
+                foreach (var a in new[] { new { Cod = "A1", Prc = 2.50m }, new { Cod = "B2", Prc = 10m } })
+                {
+                    TBLArt.Record r = art.Create();
+                    r.CodArt = a.Cod;
+                    r.Design = "Artigo " + a.Cod;
+                    r.Preco0 = a.Prc;
+                    r.TxIVA = 23;
+                    r.Qtd = 100;
+                    r.QtdLog = 0;
+                    Assert.NotNull(art.Insert(true));
+                }
+            }
+            return aiTerc;
+        }
+
+        /// <summary> An invoice of 4 x A1 and 1 x B2, as the document screen saves it </summary>
+        static TBLDocHdr.Record Invoice(BD_Base db, DocHdr hdr, long aiTerc)
+        {
+            hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
+            TBLDocHdr.Record h = hdr.Create();
+            h.AI_Terc = aiTerc;
+            h.TpDoc = V001;
+            h.NrArm = 1;
+            h.DtDocum = 20261213;
+            h.NrDoc = hdr.GenerateNrDoc(V001);
+            Assert.NotNull(h = hdr.Insert());
+            using (DocLan lan = new DocLan(db, hdr, h, hdr.TercRecord))
+            {
+                lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
+                TBLDocLan.Record l = lan.Create("A1");
+                l.Qtd = 4;
+                lan.GetPrecoValido(l);
+                Assert.NotNull(lan.Insert(true));
+                l = lan.Create("B2");
+                l.Qtd = 1;
+                lan.GetPrecoValido(l);
+                Assert.NotNull(lan.Insert(true));
+            }
+            h = hdr.CalcTotal();
+            Assert.NotNull(hdr.Update());
+            return h;
+        }
+
         [Fact]
         public void InvoiceWithTwoLinesIsSavedWithItsTotalAndTakesTheStock()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             {
                 BD_Base db = env.Db;
-                const long V001 = 4097;
-                using (DocTpDoc tp = new DocTpDoc(db))
-                {
-                    tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
-                    TBLTpDoc.Record r = tp.Create();
-                    r.TpDoc = V001;
-                    r.Design = "Fatura";
-                    Assert.NotNull(tp.Insert());
-                }
-                long aiTerc;
-                using (DocTerc terc = new DocTerc(db))
-                {
-                    terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
-                    TBLTerc.Record r = terc.Create();
-                    r.Nome = "Cliente";
-                    Assert.NotNull(r = terc.Insert(true));
-                    aiTerc = r.AI_Terc;
-                }
-                using (DocArt art = new DocArt(db))
-                {
-                    art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
-                    foreach (var a in new[] { new { Cod = "A1", Prc = 2.50m }, new { Cod = "B2", Prc = 10m } })
-                    {
-                        TBLArt.Record r = art.Create();
-                        r.CodArt = a.Cod;
-                        r.Design = "Artigo " + a.Cod;
-                        r.Preco0 = a.Prc;
-                        r.TxIVA = 23;
-                        r.Qtd = 100;
-                        r.QtdLog = 0;
-                        Assert.NotNull(art.Insert(true));
-                    }
-                }
-
+                long aiTerc = MasterData(db);
                 using (DocHdr hdr = new DocHdr(db))
                 {
-                    hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
-                    TBLDocHdr.Record h = hdr.Create();
-                    h.AI_Terc = aiTerc;
-                    h.TpDoc = V001;
-                    h.NrArm = 1;
-                    h.DtDocum = 20261213;
-                    h.NrDoc = hdr.GenerateNrDoc(V001);
-                    Assert.NotNull(h = hdr.Insert());
-                    using (DocLan lan = new DocLan(db, hdr, h, hdr.TercRecord))
-                    {
-                        lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
-                        TBLDocLan.Record l = lan.Create("A1");
-                        l.Qtd = 4;
-                        lan.GetPrecoValido(l);
-                        Assert.NotNull(lan.Insert(true));
-                        l = lan.Create("B2");
-                        l.Qtd = 1;
-                        lan.GetPrecoValido(l);
-                        Assert.NotNull(lan.Insert(true));
-                    }
-                    h = hdr.CalcTotal();
+                    TBLDocHdr.Record h = Invoice(db, hdr, aiTerc);
                     Assert.Equal(20m, h.TotBruto);
                     Assert.Equal(24.60m, h.TotDoc);
-                    Assert.NotNull(hdr.Update());
                 }
-
                 Assert.Equal(96m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='A1'"));
                 Assert.Equal(99m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B2'"));
                 Assert.Equal(2, db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan"));
             }
         }
-    
+
+        [Fact]
+        public void AnnulledInvoiceGivesItsStockBack()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                BD_Base db = env.Db;
+                long aiTerc = MasterData(db);
+                using (DocHdr hdr = new DocHdr(db))
+                {
+                    Invoice(db, hdr, aiTerc);
+                    Assert.True(hdr.AnulaDoc(1), hdr.ErrMsg);
+                    Assert.True(hdr.IsAnulado());
+                }
+                Assert.Equal(100m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='A1'"));
+                Assert.Equal(100m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B2'"));
+            }
+        }
+
         [Fact]
         public void ReceiptSettlesTheOpenDocument()
         {
