@@ -47,3 +47,37 @@ namespace Enterprise.Tests.DraneTia
     [CollectionDefinition("DraneTia", DisableParallelization = true)]
     public class DraneTiaCollection { }
 }
+
+namespace Enterprise.Tests.DraneTia
+{
+    /// <summary>
+    /// Answers the program's message boxes (MsgBox.Info/Err) while it is alive and keeps their texts:
+    /// a timer on the test's thread closes each box shown on that thread.
+    /// </summary>
+    public sealed class MsgBoxCloser : IDisposable
+    {
+        readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer { Interval = 50 };
+        public System.Collections.Generic.List<string> Texts { get; } = new System.Collections.Generic.List<string>();
+
+        public MsgBoxCloser()
+        {
+            m_Timer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form f in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
+                {
+                    if (f.GetType().Name != "MessageBoxForm")
+                        continue;
+                    var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    Texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
+                    f.Close();
+                }
+            };
+            m_Timer.Start();
+        }
+
+        public void Dispose()
+        {
+            m_Timer.Dispose();
+        }
+    }
+}

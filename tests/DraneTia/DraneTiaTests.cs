@@ -181,6 +181,25 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void DocumentTypesExportedToTpDocTxtComeBackOnImport()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                MasterData(env.Db);
+                using (Form_TpDoc_List frm = new Form_TpDoc_List())
+                {
+                    Call(frm, "ExportTable");
+                    Assert.Contains("Documentos exportados com sucesso.", boxes.Texts);
+                    env.Db.ExecNonQuery("DELETE FROM TBL_TpDoc;");
+                    Call(frm, "ImportTable");
+                    Assert.Contains("Documentos carregados com sucesso.", boxes.Texts);
+                }
+                Assert.Equal("Fatura", env.Db.ExecuteScalar<string>("SELECT Design FROM TBL_TpDoc WHERE TpDoc=4097"));
+            }
+        }
+
+        [Fact]
         public void ReceiptSettlesTheOpenDocument()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
