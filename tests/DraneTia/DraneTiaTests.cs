@@ -181,6 +181,34 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void ArticleOnADocumentLineIsNotDeleted()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                BD_Base db = env.Db;
+                long aiTerc = MasterData(db);
+                using (DocHdr hdr = new DocHdr(db))
+                    Invoice(db, hdr, aiTerc);
+                using (DocArt art = new DocArt(db))
+                {
+                    art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
+                    TBLArt.Record r = art.Create();
+                    r.CodArt = "C3";
+                    r.TxIVA = 23;
+                    r.QtdLog = 0;
+                    Assert.NotNull(art.Insert(true));
+
+                    Assert.NotNull(art.GetByCodArt("A1"));
+                    Assert.False(art.Delete(DocBase.DeleteMode.None));
+                    Assert.Contains("\"A1\"", art.ErrMsg);
+                    Assert.NotNull(art.GetByCodArt("C3"));
+                    Assert.True(art.Delete(DocBase.DeleteMode.None), art.ErrMsg);
+                }
+                Assert.Equal(2, db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_Art"));
+            }
+        }
+
+        [Fact]
         public void DocumentTypesExportedToTpDocTxtComeBackOnImport()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
