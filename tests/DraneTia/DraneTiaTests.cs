@@ -209,6 +209,33 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void AlternativeAddressIsSavedForTheCustomer()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                long aiTerc = MasterData(env.Db);
+                TBLTerc.Record terc;
+                using (DocTerc doc = new DocTerc(env.Db))
+                {
+                    doc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                    terc = doc.Get(aiTerc);
+                    using (Form_Terceiros_Addrss frm = new Form_Terceiros_Addrss(terc))
+                    {
+                        frm.Show();
+                        Field<TextBox>(frm, "m_TbMorada").Text = "Rua do Armazém 5";
+                        Field<TextBox>(frm, "m_TbLocalid").Text = "Braga";
+                        Assert.True(frm.Save());
+                        frm.Close();
+                    }
+                }
+                AltAddrssData list = new AltAddrssData(env.Db, aiTerc);
+                Assert.Single(list);
+                Assert.Equal("Braga", list[0].Localid);
+                Assert.True(list[0].ID < 0);
+            }
+        }
+
+        [Fact]
         public void DocumentTypesExportedToTpDocTxtComeBackOnImport()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())

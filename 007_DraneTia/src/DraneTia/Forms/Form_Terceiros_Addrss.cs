@@ -88,13 +88,13 @@ namespace DraneTia.Forms
                 return false;
             }
             AltAddrssDataDataRecord r = m_LbAddrss.SelectedItem as AltAddrssDataDataRecord;
-            if (r == null)
+            bool isNew = r == null;
+            if (isNew)
             {
                 long min = m_db.ExecuteScalar<long>("SELECT MIN(ID) FROM TBL_TercMoradasAlt;");
                 r = new AltAddrssDataDataRecord();
                 r.ID = Math.Min(min, 0) - 1;
                 r.AI_Terc = m_AI_Terc;
-                m_list.Add(r);
             }
             r.Nome = m_TbNome.Text;
             r.Morada = m_TbMorada.Text;
@@ -102,6 +102,9 @@ namespace DraneTia.Forms
             r.CPostal = m_TbCPostal.Text;
             r.Telef = m_TbTelef.Text;
             r.Email = m_TbEmail.Text;
+            // Preenchida antes de entrar na lista: a lista mostra-a logo e os campos passam a ser os dela.
+            if (isNew)
+                m_list.Add(r);
             m_list.UpDate(r);
             Bind();
             m_LbAddrss.SelectedItem = r;
