@@ -163,6 +163,49 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void LineReadByLogisticUnitTakesUnitsTimesItsQuantity()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                BD_Base db = env.Db;
+                long aiTerc = MasterData(db);
+                long aiArt = db.ExecuteScalar<long>("SELECT AI_Art FROM TBL_Art WHERE CodArt='A1'");
+                using (DocUnL unl = new DocUnL(db))
+                {
+                    unl.Load(DocBase.TIndex.TBLUnL_PK_CodUnL);
+                    TBLUnL.Record u = unl.Create();
+                    u.CodUnL = "CX12";
+                    u.AI_Art = aiArt;
+                    u.QtdL = 12;
+                    Assert.NotNull(unl.Insert());
+                }
+                using (DocHdr hdr = new DocHdr(db))
+                {
+                    hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
+                    TBLDocHdr.Record h = hdr.Create();
+                    h.AI_Terc = aiTerc;
+                    h.TpDoc = V001;
+                    h.NrArm = 1;
+                    h.NrDoc = hdr.GenerateNrDoc(V001);
+                    Assert.NotNull(h = hdr.Insert());
+                    using (DocLan lan = new DocLan(db, hdr, h, hdr.TercRecord))
+                    {
+                        lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
+                        TBLDocLan.Record l = lan.Create("CX12");
+                        Assert.Equal("A1", lan.ArtRecord.CodArt);
+                        using (Form_UnL_Lan frm = new Form_UnL_Lan(l, lan.ArtRecord))
+                        {
+                            Field<NumericUpDown>(frm, "m_NrUnL").Value = 3;
+                            frm.Apply();
+                            Assert.False(frm.Cancel);
+                        }
+                        Assert.Equal(36m, l.Qtd);
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void AnnulledInvoiceGivesItsStockBack()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
