@@ -59,6 +59,23 @@ namespace Enterprise.Tests.DraneTia
         readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer { Interval = 50 };
         public System.Collections.Generic.List<string> Texts { get; } = new System.Collections.Generic.List<string>();
 
+        /// <summary> Also closes every other form that opens over the given one (its type names are kept in Closed) </summary>
+        public MsgBoxCloser(System.Windows.Forms.Form keep) : this()
+        {
+            m_Timer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form f in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
+                {
+                    if (f == keep || f.GetType().Name == "MessageBoxForm" || !f.Visible || !f.Modal)
+                        continue;
+                    Closed.Add(f.GetType().Name);
+                    f.Close();
+                }
+            };
+        }
+
+        public System.Collections.Generic.List<string> Closed { get; } = new System.Collections.Generic.List<string>();
+
         public MsgBoxCloser()
         {
             m_Timer.Tick += delegate

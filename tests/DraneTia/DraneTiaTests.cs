@@ -47,6 +47,28 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void StartMenuOpensEachRootScreen()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv(false))
+            using (Form_Inicial frm = new Form_Inicial(IntPtr.Zero))
+            using (MsgBoxCloser closer = new MsgBoxCloser(frm))
+            {
+                frm.Show();
+                Assert.True(frm.Login("Admin", "admin"), frm.ErrMsg);
+                string[] items = { "AddClient", "AssociarCli", "Orcamento", "PreVenda", "download", "SC", "PrintDoc", "PrintCC", "PrintArt", "PrintTerc",
+                    "MPag", "CPag", "MExp", "TipoSituacao", "ArtGroup", "FormulaMovArtigo", "CDU", "EDiv",
+                    "Config", "BD", "TpDoc", "TpDocPoc", "Consolidacao", "RemoteQry", "LogBackOffice", "Users", "Aparelho" };
+                foreach (string item in items)
+                    frm.OpenMenuItem(item);
+                Assert.Equal(items.Length, closer.Closed.Count);
+                Assert.Contains("Form_Config", closer.Closed);
+                Assert.Contains("Form_InfoTBL_Tree", closer.Closed);
+                frm.Close();
+                global::DraneTia.Program.m_Db.Dispose();
+            }
+        }
+
+        [Fact]
         public void CustomerCreatedOnTheCardIsFoundBySearch()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
