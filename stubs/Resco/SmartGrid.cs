@@ -212,6 +212,13 @@ namespace Resco.Controls.SmartGrid
 
     public class SmartGrid : Control, ISupportInitialize
     {
+        /// <summary>The editing text box; its own Enter/Escape handling comes after the callers' handlers.</summary>
+        class EditBox : TextBox
+        {
+            internal Action<KeyEventArgs> AfterKeyDown;
+            protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); AfterKeyDown?.Invoke(e); }
+        }
+
         public const int DefaultColumnWidth = 50;
         int m_row = -1, m_col = -1, m_top;
         object m_dataSource;
@@ -222,8 +229,16 @@ namespace Resco.Controls.SmartGrid
             Columns = new ColumnCollection(this);
             Rows = new RowCollection(this);
             Cells = new CellCollection(this);
-            EditingTextBox = new TextBox { Visible = false, BorderStyle = BorderStyle.FixedSingle };
-            EditingTextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && !e.Handled) { EndEdit(); e.Handled = true; } else if (e.KeyCode == Keys.Escape) CancelEdit(); };
+            var box = new EditBox { Visible = false, BorderStyle = BorderStyle.FixedSingle };
+            // After the callers' KeyDown handlers: Enter not handled by them ends the edit once the
+            // key's KeyUp handlers have run (TI_SmartGrid ends it there itself); Escape cancels it.
+            box.AfterKeyDown = e =>
+            {
+                if (e.Handled) return;
+                if (e.KeyCode == Keys.Enter) { Cell c = EditingCell; BeginInvoke(new Action(() => { if (EditingCell == c) EndEdit(); })); }
+                else if (e.KeyCode == Keys.Escape) CancelEdit();
+            };
+            EditingTextBox = box;
             EditingTextBox.Leave += (s, e) => EndEdit();
             Controls.Add(EditingTextBox);
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
@@ -451,6 +466,12 @@ namespace Resco.Controls.SmartGrid
             ed.Bounds = CellRect(cell.RowIndex, cell.ColumnIndex);
             if (ed is System.Windows.Forms.DateTimePicker && cell.Data is DateTime) ((System.Windows.Forms.DateTimePicker)ed).Value = (DateTime)cell.Data;
             else ed.Text = Text(cell.Data, StyleOf(col.Style));
+            if (ed != EditingTextBox)
+            {
+                EventHandler leave = null;
+                leave = (s, e) => { ed.Leave -= leave; if (EditingCell == cell) EndEdit(); };
+                ed.Leave += leave;
+            }
             ed.Visible = true;
             ed.BringToFront();
             ed.Focus();
