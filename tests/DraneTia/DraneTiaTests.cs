@@ -47,6 +47,28 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void StartMenuOpensEachRootScreen()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv(false))
+            using (Form_Inicial frm = new Form_Inicial(IntPtr.Zero))
+            using (MsgBoxCloser closer = new MsgBoxCloser(frm))
+            {
+                frm.Show();
+                Assert.True(frm.Login("Admin", "admin"), frm.ErrMsg);
+                string[] items = { "AddClient", "AssociarCli", "Orcamento", "PreVenda", "download", "SC", "PrintDoc", "PrintCC", "PrintArt", "PrintTerc",
+                    "MPag", "CPag", "MExp", "TipoSituacao", "ArtGroup", "FormulaMovArtigo", "CDU", "EDiv",
+                    "Config", "BD", "TpDoc", "TpDocPoc", "Consolidacao", "RemoteQry", "LogBackOffice", "Users", "Aparelho" };
+                foreach (string item in items)
+                    frm.OpenMenuItem(item);
+                Assert.Equal(items.Length, closer.Closed.Count);
+                Assert.Contains("Form_Config", closer.Closed);
+                Assert.Contains("Form_InfoTBL_Tree", closer.Closed);
+                frm.Close();
+                global::DraneTia.Program.m_Db.Dispose();
+            }
+        }
+
+        [Fact]
         public void CustomerCreatedOnTheCardIsFoundBySearch()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
@@ -68,11 +90,79 @@ namespace Enterprise.Tests.DraneTia
                     Field<Control>(ctrl, "m_TbFilter").Text = "Central";
                     Call(ctrl, "Search");
                     Resco.Controls.AdvancedList.AdvancedList advList = Field<Resco.Controls.AdvancedList.AdvancedList>(ctrl, "m_advList");
-                    Assert.Equal(1, advList.DataRows.Count);
+                    Assert.Single(advList.DataRows);
                     Assert.Equal("Padaria Central", advList.DataRows[0]["Nome"]);
                     list.Close();
                 }
             }
+        }
+
+        const long V001 = 4097;
+
+        /// <summary> Invoice type V001, a customer and articles A1 (2.50) and B2 (10.00), 100 in stock, 23% VAT </summary>
+        static long MasterData(BD_Base db)
+        {
+            using (DocTpDoc tp = new DocTpDoc(db))
+            {
+                tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
+                TBLTpDoc.Record r = tp.Create();
+                r.TpDoc = V001;
+                r.Design = "Fatura";
+                Assert.NotNull(tp.Insert());
+            }
+            long aiTerc;
+            using (DocTerc terc = new DocTerc(db))
+            {
+                terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                TBLTerc.Record r = terc.Create();
+                r.Nome = "Cliente";
+                Assert.NotNull(r = terc.Insert(true));
+                aiTerc = r.AI_Terc;
+            }
+            using (DocArt art = new DocArt(db))
+            {
+                art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
+                foreach (var a in new[] { new { Cod = "A1", Prc = 2.50m }, new { Cod = "B2", Prc = 10m } })
+                {
+                    TBLArt.Record r = art.Create();
+                    r.CodArt = a.Cod;
+                    r.Design = "Artigo " + a.Cod;
+                    r.Preco0 = a.Prc;
+                    r.TxIVA = 23;
+                    r.Qtd = 100;
+                    r.QtdLog = 0;
+                    Assert.NotNull(art.Insert(true));
+                }
+            }
+            return aiTerc;
+        }
+
+        /// <summary> An invoice of 4 x A1 and 1 x B2, as the document screen saves it </summary>
+        static TBLDocHdr.Record Invoice(BD_Base db, DocHdr hdr, long aiTerc)
+        {
+            hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
+            TBLDocHdr.Record h = hdr.Create();
+            h.AI_Terc = aiTerc;
+            h.TpDoc = V001;
+            h.NrArm = 1;
+            h.DtDocum = 20261213;
+            h.NrDoc = hdr.GenerateNrDoc(V001);
+            Assert.NotNull(h = hdr.Insert());
+            using (DocLan lan = new DocLan(db, hdr, h, hdr.TercRecord))
+            {
+                lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
+                TBLDocLan.Record l = lan.Create("A1");
+                l.Qtd = 4;
+                lan.GetPrecoValido(l);
+                Assert.NotNull(lan.Insert(true));
+                l = lan.Create("B2");
+                l.Qtd = 1;
+                lan.GetPrecoValido(l);
+                Assert.NotNull(lan.Insert(true));
+            }
+            h = hdr.CalcTotal();
+            Assert.NotNull(hdr.Update());
+            return h;
         }
 
         [Fact]
@@ -81,40 +171,36 @@ namespace Enterprise.Tests.DraneTia
             using (DraneTiaEnv env = new DraneTiaEnv())
             {
                 BD_Base db = env.Db;
-                const long V001 = 4097;
-                using (DocTpDoc tp = new DocTpDoc(db))
+                long aiTerc = MasterData(db);
+                using (DocHdr hdr = new DocHdr(db))
                 {
-                    tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
-                    TBLTpDoc.Record r = tp.Create();
-                    r.TpDoc = V001;
-                    r.Design = "Fatura";
-                    Assert.NotNull(tp.Insert());
+                    TBLDocHdr.Record h = Invoice(db, hdr, aiTerc);
+                    Assert.Equal(20m, h.TotBruto);
+                    Assert.Equal(24.60m, h.TotDoc);
                 }
-                long aiTerc;
-                using (DocTerc terc = new DocTerc(db))
-                {
-                    terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
-                    TBLTerc.Record r = terc.Create();
-                    r.Nome = "Cliente";
-                    Assert.NotNull(r = terc.Insert(true));
-                    aiTerc = r.AI_Terc;
-                }
-                using (DocArt art = new DocArt(db))
-                {
-                    art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
-                    foreach (var a in new[] { new { Cod = "A1", Prc = 2.50m }, new { Cod = "B2", Prc = 10m } })
-                    {
-                        TBLArt.Record r = art.Create();
-                        r.CodArt = a.Cod;
-                        r.Design = "Artigo " + a.Cod;
-                        r.Preco0 = a.Prc;
-                        r.TxIVA = 23;
-                        r.Qtd = 100;
-                        r.QtdLog = 0;
-                        Assert.NotNull(art.Insert(true));
-                    }
-                }
+                Assert.Equal(96m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='A1'"));
+                Assert.Equal(99m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B2'"));
+                Assert.Equal(2, db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan"));
+            }
+        }
 
+        [Fact]
+        public void LineReadByLogisticUnitTakesUnitsTimesItsQuantity()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                BD_Base db = env.Db;
+                long aiTerc = MasterData(db);
+                long aiArt = db.ExecuteScalar<long>("SELECT AI_Art FROM TBL_Art WHERE CodArt='A1'");
+                using (DocUnL unl = new DocUnL(db))
+                {
+                    unl.Load(DocBase.TIndex.TBLUnL_PK_CodUnL);
+                    TBLUnL.Record u = unl.Create();
+                    u.CodUnL = "CX12";
+                    u.AI_Art = aiArt;
+                    u.QtdL = 12;
+                    Assert.NotNull(unl.Insert());
+                }
                 using (DocHdr hdr = new DocHdr(db))
                 {
                     hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
@@ -122,33 +208,117 @@ namespace Enterprise.Tests.DraneTia
                     h.AI_Terc = aiTerc;
                     h.TpDoc = V001;
                     h.NrArm = 1;
-                    h.DtDocum = 20261213;
                     h.NrDoc = hdr.GenerateNrDoc(V001);
                     Assert.NotNull(h = hdr.Insert());
                     using (DocLan lan = new DocLan(db, hdr, h, hdr.TercRecord))
                     {
                         lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
-                        TBLDocLan.Record l = lan.Create("A1");
-                        l.Qtd = 4;
-                        lan.GetPrecoValido(l);
-                        Assert.NotNull(lan.Insert(true));
-                        l = lan.Create("B2");
-                        l.Qtd = 1;
-                        lan.GetPrecoValido(l);
-                        Assert.NotNull(lan.Insert(true));
+                        TBLDocLan.Record l = lan.Create("CX12");
+                        Assert.Equal("A1", lan.ArtRecord.CodArt);
+                        using (Form_UnL_Lan frm = new Form_UnL_Lan(l, lan.ArtRecord))
+                        {
+                            Field<NumericUpDown>(frm, "m_NrUnL").Value = 3;
+                            frm.Apply();
+                            Assert.False(frm.Cancel);
+                        }
+                        Assert.Equal(36m, l.Qtd);
                     }
-                    h = hdr.CalcTotal();
-                    Assert.Equal(20m, h.TotBruto);
-                    Assert.Equal(24.60m, h.TotDoc);
-                    Assert.NotNull(hdr.Update());
                 }
-
-                Assert.Equal(96m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='A1'"));
-                Assert.Equal(99m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B2'"));
-                Assert.Equal(2, db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan"));
             }
         }
-    
+
+        [Fact]
+        public void AnnulledInvoiceGivesItsStockBack()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                BD_Base db = env.Db;
+                long aiTerc = MasterData(db);
+                using (DocHdr hdr = new DocHdr(db))
+                {
+                    Invoice(db, hdr, aiTerc);
+                    Assert.True(hdr.AnulaDoc(1), hdr.ErrMsg);
+                    Assert.True(hdr.IsAnulado());
+                }
+                Assert.Equal(100m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='A1'"));
+                Assert.Equal(100m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B2'"));
+            }
+        }
+
+        [Fact]
+        public void ArticleOnADocumentLineIsNotDeleted()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                BD_Base db = env.Db;
+                long aiTerc = MasterData(db);
+                using (DocHdr hdr = new DocHdr(db))
+                    Invoice(db, hdr, aiTerc);
+                using (DocArt art = new DocArt(db))
+                {
+                    art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
+                    TBLArt.Record r = art.Create();
+                    r.CodArt = "C3";
+                    r.TxIVA = 23;
+                    r.QtdLog = 0;
+                    Assert.NotNull(art.Insert(true));
+
+                    Assert.NotNull(art.GetByCodArt("A1"));
+                    Assert.False(art.Delete(DocBase.DeleteMode.None));
+                    Assert.Contains("\"A1\"", art.ErrMsg);
+                    Assert.NotNull(art.GetByCodArt("C3"));
+                    Assert.True(art.Delete(DocBase.DeleteMode.None), art.ErrMsg);
+                }
+                Assert.Equal(2, db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_Art"));
+            }
+        }
+
+        [Fact]
+        public void AlternativeAddressIsSavedForTheCustomer()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                long aiTerc = MasterData(env.Db);
+                TBLTerc.Record terc;
+                using (DocTerc doc = new DocTerc(env.Db))
+                {
+                    doc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                    terc = doc.Get(aiTerc);
+                    using (Form_Terceiros_Addrss frm = new Form_Terceiros_Addrss(terc))
+                    {
+                        frm.Show();
+                        Field<TextBox>(frm, "m_TbMorada").Text = "Rua do Armazém 5";
+                        Field<TextBox>(frm, "m_TbLocalid").Text = "Braga";
+                        Assert.True(frm.Save());
+                        frm.Close();
+                    }
+                }
+                AltAddrssData list = new AltAddrssData(env.Db, aiTerc);
+                Assert.Single(list);
+                Assert.Equal("Braga", list[0].Localid);
+                Assert.True(list[0].ID < 0);
+            }
+        }
+
+        [Fact]
+        public void DocumentTypesExportedToTpDocTxtComeBackOnImport()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                MasterData(env.Db);
+                using (Form_TpDoc_List frm = new Form_TpDoc_List())
+                {
+                    Call(frm, "ExportTable");
+                    Assert.Contains("Documentos exportados com sucesso.", boxes.Texts);
+                    env.Db.ExecNonQuery("DELETE FROM TBL_TpDoc;");
+                    Call(frm, "ImportTable");
+                    Assert.Contains("Documentos carregados com sucesso.", boxes.Texts);
+                }
+                Assert.Equal("Fatura", env.Db.ExecuteScalar<string>("SELECT Design FROM TBL_TpDoc WHERE TpDoc=4097"));
+            }
+        }
+
         [Fact]
         public void ReceiptSettlesTheOpenDocument()
         {
@@ -168,16 +338,23 @@ namespace Enterprise.Tests.DraneTia
                     p.Design = "Recibos";
                     Assert.NotNull(poc.Insert());
                 }
-                long aiFat;
+                long aiFat, aiTerc;
+                using (DocTerc terc = new DocTerc(db))
+                {
+                    terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                    terc.Create().Nome = "Cliente";
+                    aiTerc = terc.Insert(true).AI_Terc;
+                }
                 using (DocCtaLan cc = new DocCtaLan(db, DocCtaLan.Contex.User))
                 {
                     cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan);
-                    TBLCtaLan.Record fat = NewEntry(cc, A001, 24.60m);
-                    Assert.NotNull(fat = cc.Insert());
+                    TBLCtaLan.Record fat = NewEntry(cc, A001, aiTerc, 24.60m);
+                    fat = cc.Insert();
+                    Assert.True(fat != null, cc.ErrMsg);
                     aiFat = fat.AI_Lct;
 
-                    TBLCtaLan.Record rec = NewEntry(cc, B001, 24.60m);
-                    Assert.NotNull(cc.Insert());
+                    NewEntry(cc, B001, aiTerc, 24.60m);
+                    Assert.True(cc.Insert() != null, cc.ErrMsg);
                     decimal rest = 0;
                     Assert.Equal(0, cc.RelacionaDocumento(aiFat, ref rest, false));
                     Assert.True(cc.EstaSaldado());
@@ -211,12 +388,12 @@ namespace Enterprise.Tests.DraneTia
             }
         }
 
-        static TBLCtaLan.Record NewEntry(DocCtaLan cc, long tpDocPoc, decimal val)
+        static TBLCtaLan.Record NewEntry(DocCtaLan cc, long tpDocPoc, long aiTerc, decimal val)
         {
             TBLCtaLan.Record r = cc.Create();
             r.TpDocPoc = tpDocPoc;
             r.NrDoc = cc.GenerateNrDoc(tpDocPoc);
-            r.AI_Terc = -1;
+            r.AI_Terc = aiTerc;
             r.DtLct = 20261213;
             r.DtLimite = 20261213;
             r.ValLct = val;
