@@ -363,5 +363,34 @@ namespace Enterprise.Tests.DraneTia
                 QUAVADEX.Plugin.ObjPlg.UnloadPlg();
             }
         }
+
+        [Fact]
+        public void PrinterSetupStoresThePortPicked()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (global::DraneTia.Forms.Form_Config frm = new global::DraneTia.Forms.Form_Config())
+            {
+                ((PrinterAscii)new PrnAscii()).SetLastPort(TelraNix.Util.PORT.COM1);
+                // The user picks FILE in the port dialog of the ASCII printer.
+                System.Windows.Forms.Timer tm = new System.Windows.Forms.Timer { Interval = 500 };
+                tm.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form dlg in System.Windows.Forms.Application.OpenForms)
+                        if (dlg.Modal)
+                        {
+                            foreach (System.Windows.Forms.Control c in dlg.Controls)
+                                if (c is System.Windows.Forms.ComboBox)
+                                    ((System.Windows.Forms.ComboBox)c).SelectedItem = "FILE";
+                            dlg.DialogResult = System.Windows.Forms.DialogResult.OK;
+                            return;
+                        }
+                };
+                tm.Start();
+                frm.GetType().GetMethod("m_BtnConfPrn_Clicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(frm, new object[] { null, null });
+                tm.Stop();
+                Assert.Equal((int)TelraNix.Util.PORT.FILE, new PrnAscii().GetLastPort());
+            }
+        }
     }
 }
