@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data.SqlServerCe;
-using RALTAREL.NetFramework.Generics;
 using System.Globalization;
 using System.Data.Common;
 
@@ -101,7 +100,7 @@ namespace RALTAREL.DB
 
             if (String.IsNullOrEmpty(m_ConPath))
             {
-                this.m_status = (int)DbStatus.INVALID_PATH;
+                this.m_status = (int)DbStatus.DB_NULL_PATH;
                 // The status code is stored before throwing, so GetLastStatus still reports why
                 // the path was rejected after the exception is caught.
                 throw new ArgumentException(this.GetLastStatusMessage());
@@ -109,7 +108,7 @@ namespace RALTAREL.DB
 
             if (HasInvalidChar(m_ConPath))
             {
-                this.m_status = (int)DbStatus.INVALID_CHART_IN_PATH;
+                this.m_status = (int)DbStatus.DB_INVALID_PATH_CHARACTER;
                 throw new ArgumentException(this.GetLastStatusMessage());
             }
                 
@@ -281,9 +280,9 @@ namespace RALTAREL.DB
 
         public virtual string GetStatusMessage(int code)
         {
-            // STUB returns whatever m_statusMessage holds, which lets a subclass supply its own
+            // EXCEPTION returns whatever m_statusMessage holds, which lets a subclass supply its own
             // text.
-            if (code == (int)DbStatus.STUB)
+            if (code == (int)DbStatus.EXCEPTION)
             {
                 return this.m_statusMessage;
             }

@@ -30,6 +30,14 @@ namespace RALTAREL.DB
         #region Ctors
         public Database(string connPath)
             : this(new ConnStr(connPath)) { }
+
+        public Database(ConnStr connStr)
+        {
+            m_conStr = connStr;
+            m_culture = new CultureInfo(0x816, false);
+            m_conn = new Tconn();
+            m_conn.ConnectionString = connStr.ConnString;
+        }
         #endregion
         #region Providers
         public DbCommand GetCommand(string qry, params DbParameter[] parameters)
@@ -182,7 +190,7 @@ namespace RALTAREL.DB
                 {
                     // An existing file is left untouched and reported through the status code
                     // only. No message is stored.
-                    m_status = (int)DbStatus.DatabaseAlreadyExists;
+                    m_status = (int)DbStatus.DB_DATABASE_EXIST;
                     return retValue;
                 }
                 string dirPath = Path.GetDirectoryName(filepath);
@@ -206,7 +214,7 @@ namespace RALTAREL.DB
             }
             catch (Exception ex)
             {
-                m_status = (int)DbStatus.Error;
+                m_status = (int)DbStatus.EXCEPTION;
                 m_statusMessage = ex.Message;
             }
 
@@ -238,12 +246,12 @@ namespace RALTAREL.DB
                 {
                     // A missing file is reported only through the status code. No exception is
                     // raised.
-                    m_status = (int)DbStatus.DatabaseFileNotFound;
+                    m_status = (int)DbStatus.DB_DATABASE_NOT_EXIST;
                 }
             }
             catch (Exception ex)
             {
-                m_status = (int)DbStatus.Error;
+                m_status = (int)DbStatus.EXCEPTION;
                 m_statusMessage = ex.Message;
             }
 
@@ -390,7 +398,7 @@ namespace RALTAREL.DB
 
         protected virtual int ExecNonQuery(string stmt, DbCommand cmd, params DbParameter[] parameters)
         {
-            // On failure the DbStatus.Error code is returned in place of a row count, and details
+            // On failure the DbStatus.EXCEPTION code is returned in place of a row count, and details
             // go to GetLastStatusMessage.
             int result = -1000;
 
@@ -408,7 +416,7 @@ namespace RALTAREL.DB
             }
             catch (Exception ex)
             {
-                m_status = (int)DbStatus.Error;
+                m_status = (int)DbStatus.EXCEPTION;
                 m_statusMessage = ex.Message;
                 return m_status;
             }
@@ -586,7 +594,7 @@ namespace RALTAREL.DB
         /// Given an array of parameters and an array of parameter values, 
         /// set each parameter a corresponding value according to index
         /// </summary>
-        public void SetParametersValues(DbParameter[] p, object[] values)
+        public void SetParametersValues(DbParameter[] p, params object[] values)
         {
             // Check arguments
 
@@ -656,6 +664,19 @@ namespace RALTAREL.DB
             GC.SuppressFinalize(this);
         }
 
+        protected virtual void Dispose(bool disposing)
+        {
+            if (m_isDisposed)
+                return;
+            if (disposing)
+            {
+                if (m_trans != null)
+                    EndTransaction(false);
+                m_conn.Dispose();
+            }
+            m_isDisposed = true;
+        }
+
         #endregion
 
         #region IStatus members
@@ -668,7 +689,7 @@ namespace RALTAREL.DB
         {
             // For generic errors the stored exception message is returned, since it has no fixed
             // text.
-            if (code == (int)DbStatus.Error)
+            if (code == (int)DbStatus.EXCEPTION)
             {
                 return m_statusMessage;
             }

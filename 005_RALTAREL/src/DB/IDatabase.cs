@@ -121,7 +121,7 @@ namespace RALTAREL.DB
         /// <summary>
         /// Set the DbParameters with the object values
         /// </summary>
-        void SetParametersValues(DbParameter[] p, object[] values);
+        void SetParametersValues(DbParameter[] p, params object[] values);
         /// <summary>
         /// Set the DbParameters within the DbCommand with then object values
         /// </summary>

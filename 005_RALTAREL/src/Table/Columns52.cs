@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Data.SqlServerCe;
 
-using RALTAREL.NetFramework.Generics;
 using System.Data.SQLite;
 
 namespace RALTAREL.Table
@@ -274,6 +273,10 @@ namespace RALTAREL.Table
         }
         public Column(string name, int position, bool autoInc, string definition)
             : this(name, position, autoInc, 0, 0, 0, definition)
+        {
+        }
+        public Column(string name, Enum position, string definition)
+            : this(name, Convert.ToInt32(position), definition)
         {
         }
         /// <summary>

@@ -224,6 +224,14 @@ namespace RALTAREL.Table
             this.m_recordset = this.m_db.ExecReader(this._cmd_rs);
             return this.GetNext();
         }
+        /// <summary>
+        /// Seeks by the key set last: the given values become both bounds.
+        /// </summary>
+        public virtual bool Get(params object[] keyval)
+        {
+            this.SetKey(this.m_keyEnum, keyval, keyval);
+            return this.GetFirst();
+        }
         public virtual bool GetLast()
         {
             throw new NotImplementedException("TableBase:Last.");
@@ -522,7 +530,7 @@ namespace RALTAREL.Table
             }
             // The sort word is appended once, after the last column and inside the parentheses.
             // "A","B" with a sort give "([A],[B] <SORT>);", so it applies only to the last column.
-            if (order != ColumnSortModeEnum.NOT_SPECIFIED)
+            if (order != ColumnSortModeEnum.NONE)
             {
                 builder.AppendFormat(" {0}", order.ToString().ToUpper());
             }
@@ -534,7 +542,7 @@ namespace RALTAREL.Table
         {
             string[] strArray = null;
             string columnName = null;
-            string str = (sort != ColumnSortModeEnum.NOT_SPECIFIED) ? sort.ToString().ToUpper() : string.Empty;
+            string str = (sort != ColumnSortModeEnum.NONE) ? sort.ToString().ToUpper() : string.Empty;
             StringBuilder builder = new StringBuilder();
             StringBuilder builder2 = new StringBuilder(10);
             for (int i = 0; i < columnsname.Length; i++)
@@ -683,7 +691,7 @@ namespace RALTAREL.Table
         /// below. The bounds are cloned so later changes to the caller's arrays do not reach the
         /// stored key.
         /// </summary>
-        protected virtual void SetKey(int keyEnum, object[] start, object[] end)
+        public virtual void SetKey(int keyEnum, object[] start, object[] end)
         {
             this.CloseRecordSet();
             this.m_keyEnum = keyEnum;

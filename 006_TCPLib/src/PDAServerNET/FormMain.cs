@@ -351,8 +351,8 @@ namespace PDAServerNET
 
                     StringBuilder sb = new StringBuilder();
                     // For terminal T1, an address A and local port 9100, this gives <root><device
-                    // ID=T1 IPAddr=A Port=9100/></root>.
-                    sb.AppendFormat("<root><device ID={0} IPAddr={1} Port={2}/></root>", terminal, m_Server.LocalIP, localPort);
+                    // ID="T1" IPAddr="A" Port="9100"/></root>.
+                    sb.AppendFormat("<root><device ID=\"{0}\" IPAddr=\"{1}\" Port=\"{2}\"/></root>", terminal, m_Server.LocalIP, localPort);
 
                     httpConn.SendAndReceive(XmlServices.Cmd(CmdRequest.CMD_WRITE_DEVICE_INFO), sb, false);
                     m_progressBar.Value = 100;

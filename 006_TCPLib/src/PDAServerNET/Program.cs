@@ -6,14 +6,7 @@ using AppOneCopy_CS;
 
 using TCPLib;
 using WebServices;
-using TICOMMUN;
-using QUAVADEXMods;
-using DBMODULE;
-using QUAVADEXServices;
-using Integrações;
-using QUAVADEXMods.Utils;
 using File = System.IO.File;
-using QUAVADEXNetCore.Utils;
 
 namespace PDAServerNET
 {

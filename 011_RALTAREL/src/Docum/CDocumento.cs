@@ -79,7 +79,7 @@ namespace RALTAREL.Docum
 
 		public bool SetCurrentDoc(long tpdoc, long nrdoc)
 		{
-			base.Record = GetRec_ByTpdoc(tpdoc, nrdoc, singleDocument: false);
+			base.Record = GetRec_ByTpdoc(tpdoc, nrdoc, deleted: false);
 			m_docTipoRec = new DocUtil().GetTipoDocumento(tpdoc, m_db);
 			return base.Record != null;
 		}
@@ -521,7 +521,7 @@ namespace RALTAREL.Docum
 				{
 					// Pending lines of the partner's other documents that are not deleted,
 					// excluding the current document.
-					result = $"SELECT * FROM [{"TBL_DocLan"}] L WHERE [{"Pendente"}]=1 AND [{"AI_Doc"}]<>{RecordLocal.AI_Doc} AND \r\nEXISTS (SELECT [{"AI_Doc"}],[{"AI_Terc"}] FROM {base.NAME} D WHERE D.[{"AI_Doc"}]=L.[{"AI_Doc"}] AND D.[{"AI_Terc"}]={m_Conferencia.TercRec.AI_Terc} AND D.[{"Deleted"}]=0);";
+					result = $"SELECT * FROM [{"TBL_DocLan"}] L WHERE [{"Pendente"}]=1 AND [{"AI_Doc"}]<>{RecordLocal.AI_Doc} AND \r\nEXISTS (SELECT [{"AI_Doc"}],[{"AI_Terc"}] FROM {NAME} D WHERE D.[{"AI_Doc"}]=L.[{"AI_Doc"}] AND D.[{"AI_Terc"}]={m_Conferencia.TercRec.AI_Terc} AND D.[{"Deleted"}]=0);";
 				}
 			}
 			return result;
@@ -691,7 +691,7 @@ namespace RALTAREL.Docum
 			}
 			else
 			{
-				DocFchRec rec_ByTpdoc = GetRec_ByTpdoc(RecordLocal.DocTipo, RecordLocal.NrDoc - 1, singleDocument: false);
+				DocFchRec rec_ByTpdoc = GetRec_ByTpdoc(RecordLocal.DocTipo, RecordLocal.NrDoc - 1, deleted: false);
 				if (rec_ByTpdoc == null)
 				{
 					m_status = -10000;

@@ -239,7 +239,7 @@ namespace RALTAREL.Docum
 				RecordLocal.AI_Doc = m_HndDocumento.RecordLocal.AI_Doc;
 				RecordLocal.UniB = artRec.Preco;
 				RecordLocal.UniL = artRec.Preco;
-				RecordLocal.Descnt = 0.0;
+				RecordLocal.Descnt = 0;
 				// Regularisation documents start with -1 so the default line moves stock the
 				// opposite way.
 				RecordLocal.Qtd = (m_HndDocTipo.RecordLocal.IsDocRegularizacao() ? (-1.0) : 1.0);
@@ -250,7 +250,7 @@ namespace RALTAREL.Docum
 				{
 					if (m_HndTerceiro.RecordLocal.FornIsentoDeIVA())
 					{
-						RecordLocal.TxIVA = 0.0;
+						RecordLocal.TxIVA = 0;
 					}
 					else
 					{
@@ -259,7 +259,7 @@ namespace RALTAREL.Docum
 				}
 				else if (m_HndTerceiro.RecordLocal.ClienteIsentoDeIVA())
 				{
-					RecordLocal.TxIVA = 0.0;
+					RecordLocal.TxIVA = 0;
 				}
 				else
 				{

@@ -1,4 +1,3 @@
-using CommonLIB.Specialized;
 using RALTAREL.DB;
 using RALTAREL.Table;
 using RALTAREL.Util;

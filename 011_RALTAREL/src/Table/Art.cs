@@ -43,7 +43,7 @@ namespace RALTAREL.Table
                 m_columns[(int)Number.TabCpAdicAgr] = new Column(Name.TabCpAdicAgr, (int)Number.TabCpAdicAgr, string.Format("[{0}] TINYINT NOT NULL DEFAULT (0)", Name.TabCpAdicAgr));
                 
                 // IX_CodArt
-                var createStmtIXCodArt = GetStmtCreateIndex(KeyEnum.IX_CodArt.ToString(), NAME, true, true, ColumnSortModeEnum.None, string.Format("[{0}]", Name.CodArt));
+                var createStmtIXCodArt = GetStmtCreateIndex(KeyEnum.IX_CodArt.ToString(), NAME, true, true, ColumnSortModeEnum.NONE, string.Format("[{0}]", Name.CodArt));
 
                 // Only the unique index on CodArt is declared, so inserting two articles with the
                 // same code fails.
@@ -59,6 +59,31 @@ namespace RALTAREL.Table
             /// Key names.
             /// </summary>
             public enum KeyEnum { PK_AIArt = 0, IX_CodArt = 1 }
+            /// <summary>
+            /// Bits of Flags read by ArtRec, numbered as in Art.StkFlags.
+            /// </summary>
+            public enum FlagsEnum : short
+            {
+                CtrlNrSerie = StkFlags.CtrlNSeri,
+                CtrlLotesDtVal = StkFlags.CtrlLotes,
+                CtrlDtVal = StkFlags.CtrlDtVal,
+                CtrlQtdA = StkFlags.CtrlQtAlt,
+                ApresentacaoComDescontoEmValor = StkFlags.TpDscnt,
+                Suspenso = StkFlags.Suspenso
+            }
+            /// <summary>
+            /// Main control kinds of the low four bits of Flags, as in Art.StkFlagsMainCtrl;
+            /// Rotatividade and Usalvel have no bit of their own there, so they name bit 0.
+            /// </summary>
+            public enum FlagsMainCtrlEnum : byte
+            {
+                NoCtrl = StkFlagsMainCtrl.None,
+                NrSerie = StkFlagsMainCtrl.NrSerie,
+                Lote = StkFlagsMainCtrl.Lote,
+                DtLoteDtValidade = StkFlagsMainCtrl.DtVal,
+                Rotatividade = 0,
+                Usalvel = 0
+            }
 
             /// <summary>
             /// Colunms ordinal number.

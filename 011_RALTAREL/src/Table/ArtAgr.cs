@@ -166,8 +166,8 @@ namespace RALTAREL.Table
                     true,
                     "FK_AI_Art",
                     "TBL_Art",
-                OnDeleteOnUpdateEnum.CASCADE_ONDELUPD,
-                OnDeleteOnUpdateEnum.CASCADE_ONDELUPD,
+                OnDeleteOnUpdateEnum.Cascade,
+                OnDeleteOnUpdateEnum.Cascade,
                 Columns.Name.AI_Art).ToString();
 
                 m_table_constraints = new TableConstraintDefinition(
@@ -277,7 +277,7 @@ namespace RALTAREL.Table
             bool ok = m_HndArt.Update();
             if (!ok)
             {
-                m_status = (int)TableBase.StatusEnum.EXCEPTION;
+                m_status = (int)TableBase.TableStatus.EXCEPTION;
                 m_statusMessage = m_HndArt.GetLastStatusMessage();
             }
             return ok;

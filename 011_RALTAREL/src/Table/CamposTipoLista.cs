@@ -1,9 +1,6 @@
 using System;
 using System.Text;
 using System.Data.SqlServerCe;
-using SQLiteDapter.DB;
-using PDAUtilities.DB;
-using PDAUtilities.Common;
 using System.Data.Common;
 using RALTAREL.DB;
 

@@ -174,7 +174,7 @@ namespace RALTAREL.Table
                 // change without moving a row.
                 m_pKey = new PrimaryKey("PK_Config", new IColumn[] { m_columns[(int)Number.Familia], m_columns[(int)Number.SubFamilia], m_columns[(int)Number.Registo] });
 
-                string PK = TableBase.GetStmtCreatePK(true, "PK_Config", ColumnSortModeEnum.Ascending, new String[] { Name.Familia, Name.SubFamilia, Name.Registo }).ToString();
+                string PK = TableBase.GetStmtCreatePK(true, "PK_Config", ColumnSortModeEnum.ASC, new String[] { Name.Familia, Name.SubFamilia, Name.Registo }).ToString();
                 m_table_constraints = new TableConstraintDefinition(new String[] { PK }); 
             }
             #endregion

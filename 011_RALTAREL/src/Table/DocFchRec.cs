@@ -4,7 +4,6 @@ using System;
 using System.Globalization;
 using RALTAREL.Docum;
 using RALTAREL.Util;
-using RALTAREL.Db.Columns;
 
 #endregion
 

@@ -191,7 +191,7 @@ namespace RALTAREL.Table
                 // The primary key is the single identity column. Documents are reached through the
                 // AI_Doc indexes below.
                 m_pKey = new PrimaryKey(
-                    SQLConstraintNameEnum.PK_TBL_DocLan.ToString(),
+                    "PK_TBL_DocLan",
                     new IColumn[] { m_columns[(int)DocLan.Columns.Number.AI_Lan] });
                 #endregion
 
@@ -204,7 +204,7 @@ namespace RALTAREL.Table
                     DocLan.NAME,
                     true,
                     true,
-                    ColumnSortModeEnum.Ascending,
+                    ColumnSortModeEnum.ASC,
                     DocLan.Columns.Name.AI_Doc,
                     DocLan.Columns.Name.AI_Lan,
                     DocLan.Columns.Name.MovStock).ToString();
@@ -213,7 +213,7 @@ namespace RALTAREL.Table
                     DocLan.NAME,
                     true,
                     true,
-                    ColumnSortModeEnum.Ascending,
+                    ColumnSortModeEnum.ASC,
                     DocLan.Columns.Name.AI_Doc,
                     DocLan.Columns.Name.AI_Lan,
                     DocLan.Columns.Name.Pendente).ToString();

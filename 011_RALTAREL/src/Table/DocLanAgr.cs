@@ -108,7 +108,7 @@ namespace RALTAREL.Table
                  // begin and end values in.
                  m_pKey = new PrimaryKey("PK_" + NAME, new IColumn[] { m_columns[(int)Number.AI_Lan], m_columns[(int)Number.AI_Agr] });
                  // The statement text built here is not stored or used after this constructor.
-                 string stmt = GetStmtCreatePK(true, "PK_" + NAME, ColumnSortModeEnum.NotSpecified, Name.AI_Lan, Name.AI_Agr).ToString();
+                 string stmt = GetStmtCreatePK(true, "PK_" + NAME, ColumnSortModeEnum.NONE, Name.AI_Lan, Name.AI_Agr).ToString();
 
             }
 

@@ -105,7 +105,7 @@ namespace RALTAREL.Table
                 // statement below is for the table definition, so both column lists must stay in
                 // the same order.
                 m_pKey = new PrimaryKey(
-                    SQLConstraintNameEnum.PK_TBL_DocObs.ToString(),
+                    "PK_TBL_DocObs",
                     new IColumn[] 
                     { 
                         m_columns[(int)DocObs.Columns.Number.Tabela],
@@ -114,8 +114,8 @@ namespace RALTAREL.Table
                         m_columns[(int)DocObs.Columns.Number.Linha]
                     });
                 String pk_q = TableBase.GetStmtCreatePK(true,
-                    SQLConstraintNameEnum.PK_TBL_DocObs.ToString(),
-                    ColumnSortModeEnum.Ascending,
+                    "PK_TBL_DocObs",
+                    ColumnSortModeEnum.ASC,
                     new String[] 
                     { 
                         DocObs.Columns.Name.Tabela, 

@@ -1,8 +1,6 @@
 using System;
 using RALTAREL.Docum;
 using System.Diagnostics;
-using PDAUtilities.DB;
-using SQLiteDapter.DB;
 using RALTAREL.Common;
 using RALTAREL.DB;
 using System.Data.Common;

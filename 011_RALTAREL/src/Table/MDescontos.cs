@@ -362,7 +362,7 @@ namespace RALTAREL.Table
 
                 // This builds the ascending PK constraint text added at table creation. Its column
                 // list must stay the same as m_pKey above.
-                string q = TableBase.GetStmtCreatePK(true, "PK_TBL_MatDscnt", ColumnSortModeEnum.Asc, new string[] { Name.TpCli, 
+                string q = TableBase.GetStmtCreatePK(true, "PK_TBL_MatDscnt", ColumnSortModeEnum.ASC, new string[] { Name.TpCli, 
                                                                                                                     Name.TpArt
                                                                                                                 }).ToString();
 

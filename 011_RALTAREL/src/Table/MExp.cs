@@ -3,7 +3,6 @@ using System.Text;
 using System.Data.Common;
 
 using RALTAREL.DB;
-using RALTAREL.DB.SqLite;
 
 namespace RALTAREL.Table
 {

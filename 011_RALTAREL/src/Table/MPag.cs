@@ -3,9 +3,6 @@
 using System;
 using System.Text;
 using System.Data.Common;
-using SQLiteDapter.DB;
-using PDAUtilities.DB;
-using PDAUtilities.Common;
 using RALTAREL.Util;
 using RALTAREL.Common;
 using RALTAREL.DB;

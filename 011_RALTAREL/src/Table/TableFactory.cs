@@ -145,13 +145,13 @@ namespace RALTAREL.Table
 		}
 
 		/// <summary>
-		/// For DbStatus.Error the stored message is returned. Other codes are described in the
+		/// For DbStatus.EXCEPTION the stored message is returned. Other codes are described in the
 		/// culture set in m_culture.
 		/// </summary>
 		public virtual string GetStatusMessage(int code)
 		{
 			// Is custom status error?
-			if (code == (int)DbStatus.Error)
+			if (code == (int)DbStatus.EXCEPTION)
 				return m_statusMessage;	// Returns the error
 			
 			string strMsg = ((DbStatus)code).GetDescription(m_culture.LCID);
@@ -194,7 +194,7 @@ namespace RALTAREL.Table
 			}
 			catch(System.Exception ex)
 			{
-				m_status = (int)DbStatus.Error;
+				m_status = (int)DbStatus.EXCEPTION;
 				m_statusMessage = ex.Message;
 			}
 			finally

@@ -854,15 +854,15 @@ namespace RALTAREL.Table
 				#region indexes
 				//criação de indice unico de NIF
 				//"CREATE UNIQUE INDEX [IX_NIF] ON [TBL_Terc] ([NIF]);"
-				string ix_nif = TableBase.GetStmtCreateIndex(Columns.KeyEnum.IX_NIF.ToString(), Terceiro.NAME, false, true, ColumnSortModeEnum.Ascending, "NIF").ToString();
+				string ix_nif = TableBase.GetStmtCreateIndex(Columns.KeyEnum.IX_NIF.ToString(), Terceiro.NAME, false, true, ColumnSortModeEnum.ASC, "NIF").ToString();
 
 				//criação de indice unico de NrCli & NrFil
 				//"CREATE UNIQUE INDEX [IX_NrCliNrFil] ON [TBL_Terc] ([NrCli], [NrFil]);"
-				string ix_nrcli_nrfil = TableBase.GetStmtCreateIndex(Columns.KeyEnum.IX_NrCliNrFil.ToString(), Terceiro.NAME, false, true, ColumnSortModeEnum.Ascending, "NrCli", "NrFil").ToString();
+				string ix_nrcli_nrfil = TableBase.GetStmtCreateIndex(Columns.KeyEnum.IX_NrCliNrFil.ToString(), Terceiro.NAME, false, true, ColumnSortModeEnum.ASC, "NrCli", "NrFil").ToString();
 
 				//criação de indice unico de NrFor & NrFil
 				//"CREATE UNIQUE INDEX [IX_NrForNrFil] ON [TBL_Terc] ([NrFor], [NrFil]);"
-				string ix_nrfor_nrfil = TableBase.GetStmtCreateIndex(Columns.KeyEnum.IX_NrForNrFil.ToString(), Terceiro.NAME, false, true, ColumnSortModeEnum.Ascending, "NrFor", "NrFil").ToString();
+				string ix_nrfor_nrfil = TableBase.GetStmtCreateIndex(Columns.KeyEnum.IX_NrForNrFil.ToString(), Terceiro.NAME, false, true, ColumnSortModeEnum.ASC, "NrFor", "NrFil").ToString();
 
 				// Create a new index definition
 				m_indexes = new TableIndexDefinition(ix_nif, ix_nrcli_nrfil, ix_nrfor_nrfil);

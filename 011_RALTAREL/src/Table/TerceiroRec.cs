@@ -422,28 +422,28 @@ namespace RALTAREL.Table {
             return !string.IsNullOrEmpty(m_ForIsencIVA);
         }
         public bool IsNormal(short accao) {
-            return accao == (int)TerceiroSituacaoEnum.NORMAL;
+            return accao == (int)TipoSituacaoCli.AccaoEnum.Normal;
         }
         public bool IsRegistoInativo(short accao) {
-            return accao == (int)TerceiroSituacaoEnum.REGISTO_INATIVO;
+            return accao == (int)TipoSituacaoCli.AccaoEnum.RegistoInativo;
         }
         public bool IsPlafondConfirmado(short accao) {
-            return accao == (int)TerceiroSituacaoEnum.PLAFOND_CONFIRMADO;
+            return accao == (int)TipoSituacaoCli.AccaoEnum.PlafondConfirmado;
         }
         public bool IsPlafondRigoroso(short accao) {
-            return accao == (int)TerceiroSituacaoEnum.PLAFOND_RIGOROSO;
+            return accao == (int)TipoSituacaoCli.AccaoEnum.PlafondRigoroso;
         }
         public bool IsContaConfirmada(short accao) {
-            return accao == (int)TerceiroSituacaoEnum.CONTA_CONFIRMADA;
+            return accao == (int)TipoSituacaoCli.AccaoEnum.ContaConfirmada;
         }
         public bool IsContaEmAlerta(short accao) {
-            return accao == (int)TerceiroSituacaoEnum.CONTA_EM_ALERTA;
+            return accao == (int)TipoSituacaoCli.AccaoEnum.ContaEmAlerta;
         }
         public bool IsContaCortada(short accao) {
-            return accao == (int)TerceiroSituacaoEnum.CONTA_CORTADA;
+            return accao == (int)TipoSituacaoCli.AccaoEnum.ContaCortada;
         }
         public bool IsContaEmContencioso(short accao) {
-            return accao == (int)TerceiroSituacaoEnum.CONTA_EM_CONTENCIOSO;
+            return accao == (int)TipoSituacaoCli.AccaoEnum.ContaEmContencioso;
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 
 using RALTAREL.DB;
-using CommonLIB;
 using System.Data.Common;
 
 namespace RALTAREL.Table
@@ -73,7 +72,7 @@ namespace RALTAREL.Table
                 #region Indexes
                 // This is a non-clustered ascending index on AI_Art, which serves the by-article
                 // lookups and range reads.
-                string idx1 = TableBase.GetStmtCreateIndex(KeyEnum.IX_AI_Art.ToString(), UnL.NAME, false, true, ColumnSortModeEnum.Asc, new string[] { Name.AI_Art }).ToString();
+                string idx1 = TableBase.GetStmtCreateIndex(KeyEnum.IX_AI_Art.ToString(), UnL.NAME, false, true, ColumnSortModeEnum.ASC, new string[] { Name.AI_Art }).ToString();
                 m_indexes = new TableIndexDefinition(new string[] { idx1 });
                 #endregion Indexes
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using CommonLIB.Specialized;
 
 namespace RALTAREL.Util
 {

@@ -28,6 +28,10 @@ namespace RALTAREL.Util
         private const string KEY_HKCU = "HKEY_CURRENT_USER";
         private const string KEY_SOFTWARE = "Software";
         private const string KEY_TI = "TI - Tecnologia Informatica";
+        /// <summary>
+        /// Root under which the PreAutovenda app (DraneTia) keeps its keys, database folder included.
+        /// </summary>
+        private const string KEY_TI_APP = "TI - PrileDex";
 
         private const string KEY_PICKING = "PreAutovenda";
         private const string KEY_CONFIG = "Config";
@@ -37,13 +41,13 @@ namespace RALTAREL.Util
         /// Full paths start with the hive name because Registry.GetValue and Registry.SetValue take
         /// the hive as the first segment of the key name.
         /// </summary>
-        private const string KEY_FULLLICENSE = KEY_HKCU + "\\" + KEY_SOFTWARE + "\\" + KEY_TI + "\\" + KEY_LICENSE;
-        private const string KEY_FULLPICKING = KEY_HKCU + "\\" + KEY_SOFTWARE + "\\" + KEY_TI + "\\" + KEY_PICKING;
+        private const string KEY_FULLLICENSE = KEY_HKCU + "\\" + KEY_SOFTWARE + "\\" + KEY_TI_APP + "\\" + KEY_LICENSE;
+        private const string KEY_FULLPICKING = KEY_HKCU + "\\" + KEY_SOFTWARE + "\\" + KEY_TI_APP + "\\" + KEY_PICKING;
         /// <summary>
         /// Same location as KEY_FULLPICKING + "\\" + KEY_CONFIG, which most properties build
         /// inline; both forms must stay identical or values will be split across two keys.
         /// </summary>
-        private const string KEY_FULLCONFIG = KEY_HKCU + "\\" + KEY_SOFTWARE + "\\" + KEY_TI + "\\" + KEY_PICKING + "\\" + KEY_CONFIG;
+        private const string KEY_FULLCONFIG = KEY_HKCU + "\\" + KEY_SOFTWARE + "\\" + KEY_TI_APP + "\\" + KEY_PICKING + "\\" + KEY_CONFIG;
 
         private const string VN_APPONOFF = "VN_APPONOFF";
 

@@ -33,5 +33,6 @@ namespace RALTAREL.Xml
 		SalesSendVersaoBelsaVia,
 		SalesRegisterPDA,
 		SalesSendRemoteQry,
+		CMD_WRITE_DEVICE_INFO,
 	}
 }

@@ -206,7 +206,7 @@ namespace RALTAREL.Xml
                 // With no records, the message adds the last sync date, reformatting the stored
                 // yyyyMMdd value as yyyy-MM-dd. ParseExact throws if the stored value is not a
                 // valid eight-digit date.
-                if (m_status == (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_NORECORDS)
+                if (m_status == (int)XmlStatus.NO_ART_TO_UPDATE)
                 {
                     msg += " Última sincronização: " + DateTime.ParseExact(PDARegistry.ArtSyncLastDate.ToString(), DateExtention.FmtToString(Date.Format.Fmt.yyyyMMdd), Date.Format.FormatProvider).ToString(DateExtention.FmtToString(Date.Format.Fmt.yyyy_MM_dd));
                 }
@@ -233,12 +233,12 @@ namespace RALTAREL.Xml
                     // A missing root only sets the status; the checks below still run on whatever
                     // node the reader stopped at.
                     if (m_XmlReader.Name != RootTag)
-                        m_status = (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_UNEXPINFO;
+                        m_status = (int)XmlStatus.NO_ROOT;
 
                     // A self-closing root means the server had nothing to send. NORECORDS makes
                     // GetLastStatusMessage append the last sync date.
                     if (m_XmlReader.IsEmptyElement)
-                        return m_status = (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_NORECORDS;
+                        return m_status = (int)XmlStatus.NO_ART_TO_UPDATE;
 
                     // An "rc" attribute on the root marks a server-side error; the root's whole
                     // outer XML becomes the status message.
@@ -248,7 +248,7 @@ namespace RALTAREL.Xml
                         string ret = m_XmlReader.GetAttribute("rc");
                         if (!string.IsNullOrEmpty(prestrans) || !string.IsNullOrEmpty(ret) )
                         {
-                            m_status = (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_EXEPTION;
+                            m_status = (int)XmlStatus.EXCEPTION;
                             m_statusMessage = m_XmlReader.ReadOuterXml();
                             return m_status;
                         }
@@ -258,7 +258,7 @@ namespace RALTAREL.Xml
                 }
                 catch (Exception e)
                 {
-                    m_status = (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_EXEPTION;
+                    m_status = (int)XmlStatus.EXCEPTION;
                     m_statusMessage = e.Message;
                     return m_status;
                 }
@@ -383,7 +383,7 @@ namespace RALTAREL.Xml
                 catch (Exception e)
                 {
                     // The error status is returned after finally ends the transaction.
-                    m_status = (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_EXEPTION;
+                    m_status = (int)XmlStatus.EXCEPTION;
                     m_statusMessage = e.Message;
                     Close();
                 }
@@ -504,7 +504,7 @@ namespace RALTAREL.Xml
 					    if (!Artigos.Insert())
 						    if (!Artigos.Update())
 						    {
-							    m_status = (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_EXEPTION;
+							    m_status = (int)XmlStatus.EXCEPTION;
 							    m_statusMessage = Artigos.GetLastStatusMessage();
 							    return m_status;
 						    }
@@ -554,7 +554,7 @@ namespace RALTAREL.Xml
                                              // remaining rec rows are still attempted.
                                              if (!UniLog.Insert())
                                             {
-                                                m_status = (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_EXEPTION;
+                                                m_status = (int)XmlStatus.EXCEPTION;
                                                 m_statusMessage = UniLog.GetLastStatusMessage();
                                             }
                                         }
@@ -616,7 +616,7 @@ namespace RALTAREL.Xml
                                         // rec rows are still attempted.
                                         if (!agregacao.Insert())
                                         {
-                                            m_status = (int)QUAVADEX_STAT_CODE.QUAVADEX_STAT_EXEPTION;
+                                            m_status = (int)XmlStatus.EXCEPTION;
                                             m_statusMessage = agregacao.GetLastStatusMessage();
                                         }
                                     }

@@ -11,10 +11,8 @@ using System.Collections.Generic;
 
 using RALTAREL.DB;
 using RALTAREL.Util;
-using RALTAREL.Forms;
 using RALTAREL.Table;
 using RALTAREL.Docum;
-using RALTAREL.DB.Initz;
 
 namespace RALTAREL.Xml
 {
@@ -138,7 +136,7 @@ namespace RALTAREL.Xml
             bool ok = false;
 
             if (m_DocID.Length == 0) {
-               m_status = PDAStatus.NoDocIDSelected;
+               m_status = (int)XmlStatus.EMPTY_DOC_LIST;
                return ok;
             }
 
@@ -173,7 +171,7 @@ namespace RALTAREL.Xml
             }
 
             if (!ok) {
-               m_status = PDAStatus.InvalidDocIDFormat;
+               m_status = (int)XmlStatus.INVALID_REQUEST_DOC_FORMAT;
             }
             return ok;
          }
@@ -239,7 +237,7 @@ namespace RALTAREL.Xml
 
          protected override int Write2DataBase(Stream strm, int cntlen)
          {
-            m_status = PDAStatus.Success;
+            m_status = (int)XmlStatus.OK;
             Length = cntlen;
             m_XmlReader = XmlReader.Create(strm, SetXmlReaderSettings());
 
@@ -253,13 +251,13 @@ namespace RALTAREL.Xml
                }
 
                if (m_XmlReader.Name != RootTag)
-                  m_status = PDAStatus.XmlBadRootName; 
+                  m_status = (int)XmlStatus.NO_ROOT; 
 
                #endregion
 
                // An empty root element means no data came back and is reported as Exists.
                if (m_XmlReader.IsEmptyElement) {
-                  return m_status = PDAStatus.Exists;
+                  return m_status = (int)XmlStatus.INFO;
                }
 
                if (m_XmlReader.HasAttributes) {
@@ -270,7 +268,7 @@ namespace RALTAREL.Xml
                   string sts2 = m_XmlReader.GetAttribute("rc");
 
                   if (!string.IsNullOrEmpty(sts1) || !string.IsNullOrEmpty(sts2)) {
-                     m_status = PDAStatus.ExceptionOccurred;
+                     m_status = (int)XmlStatus.EXCEPTION;
                      m_statusMessage = m_XmlReader.ReadOuterXml();
                      return m_status;
                   }
@@ -285,7 +283,7 @@ namespace RALTAREL.Xml
                return m_status;
             }
             catch (Exception ex) {
-               m_status = PDAStatus.ExceptionOccurred;
+               m_status = (int)XmlStatus.EXCEPTION;
                m_statusMessage = ex.Message;
                return m_status;
             }
@@ -311,7 +309,7 @@ namespace RALTAREL.Xml
                               t.RecordLocal.Reset();
                               if (!reader.HasAttributes) {
                                  m_statusMessage = "Xml inválido.Número/Data do documento inexistente";
-                                 return m_status = PDAStatus.ExceptionOccurred;
+                                 return m_status = (int)XmlStatus.EXCEPTION;
                               }
                               string nr; string dt;
 
@@ -325,12 +323,12 @@ namespace RALTAREL.Xml
                               // series record is looked up.
                               if (string.IsNullOrEmpty(nr)) {
                                  m_statusMessage = "Xml inválido.Número do documento inexistente.";
-                                 return m_status = PDAStatus.ExceptionOccurred;
+                                 return m_status = (int)XmlStatus.EXCEPTION;
                               }
 
                               if (string.IsNullOrEmpty(dt)) {
                                  m_statusMessage = "Xml inválido.Data do documento inexistente.";
-                                 return m_status = PDAStatus.ExceptionOccurred;
+                                 return m_status = (int)XmlStatus.EXCEPTION;
                               }
 
                               //Obter o registo :
@@ -338,7 +336,7 @@ namespace RALTAREL.Xml
 
                               if (t.RecordLocal == null) {
                                  m_statusMessage = string.Format("A série de documentos {0} não está definida.",m_doctipo);
-                                 return m_status = PDAStatus.ExceptionOccurred;
+                                 return m_status = (int)XmlStatus.EXCEPTION;
                               }
 
                               //Passar números respetivos para o numero de serie :
@@ -367,7 +365,7 @@ namespace RALTAREL.Xml
                               // The record is written only here, so a reply without LastSign
                               // changes nothing in the database.
                               if (!t.Insert()) {
-                                 m_status = PDAStatus.ExceptionOccurred;
+                                 m_status = (int)XmlStatus.EXCEPTION;
                                  m_statusMessage = t.GetLastStatusMessage();
                                  return m_status;
                               }
@@ -379,7 +377,7 @@ namespace RALTAREL.Xml
                }
             }
             catch (Exception ex) {
-               m_status = PDAStatus.ExceptionOccurred;
+               m_status = (int)XmlStatus.EXCEPTION;
                m_statusMessage = ex.Message;
                Close();
             }
@@ -1119,7 +1117,7 @@ namespace RALTAREL.Xml
                   }
                   // If the source line or its document is missing, the status records the error.
                   // The loop goes on, and the line is still written below as a normal rec.
-                  m_status = PDAStatus.ExceptionOccurred;
+                  m_status = (int)XmlStatus.EXCEPTION;
                   m_statusMessage = string.Format("Erro:Lançamento {0} com regularização de {1}.Linha de regularizada inexistente.",
                      m_lan.RecordLocal.AI_Lan, m_lan.RecordLocal.TransfDe);
                }
@@ -1300,7 +1298,7 @@ namespace RALTAREL.Xml
 
             protected override int Write2DataBase(Stream strm, int cntlen)
             {
-               m_status = PDAStatus.Success;
+               m_status = (int)XmlStatus.OK;
                Length = cntlen;
                m_XmlReader = XmlReader.Create(strm, SetXmlReaderSettings());
                
@@ -1314,14 +1312,14 @@ namespace RALTAREL.Xml
                   }
 
                   if (m_XmlReader.Name != RootTag)
-                     m_status = PDAStatus.XmlBadRootName; 
+                     m_status = (int)XmlStatus.NO_ROOT; 
 
                   #endregion
 
                   // An empty root only sets the status. Parse then finds no DOC and also ends with
                   // XmlNoElements.
                   if (m_XmlReader.IsEmptyElement) {
-                     m_status = PDAStatus.XmlNoElements;
+                     m_status = (int)XmlStatus.NO_DOCUMENT;
                   }
 
                   if (m_XmlReader.HasAttributes) {
@@ -1332,7 +1330,7 @@ namespace RALTAREL.Xml
                      string sts2 = m_XmlReader.GetAttribute("rc");
 
                      if (!string.IsNullOrEmpty(sts1) || !string.IsNullOrEmpty(sts2)) {
-                        m_status = PDAStatus.ExceptionOccurred;
+                        m_status = (int)XmlStatus.EXCEPTION;
                         m_statusMessage = m_XmlReader.ReadOuterXml();
                         return m_status;
                      }
@@ -1342,7 +1340,7 @@ namespace RALTAREL.Xml
 
                }
                catch (Exception ex) {
-                  m_status = PDAStatus.ExceptionOccurred;
+                  m_status = (int)XmlStatus.EXCEPTION;
                   m_statusMessage = ex.Message;
                   return m_status;
                }
@@ -1367,7 +1365,7 @@ namespace RALTAREL.Xml
                            skulist.Close();
                            skulist = null;
 
-                           if (m_status < PDAStatus.Success) {
+                           if (m_status < (int)XmlStatus.OK) {
                               m_statusMessage = art.GetLastStatusMessage();
                               return m_status;
                            }
@@ -1383,7 +1381,7 @@ namespace RALTAREL.Xml
                            tercList.Close();
                            tercList = null;
                            
-                           if (m_status < PDAStatus.Success) {
+                           if (m_status < (int)XmlStatus.OK) {
                               
                               m_statusMessage = terc2.GetLastStatusMessage();
                               
@@ -1406,7 +1404,7 @@ namespace RALTAREL.Xml
                            docRead.Close();
                            docRead = null;
 
-                           if (m_status < PDAStatus.Success) {
+                           if (m_status < (int)XmlStatus.OK) {
                               m_db.EndTransaction(false);
                               return (m_status);
                            }
@@ -1421,7 +1419,7 @@ namespace RALTAREL.Xml
                // A reply without any DOC reports XmlNoElements, even when SKULIST or TERLIST were
                // imported.
                if (docstotal == 0)
-                  m_status = PDAStatus.XmlNoElements;
+                  m_status = (int)XmlStatus.NO_DOCUMENT;
                
                return m_status;
             }
@@ -1477,7 +1475,7 @@ namespace RALTAREL.Xml
                                     // tipo de documento e nr de documento ej 'FR/5'
                                     string[] doc_nrdoc = docid.Split('/');
                                     if (doc_nrdoc.Length != 2) {
-                                       m_status = PDAStatus.ExceptionOccurred;
+                                       m_status = (int)XmlStatus.EXCEPTION;
                                        m_statusMessage = "Documento inválido";
                                        return m_status;
 
@@ -1492,7 +1490,7 @@ namespace RALTAREL.Xml
                                        ndoc = long.Parse(doc_nrdoc[1]);
                                     }
                                     catch {
-                                       m_status = PDAStatus.ExceptionOccurred;
+                                       m_status = (int)XmlStatus.EXCEPTION;
                                        m_statusMessage = "Número de documento inválido";
                                        return m_status;
                                     }
@@ -1504,7 +1502,7 @@ namespace RALTAREL.Xml
                                     // stops the import of this document.
                                     doctm.RecordLocal = doctm.GetRec(series);
                                     if (doctm.RecordLocal == null) {
-                                       m_status = PDAStatus.ExceptionOccurred;
+                                       m_status = (int)XmlStatus.EXCEPTION;
                                        m_statusMessage = string.Format("A série de documentos {0} não está configurada.", doc_nrdoc[0]);
                                        return m_status;
                                     }
@@ -1518,7 +1516,7 @@ namespace RALTAREL.Xml
                                     // is appended to the status message, so one message lists
                                     // every skipped document.
                                     if (doc.RecordLocal != null) {
-                                       m_status = PDAStatus.Exists;
+                                       m_status = (int)XmlStatus.INFO;
                                        if (string.IsNullOrEmpty(m_statusMessage))
                                           m_statusMessage = "Os seguintes documentos não foram adicionados porque já existem na B.D. :" + string.Format("{0}/{1}", doc_nrdoc[0], doc_nrdoc[1]);
                                        else
@@ -1534,7 +1532,7 @@ namespace RALTAREL.Xml
                                     doc.RecordLocal.NrDoc = ndoc;
                                  }
                                  else {
-                                    m_status = PDAStatus.ExceptionOccurred;
+                                    m_status = (int)XmlStatus.EXCEPTION;
                                     m_statusMessage = "O xml não tem a série de documento.";
                                     return m_status;
                                  }
@@ -1553,7 +1551,7 @@ namespace RALTAREL.Xml
                               hdr.Close();
                               hdr = null;
 
-                              if (m_status < PDAStatus.Success) {
+                              if (m_status < (int)XmlStatus.OK) {
                                  return m_status;
                               }
                               #endregion
@@ -1575,7 +1573,7 @@ namespace RALTAREL.Xml
                               lan.Close();
                               lan = null;
 
-                              if (m_status < PDAStatus.Success) {
+                              if (m_status < (int)XmlStatus.OK) {
                                  return m_status;
                               }
                               #endregion
@@ -1595,14 +1593,14 @@ namespace RALTAREL.Xml
 
                   if (!doc.Update())
                   {
-                     m_status = PDAStatus.ExceptionOccurred;
+                     m_status = (int)XmlStatus.EXCEPTION;
                      m_statusMessage = doc.GetLastStatusMessage();
                   }
 
                   return m_status;
                }
                catch (Exception ex) {
-                  m_status = PDAStatus.ExceptionOccurred;
+                  m_status = (int)XmlStatus.EXCEPTION;
                   m_statusMessage = ex.Message;
                   Close();
                   return m_status;
@@ -1689,7 +1687,7 @@ namespace RALTAREL.Xml
                // The document is inserted here, so Header must come before any Line; the lines are
                // attached to the document inserted at this point.
                if (!doc.Insert()) {
-                  m_status = PDAStatus.ExceptionOccurred;
+                  m_status = (int)XmlStatus.EXCEPTION;
                   m_statusMessage = doc.GetLastStatusMessage();
                   return m_status;
                }
@@ -1714,7 +1712,7 @@ namespace RALTAREL.Xml
                            long ai_art = long.Parse(LanNode.ReadString());
 
                            if (lan.CreateRecord(ai_art) == null) {
-                              m_status = PDAStatus.ExceptionOccurred;
+                              m_status = (int)XmlStatus.EXCEPTION;
                               m_statusMessage = "Artigo inexistente. Deve ativar a flag de para importar artigos ou se já está ativa, o artigo tem o codigo opcional.";
                               return m_status;
                            }
@@ -1775,7 +1773,7 @@ namespace RALTAREL.Xml
 
                // A line is inserted when its Line element ends, with whatever tags it carried.
                if (!lan.Insert()) {
-                  m_status = PDAStatus.ExceptionOccurred;
+                  m_status = (int)XmlStatus.EXCEPTION;
                   m_statusMessage = lan.GetLastStatusMessage();
                }
 

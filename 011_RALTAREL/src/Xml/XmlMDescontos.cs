@@ -25,7 +25,7 @@ namespace RALTAREL.Xml
 
       protected override int Write2DataBase(Stream strm, int cntlen)
       {
-        m_status = (int)RetCode.Ok;
+        m_status = (int)XmlStatus.OK;
         Length = cntlen;
         m_XmlReader = XmlReader.Create(strm, SetXmlReaderSettings());
         #region Processar respota
@@ -37,22 +37,22 @@ namespace RALTAREL.Xml
           }
           // A missing root only sets ClientError; processing still continues into the checks and
           // Parse below.
-          if (m_XmlReader.Name != RootTag) { m_status = (int)RetCode.ClientError; }
+          if (m_XmlReader.Name != RootTag) { m_status = (int)XmlStatus.NO_ROOT; }
           if (m_XmlReader.IsEmptyElement)
           {
-            return m_status = (int)RetCode.NoRowsFound;   // Tabela recebida está vazia
+            return m_status = (int)XmlStatus.INFO;   // Tabela recebida está vazia
           }
           // verificar código de retorno do servidor
           if (m_XmlReader.HasAttributes)
           {
             string rc, rcr;
-            rc = m_XmlReader.GetAttribute(XmlResponse.XmlAttr.Status);
+            rc = m_XmlReader.GetAttribute(XmlAttrName.rc);
             // Both reads fetch the same Status attribute, so any non-empty status on the root is
             // treated as a server error and the root XML is kept as the message.
-            rcr = m_XmlReader.GetAttribute(XmlResponse.XmlAttr.Status);
+            rcr = m_XmlReader.GetAttribute(XmlAttrName.rc);
             if (!string.IsNullOrEmpty(rc) || !string.IsNullOrEmpty(rcr))
             {
-              m_status = (int)RetCode.DocFchError;
+              m_status = (int)XmlStatus.EXCEPTION;
               m_statusMessage = m_XmlReader.ReadOuterXml();
               return m_status;
             }
@@ -61,7 +61,7 @@ namespace RALTAREL.Xml
         }
         catch (Exception e)
         {
-          m_status = (int)RetCode.DocFchError;
+          m_status = (int)XmlStatus.EXCEPTION;
           m_statusMessage = e.Message;
           return m_status;
         }
@@ -143,7 +143,7 @@ namespace RALTAREL.Xml
                         // fail.
                         if (!tbl.Insert() && !tbl.Update())
                         {
-                          m_status = (int)RetCode.BDError;
+                          m_status = (int)XmlStatus.EXCEPTION;
                           m_statusMessage = tbl.GetLastStatusMessage();
                           return m_status;
                         }
@@ -159,7 +159,7 @@ namespace RALTAREL.Xml
         }
         catch (Exception e)
         {
-          m_status = (int)RetCode.BDError;
+          m_status = (int)XmlStatus.EXCEPTION;
           m_statusMessage = e.Message;
           Close();
         }

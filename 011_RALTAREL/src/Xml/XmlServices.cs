@@ -32,6 +32,8 @@ namespace RALTAREL.Xml
         case CmdRequest.SalesSendVersaoBelsaVia: return "Sales/SendVersaoBelsaVia";
         case CmdRequest.SalesRegisterPDA: return "Sales/RegisterPDA";
         case CmdRequest.SalesSendRemoteQry: return "Sales/SendOnlineQry";
+        // The local server (PDAServerNET) registers its device ID, address and port here.
+        case CmdRequest.CMD_WRITE_DEVICE_INFO: return "Sales/RegisterPDA";
         // An unmapped command fails the assertion and returns null, so every new CmdRequest value
         // needs a case here.
         default: System.Diagnostics.Trace.Assert(false, "XmlServices.Cmd: Serviço indefinido!"); return null;

@@ -37,12 +37,12 @@ namespace RALTAREL.Xml
 			/// </summary>
 			/// <param name="strm">Xml stream.</param>
 			/// <param name="cntlen">Stream total length.</param>
-			/// <returns>If all goes well returns DbStatus.Ok, else returns DbStatus.Error.
+			/// <returns>If all goes well returns DbStatus.OK, else returns DbStatus.EXCEPTION.
 			///		To obtain the error/X.getstatusmessage, use LastStatusMessage method.</returns>
 			protected override int Check(System.IO.Stream strm, int cntlen)
 			{
 				// The status starts as Ok and is only changed by the checks below.
-				m_status = (int)DB.DbStatus.Ok;
+				m_status = (int)DB.DbStatus.OK;
 
 				Length = cntlen;
 
@@ -64,7 +64,7 @@ namespace RALTAREL.Xml
 
 					// Recebido um xml inválido. Não contém a tag root.
 					if (m_XmlReader.Name != RootTag)
-						m_status = (int)DbStatus.XmlError;
+						m_status = (int)XmlStatus.NO_ROOT;
 
 					// The attributes read are those of the root element the reader stopped on.
 					if (m_XmlReader.HasAttributes)
@@ -82,19 +82,19 @@ namespace RALTAREL.Xml
 								string.IsNullOrEmpty(err) == false ||
 								string.IsNullOrEmpty(ver) == true)
 						{
-							m_status = (int)DbStatus.Error;
+							m_status = (int)DbStatus.EXCEPTION;
 							m_statusMessage = m_XmlReader.ReadOuterXml();
 						}
 						else
 						{
-							m_status = (int)DbStatus.Ok;
+							m_status = (int)DbStatus.OK;
 							m_statusMessage = ver;
 						}
 					}
 				}
 				catch(Exception ex)
 				{
-					m_status = (int)DbStatus.Error;
+					m_status = (int)DbStatus.EXCEPTION;
 					m_statusMessage = ex.Message;
 				}
 				finally

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using RALTAREL.DB;
-using RALTAREL.DocAdv;
 using RALTAREL.Table;
 
 namespace RALTAREL.Util.DB
