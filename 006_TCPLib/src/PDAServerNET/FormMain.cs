@@ -71,7 +71,8 @@ namespace PDAServerNET
                 // The timer exists only when auto-start is on. Form1_Activated checks m_autoStart
                 // before touching it, so it never sees a null timer.
                 m_timer = new System.Windows.Forms.Timer();
-                m_timer.Interval = (int)PDARegistry.SrvRefreshErr;
+                // An unset refresh time reads as 0, which the timer refuses.
+                m_timer.Interval = Math.Max(1, (int)PDARegistry.SrvRefreshErr);
                 m_timer.Tick += new EventHandler(m_timer_Tick);
             }
         }

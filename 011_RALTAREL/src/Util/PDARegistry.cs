@@ -618,9 +618,10 @@ namespace RALTAREL.Util
         }
 
         /// <summary>
-        /// Path of the database file made from DBPath and DB_NAME. For example, a DBPath of
-        /// "\\Storage" gives "\\Storage\\BelsaVia_AutoPv.SDF". When DBPath is null or empty, that
-        /// null or empty value is returned and ErrMsg keeps the DBPath message.
+        /// Path of the database file made from DBPath and DB_NAME with the system's separator. For
+        /// example, a DBPath of "\\Storage" gives "\\Storage\\BelsaVia_AutoPv.SDF" on the device.
+        /// When DBPath is null or empty, that null or empty value is returned and ErrMsg keeps the
+        /// DBPath message.
         /// </summary>
         public static string DBPathFull
         {
@@ -629,7 +630,7 @@ namespace RALTAREL.Util
                 string sRet;
                 sRet = DBPath;
                 if (!String.IsNullOrEmpty(sRet))
-                    return sRet + "\\" + DB_NAME;
+                    return System.IO.Path.Combine(sRet, DB_NAME);
                 return sRet;
             }
         }

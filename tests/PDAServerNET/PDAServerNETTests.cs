@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using RALTAREL.DB;
+using RALTAREL.Table;
+using RALTAREL.Util;
+using TCPLib;
+using Xunit;
+
+/// <summary>
+/// The local server's jobs through TcpServer and ServiceProvider on a loopback port, against a
+/// database in a fresh folder that the registry names (PDARegistry.DBPath).
+/// </summary>
+[Collection("PDARegistry")]
+public class PDAServerNETTests : IDisposable
+{
+    static readonly Encoding Cp1252 = Encoding.GetEncoding(1252);
+    readonly string m_dir;
+    readonly TcpServer m_server;
+    readonly int m_port;
+
+    public PDAServerNETTests()
+    {
+        m_dir = NewDatabase();
+        m_port = FreePort();
+        m_server = new TcpServer(new ServiceProvider(), m_port);
+        m_server.IP = "127.0.0.1";
+        Assert.True(m_server.Start());
+    }
+
+    public void Dispose()
+    {
+        m_server.Stop();
+    }
+
+    /// <summary>An empty PreAutovenda database with the Config and TBL_CPag tables.</summary>
+    internal static string NewDatabase()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "autopv_" + Guid.NewGuid().ToString("N"));
+        PDARegistry.DBPath = dir;
+        using (SqlCeDatabase db = new SqlCeDatabase(PDARegistry.DBPathFull))
+        {
+            Assert.True(db.CreateDB());
+            db.OpenConnection();
+            using (Config config = new Config(db)) Assert.True(config.Create());
+            using (CPag cpag = new CPag(db)) Assert.True(cpag.Create());
+        }
+        return dir;
+    }
+
+    internal static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>
+    /// Writes the request line and headers, then the body as a later segment (the server reads
+    /// the headers with one Receive and the body after), and reads until the server closes.
+    /// </summary>
+    internal static string Request(int port, string verb, string path, string body)
+    {
+        using (TcpClient client = new TcpClient("127.0.0.1", port))
+        {
+            NetworkStream s = client.GetStream();
+            s.ReadTimeout = 20000;
+            byte[] b = Cp1252.GetBytes(string.Format("{0} {1} HTTP/1.1\r\nContent-Length: {2}\r\n\r\n",
+                verb, path, body == null ? 0 : Cp1252.GetByteCount(body)));
+            s.Write(b, 0, b.Length);
+            if (body != null)
+            {
+                Thread.Sleep(300);
+                b = Cp1252.GetBytes(body);
+                s.Write(b, 0, b.Length);
+            }
+            MemoryStream reply = new MemoryStream();
+            byte[] buf = new byte[8192];
+            int n;
+            try
+            {
+                while ((n = s.Read(buf, 0, buf.Length)) > 0)
+                    reply.Write(buf, 0, n);
+            }
+            catch (IOException) { }
+            return Cp1252.GetString(reply.ToArray());
+        }
+    }
+
+    [Fact]
+    public void SendCPagThenGetCPagReturnsTheRowsSent()
+    {
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"2\"><TAB>" +
+            "<rec cod=\"1\" DPag=\"0\">Pronto pagamento</rec><rec cod=\"30\" DPag=\"30\">30 dias</rec></TAB></root>";
+        string reply = Request(m_port, "POST", "PDAListner/SendCPag", sent);
+        Assert.Contains("XmlStatus: OK", reply);
+
+        reply = Request(m_port, "GET", "PDAListner/GetCPag", null);
+        Assert.StartsWith("HTTP/1.1 200 OK", reply);
+        Assert.Contains("XmlStatus: OK", reply);
+        Assert.Contains("NrRecs=\"2\"", reply);
+        Assert.Contains("<rec cod=\"1\" DPag=\"0\">Pronto pagamento</rec>", reply);
+        Assert.Contains("<rec cod=\"30\" DPag=\"30\">30 dias</rec>", reply);
+    }
+
+    [Fact]
+    public void SetConfigThenGetConfigReturnsTheValuesSet()
+    {
+        string cfg = "<root><Config><Connection Porto=\"8085\" PortoLocal=\"9100\" IP=\"127.0.0.1\" Utilizador=\"vend1\" Senha=\"s1\"/>" +
+            "<Device NomeTerminal=\"PDA07\"/></Config></root>";
+        string reply = Request(m_port, "POST", "PDAListner/SetConfig", cfg);
+        Assert.Contains("XmlStatus: OK", reply);
+
+        reply = Request(m_port, "GET", "PDAListner/GetConfig", null);
+        Assert.Contains("XmlStatus: OK", reply);
+        Assert.Contains("Porto=\"8085\"", reply);
+        Assert.Contains("PortoLocal=\"9100\"", reply);
+        Assert.Contains("Utilizador=\"vend1\"", reply);
+        Assert.Contains("NomeTerminal=\"PDA07\"", reply);
+    }
+
+    [Fact]
+    public void GetDabaseFileReturnsTheDatabaseBytesInBlocks()
+    {
+        byte[] file = File.ReadAllBytes(PDARegistry.DBPathFull);
+        string reply = Request(m_port, "GET", "PDAListner/GetDabaseFile", null);
+
+        string[] parts = reply.Split(new[] { "\r\n\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+        int blocks = (int)Math.Ceiling(Convert.ToBase64String(file).Length / 64000.0);
+        Assert.Equal(string.Format("<root STATUS='200' Blocks='{0}' />", blocks), parts[0]);
+        Assert.Equal(blocks + 1, parts.Length);
+        Assert.Equal(file, Convert.FromBase64String(string.Concat(parts, 1, blocks)));
+    }
+
+    [Fact]
+    public void UnknownPathDropsTheConnectionWithNoReply()
+    {
+        Assert.Equal("", Request(m_port, "GET", "PDAListner/GetNothing", null));
+        Assert.Equal("", Request(m_port, "GET", "/PDAListner/GetStatus", null));
+        Assert.StartsWith("HTTP/1.1 200 OK", Request(m_port, "GET", "PDAListner/GetStatus", null));
+    }
+}
