@@ -44,7 +44,7 @@ public class PDAServerNETLoginTests
 
                 typeof(PDAServerNET.FormMain).GetMethod("button_ligar_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { null, EventArgs.Empty });
-                Assert.Equal("", PDAServerNETTests.Request(localPort, "GET", "PDAListner/GetStatus", null));
+                Assert.Throws<System.Net.Sockets.SocketException>(() => PDAServerNETTests.Request(localPort, "GET", "PDAListner/GetStatus", null));
             }
         }
         finally

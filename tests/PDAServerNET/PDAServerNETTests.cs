@@ -134,7 +134,7 @@ public class PDAServerNETTests : IDisposable
         int blocks = (int)Math.Ceiling(Convert.ToBase64String(file).Length / 64000.0);
         Assert.Equal(string.Format("<root STATUS='200' Blocks='{0}' />", blocks), parts[0]);
         Assert.Equal(blocks + 1, parts.Length);
-        Assert.Equal(file, Convert.FromBase64String(string.Concat(parts, 1, blocks)));
+        Assert.Equal(file, Convert.FromBase64String(string.Join("", parts, 1, blocks)));
     }
 
     [Fact]

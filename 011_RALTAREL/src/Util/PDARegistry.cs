@@ -186,7 +186,7 @@ namespace RALTAREL.Util
                 // The value is always written as a registry string, whatever valuekind the caller
                 // passes; numbers and flags are stored as their text form and read back through
                 // Convert, so readers must accept a string where a number is expected.
-                Registry.SetValue(keyname, valuename, value, RegistryValueKind.String);
+                Registry.SetValue(keyname, valuename, value == null ? null : value.ToString(), RegistryValueKind.String);
                 bret = true;
             }
             catch (ArgumentNullException ane)
