@@ -121,7 +121,7 @@ namespace RALTAREL.Xml
 
                     if (m_XmlReader.Name != RootTag)
                     {
-                        m_status = (int)XmlStatus.NO_ROOT;
+                        return m_status = (int)XmlStatus.NO_ROOT;
                     }
 
                     // Directory empty

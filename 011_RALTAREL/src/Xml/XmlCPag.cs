@@ -64,10 +64,10 @@ namespace RALTAREL.Xml
                 }
 
                 // If the stream ends before a root element, Name no longer matches and the status
-                // becomes -9998. Processing still goes on from here.
+                // becomes -9998, and the table is left as it is.
                 if ( m_XmlReader.Name != RootTag )
                 {
-                    m_status = -9998;
+                    return m_status = -9998;
                 }
 
                 // An empty root holds no tables or records, so 1 is returned and the database is

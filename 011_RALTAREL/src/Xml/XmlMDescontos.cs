@@ -35,9 +35,8 @@ namespace RALTAREL.Xml
           {
             if (m_XmlReader.NodeType == XmlNodeType.Element && m_XmlReader.Name == RootTag) { break; }
           }
-          // A missing root only sets ClientError; processing still continues into the checks and
-          // Parse below.
-          if (m_XmlReader.Name != RootTag) { m_status = (int)XmlStatus.NO_ROOT; }
+          // A missing root ends here and leaves the table as it is.
+          if (m_XmlReader.Name != RootTag) { return m_status = (int)XmlStatus.NO_ROOT; }
           if (m_XmlReader.IsEmptyElement)
           {
             return m_status = (int)XmlStatus.INFO;   // Tabela recebida está vazia

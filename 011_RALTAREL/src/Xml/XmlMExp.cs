@@ -34,7 +34,7 @@ namespace RALTAREL.Xml
           {
             if (m_XmlReader.NodeType == XmlNodeType.Element && m_XmlReader.Name == RootTag) { break; }
           }
-          if (m_XmlReader.Name != RootTag) { m_status = (int)XmlStatus.NO_ROOT; }
+          if (m_XmlReader.Name != RootTag) { return m_status = (int)XmlStatus.NO_ROOT; }
           if (m_XmlReader.IsEmptyElement)
           {
             return m_status = (int)XmlStatus.INFO;   // Tabela recebida está vazia

@@ -46,11 +46,10 @@ namespace RALTAREL.Xml
                         }
                     }
 
-                    // NO_ROOT is only recorded here and processing goes on, so a later empty
-                    // element, error attribute or successful parse can overwrite it.
+                    // A missing root ends here and leaves the table as it is.
                     if (m_XmlReader.Name != RootTag)
                     {
-                        m_status = (int)XmlStatus.NO_ROOT;
+                        return m_status = (int)XmlStatus.NO_ROOT;
                     }
 
                     // Directory empty

@@ -37,9 +37,9 @@ namespace RALTAREL.Xml
                     while (m_XmlReader.Read())
                         if (m_XmlReader.NodeType == XmlNodeType.Element && m_XmlReader.Name == RootTag)
                             break;
-                    // A missing root is flagged but reading continues.
+                    // A missing root ends here and leaves the table as it is.
                     if (m_XmlReader.Name != RootTag)
-                        m_status = -9998;
+                        return m_status = -9998;
                     // An empty root means no records and counts as success.
                     if (m_XmlReader.IsEmptyElement)
                         return m_status = 1;

@@ -103,11 +103,10 @@ namespace RALTAREL.Xml
                         }
                     }
 
-                    // A stream with no root sets -9998, but nothing returns here, so the code goes
-                    // on with whatever node the reader stopped on.
+                    // A stream with no root returns -9998 and leaves the table as it is.
                     if (m_XmlReader.Name != RootTag)
                     {
-                        m_status = -9998;
+                        return m_status = -9998;
                     }
 
                     //empty node <root ... />

@@ -39,10 +39,10 @@ namespace RALTAREL.Xml
                         break;
                 }
 
-                // A missing root only sets -9998, and reading continues.
+                // A missing root returns -9998 and leaves the tables as they are.
                 if ( m_XmlReader.Name != RootTag )
                 {
-                    m_status = -9998;
+                    return m_status = -9998;
                 }
 
                 // An empty root means no tables, so 1 is returned with nothing changed.

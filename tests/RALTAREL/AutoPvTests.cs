@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Text;
+using RALTAREL.DB;
+using RALTAREL.Table;
+using RALTAREL.Xml;
+using Xunit;
+
+/// <summary>
+/// 005's TableBase / RecordSet and 011's XML messages over a fresh PreAutovenda database file.
+/// </summary>
+public class AutoPvTests : IDisposable
+{
+    const string Declaration = "<?xml version=\"1.0\" encoding=\"windows-1252\"?>";
+    readonly SqlCeDatabase m_db;
+
+    public AutoPvTests()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "autopvlib_" + Guid.NewGuid().ToString("N"));
+        m_db = new SqlCeDatabase(Path.Combine(dir, "BelsaVia_AutoPv.SDF"));
+        Assert.True(m_db.CreateDB());
+        m_db.OpenConnection();
+    }
+
+    public void Dispose()
+    {
+        m_db.Dispose();
+    }
+
+    [Fact]
+    public void TableCreatedRecordsWrittenSoughtAndReadBack()
+    {
+        using (MPag mpag = new MPag(m_db))
+        {
+            Assert.False(mpag.Exist());
+            Assert.True(mpag.Create());
+            Assert.True(mpag.Exist());
+            string[] names = { "Numerário", "Multibanco", "Cheque" };
+            for (short i = 0; i < names.Length; i++)
+            {
+                mpag.Record = mpag.CreateRecord();
+                mpag.RecordLocal.MPag = (short)(i + 1);
+                mpag.RecordLocal.DocTipoPoc = 1025;
+                mpag.RecordLocal.Design = names[i];
+                Assert.True(mpag.Insert());
+            }
+            Assert.Equal(3, mpag.CountRecord());
+
+            mpag.SetKeyID(2, 3);
+            Assert.True(mpag.GetFirst());
+            Assert.Equal("Multibanco", mpag.RecordLocal.Design);
+            Assert.True(mpag.GetNext());
+            Assert.Equal("Cheque", mpag.RecordLocal.Design);
+            Assert.False(mpag.GetNext());
+
+            Assert.True(mpag.Get((short)1));
+            Assert.Equal("Numerário", mpag.RecordLocal.Design);
+            mpag.RecordLocal.Design = "Dinheiro";
+            Assert.True(mpag.Update());
+
+            Assert.Equal("Dinheiro", mpag.GetRec(1).Design);
+            using (RecordSet rs = mpag.GetRecordSet("SELECT * FROM [TBL_MPag] ORDER BY [MPag] DESC;"))
+            {
+                Assert.True(rs.Read());
+                Assert.Equal("Cheque", ((MPagRec)rs.Record).Design);
+                Assert.Equal("B1001", ((MPagRec)rs.Record).DocTipoPocEx);
+            }
+        }
+    }
+
+    [Fact]
+    public void RequestBuiltAndReplyParsedIntoTheTable()
+    {
+        using (MPag mpag = new MPag(m_db)) Assert.True(mpag.Create());
+
+        Assert.Equal(Declaration + "<root nrTab='1'/>", new XmlMPag.Request(1).XML.ToString());
+
+        StringBuilder reply = new StringBuilder(Declaration +
+            "<root NrRecs=\"2\"><TAB><rec cod=\"1\" TpCodCC=\"0\">Numerário</rec><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB></root>");
+        XmlMPag.Response resp = new XmlMPag.Response(m_db);
+        Assert.True(resp.ReadData(reply, reply.Length) >= 0, resp.GetLastStatusMessage());
+
+        using (MPag mpag = new MPag(m_db))
+        {
+            Assert.Equal(2, mpag.CountRecord());
+            Assert.Equal("Numerário", mpag.GetRec(1).Design);
+            Assert.Equal(1025, mpag.GetRec(2).DocTipoPoc);
+        }
+    }
+
+    [Fact]
+    public void ReplyWithABadRootFailsAndLeavesTheTable()
+    {
+        using (CPag cpag = new CPag(m_db)) Assert.True(cpag.Create());
+        StringBuilder good = new StringBuilder(Declaration + "<root NrRecs=\"1\"><rec cod=\"30\" DPag=\"30\">30 dias</rec></root>");
+        Assert.True(new XmlCPag.Response(m_db).ReadData(good, good.Length) >= 0);
+
+        StringBuilder bad = new StringBuilder(Declaration + "<resposta NrRecs=\"1\"><rec cod=\"60\" DPag=\"60\">60 dias</rec></resposta>");
+        XmlCPag.Response resp = new XmlCPag.Response(m_db);
+        Assert.Equal((int)XmlBase.XmlStatus.NO_ROOT, resp.ReadData(bad, bad.Length));
+        Assert.Equal("Não existe raiz do xml.", resp.GetLastStatusMessage());
+
+        using (CPag cpag = new CPag(m_db))
+        {
+            Assert.Equal(1, cpag.CountRecord());
+            Assert.Equal("30 dias", cpag.GetRec(30).Design);
+        }
+    }
+}
