@@ -36,7 +36,7 @@ public class PDAServerNETTests : IDisposable
         m_server.Stop();
     }
 
-    /// <summary>An empty PreAutovenda database with the Config and TBL_CPag tables.</summary>
+    /// <summary>An empty PreAutovenda database with the Config table and RALTAREL's tables.</summary>
     internal static string NewDatabase()
     {
         string dir = Path.Combine(Path.GetTempPath(), "autopv_" + Guid.NewGuid().ToString("N"));
@@ -46,7 +46,7 @@ public class PDAServerNETTests : IDisposable
             Assert.True(db.CreateDB());
             db.OpenConnection();
             using (Config config = new Config(db)) Assert.True(config.Create());
-            using (CPag cpag = new CPag(db)) Assert.True(cpag.Create());
+            Assert.True(new TableFactory(db).Create());
         }
         return dir;
     }
@@ -106,6 +106,20 @@ public class PDAServerNETTests : IDisposable
         Assert.Contains("NrRecs=\"2\"", reply);
         Assert.Contains("<rec cod=\"1\" DPag=\"0\">Pronto pagamento</rec>", reply);
         Assert.Contains("<rec cod=\"30\" DPag=\"30\">30 dias</rec>", reply);
+    }
+
+    [Fact]
+    public void SendAllCfgTablesThenGetAllCfgTablesReturnsEveryTableSent()
+    {
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrTabelas=\"2\">" +
+            "<TAB NrRecs=\"1\" TableName=\"M.Pagamento\"><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB>" +
+            "<TAB NrRecs=\"1\" TableName=\"Documentos de Contabilidade\"><rec TpDocPoc=\"1025\" Design=\"Recibo\" Flags=\"1\"/></TAB></root>";
+        Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendAllCfgTables", sent));
+
+        string reply = Request(m_port, "GET", "PDAListner/GetAllCfgTables", null);
+        Assert.Contains("<root NrTabelas=\"2\">", reply);
+        Assert.Contains("<TAB NrRecs=\"1\" TableName=\"M.Pagamento\"><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB>", reply);
+        Assert.Contains("TableName=\"Documentos de Contabilidade\"><rec TpDocPoc=\"1025\" Design=\"Recibo\" Flags=\"1\"", reply);
     }
 
     [Fact]
