@@ -41,7 +41,10 @@ namespace Resco.Controls.AdvancedList
         }
     }
 
-    public class Cell
+    /// <summary>Base of the cells of a row template.</summary>
+    public abstract class CellTemplate { }
+
+    public class Cell : CellTemplate
     {
         public string Name { get; set; } = "";
         public string DesignName { get; set; }
@@ -175,6 +178,8 @@ namespace Resco.Controls.AdvancedList
         public Color ForeColor { get; set; } = Color.Black;
         public GradientColor GradientBackColor { get; set; }
         public CellCollection CellTemplates { get; }
+        public Cell this[string cellName] { get { return CellTemplates[cellName]; } }
+        public Cell this[int index] { get { return CellTemplates[index]; } }
         public AdvancedList Parent { get; internal set; }
     }
 
@@ -257,6 +262,8 @@ namespace Resco.Controls.AdvancedList
 
     public class HeaderRow
     {
+        public HeaderRow() { }
+        public HeaderRow(int templateIndex, string[] data) { TemplateIndex = templateIndex; Row = new Row(data, new Mapping()); }
         public int TemplateIndex { get; set; } = -1;
         public Row Row { get; } = new Row();
         public object this[int i] { get { return Row[i]; } set { Row[i] = value; } }
@@ -328,15 +335,16 @@ namespace Resco.Controls.AdvancedList
         public TemplateCollection Templates { get; }
         public DbConnector DbConnector { get; }
         public HeaderRow HeaderRow { get; } = new HeaderRow();
-        public HeaderRow FooterRow { get; } = new HeaderRow();
+        public HeaderRow FooterRow { get; set; } = new HeaderRow();
         public int TemplateIndex { get; set; }
         public int SelectedTemplateIndex { get; set; }
         public bool DelayLoad { get; set; }
         public bool KeyNavigation { get; set; }
         public bool TouchScrolling { get; set; }
         public bool ShowScrollbar { get; set; } = true;
-        public bool ShowHeader { get; set; }
-        public bool ShowFooter { get; set; }
+        bool m_showHeader, m_showFooter;
+        public bool ShowHeader { get { return m_showHeader; } set { m_showHeader = value; Changed(); } }
+        public bool ShowFooter { get { return m_showFooter; } set { m_showFooter = value; Changed(); } }
         public int ScrollbarWidth { get; set; }
         public Color GridColor { get; set; } = Color.Gray;
         public GradientColor GradientBackColor { get; set; }
@@ -378,25 +386,28 @@ namespace Resco.Controls.AdvancedList
             set { m_dataSource = value; Reload(); }
         }
 
-        public void Reload()
+        /// <summary>Loads the rows again; returns the mapping of the loaded columns.</summary>
+        public Mapping Reload()
         {
+            Mapping map = null;
             SuspendChanged = true;
             try
             {
                 DataRows.Clear();
                 m_active = -1; m_top = 0;
-                if (m_dataSource != null) LoadFrom(m_dataSource);
-                else if (DbConnector.Command != null) LoadFromCommand(DbConnector.Command);
+                if (m_dataSource != null) map = LoadFrom(m_dataSource);
+                else if (DbConnector.Command != null) map = LoadFromCommand(DbConnector.Command);
             }
             finally { SuspendChanged = false; }
             Changed();
+            return map ?? new Mapping();
         }
 
         public void LoadData() { Reload(); }
 
         public void CloseConnector() { DbConnector.Close(); }
 
-        void LoadFromCommand(IDbCommand cmd)
+        Mapping LoadFromCommand(IDbCommand cmd)
         {
             bool open = cmd.Connection != null && cmd.Connection.State == ConnectionState.Closed;
             if (open) cmd.Connection.Open();
@@ -412,12 +423,13 @@ namespace Resco.Controls.AdvancedList
                         r.GetValues(vals);
                         AddLoaded(new Row(vals, map));
                     }
+                    return map;
                 }
             }
             finally { if (open) cmd.Connection.Close(); }
         }
 
-        void LoadFrom(object src)
+        Mapping LoadFrom(object src)
         {
             DataView dv = src as DataView ?? (src as DataTable)?.DefaultView;
             if (dv != null)
@@ -425,9 +437,25 @@ namespace Resco.Controls.AdvancedList
                 var map = new Mapping();
                 foreach (DataColumn c in dv.Table.Columns) map.Names.Add(c.ColumnName);
                 foreach (DataRowView rv in dv) AddLoaded(new Row(rv.Row.ItemArray, map));
+                return map;
             }
-            else if (src is IEnumerable)
+            var typed = src as ITypedList;
+            if (typed != null && src is IEnumerable)
+            {
+                PropertyDescriptorCollection props = typed.GetItemProperties(null);
+                var map = new Mapping();
+                foreach (PropertyDescriptor pd in props) map.Names.Add(pd.Name);
+                foreach (object o in (IEnumerable)src)
+                {
+                    var vals = new object[props.Count];
+                    for (int i = 0; i < vals.Length; i++) vals[i] = props[i].GetValue(o);
+                    AddLoaded(new Row(vals, map));
+                }
+                return map;
+            }
+            if (src is IEnumerable)
                 foreach (object o in (IEnumerable)src) if (o is Row) AddLoaded((Row)o);
+            return null;
         }
 
         void AddLoaded(Row row)
@@ -444,7 +472,7 @@ namespace Resco.Controls.AdvancedList
             if (m_active >= DataRows.Count) m_active = DataRows.Count - 1;
             int total = 0;
             for (int i = 0; i < DataRows.Count; i++) total += RowHeight(i);
-            int page = Math.Max(1, ClientSize.Height);
+            int page = Math.Max(1, ClientSize.Height - FixedH(HeaderRow, ShowHeader) - FixedH(FooterRow, ShowFooter));
             m_sb.Visible = total > page;
             m_sb.Maximum = Math.Max(0, total);
             m_sb.LargeChange = page;
@@ -471,7 +499,8 @@ namespace Resco.Controls.AdvancedList
             for (int j = 0; j < i; j++) y += RowHeight(j);
             int h = RowHeight(i);
             if (y < m_top) m_top = y;
-            else if (y + h > m_top + ClientSize.Height) m_top = y + h - ClientSize.Height;
+            int page = ClientSize.Height - FixedH(HeaderRow, ShowHeader) - FixedH(FooterRow, ShowFooter);
+            if (y + h > m_top + page) m_top = y + h - page;
             Changed();
         }
 
@@ -480,7 +509,8 @@ namespace Resco.Controls.AdvancedList
         Rectangle CellRect(Cell c, int y, RowTemplate t)
         {
             int w = ClientSize.Width - (m_sb.Visible ? m_sb.Width : 0);
-            Rectangle r = new Rectangle(c.Location.X, y + c.Location.Y, c.Size.Width, c.Size.Height);
+            // A width or height of -1 reaches to the right edge / bottom of the row.
+            Rectangle r = new Rectangle(c.Location.X, y + c.Location.Y, c.Size.Width < 0 ? w - c.Location.X : c.Size.Width, c.Size.Height < 0 ? t.Height - c.Location.Y : c.Size.Height);
             if ((c.Anchor & AnchorStyles.Right) != 0 && (c.Anchor & AnchorStyles.Left) != 0) r.Width = Math.Max(r.Width, w - r.X - 5);
             else if ((c.Anchor & AnchorStyles.Right) != 0 && c.Location.X + c.Size.Width < w) r.X = Math.Max(0, w - (240 - c.Location.X));
             return r;
@@ -490,21 +520,30 @@ namespace Resco.Controls.AdvancedList
         {
             Graphics g = pe.Graphics;
             g.Clear(BackColor);
-            int y = -m_top, w = ClientSize.Width;
+            int top = FixedH(HeaderRow, ShowHeader), y = top - m_top;
             for (int i = 0; i < DataRows.Count && y < ClientSize.Height; i++)
             {
                 RowTemplate t = TemplateOf(i);
                 int h = t == null ? 16 : t.Height;
-                if (y + h > 0 && t != null)
-                {
-                    using (var b = new SolidBrush(t.BackColor)) g.FillRectangle(b, 0, y, w, h);
-                    foreach (Cell c in t.CellTemplates) if (c.Visible) c.Draw(g, CellRect(c, y, t), DataRows[i]);
-                    using (var p = new Pen(GridColor)) g.DrawLine(p, 0, y + h - 1, w, y + h - 1);
-                }
+                if (y + h > top && t != null) DrawRow(g, t, DataRows[i], y);
                 y += h;
             }
+            if (top > 0) DrawRow(g, Templates[HeaderRow.TemplateIndex], HeaderRow.Row, 0);
+            int fh = FixedH(FooterRow, ShowFooter);
+            if (fh > 0) DrawRow(g, Templates[FooterRow.TemplateIndex], FooterRow.Row, ClientSize.Height - fh);
             base.OnPaint(pe);
         }
+
+        void DrawRow(Graphics g, RowTemplate t, Row row, int y)
+        {
+            int w = ClientSize.Width;
+            using (var b = new SolidBrush(t.BackColor)) g.FillRectangle(b, 0, y, w, t.Height);
+            foreach (Cell c in t.CellTemplates) if (c.Visible) c.Draw(g, CellRect(c, y, t), row);
+            using (var p = new Pen(GridColor)) g.DrawLine(p, 0, y + t.Height - 1, w, y + t.Height - 1);
+        }
+
+        /// <summary>Height of the header or footer row when shown (with a valid template), else 0.</summary>
+        int FixedH(HeaderRow r, bool show) { return show && r != null && r.TemplateIndex >= 0 && r.TemplateIndex < Templates.Count ? Templates[r.TemplateIndex].Height : 0; }
 
         protected override void OnResize(EventArgs e) { base.OnResize(e); Changed(); }
 
@@ -519,7 +558,8 @@ namespace Resco.Controls.AdvancedList
         {
             base.OnMouseDown(e);
             Focus();
-            int y = -m_top;
+            int y = FixedH(HeaderRow, ShowHeader) - m_top;
+            if (e.Y < FixedH(HeaderRow, ShowHeader) || e.Y >= ClientSize.Height - FixedH(FooterRow, ShowFooter)) return;
             for (int i = 0; i < DataRows.Count; i++)
             {
                 RowTemplate t = TemplateOf(i);
@@ -527,13 +567,16 @@ namespace Resco.Controls.AdvancedList
                 if (e.Y >= y && e.Y < y + h)
                 {
                     Row row = DataRows[i];
+                    // The tap selects the row; on the row already selected, or on a button the
+                    // unselected row shows, it also reaches the cell under it.
                     bool wasActive = i == m_active;
                     if (!wasActive) ActiveRowIndex = i;
-                    if (!wasActive || t == null) return;
+                    if (t == null) return;
                     for (int k = t.CellTemplates.Count - 1; k >= 0; k--)
                     {
                         Cell c = t.CellTemplates[k];
                         if (!c.Visible || !CellRect(c, y, t).Contains(e.Location)) continue;
+                        if (!wasActive && !(c is ButtonCell)) return;
                         var a = new CellEventArgs(row, c, i, k);
                         if (c is ButtonCell) { if (c.Enabled) ButtonClick?.Invoke(this, a); }
                         else CellClick?.Invoke(this, a);
