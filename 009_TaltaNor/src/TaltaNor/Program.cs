@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Resco.Controls.AdvancedList;
-using WelbeRix.Activity.Dialog.ProgressBar;
 using TI_PDA.SolmeRa.ProgressBar;
 using System.Data.SqlServerCe;
 using TaltaNor.Forms;

@@ -1,6 +1,6 @@
 using System.Data.SqlServerCe;
 
-namespace QUAVADEX.BD
+namespace TI_PDA.BD
 {
     public class FTBLArt
     {
@@ -172,7 +172,7 @@ namespace QUAVADEX.BD
             this.NrDt = -1;
             this.NrSerie = "";
             this.Lote = "";
-            this.DtVal = QUAVADEX.Util.MyUtil.GetDate("0");
+            this.DtVal = TI_PDA.Util.MyUtil.GetDate("0");
             this.Exist = 0;
             this.ExistAlt = 0;
             this.Qtd = 0;
@@ -187,7 +187,7 @@ namespace QUAVADEX.BD
             this.Lote = lote;
             // dtValid is stored only after the MyUtil.SetDate then GetDate round trip, not as
             // passed, so DtVal holds whatever that round trip yields for the given value.
-            this.DtVal = QUAVADEX.Util.MyUtil.GetDate(QUAVADEX.Util.MyUtil.SetDate(dtValid));
+            this.DtVal = TI_PDA.Util.MyUtil.GetDate(TI_PDA.Util.MyUtil.SetDate(dtValid));
             // Exist and ExistAlt are also parameter names, so this. is what reaches the fields;
             // without it each parameter is assigned to itself.
             this.Exist = Exist;
@@ -239,7 +239,7 @@ namespace QUAVADEX.BD
             this.NrDt = -1;
             this.NrSerie = "";
             this.Lote = "";
-            this.DtValid = QUAVADEX.Util.MyUtil.GetDate("0");
+            this.DtValid = TI_PDA.Util.MyUtil.GetDate("0");
             this.Qtd = 0;
             this.QtdAlt = 0;
         }
@@ -250,7 +250,7 @@ namespace QUAVADEX.BD
             this.NrDt = nrDt;
             this.NrSerie = nrSerie;
             this.Lote = lote;
-            this.DtValid = QUAVADEX.Util.MyUtil.GetDate(QUAVADEX.Util.MyUtil.SetDate(dtValid));
+            this.DtValid = TI_PDA.Util.MyUtil.GetDate(TI_PDA.Util.MyUtil.SetDate(dtValid));
             this.Qtd = qtd;
             this.QtdAlt = qtdAlt;
         }

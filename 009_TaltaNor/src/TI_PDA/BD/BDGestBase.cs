@@ -275,7 +275,7 @@ namespace TI_PDA.BD
                 {
                     if (File.Exists(m_conPath))
                     {
-                        ShowMsgBox.Show(BDGest_Msgs.GetMsg(BDGest_MsgsCode.DBReadyExists, new string[] { m_conPath }));
+                        ShowMsgBox.Show(BDGest_Msgs.GetMsg(BDGest_MsgsCode.FileExist, new string[] { m_conPath }));
                         return -1;
                     }
                 }
@@ -303,7 +303,7 @@ namespace TI_PDA.BD
         {
             if (!File.Exists(m_conPath))
             {
-                ShowMsgBox.Show(BDGest_Msgs.GetMsg(BDGest_MsgsCode.DBNoExists, new string[] { m_conPath }));
+                ShowMsgBox.Show(BDGest_Msgs.GetMsg(BDGest_MsgsCode.FileNotExist, new string[] { m_conPath }));
                 return -1;
             }
 
@@ -316,7 +316,7 @@ namespace TI_PDA.BD
             }
             catch (Exception ex)
             {
-                ShowMsgBox.ShowErr(BDGest_Msgs.GetMsg(BDGest_MsgsCode.DBRemoveFileE, new string[] { m_conPath }) + ex.Message);
+                ShowMsgBox.ShowErr(BDGest_Msgs.GetMsg(BDGest_MsgsCode.DeletingFileE, new string[] { m_conPath }) + ex.Message);
                 return -2;
             }
         }

@@ -3,7 +3,6 @@ using TI_PDA.BD;
 using System.IO;
 using System.Data.SqlServerCe;
 using TI_PDA.Util;
-using TaltaNor.BD;
 
 namespace TI_PDA.BD
 {
@@ -17,6 +16,8 @@ namespace TI_PDA.BD
     #region campos
         private String m_FullDbPath;
         private BDGestBase m_db;
+        // Só usa os métodos da base, servindo as duas aplicações que partilham a B.D.
+        private class Gest : BDGestBase { public Gest(String path) : base(path) { } }
         public String ErrMsg { get; private set; }
     #endregion
 
@@ -32,7 +33,7 @@ namespace TI_PDA.BD
             #endregion
 
             m_FullDbPath = fulldbpath;
-            m_db = new BDGest(m_FullDbPath);
+            m_db = new Gest(m_FullDbPath);
             m_db.OpenConnection();
         }
 

@@ -118,7 +118,7 @@ namespace TI_PDA.Util
             return 0;
         }
 
-        public static string GetPathBD(bool showErrmsg)
+        public static string GetPathBD(bool showErrmsg = false)
         {
              string path = GetRegestryValue("DB_Path", showErrmsg);
              // Both a missing value and a root path yield an empty string.
@@ -141,12 +141,12 @@ namespace TI_PDA.Util
             return path + "\\BelsaVia_DBE.SDF";
         }
 
-        public static string GetIPServ(bool showErrmsg)
+        public static string GetIPServ(bool showErrmsg = false)
         {
             return GetRegestryValue("IP_Serv", showErrmsg);
         }
 
-        public static string GetPortServ(bool showErrmsg)
+        public static string GetPortServ(bool showErrmsg = false)
         {
             return GetRegestryValue("Port_Serv", showErrmsg);
         }
@@ -181,47 +181,47 @@ namespace TI_PDA.Util
             return GetRegestryValue("Usr_Pass", showErrmsg);
         }
 
-        public static string GetDtSyncArt(bool showErrmsg)
+        public static string GetDtSyncArt(bool showErrmsg = false)
         {
             return GetRegestryValue("DtSyncArt", showErrmsg);
         }
 
-        public static string GetArmSyncArt(bool showErrmsg)
+        public static string GetArmSyncArt(bool showErrmsg = false)
         {
             return GetRegestryValue("ArmSyncArt", showErrmsg);
         }
 
-        public static string GetDscSyncArt(bool showErrmsg)
+        public static string GetDscSyncArt(bool showErrmsg = false)
         {
             return GetRegestryValue("DscSyncArt", showErrmsg);
         }
 
-        public static string GetPrcSyncArt(bool showErrmsg)
+        public static string GetPrcSyncArt(bool showErrmsg = false)
         {
             return GetRegestryValue("PrcSyncArt", showErrmsg);
         }
 
-        public static string GetTpCodigo(bool showErrmsg)
+        public static string GetTpCodigo(bool showErrmsg = false)
         {
             return GetRegestryValue("TpCodigo", showErrmsg);
         }
 
-        public static string GetCodArtBeg(bool showErrmsg)
+        public static string GetCodArtBeg(bool showErrmsg = false)
         {
             return GetRegestryValue("CodArtBeg", showErrmsg);
         }
 
-        public static string GetCodArtEnd(bool showErrmsg)
+        public static string GetCodArtEnd(bool showErrmsg = false)
         {
             return GetRegestryValue("CodArtEnd", showErrmsg);
         }
 
-        public static string GetLicencaRec(bool showErrmsg)
+        public static string GetLicencaRec(bool showErrmsg = false)
         {
             return GetRegestryValue("LicencaRec", showErrmsg);
         }
 
-        public static string GetDeviceName(bool showErrmsg)
+        public static string GetDeviceName(bool showErrmsg = false)
         {
             return GetRegestryValue("DeviceName", showErrmsg);
         }
@@ -261,7 +261,7 @@ namespace TI_PDA.Util
         }
 
 
-        public static string GetListaDocsRec(bool showErrmsg)
+        public static string GetListaDocsRec(bool showErrmsg = false)
         {
             return GetRegestryValue("Lista_Doc_Rec", showErrmsg);
         }

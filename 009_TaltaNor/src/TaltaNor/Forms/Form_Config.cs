@@ -132,7 +132,7 @@ namespace TaltaNor.Forms
             // example, "30000" shows 30, and integer division turns "1500" into 1. A missing or
             // unparsable value shows 30.
             int inTimeOut = 30;
-            if (!string.IsNullOrEmpty(aux = PDARegistry.GetTimeOut()))
+            if (!string.IsNullOrEmpty(aux = PDARegistry.GetTimeOut(false)))
             {
                 try
                 {

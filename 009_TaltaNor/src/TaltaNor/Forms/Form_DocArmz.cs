@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TI_PDA.Util.Crash;
 using TI_PDA.InfoMsgs;
 using TI_PDA.Util;
-using TI_PDA.Forms.FilesDef;
-using TI_PDA.Actions.SqlServerCE;
 using TI_PDA.MsgBox;
 
 namespace TaltaNor.Forms

@@ -10,7 +10,6 @@ using TI_PDA.Util;
 using TI_PDA.BD.Queries;
 
 using TI_PDA.BD;
-using TI_PDA.BD.BDQuarentena;
 using TI_PDA.InfoMsgs;
 using TI_PDA.MsgBox;
 
@@ -145,13 +144,13 @@ namespace TaltaNor.Forms
                 #region Apagar documento HEADER
                 case "BtnCellApagar":
                     // Mensagem a confirmar apagar doc
-                    if ( ShowMsgBox.ShowQuest(Form_EditaDoc_Msgs.GetMsg(Form_EditaDoc_MsgsCode.ConfApag, m_tpDoc + "/" + e.DataRow["AI_Doc"].ToString())) 
+                    if ( ShowMsgBox.ShowQuest(Form_EditaDoc_Msgs.GetMsg(Form_EditaDoc_MsgsCode.DeleteDoc, m_tpDoc + "/" + e.DataRow["AI_Doc"].ToString())) 
                         != DialogResult.Yes)
                         break;
 
                     if (0 != m_db.RemoveRowTblDocHdr(m_AiDocSel))
                     {
-                        ShowMsgBox.Show(Form_EditaDoc_Msgs.GetMsg(Form_EditaDoc_MsgsCode.ErrApag, e.DataRow["TpDoc"].ToString()));
+                        ShowMsgBox.Show(Form_EditaDoc_Msgs.GetMsg(Form_EditaDoc_MsgsCode.DeleteDocE, e.DataRow["TpDoc"].ToString()));
                         break;
                     }
 

@@ -5,7 +5,6 @@ using Resco.Controls.DetailView;
 using TI_PDA.SolmeRa.KeyBoard;
 using TI_PDA.Util;
 using TaltaNor.BD;
-using TaltaNor.Modules.ModInicial;
 
 namespace TaltaNor.Forms
 {

@@ -14,7 +14,7 @@ using System.IO.Ports;
 
 namespace TaltaNor.Forms
 {
-    public class Form_Inicial : System.Windows.Forms.Form
+    public partial class Form_Inicial : System.Windows.Forms.Form
     {
         private System.ComponentModel.IContainer components;
         private TabControl m_tabPrincipal;

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using TI_PDA.Util;
 using TI_PDA.BD;
-using TI_PDA.Dados;
 using TI_PDA.MsgBox;
-using QUAVADEX_DLLInk;
 
 namespace TaltaNor.Forms
 {

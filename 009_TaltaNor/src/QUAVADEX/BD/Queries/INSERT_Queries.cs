@@ -1,8 +1,8 @@
 using System;
-using QUAVADEX.BD.Queries;
+using TI_PDA.BD.Queries;
 using QUAVADEX.BD.DML.DBO;
 
-namespace QUAVADEX.BD.Queries
+namespace TI_PDA.BD.Queries
 {
     public class INSERT_Queries
     {

@@ -1,7 +1,8 @@
 using System;
+using QUAVADEX.BD.DML.DBO;
 using System.Text;
 
-namespace QUAVADEX.BD.Queries
+namespace TI_PDA.BD.Queries
 {
     public class SELECT_Queries
     {

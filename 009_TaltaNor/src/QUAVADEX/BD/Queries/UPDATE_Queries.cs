@@ -1,7 +1,8 @@
 using System;
-using QUAVADEX.BD.Queries;
+using QUAVADEX.BD.DML.DBO;
+using TI_PDA.BD.Queries;
 
-namespace QUAVADEX.BD.Queries
+namespace TI_PDA.BD.Queries
 {
     public class UPDATE_Queries
     {

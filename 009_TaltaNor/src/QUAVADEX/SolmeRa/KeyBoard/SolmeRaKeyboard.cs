@@ -3,9 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Resco.Controls.Keyboard;
-using QUAVADEX.Resources;
+using TI_PDA.Resources;
 
-namespace QUAVADEX.SolmeRa.KeyBoard
+namespace TI_PDA.SolmeRa.KeyBoard
 {
     public class SolmeRaKeyboard : Panel
     {
