@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using RALTAREL.Xml;
+using QUAVADEX.Conn;
 
 using RALTAREL.Util;
 using System.Data.SqlServerCe;
