@@ -4,6 +4,7 @@ using TI_PDA.Conn;
 using TI_PDA.Util;
 using TaltaNor.BD;
 using TI_PDA.BD;
+using Queries = TI_PDA.BD.Queries;
 
 namespace TaltaNor.XML
 {
