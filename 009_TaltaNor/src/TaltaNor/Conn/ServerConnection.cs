@@ -139,7 +139,7 @@ namespace TaltaNor.Conn
             String xml = null;
             Stopwatch sWatch = new Stopwatch();
               // Log de actualizações de artigos
-            String directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\";
+            String directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
             FileStream fs = null;
             // Append creates the log when it is missing. It is opened before the try, so an open
             // failure also skips the logging in finally.
