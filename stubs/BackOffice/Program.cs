@@ -251,7 +251,9 @@ namespace BackOffice
                 }
             }
             int total = rows.Count, next = Int(req, "Next"), size = Int(req, "NrRecs");
-            if (size == 0) size = total;
+            // a client that asks no page size (NrRecs) gets the table's PageSize rows at a time, else all
+            if (size == 0 && !int.TryParse(root.GetAttribute("PageSize"), out size)) size = total;
+            root.RemoveAttribute("PageSize");
             for (int i = 0; i < total; i++)
                 if (i < next || i >= next + size) rows[i].ParentNode.RemoveChild(rows[i]);
             int count = Math.Max(0, Math.Min(size, total - next));

@@ -195,9 +195,10 @@ namespace TaltaNorTests
             XmlElement pick = (XmlElement)m_srv.Table("PickList").SelectSingleNode("//Picking[@Doc='E001']");
             Assert.NotNull(pick);
             Assert.Equal("nota", pick.GetAttribute("obs"));
-            Assert.Equal(new[] { "A001:3", "L001:5", "ZZ99:1" },
-                pick.SelectNodes("SKU").Cast<XmlElement>().Select(s => s.GetAttribute("code") + ":" + s.GetAttribute("Qty")).OrderBy(s => s).ToArray());
-            Assert.Equal("LT7", ((XmlElement)pick.SelectSingleNode("SKU[@code='L001']/Agr")).GetAttribute("lot"));
+            // known articles go by their ID, the irregular one with its code
+            Assert.Equal(new[] { irr + ":ZZ99:1", "1::3", "2::5" },
+                pick.SelectNodes("SKU").Cast<XmlElement>().Select(s => s.GetAttribute("ID") + ":" + s.GetAttribute("code") + ":" + s.GetAttribute("Qty")).OrderBy(s => s, StringComparer.Ordinal));
+            Assert.Equal("LT7", ((XmlElement)pick.SelectSingleNode("SKU[@ID='2']/Agr")).GetAttribute("lot"));
 
             // sent: the document and the irregular article are gone, the known articles stay
             Assert.False(db.ExisteRecolhaEV(aiDoc));
