@@ -111,7 +111,8 @@ namespace TaltaNorTests
                         done.Add(f);
                         string m = (string)txt.GetValue(f);
                         msgs.Add(m);
-                        f.DialogResult = m.TrimEnd().EndsWith("?") ? DialogResult.Yes : DialogResult.OK;
+                        FieldInfo btn = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
+                        f.DialogResult = (MessageBoxButtons)btn.GetValue(f) == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
                     }
                     else if (answer == null || answer(f))
                     {
@@ -130,6 +131,16 @@ namespace TaltaNorTests
         public static void Raise(object form, string handler, EventArgs e)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, e });
+        }
+
+        /// <summary>Types text into the grid's active cell and presses Enter, as the scanner does.</summary>
+        public static void Type(TI_PDA.TI_Grid.TI_SmartGrid grid, string text)
+        {
+            grid.BeginEdit();
+            grid.EditingTextBox.Text = text;
+            MethodInfo keyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
+            keyUp.Invoke(grid.EditingTextBox, new object[] { new KeyEventArgs(Keys.D0) });
+            keyUp.Invoke(grid.EditingTextBox, new object[] { new KeyEventArgs(Keys.Enter) });
         }
 
         public static T Field<T>(object form, string name)
@@ -169,6 +180,52 @@ namespace TaltaNorTests
                 Assert.StartsWith("Tipo de documento inválido!", msgs[0]);
                 Assert.Equal(new[] { "Form_EditaDoc:E001" }, opened);
             }
+        }
+
+        [Fact]
+        public void KnownArticleTypedIntoTheGridAddsItsQuantity()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(1, "A001", "Água", 0, 1.5, 1)));
+            int aiDoc = db.CreateDocHeader(1, null);
+            using (Form_InfoDoc frm = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
+            {
+                frm.Show();
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
+                List<string> msgs = Ui.Run(() => { Ui.Type(grid, "A001"); Ui.Type(grid, "2"); });
+                Assert.Empty(msgs);
+                Assert.Equal(2, db.GetRecInfo(1, aiDoc).Qtd);
+                // the same code again: confirmed, the quantity is added to the line
+                msgs = Ui.Run(() => { Ui.Type(grid, "A001"); Ui.Type(grid, "3"); });
+                Assert.Equal("Lançamento [A001] existente, deseja actualizar?", msgs[0]);
+                Assert.Equal(5, db.GetRecInfo(1, aiDoc).Qtd);
+                Assert.Equal(1, db.CountRowsTblRec(aiDoc));
+            }
+            db.CloseConnection();
+        }
+
+        [Fact]
+        public void UnknownArticleIsRecordedAsIrregular()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            int aiDoc = db.CreateDocHeader(1, null);
+            using (Form_InfoDoc frm = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
+            {
+                frm.Show();
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
+                List<string> msgs = Ui.Run(() => Ui.Type(grid, "X123"), f =>
+                {
+                    Ui.Field<Resco.Controls.DetailView.ItemTextBox>(f, "m_tBox_Qtd").Text = "4";
+                    Ui.Field<Resco.Controls.DetailView.ItemTextBox>(f, "m_tBox_Obs").Text = "Caixa azul";
+                    f.GetType().GetMethod("ConfirmButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                    return true;
+                });
+                Assert.StartsWith("Artigo [X123] desconhecido!", msgs[0]);
+            }
+            FTBLArt art = db.GetArtInfoCod("X123");
+            Assert.True(art.AI_Art < 0);
+            Assert.Equal(4, db.GetRecInfo(art.AI_Art, aiDoc).Qtd);
+            db.CloseConnection();
         }
 
         [Fact]
