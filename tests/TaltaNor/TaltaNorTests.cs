@@ -163,6 +163,74 @@ namespace TaltaNorTests
         }
 
         [Fact]
+        public void StartChecksTheDatabaseAndExitsAfterConfirming()
+        {
+            Device.NewDb(m_srv).CloseConnection();
+            using (Form_Inicial frm = new Form_Inicial(IntPtr.Zero))
+            {
+                List<string> msgs = Ui.Run(() => frm.Show());
+                Assert.Empty(msgs);
+                Assert.True(frm.Visible);
+                Resco.Controls.CommonControls.ToolbarControl bar = Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuTop");
+                msgs = Ui.Run(() => bar.PerformClick(1));
+                Assert.Equal(new[] { "Deseja sair da aplicação?" }, msgs);
+                Assert.False(frm.Visible);
+            }
+        }
+
+        [Fact]
+        public void DatabaseCreatedShownCleanedOfArticlesAndDestroyed()
+        {
+            Device.NewDbFolder(m_srv);
+            using (Form_BD frm = new Form_BD())
+            {
+                frm.Show();
+                Action<int, int> tap = (g, sc) => Ui.Raise(frm, "m_OSBar_BD_ShortcutEntered", new Resco.Controls.OutlookControls.SelectedIndexChangedEventArgs(g, sc));
+                Assert.Equal(new[] { "B.D. criada" }, Ui.Run(() => tap(0, 0)));
+                Assert.Equal(0, BDGestBase.CheckDB(false));
+                BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+                db.OpenConnection();
+                db.InsertIntoTblArt(new FTBLArt(1, "A001", "Água", 0, 1.5, 1));
+                int aiDoc = db.CreateDocHeader(1, null);
+                db.InsertIntoTblRecolhaEV(new FTBLRecEV(-1, aiDoc, 1, 1, 0, null));
+                string info = null;
+                Ui.Run(() => tap(0, 2), f => { info = ((Resco.Controls.DetailView.DetailView)Ui.Field<object>(f, "m_dtV")).Items["m_tB_Art"].Text + "/" + ((Resco.Controls.DetailView.DetailView)Ui.Field<object>(f, "m_dtV")).Items["m_tB_Rec"].Text; f.Close(); return true; });
+                Assert.Equal("1/1", info);
+                // articles stay while a collection exists
+                Assert.Equal(new[] { "Recolha em curso!Não é possível limpar a tabela." }, Ui.Run(() => tap(1, 0)));
+                db.RemoveRowTblDocHdr(aiDoc);
+                db.CloseConnection();
+                Assert.Equal(new[] { "Tem a certeza que pretende limpar a tabela de artigos?", "Artigos removidos." }, Ui.Run(() => tap(1, 0)));
+                Assert.Equal(new[] { "Deseja apagar a BD? ", "B.D. removida" }, Ui.Run(() => tap(0, 1)));
+                Assert.Equal(-1, BDGestBase.CheckDB(false));
+            }
+        }
+
+        [Fact]
+        public void ConnectionTestChecksTheServerVersionAndDeviceRegisters()
+        {
+            Device.NewDb(m_srv).CloseConnection();
+            using (Form_Config frm = new Form_Config())
+            {
+                frm.Show();
+                Assert.Equal(new[] { "Testar a Sincronização?", "Ligação OK" }, Ui.Run(() => Ui.Raise(frm, "m_TestConn_Clicked", null)));
+                File.WriteAllText(Path.Combine(m_srv.Data, "Versao.xml"), "<root versao=\"7400000\"/>");
+                try
+                {
+                    List<string> old = Ui.Run(() => Ui.Raise(frm, "m_TestConn_Clicked", null));
+                    Assert.StartsWith("Esta versão da aplicação não é suportada", old[1]);
+                }
+                finally { File.WriteAllText(Path.Combine(m_srv.Data, "Versao.xml"), "<root versao=\"8200000\"/>"); }
+                List<string> msgs = Ui.Run(() => Ui.Raise(frm, "m_RegDevice_Clicked", null));
+                Assert.Equal(2, msgs.Count);
+                string id = msgs[1].Substring(msgs[1].LastIndexOf(' ') + 1);
+                Assert.Equal("O dispoditivo ficou registado no BELSAVIA com o ID " + id, msgs[1]);
+                // the ID shown is the one the server keeps
+                Assert.NotNull(m_srv.Table("Devices").SelectSingleNode("//device[@ID='" + id + "' and @Tp='WCE']"));
+            }
+        }
+
+        [Fact]
         public void InvalidDocumentCodeIsRefused()
         {
             Device.NewDb(m_srv).CloseConnection();

@@ -165,7 +165,7 @@ namespace TI_PDA.Conn
             // A failed version check (-1) stops before any registration request.
             Int64 version = GetVersaoBelsaVia();
             if (version == -1) return rc;
-            String uic = Device.GetIUD(mLicense, default(AppEnum));
+            String uic = Device.GetIUD(mLicense, AppEnum.QUAVADEX_REC);
 			try
 			{
 				try
