@@ -11,8 +11,8 @@ using System.Windows.Forms;
 namespace Resco.Controls.SmartGrid
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Left, Right }
-    public enum EditMode { None, Auto, Single, OnClick, LostFocus, Locked, ActivateAndEditSingle, EditDisabled, Input, ReadOnly, Always, Never }
-    public enum CellEditType { TextBox, CheckBox, Checkbox, ComboBox, DropDown, Custom }
+    public enum EditMode { None, Auto, Single, OnClick, LostFocus, Locked, ActivateAndEditSingle, EditDisabled, Input, ReadOnly, Always, Never, Editable, OnEnter, TextEdit, allReadOnly, updateReadOnly, EditOnKeystroke, EditOnEnter, NoneEditable, EditLocked, ShowEditor }
+    public enum CellEditType { None, CustomControl, TextBox, TextBoxControl, TextBoxEdit, textBoxUppercase, Overlapped, NoEditControl, CheckBox, Checkbox, ComboBox, DropDown, Custom }
     public enum TouchScrollDirection { Vertical, Horizontal, Both }
 
     public class Style
@@ -40,7 +40,7 @@ namespace Resco.Controls.SmartGrid
         internal SmartGrid Grid;
         int m_width = SmartGrid.DefaultColumnWidth;
         public Column() { }
-        public Column(string name, int width) { Name = DataMember = HeaderText = name; m_width = width; }
+        public Column(int width, string headerText, string name) { m_width = width; HeaderText = headerText; Name = DataMember = name; }
         public string Name { get; set; }
         public string DataMember { get; set; }
         public string HeaderText { get; set; }
@@ -94,6 +94,7 @@ namespace Resco.Controls.SmartGrid
         public Row(object[] data, Mapping map) { Map = map ?? new Mapping(); m_data = (object[])data.Clone(); }
         public int Height { get; set; } = -1;
         public bool Enabled { get; set; } = true;
+        public bool IsHeader { get; set; }
         public object Tag { get; set; }
         public int Index { get { return Grid == null ? -1 : Grid.Rows.IndexOf(this); } }
         public int Count { get { return m_data.Length; } }
@@ -128,6 +129,7 @@ namespace Resco.Controls.SmartGrid
         public void Remove(Row r) { List.Remove(r); }
         public int IndexOf(Row r) { return List.IndexOf(r); }
         public void SetHeight(int index, int height) { this[index].Height = height; m_grid.Invalidate(); }
+        public void SetHeight(int height) { foreach (Row r in List) r.Height = height; m_grid.Invalidate(); }
         protected override void OnInsertComplete(int index, object value) { ((Row)value).Grid = m_grid; m_grid.Invalidate(); }
         protected override void OnRemoveComplete(int index, object value) { m_grid.RowRemoved(); }
         protected override void OnClearComplete() { m_grid.RowRemoved(); }
@@ -208,7 +210,7 @@ namespace Resco.Controls.SmartGrid
         }
     }
 
-    public class SmartGrid : Control
+    public class SmartGrid : Control, ISupportInitialize
     {
         public const int DefaultColumnWidth = 50;
         int m_row = -1, m_col = -1, m_top;
@@ -236,6 +238,21 @@ namespace Resco.Controls.SmartGrid
         public DbConnector DbConnector { get; } = new DbConnector();
         public int RowHeight { get; set; } = 16;
         public int HeaderHeight { get; set; } = 18;
+        public int ColumnHeaderHeight { get { return HeaderHeight; } set { HeaderHeight = value; Invalidate(); } }
+        public Color BackgroundColor { get { return BackColor; } set { BackColor = value; } }
+        public Color HeaderBackColor { get; set; } = SystemColors.Control;
+        public Color HeaderForeColor { get; set; } = SystemColors.ControlText;
+        public BorderStyle BorderStyle { get; set; }
+        /// <summary>An outside scroll bar the caller places next to the grid (kept; the grid scrolls by wheel and keys).</summary>
+        public Control VScrollBar { get; set; }
+        public int TopmostRowIndex
+        {
+            get { int y = 0; for (int i = 0; i < Rows.Count; i++) { if (y >= m_top) return i; y += RowH(i); } return Rows.Count > 0 ? Rows.Count - 1 : -1; }
+            set { int y = 0; for (int i = 0; i < value && i < Rows.Count; i++) y += RowH(i); m_top = y; Invalidate(); }
+        }
+        public void EnsureVisible(int row, int col) { EnsureVisible(row); Invalidate(); }
+        public void BeginInit() { }
+        public void EndInit() { }
         public bool ColumnHeadersVisible { get; set; } = true;
         public Color AlternatingBackColor { get; set; } = Color.Empty;
         public Color GridColor { get; set; } = Color.Gray;
@@ -293,13 +310,14 @@ namespace Resco.Controls.SmartGrid
             m_row = row; m_col = col;
             EnsureVisible(row);
             Invalidate();
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
+            OnSelectionChanged(EventArgs.Empty);
             return true;
         }
 
         protected virtual void OnSelectionChanging(SelectionChangingEventArgs e) { SelectionChanging?.Invoke(this, e); }
         protected virtual void OnTextBoxEdit(TextBoxEditEventArgs e) { TextBoxEdit?.Invoke(this, e); }
         protected virtual void OnCellClick(CellEventArgs e) { CellClick?.Invoke(this, e); }
+        protected virtual void OnSelectionChanged(EventArgs e) { SelectionChanged?.Invoke(this, e); }
 
         internal void RowRemoved()
         {
@@ -356,9 +374,9 @@ namespace Resco.Controls.SmartGrid
                 Column col = Columns[c];
                 if (col.Width <= 0) continue;
                 Rectangle hr = new Rectangle(x, 0, col.Width, HeaderHeight);
-                g.FillRectangle(SystemBrushes.Control, hr);
+                using (var hb = new SolidBrush(HeaderBackColor)) g.FillRectangle(hb, hr);
                 g.DrawRectangle(Pens.Gray, hr.X, hr.Y, hr.Width - 1, hr.Height - 1);
-                TextRenderer.DrawText(g, col.HeaderText ?? col.Name, Font, hr, ForeColor, Flags(col.Alignment));
+                TextRenderer.DrawText(g, col.HeaderText ?? col.Name, Font, hr, HeaderForeColor, Flags(col.Alignment));
                 x += col.Width;
             }
             g.SetClip(new Rectangle(0, HeaderHeight, ClientSize.Width, ClientSize.Height));
@@ -426,7 +444,8 @@ namespace Resco.Controls.SmartGrid
         {
             Cell cell = SelectedCell;
             Column col = cell.Column;
-            if (cell.Row == null || col == null || col.EditMode == EditMode.None || col.EditMode == EditMode.EditDisabled || col.EditMode == EditMode.Locked || col.ReadOnly) return;
+            if (cell.Row == null || col == null || col.EditMode == EditMode.None || col.EditMode == EditMode.EditDisabled || col.EditMode == EditMode.Locked || col.EditMode == EditMode.NoneEditable || col.EditMode == EditMode.EditLocked || col.EditMode == EditMode.ReadOnly || col.EditMode == EditMode.allReadOnly || col.ReadOnly) return;
+            EditingTextBox.CharacterCasing = col.CellEdit == CellEditType.textBoxUppercase ? CharacterCasing.Upper : CharacterCasing.Normal;
             EditingCell = cell;
             Control ed = col.CellEditCustomControl ?? EditingTextBox;
             ed.Bounds = CellRect(cell.RowIndex, cell.ColumnIndex);
