@@ -91,7 +91,7 @@ namespace TaltaNorTests
     /// <summary>
     /// Runs code that opens modal forms and message boxes on this thread: each message box is answered
     /// (Yes to questions, else OK) and its text kept; any other modal form goes to the answer callback
-    /// (true when it handled and closed the form), else it is closed.
+    /// (true when it closed the form itself), else it is closed.
     /// </summary>
     public static class Ui
     {
@@ -114,10 +114,11 @@ namespace TaltaNorTests
                         FieldInfo btn = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
                         f.DialogResult = (MessageBoxButtons)btn.GetValue(f) == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
                     }
-                    else if (answer == null || answer(f))
+                    else
                     {
+                        // answered after this tick, so that the boxes it opens are answered too
                         done.Add(f);
-                        if (answer == null) f.Close();
+                        f.BeginInvoke(new Action(() => { if (answer == null || !answer(f)) f.Close(); }));
                     }
                 }
             };
@@ -141,6 +142,12 @@ namespace TaltaNorTests
             MethodInfo keyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
             keyUp.Invoke(grid.EditingTextBox, new object[] { new KeyEventArgs(Keys.D0) });
             keyUp.Invoke(grid.EditingTextBox, new object[] { new KeyEventArgs(Keys.Enter) });
+        }
+
+        /// <summary>Taps a toolbar item by name, as the user does.</summary>
+        public static void Tap(Resco.Controls.CommonControls.ToolbarControl bar, string item)
+        {
+            bar.PerformClick(bar.Items.IndexOf(bar.Items[item]));
         }
 
         public static T Field<T>(object form, string name)
@@ -294,6 +301,42 @@ namespace TaltaNorTests
             Assert.True(art.AI_Art < 0);
             Assert.Equal(4, db.GetRecInfo(art.AI_Art, aiDoc).Qtd);
             db.CloseConnection();
+        }
+
+        [Fact]
+        public void DocumentListCreatesSendsAndDeletesDocuments()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(1, "A001", "Água", 0, 1.5, 1)));
+            db.CloseConnection();
+            using (Form_EditaDoc frm = new Form_EditaDoc("E002 - Entradas"))
+            {
+                frm.Show();
+                Resco.Controls.AdvancedList.AdvancedList list = Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advanceList");
+                Resco.Controls.CommonControls.ToolbarControl bar = Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuBottom");
+                Func<Form, bool> enterLine = f =>
+                {
+                    TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(f, "m_TIsg");
+                    Ui.Type(grid, "A001");
+                    Ui.Type(grid, "7");
+                    f.Close();
+                    return true;
+                };
+                Action<string> button = name => Ui.Raise(frm, "m_advanceList_ButtonClick",
+                    new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[0], list.Templates["Selected"][name], 0, 0));
+                // two new documents, one line each
+                Ui.Run(() => Ui.Tap(bar, "m_tBarItem_newRec"), enterLine);
+                Ui.Run(() => Ui.Tap(bar, "m_tBarItem_newRec"), enterLine);
+                Assert.Equal(2, list.DataRows.Count);
+                int sent = (int)list.DataRows[0]["AI_Doc"];
+                List<string> msgs = Ui.Run(() => button("BtnCellEnviar"));
+                Assert.Contains("Documento Enviado.", msgs);
+                Assert.Equal(1, list.DataRows.Count);
+                Assert.NotNull(m_srv.Table("PickList").SelectSingleNode("//Picking[@Doc='E002']/SKU[@ID='1' and @Qty='7']"));
+                msgs = Ui.Run(() => button("BtnCellApagar"));
+                Assert.Equal("Documento Removido.", msgs[1]);
+                Assert.Equal(0, list.DataRows.Count);
+            }
         }
 
         [Fact]
