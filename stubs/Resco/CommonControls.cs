@@ -165,7 +165,7 @@ namespace Resco.Controls.CommonControls
     {
         public TabPage() { TabItem = new ToolbarItem(); Visible = false; }
         public ToolbarItem TabItem { get; }
-        public override string Text { get { return TabItem.Text; } set { TabItem.Text = value; } }
+        public override string Text { get { return TabItem.Text ?? ""; } set { TabItem.Text = value; } }
     }
 
     public class TabPageCollection : CollectionBase
@@ -225,6 +225,8 @@ namespace Resco.Controls.CommonControls
         }
         public TabPage SelectedTab { get { return m_selected < 0 ? null : TabPages[m_selected]; } set { SelectedIndex = TabPages.IndexOf(value); } }
 
+        // the page area is laid out once the control exists (its size is set while layout is suspended)
+        protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); m_area.PerformLayout(); }
         internal void PageAdded(TabPage p)
         {
             p.Dock = DockStyle.Fill;

@@ -283,6 +283,8 @@ namespace Resco.Controls.DetailView
     public class ItemCheckBox : Item
     {
         public ItemCheckBox() { m_value = false; }
+        // the check box's Text is its label, not its value
+        public override string Text { get; set; }
         public bool QuickChange { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
