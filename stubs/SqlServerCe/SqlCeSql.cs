@@ -84,7 +84,8 @@ namespace System.Data.SqlServerCe
                 bool otherKey = false;
                 for (int i = 0; i < parts.Count; i++)
                     if (i != at && Regex.IsMatch(parts[i], @"\bPRIMARY\s+KEY\b", I) && !pkOfCol.IsMatch(parts[i])) otherKey = true;
-                if (!otherKey)
+                // an INT key takes the rowid by trigger too, so that it reads back as Int32 (SQLite's INTEGER reads as Int64)
+                if (!otherKey && !Regex.IsMatch(parts[at], @"^\s*" + Name + @"\s+INT\b", I))
                 {
                     parts[at] = "[" + col + "] INTEGER PRIMARY KEY AUTOINCREMENT";
                     parts.RemoveAll(p => pkOfCol.IsMatch(p));
