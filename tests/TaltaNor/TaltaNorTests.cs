@@ -280,6 +280,67 @@ namespace TaltaNorTests
         }
 
         [Fact]
+        public void ArticleWithLotsIsEnteredThroughTheLotGrid()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(2, "L001", "Com lotes", 1, 2, 1)));
+            int aiDoc = db.CreateDocHeader(1, null);
+            using (Form_InfoDoc frm = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
+            {
+                frm.Show();
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
+                string opened = null;
+                Ui.Run(() => Ui.Type(grid, "L001"), f =>
+                {
+                    opened = f.GetType().Name;
+                    TI_PDA.TI_Grid.TI_SmartGrid lots = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(f, "m_TIsg");
+                    Ui.Type(lots, "LT1");
+                    Ui.Type(lots, "4");
+                    return false;
+                });
+                Assert.Equal("Form_GridLotes", opened);
+            }
+            FTBLRecEV rec = db.GetRecInfo(2, aiDoc);
+            Assert.Equal(4, rec.Qtd);
+            FTBLDtEV lot = db.GetRecDtEVInfo_Lote(rec.AI_Rec, "LT1");
+            Assert.Equal(4, lot.Qtd);
+            db.CloseConnection();
+        }
+
+        [Fact]
+        public void LogisticUnitAndAlternativeQuantityAreEnteredThroughTheirDialogs()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(1, "A001", "Água", 0, 1.5, 1)));
+            Assert.Equal(0, db.InsertIntoTblUnL(new FTBLUnL("CX6", 1, 6)));
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(3, "K001", "Kg e caixas", 8, 2, 1)));
+            int aiDoc = db.CreateDocHeader(1, null);
+            using (Form_InfoDoc frm = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
+            {
+                frm.Show();
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
+                List<string> dialogs = new List<string>();
+                Func<string, string, string, Func<Form, bool>> fill = (a, b, confirm) => f =>
+                {
+                    dialogs.Add(f.GetType().Name);
+                    Ui.Field<Resco.Controls.DetailView.ItemTextBox>(f, a.Split('=')[0]).Text = a.Split('=')[1];
+                    Ui.Field<Resco.Controls.DetailView.ItemTextBox>(f, b.Split('=')[0]).Text = b.Split('=')[1];
+                    f.GetType().GetMethod(confirm, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                    return true;
+                };
+                // 2 boxes of 6 and 3 units
+                Ui.Run(() => Ui.Type(grid, "CX6"), fill("m_tBox_NrEmbCpl=2", "m_tBox_NrUnid=3", "ConfirmButton"));
+                Ui.Run(() => Ui.Type(grid, "K001"), fill("m_tBox_Qtd=1.5", "m_tBox_QtdAlt=2", "ConfirmButton"));
+                Assert.Equal(new[] { "Form_UnL", "Form_QtdAlt" }, dialogs);
+            }
+            Assert.Equal(15, db.GetRecInfo(1, aiDoc).Qtd);
+            FTBLRecEV alt = db.GetRecInfo(3, aiDoc);
+            Assert.Equal(1.5, alt.Qtd);
+            Assert.Equal(2, alt.QtdAlt);
+            db.CloseConnection();
+        }
+
+        [Fact]
         public void UnknownArticleIsRecordedAsIrregular()
         {
             BDGest db = Device.NewDb(m_srv);
