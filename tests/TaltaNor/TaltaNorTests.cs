@@ -341,6 +341,44 @@ namespace TaltaNorTests
         }
 
         [Fact]
+        public void LineNoteLineDeleteAndDocumentNoteAreSaved()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(1, "A001", "Água", 0, 1.5, 1)));
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(2, "A002", "Sumo", 0, 2, 1)));
+            int aiDoc = db.CreateDocHeader(1, null);
+            using (Form_InfoDoc frm = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
+            {
+                frm.Show();
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
+                MethodInfo keyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
+                TextBox lineObs = Ui.Field<TextBox>(frm, "m_tBox_Lanc");
+                List<string> msgs = Ui.Run(() =>
+                {
+                    Ui.Type(grid, "A001"); Ui.Type(grid, "2");
+                    Ui.Type(grid, "A002"); Ui.Type(grid, "1");
+                    // note on the first line
+                    grid.ActiveRowIndex = 0;
+                    Ui.Raise(frm, "m_cmnu_InsObsLanc_Click", EventArgs.Empty);
+                    lineObs.Text = "embalagem aberta";
+                    keyUp.Invoke(lineObs, new object[] { new KeyEventArgs(Keys.Enter) });
+                    // the second line deleted
+                    grid.ActiveRowIndex = 1;
+                    Ui.Raise(frm, "m_cmnu_Apagar_Registo_Click", EventArgs.Empty);
+                    // document note
+                    Ui.Field<TextBox>(frm, "m_tBox_Obs").Text = "entregue às 9h\r\n";
+                    Ui.Tap(Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuBottom"), "m_tBarItem_Save");
+                });
+                Assert.Equal("Tem a certeza que pretende remover o lançamento?", msgs[0]);
+                Assert.Equal(2, msgs.Count);
+            }
+            Assert.Equal("embalagem aberta", db.GetRecInfo(1, aiDoc).Obs);
+            Assert.Null(db.GetRecInfo(2, aiDoc));
+            Assert.Equal("entregue às 9h", db.LoadDataFromDB("SELECT Obs FROM TBL_DocHdr", "TBL_DocHdr").Rows[0]["Obs"]);
+            db.CloseConnection();
+        }
+
+        [Fact]
         public void UnknownArticleIsRecordedAsIrregular()
         {
             BDGest db = Device.NewDb(m_srv);

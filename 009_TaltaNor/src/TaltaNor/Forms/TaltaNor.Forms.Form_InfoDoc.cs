@@ -1302,7 +1302,7 @@ namespace TaltaNor.Forms
                         }
 
 						itemRec = new FTBLRecEV(-1, m_AiDoc, m_ItemArtUnL.AI_Art, newQtd, 0, "");//"-1" pk ainda não está salvo na bd
-						if (m_db.InsertIntoTblRecolhaEV(itemRec) > 0)
+						if ((itemRec.AI_Rec = m_db.InsertIntoTblRecolhaEV(itemRec)) > 0)
 						{
 							this.InsertNewRowContent(m_ItemArtUnL, itemRec);
 						}
