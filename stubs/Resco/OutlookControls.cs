@@ -220,7 +220,8 @@ namespace Resco.Controls.OutlookControls
         public AutoValidate AutoValidate { get; set; }
         public bool BorderEnabled { get; set; } = true;
         public bool Checked { get; set; }
-        public Color BorderColor { get { return FlatAppearance.BorderColor; } set { FlatAppearance.BorderColor = value; } }
+        // a transparent border is none (Windows Forms refuses a transparent flat border)
+        public Color BorderColor { get { return FlatAppearance.BorderColor; } set { if (value.A == 255) FlatAppearance.BorderColor = value; else FlatAppearance.BorderSize = 0; } }
         public Color FocusedBorderColor { get; set; }
         public Color FocusedColor { get; set; }
         public Color PressedBackColor { get; set; }

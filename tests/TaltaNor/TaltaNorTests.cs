@@ -238,6 +238,50 @@ namespace TaltaNorTests
         }
 
         [Fact]
+        public void ArticlesAreSearchedShowTheirUnitsAndArePickedForTheGrid()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(1, "A001", "Agua mineral", 0, 1.5, 1)));
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(2, "A002", "Sumo laranja", 0, 2, 1)));
+            Assert.Equal(0, db.InsertIntoTblUnL(new FTBLUnL("CX6", 1, 6)));
+            int aiDoc = db.CreateDocHeader(1, null);
+            db.CloseConnection();
+            Func<Form, string, Resco.Controls.AdvancedList.AdvancedList> search = (f, text) =>
+            {
+                Ui.Field<TextBox>(f, "m_tBoxFilter").Text = text;
+                Ui.Raise(f, "m_btn_search_Click", EventArgs.Empty);
+                return Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(f, "m_advanceList");
+            };
+            Action<Form, Resco.Controls.AdvancedList.AdvancedList, string> button = (f, list, name) => Ui.Raise(f, "m_advanceList_ButtonClick",
+                new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[0], list.Templates["SelectedPesq"][name] ?? list.Templates["Selected"][name], 0, 0));
+            using (Form_Artigos frm = new Form_Artigos(true, "Nome"))
+            {
+                frm.Show();
+                Resco.Controls.AdvancedList.AdvancedList list = search(frm, "Sumo");
+                Assert.Equal(new[] { "A002" }, list.DataRows.Cast<Resco.Controls.AdvancedList.Row>().Select(r => r["CodArt"].ToString()));
+                list = search(frm, "Agua");
+                List<string> units = new List<string>();
+                Ui.Run(() => button(frm, list, "ButtonCellUnL"), f =>
+                {
+                    units.AddRange(Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(f, "m_advanceList").DataRows.Cast<Resco.Controls.AdvancedList.Row>().Select(r => r["CodUnL"] + "x" + r["QtdL"]));
+                    return false;
+                });
+                Assert.Equal(new[] { "CX6x6" }, units);
+            }
+            // "Pesquisar artigos" in a collection puts the chosen code in the grid
+            using (Form_InfoDoc doc = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
+            {
+                doc.Show();
+                Ui.Run(() => Ui.Raise(doc, "m_cmnu_PesqArtigos_Click", EventArgs.Empty), f =>
+                {
+                    button(f, search(f, "Sumo"), "ButtonCellSelect");
+                    return true;
+                });
+                Assert.Equal("A002", Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(doc, "m_TIsg").EditingTextBox.Text);
+            }
+        }
+
+        [Fact]
         public void InvalidDocumentCodeIsRefused()
         {
             Device.NewDb(m_srv).CloseConnection();
