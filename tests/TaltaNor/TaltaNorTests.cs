@@ -520,18 +520,23 @@ namespace TaltaNorTests
         }
 
         [Fact]
-        public void ArticlesAreImportedOverTwoPages()
+        public void ArticlesAreImportedOverTwoPagesFromTheSyncScreen()
         {
             File.WriteAllText(Path.Combine(m_srv.Data, "PickArtigos.xml"),
                 "<root PageSize=\"2\"><SKU ID=\"11\" Code=\"P011\" Dsc=\"Um\" Prc=\"1.5\" Alt=\"1\" Ctr=\"0\"><UnL><rec Code=\"CX11\" qty=\"6\"/></UnL></SKU>"
                 + "<SKU ID=\"12\" Code=\"P012\" Dsc=\"Dois\" Prc=\"2\" Alt=\"1\" Ctr=\"1\"/>"
                 + "<SKU ID=\"13\" Code=\"P013\" Dsc=\"Três\" Prc=\"3\" Alt=\"1\" Ctr=\"0\"/></root>");
-            BDGest db = Device.NewDb(m_srv);
-            ServerConnection sc = new ServerConnection(db) { HndPbar = (v, s) => { } };
-            int rc = 1;
-            Ui.Run(() => rc = sc.ImportTBLArtigos());
-            Assert.Equal(0, rc);
+            Device.NewDb(m_srv).CloseConnection();
+            using (Form_Sync frm = new Form_Sync())
+            {
+                frm.Show();
+                List<string> msgs = Ui.Run(() => Ui.Raise(frm, "m_OSBar_Sync_ShortcutEntered", new Resco.Controls.OutlookControls.SelectedIndexChangedEventArgs(0, 0)));
+                Assert.Equal(new[] { "Deseja importar Artigos?" }, msgs);
+            }
             Assert.Equal(2, TaltaNor.XML.XmlDownload.TransfNOfM);
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), PDARegistry.GetDtSyncArt());
+            BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+            db.OpenConnection();
             Assert.Equal(3, db.CountRowsTblArt());
             Assert.Equal("Três", db.GetArtInfoCod("P013").Design);
             Assert.Equal(6, db.GetArtInfoUnl("CX11").QtdL);
