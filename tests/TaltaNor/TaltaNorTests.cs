@@ -214,6 +214,30 @@ namespace TaltaNorTests
         }
 
         [Fact]
+        public void ConfigIsSavedAndAnotherWarehouseResetsTheArticleSyncDate()
+        {
+            Device.NewDbFolder(m_srv);
+            PDARegistry.SetRegistryValue("DtSyncArt", "2026-01-31");
+            using (Form_Config frm = new Form_Config())
+            {
+                frm.Show();
+                Assert.Equal("2026-01-31", Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_DtSyncArt").Text);
+                Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_ArmSyncArt").Text = "7";
+                Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_DscSyncArt").Text = "1";
+                Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_PrcSyncArt").Text = "1";
+                Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_DocsRec").Text = "Recolhas:E001";
+                Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_DeviceName").Text = "PDA-7";
+                List<string> msgs = Ui.Run(() => Ui.Tap(Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuBottom"), "m_tBarItem_Save"));
+                Assert.Equal(new[] { "Configurações gravadas!" }, msgs);
+            }
+            Assert.Equal("7", PDARegistry.GetArmSyncArt());
+            Assert.Equal("PDA-7", PDARegistry.GetDeviceName());
+            Assert.Equal("10000", PDARegistry.GetTimeOut(false));
+            // all the warehouse's articles come again on the next import
+            Assert.Equal("0", PDARegistry.GetDtSyncArt());
+        }
+
+        [Fact]
         public void ConnectionTestChecksTheServerVersionAndDeviceRegisters()
         {
             Device.NewDb(m_srv).CloseConnection();
