@@ -1,3 +1,4 @@
+extern alias RALTAREL012;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -302,6 +303,20 @@ namespace TaltaNorTests
                     return true;
                 });
                 Assert.Equal("A002", Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(doc, "m_TIsg").EditingTextBox.Text);
+            }
+        }
+
+        [Fact]
+        public void DeviceScreenShowsNameSystemAddressAndVersion()
+        {
+            Device.NewDbFolder(m_srv);
+            PDARegistry.SetRegistryValue("DeviceName", "PDA-9");
+            using (Form_Aparelho frm = new Form_Aparelho())
+            {
+                Assert.Empty(Ui.Run(() => frm.Show()));
+                Assert.Equal("PDA-9", Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_dtView_lbl_DevName").Text);
+                Assert.Equal(RALTAREL012::RALTAREL.Util.Device.IP, Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_dtView_lbl_IP").Text);
+                Assert.Matches(@"^\d+\.\d+\.\d{3}$", Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_dtView_lbl_AppVersion").Text);
             }
         }
 
