@@ -162,6 +162,9 @@ namespace Resco.Controls.DetailView
             Owner?.RaiseItemClick(a);
         }
 
+        /// <summary>True while the value is being put on the editor (its change events are not the user's).</summary>
+        protected bool Showing { get { return m_setting; } }
+
         void Show()
         {
             if (m_editor == null) return;
@@ -249,6 +252,16 @@ namespace Resco.Controls.DetailView
         public bool ShowArrows { get; set; }
         public UpDownAlignment UpDownAlign { get; set; }
         public int UpDownWidth { get; set; }
+        public override string Text
+        {
+            get { return FormatValue(m_value); }
+            set
+            {
+                decimal d;
+                if (string.IsNullOrEmpty(value)) Value = null;
+                else if (decimal.TryParse(value, out d) || decimal.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d)) Value = d;
+            }
+        }
         public decimal NumericValue
         {
             get { return m_value == null || m_value is DBNull ? 0m : Convert.ToDecimal(m_value); }
@@ -283,16 +296,17 @@ namespace Resco.Controls.DetailView
     public class ItemCheckBox : Item
     {
         public ItemCheckBox() { m_value = false; }
-        // the check box's Text is its label, not its value
-        public override string Text { get; set; }
         public bool QuickChange { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
+        string m_caption;
+        /// <summary>The caption shown beside the box (the value is Checked).</summary>
+        public override string Text { get { return m_caption; } set { m_caption = value; if (m_editor != null) m_editor.Text = value ?? ""; } }
         public override object Value { get { return m_value; } set { SetValue(value is bool ? value : (object)(value != null && !(value is DBNull) && Convert.ToBoolean(value)), false); } }
         protected override Control CreateEditor()
         {
-            var c = new CheckBox { ThreeState = ThreeState, Text = "" };
-            c.CheckedChanged += (s, e) => { SetValue(c.Checked, true); OnClicked(); };
+            var c = new CheckBox { ThreeState = ThreeState, Text = m_caption ?? "" };
+            c.CheckedChanged += (s, e) => { if (Showing) return; SetValue(c.Checked, true); OnClicked(); };
             return c;
         }
         protected override void ShowValue(Control editor) { ((CheckBox)editor).Checked = Checked; }
@@ -382,6 +396,18 @@ namespace Resco.Controls.DetailView
         public bool ShowTimeNone { get; set; }
         public bool CalendarTitleVistaStyle { get; set; }
         public System.DateTime DateTime { get { return m_value is System.DateTime ? (System.DateTime)m_value : System.DateTime.MinValue; } set { Value = value; } }
+        /// <summary>Text set by the callers is a date in Format (or any usual form); other text is the "none" text.</summary>
+        public override string Text
+        {
+            get { return FormatValue(m_value); }
+            set
+            {
+                System.DateTime d;
+                if (!string.IsNullOrEmpty(Format) && System.DateTime.TryParseExact(value, Format, null, System.Globalization.DateTimeStyles.None, out d)) Value = d;
+                else if (System.DateTime.TryParseExact(value, "dd-MM-yyyy", null, System.Globalization.DateTimeStyles.None, out d) || System.DateTime.TryParse(value, out d)) Value = d;
+                else { NoneText = value; Value = null; }
+            }
+        }
         protected override string FormatValue(object v) { return v is System.DateTime ? ((System.DateTime)v).ToString(string.IsNullOrEmpty(Format) ? "dd-MM-yyyy" : Format) : NoneText; }
         protected override Control CreateEditor()
         {
