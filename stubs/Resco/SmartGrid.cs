@@ -223,7 +223,8 @@ namespace Resco.Controls.SmartGrid
             Rows = new RowCollection(this);
             Cells = new CellCollection(this);
             EditingTextBox = new TextBox { Visible = false, BorderStyle = BorderStyle.FixedSingle };
-            EditingTextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && !e.Handled) { EndEdit(); e.Handled = true; } else if (e.KeyCode == Keys.Escape) CancelEdit(); };
+            // Enter ends the edit after the key's KeyUp handlers, unless one of them (TI_SmartGrid) ended it already
+            EditingTextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && !e.Handled) { Cell c = EditingCell; BeginInvoke(new Action(() => { if (EditingCell == c) EndEdit(); })); e.Handled = true; } else if (e.KeyCode == Keys.Escape) CancelEdit(); };
             EditingTextBox.Leave += (s, e) => EndEdit();
             Controls.Add(EditingTextBox);
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);

@@ -140,9 +140,10 @@ namespace TaltaNorTests
         {
             grid.BeginEdit();
             grid.EditingTextBox.Text = text;
-            MethodInfo keyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
-            keyUp.Invoke(grid.EditingTextBox, new object[] { new KeyEventArgs(Keys.D0) });
-            keyUp.Invoke(grid.EditingTextBox, new object[] { new KeyEventArgs(Keys.Enter) });
+            foreach (Keys k in new[] { Keys.D0, Keys.Enter })
+                foreach (string ev in new[] { "OnKeyDown", "OnKeyUp" })
+                    typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.EditingTextBox, new object[] { new KeyEventArgs(k) });
+            Application.DoEvents();
         }
 
         /// <summary>Taps a toolbar item by name, as the user does.</summary>
