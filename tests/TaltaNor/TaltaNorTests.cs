@@ -172,7 +172,7 @@ namespace TaltaNorTests
         }
 
         [Fact]
-        public void StartChecksTheDatabaseAndExitsAfterConfirming()
+        public void StartChecksTheDatabaseOpensEveryScreenAndExitsAfterConfirming()
         {
             Device.NewDb(m_srv).CloseConnection();
             using (Form_Inicial frm = new Form_Inicial(IntPtr.Zero))
@@ -180,6 +180,11 @@ namespace TaltaNorTests
                 List<string> msgs = Ui.Run(() => frm.Show());
                 Assert.Empty(msgs);
                 Assert.True(frm.Visible);
+                // every screen opens from its button
+                List<string> opened = new List<string>();
+                foreach (string button in new[] { "m_iBtn_DocRecolha", "m_iBtn_Artigos", "m_iBtn_BD", "m_iBtn_Sync", "m_iBtn_Config", "m_iBtn_Aparelho" })
+                    Assert.Empty(Ui.Run(() => Ui.Raise(frm, button + "_Click", EventArgs.Empty), f => { opened.Add(f.GetType().Name); return false; }));
+                Assert.Equal(new[] { "Form_DocArmz", "Form_Artigos", "Form_BD", "Form_Sync", "Form_Config", "Form_Aparelho" }, opened);
                 Resco.Controls.CommonControls.ToolbarControl bar = Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuTop");
                 msgs = Ui.Run(() => bar.PerformClick(1));
                 Assert.Equal(new[] { "Deseja sair da aplicação?" }, msgs);
