@@ -53,7 +53,7 @@ namespace TaltaNorTests
 
         public void Dispose()
         {
-            try { m_proc.Kill(); } catch { }
+            try { m_proc.Kill(); m_proc.WaitForExit(); Directory.Delete(Data, true); } catch { }
         }
     }
 
@@ -62,11 +62,11 @@ namespace TaltaNorTests
     {
         public static string NewDbFolder(BackOfficeServer srv)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "tn_db_" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(srv.Data, "db_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             PDARegistry.SetRegistryValue("DB_Path", dir);
             PDARegistry.SetRegistryValue("IP_Serv", "127.0.0.1");
-            PDARegistry.SetRegistryValue("Port_Serv", srv == null ? "1" : srv.Port.ToString());
+            PDARegistry.SetRegistryValue("Port_Serv", srv.Port.ToString());
             PDARegistry.SetRegistryValue("TimeOut", "10000");
             PDARegistry.SetRegistryValue("LicencaRec", "123456");
             PDARegistry.SetRegistryValue("DtSyncArt", "2000-12-01");
