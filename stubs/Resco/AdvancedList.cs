@@ -439,6 +439,20 @@ namespace Resco.Controls.AdvancedList
                 foreach (DataRowView rv in dv) AddLoaded(new Row(rv.Row.ItemArray, map));
                 return map;
             }
+            var typed = src as ITypedList;
+            if (typed != null && src is IEnumerable)
+            {
+                PropertyDescriptorCollection props = typed.GetItemProperties(null);
+                var map = new Mapping();
+                foreach (PropertyDescriptor pd in props) map.Names.Add(pd.Name);
+                foreach (object o in (IEnumerable)src)
+                {
+                    var vals = new object[props.Count];
+                    for (int i = 0; i < vals.Length; i++) vals[i] = props[i].GetValue(o);
+                    AddLoaded(new Row(vals, map));
+                }
+                return map;
+            }
             if (src is IEnumerable)
                 foreach (object o in (IEnumerable)src) if (o is Row) AddLoaded((Row)o);
             return null;
@@ -553,13 +567,16 @@ namespace Resco.Controls.AdvancedList
                 if (e.Y >= y && e.Y < y + h)
                 {
                     Row row = DataRows[i];
+                    // The tap selects the row; on the row already selected, or on a button the
+                    // unselected row shows, it also reaches the cell under it.
                     bool wasActive = i == m_active;
                     if (!wasActive) ActiveRowIndex = i;
-                    if (!wasActive || t == null) return;
+                    if (t == null) return;
                     for (int k = t.CellTemplates.Count - 1; k >= 0; k--)
                     {
                         Cell c = t.CellTemplates[k];
                         if (!c.Visible || !CellRect(c, y, t).Contains(e.Location)) continue;
+                        if (!wasActive && !(c is ButtonCell)) return;
                         var a = new CellEventArgs(row, c, i, k);
                         if (c is ButtonCell) { if (c.Enabled) ButtonClick?.Invoke(this, a); }
                         else CellClick?.Invoke(this, a);
