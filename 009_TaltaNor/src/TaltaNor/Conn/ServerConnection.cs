@@ -22,9 +22,9 @@ namespace TaltaNor.Conn
         /// <summary>
         /// This constructor leaves m_db null, so SendDocRecolha and ImportTBL need the other one.
         /// </summary>
-        public ServerConnection() : base(PDARegistry.GetLicencaRec(true)) { }
+        public ServerConnection() : base(PDARegistry.GetLicencaRec(true), RALTAREL.Util.AppEnum.QUAVADEX_REC) { }
 
-        public ServerConnection(BDGest db) : base(PDARegistry.GetLicencaRec(true)) { m_db = db; }
+        public ServerConnection(BDGest db) : base(PDARegistry.GetLicencaRec(true), RALTAREL.Util.AppEnum.QUAVADEX_REC) { m_db = db; }
 
         /// <summary>
         /// Returns 0 only once the server answers OK. Every earlier failure or cancel returns -1.
