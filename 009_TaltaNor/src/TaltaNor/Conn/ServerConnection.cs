@@ -22,9 +22,9 @@ namespace TaltaNor.Conn
         /// <summary>
         /// This constructor leaves m_db null, so SendDocRecolha and ImportTBL need the other one.
         /// </summary>
-        public ServerConnection() : base(PDARegistry.GetLicencaRec(true)) { }
+        public ServerConnection() : base(PDARegistry.GetLicencaRec(true), RALTAREL.Util.AppEnum.QUAVADEX_REC) { }
 
-        public ServerConnection(BDGest db) : base(PDARegistry.GetLicencaRec(true)) { m_db = db; }
+        public ServerConnection(BDGest db) : base(PDARegistry.GetLicencaRec(true), RALTAREL.Util.AppEnum.QUAVADEX_REC) { m_db = db; }
 
         /// <summary>
         /// Returns 0 only once the server answers OK. Every earlier failure or cancel returns -1.
@@ -139,7 +139,7 @@ namespace TaltaNor.Conn
             String xml = null;
             Stopwatch sWatch = new Stopwatch();
               // Log de actualizações de artigos
-            String directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\";
+            String directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
             FileStream fs = null;
             // Append creates the log when it is missing. It is opened before the try, so an open
             // failure also skips the logging in finally.
