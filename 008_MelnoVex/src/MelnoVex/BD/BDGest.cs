@@ -19,6 +19,8 @@ namespace MelnoVex.BD
     /// </summary>
     public class BDGest : TI_PDA.BD.BDGestBase
     {
+        public enum DBOperationResult { DB_NO_ERROR = 0 }
+
         #region Fields
 
         // INSERT QUERIES

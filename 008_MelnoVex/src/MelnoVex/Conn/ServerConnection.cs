@@ -25,12 +25,12 @@ namespace MelnoVex.Conn
 
         #region Constructors
         public ServerConnection()
-            : base(TI_PDA.Util.PDARegistry.GetLicencaInv(true))
+            : base(TI_PDA.Util.PDARegistry.GetLicencaInv(true), AppEnum.PKB_INVENTARIO)
         {
 
         }
         public ServerConnection(BDGest db)
-            : base(TI_PDA.Util.PDARegistry.GetLicencaInv(true))
+            : base(TI_PDA.Util.PDARegistry.GetLicencaInv(true), AppEnum.PKB_INVENTARIO)
         {
             m_db = db;
         }

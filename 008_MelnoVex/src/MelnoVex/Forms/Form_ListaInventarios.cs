@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 
 using System.Windows.Forms;
-using QUAVADEX.BD.Queries;
+using TI_PDA.BD.Queries;
 using MelnoVex.BD;
 
 namespace MelnoVex.Forms
@@ -201,7 +201,7 @@ namespace MelnoVex.Forms
                 case "BtnCellApagar":
 
 
-                    if (QUAVADEX.MsgBox.ShowMsgBox.ShowQuest(String.Format("Tem a certeza que pretende remover o Inventário nº {0}?",
+                    if (TI_PDA.MsgBox.ShowMsgBox.ShowQuest(String.Format("Tem a certeza que pretende remover o Inventário nº {0}?",
                       this.m_NrInvSel)) == DialogResult.Yes)
                     {
 
@@ -209,13 +209,13 @@ namespace MelnoVex.Forms
                         // cleared and the list reloaded.
                         if (this.m_db.RemoveInventario(m_NrInvSel, 0) == 0)
                         {
-                            QUAVADEX.MsgBox.ShowMsgBox.Show("Nº de Inventário removido.");
+                            TI_PDA.MsgBox.ShowMsgBox.Show("Nº de Inventário removido.");
                             this.m_NrInvSel = 0;
                             RefreshDtView();
                         }
                         else
                         {
-                            QUAVADEX.MsgBox.ShowMsgBox.Show("Erro ao apagar o Inventário.");
+                            TI_PDA.MsgBox.ShowMsgBox.Show("Erro ao apagar o Inventário.");
                         }
                     }
                     break;
@@ -247,7 +247,7 @@ namespace MelnoVex.Forms
             {
                 // Caso for premindo novo, cria um inventario novo.
                 case "m_newInv":
-                    if (QUAVADEX.MsgBox.ShowMsgBox.ShowQuest("Deseja efectuar a importação de um novo Inventário do BelsaVia?") == DialogResult.Yes)
+                    if (TI_PDA.MsgBox.ShowMsgBox.ShowQuest("Deseja efectuar a importação de um novo Inventário do BelsaVia?") == DialogResult.Yes)
                     {
                         // The list reloads after the import whatever its outcome.
                         Form_Sync.ImportInventario(this, this.m_db);

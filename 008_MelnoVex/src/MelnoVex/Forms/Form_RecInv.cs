@@ -934,7 +934,7 @@ namespace MelnoVex.Forms
             string str_codArt = "";
             using (Form_Artigos f = new Form_Artigos(true, "Nome"))
             {
-                f.TipoPesquisa = (int)Form_Artigos.TipoPesq.Inventariacao;
+                f.TipoPesquisa = (int)Form_Artigos.TpPesquisa.ShowArtEmInven;
                 f.NrInventario = m_nrInv;
                 f.ShowDialog();
                 str_codArt = f.CodArt;

@@ -593,7 +593,7 @@ namespace MelnoVex.XML
 
 								if (toDel)
 									MyUtil.SetBit(ref f_Art.Flags,
-										Convert.ToInt16(StkFlags.STKCtrlDel), true);
+										Convert.ToInt16(StkFlags.STKTODELETE), true);
 								break;
 							case ("Prc"):
 								f_Art.Preco = TI_PDA.Util.convert.ToDouble(SKUNode.Value);

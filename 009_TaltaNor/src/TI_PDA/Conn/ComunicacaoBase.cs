@@ -21,10 +21,17 @@ namespace TI_PDA.Conn
 		protected HttpBase m_conn;
 		public Action<int, string> HndPbar;
         protected String mLicense;
+        // Aplicação que regista o dispositivo (GetIUD): MelnoVex passa a de inventário.
+        protected AppEnum mAppId;
 
 		public abstract Int32 ImportTBLArtigos();
 		public abstract Int32 ImportTBLTerceiros();
 		
+        protected ComunicacaoBase(String license, AppEnum appId) : this(license)
+        {
+            mAppId = appId;
+        }
+
         protected ComunicacaoBase(String license)        
 		{
             mLicense = license;
@@ -165,7 +172,7 @@ namespace TI_PDA.Conn
             // A failed version check (-1) stops before any registration request.
             Int64 version = GetVersaoBelsaVia();
             if (version == -1) return rc;
-            String uic = Device.GetIUD(mLicense, default(AppEnum));
+            String uic = Device.GetIUD(mLicense, mAppId);
 			try
 			{
 				try
