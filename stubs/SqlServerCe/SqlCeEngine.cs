@@ -56,10 +56,11 @@ namespace System.Data.SqlServerCe
         /// <summary>Rebuilds the file in place (SQLite's VACUUM).</summary>
         public void Repair(string connectionString, RepairOption options)
         {
+            if (string.IsNullOrEmpty(LocalConnectionString)) LocalConnectionString = connectionString;
             string path = FilePath;
             try
             {
-                using (SqliteConnection c = SqlCeConnection.OpenFile(path))
+                using (SqliteConnection c = SqlCeConnection.OpenFile(path, true))
                 using (SqliteCommand cmd = c.CreateCommand())
                 {
                     cmd.CommandText = "VACUUM;";
