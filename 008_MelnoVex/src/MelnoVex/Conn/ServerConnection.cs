@@ -1,16 +1,12 @@
 using System;
 using TI_PDA.BD;
 using RALTAREL.Util;
-using RALTAREL.Xml;
 using MelnoVex.BD;
 using TI_PDA.Conn;
 using TI_PDA.MsgBox;
 using TI_PDA.Util;
-using MelnoVex.Util;
 using MelnoVex.XML;
 using System.Collections;
-using TI_PDA.Tables;
-using TI_PDA.Tables.BaseInfo;
 
 namespace MelnoVex.Conn
 {

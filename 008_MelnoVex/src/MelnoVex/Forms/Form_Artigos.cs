@@ -16,10 +16,8 @@ namespace MelnoVex.Forms
     using TI_PDA.Resources;
     using TI_PDA.BD.Queries;
     using TI_PDA.Util;
-    using TI_PDA.XML;
     using TI_PDA.BD;
     using TI_PDA.MsgBox;
-    using TI_PDA.UC;
 
     #endregion
 
@@ -231,13 +229,13 @@ namespace MelnoVex.Forms
                     query = SELECT_Queries.GetTBL_Art(where);
                     break;
                 case TpPesquisa.ShowArtEmInven:
-                    query = SELECT_Queries.GetTBL_ArtANDTBL_RecInv(m_NrInv, 0, col, templCol);
+                    query = SELECT_Queries.GetTBL_ArtANDTBL_RecInv(m_NrInv, 0, col, templCol, null, null, false);
                     break;
                 case TpPesquisa.ShowArtComCont:
-                    query = SELECT_Queries.GetTBL_ArtANDTBL_RecInv(m_NrInv, 1, col, templCol);
+                    query = SELECT_Queries.GetTBL_ArtANDTBL_RecInv(m_NrInv, 1, col, templCol, null, null, false);
                     break;
                 case TpPesquisa.ShowArtSemCont:
-                    query = SELECT_Queries.GetTBL_ArtANDTBL_RecInv(m_NrInv, -1, col, templCol);
+                    query = SELECT_Queries.GetTBL_ArtANDTBL_RecInv(m_NrInv, -1, col, templCol, null, null, false);
                     break;
             }
 
@@ -455,7 +453,7 @@ namespace MelnoVex.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void m_advanceList_ButtonClick(object sender, CellEventArgs e)
+        private void m_advanceList_ButtonClick(object sender, Resco.Controls.AdvancedList.CellEventArgs e)
         {
             try
             {

@@ -6,14 +6,11 @@ using Resco.Controls.CommonControls;
 using Resco.Controls.DetailView;
 using TI_PDA;
 using TI_PDA.BD;
-using TI_PDA.ExceptionHandler;
 using TI_PDA.MsgBox;
 using TI_PDA.TI_MaskedTextBox_Extention;
 using TI_PDA.Util;
 using MelnoVex.BD;
-using MelnoVex.Classes;
 using MelnoVex.Conn;
-using MelnoVex.Resources;
 using RALTAREL.Msg;
 using RALTAREL.Util;
 
@@ -327,14 +324,14 @@ namespace MelnoVex.Forms
       try
       {
         bDGest = new BDGest(PDARegistry.GetFullDBPath());
-        serverConnection = new ServerConnection((BDGestBase) bDGest);
+        serverConnection = new ServerConnection(bDGest);
         serverConnection.HndPbar = new Action<int, string>(this.m_ppBar.SetVals);
         long versao = serverConnection.GetVersaoBelsaVia();
         // A version of 0 or less shows no message at all.
         if (versao > 0L)
         {
           AppVersionCtrl appVersionCtrl = new AppVersionCtrl();
-          string str = appVersionCtrl.AppVersion;
+          string str = appVersionCtrl.AppVersion.ToString();
           if (!appVersionCtrl.CompatibilidadeComVersaoBelsaVia(versao, 7500000L))
           {
             int numCompat = 0;
@@ -376,7 +373,7 @@ namespace MelnoVex.Forms
       try
       {
         bDGest = new BDGest(PDARegistry.GetFullDBPath());
-        serverConnection = new ServerConnection((BDGestBase) bDGest);
+        serverConnection = new ServerConnection(bDGest);
         serverConnection.HndPbar = new Action<int, string>(this.m_ppBar.SetVals);
         // Only 0 counts as success. Any other return value closes the panel without a message.
         int num = serverConnection.DeveiceRegister();

@@ -19,7 +19,7 @@ namespace MelnoVex.Forms
         /// Created when the form is built, but opened only in the Load handler and closed in the
         /// Closing handler.
         /// </summary>
-        BDGest m_db = new MelnoVex.BD.BDGest(QUAVADEX.Util.PDARegistry.GetFullDBPath());
+        BDGest m_db = new MelnoVex.BD.BDGest(TI_PDA.Util.PDARegistry.GetFullDBPath());
 
         private DataView  m_dv;
         private Int16 m_NrInvSel;

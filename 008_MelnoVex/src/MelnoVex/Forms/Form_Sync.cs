@@ -12,6 +12,7 @@ namespace MelnoVex.Forms
     using MelnoVex.BD;
     using MelnoVex.XML;
     using TI_PDA.InputMsg;
+    using Shortcut = Resco.Controls.OutlookControls.Shortcut;
 
     public class Form_Sync : Form_Base
     {

@@ -9,10 +9,7 @@ using MelnoVex.BD;
 using TI_PDA.BD;
 using TI_PDA.MsgBox;
 using TI_PDA.Util;
-using TI_PDA.Util.Comum;
 using TI_PDA.BD.Queries;
-using TI_PDA.Util.Net;
-using RALTARELPicking.BD;
 
 namespace MelnoVex.XML
 {

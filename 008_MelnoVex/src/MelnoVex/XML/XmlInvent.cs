@@ -3,7 +3,6 @@ using System.Data.SqlServerCe;
 
 using TI_PDA.BD;
 using TI_PDA.Util;
-using TI_PDA.Util.Comum;
 using TI_PDA.MsgBox;
 using System.Windows.Forms;
 using TI_PDA.BD.Queries;
