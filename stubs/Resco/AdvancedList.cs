@@ -175,6 +175,8 @@ namespace Resco.Controls.AdvancedList
         public Color ForeColor { get; set; } = Color.Black;
         public GradientColor GradientBackColor { get; set; }
         public CellCollection CellTemplates { get; }
+        public Cell this[string cellName] { get { return CellTemplates[cellName]; } }
+        public Cell this[int index] { get { return CellTemplates[index]; } }
         public AdvancedList Parent { get; internal set; }
     }
 

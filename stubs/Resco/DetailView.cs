@@ -10,7 +10,7 @@ using Resco.Controls.NumericUpDown;
 
 namespace Resco.Controls.DetailView
 {
-    public enum ItemBorder { None, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
+    public enum ItemBorder { None, Bevel, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
     public enum ItemTextBoxCharacterCasing { Normal, Upper, Lower, Numbers }
     public enum VerticalAlignment { Top, Middle, Center, Bottom }
     public enum RescoItemStyle { Normal, Blue, BrickBorder, Button, Caption, Checkbox, Colors, ColumnFillValue, Container, Decorated, Flat, FlatWithLabel,
@@ -202,6 +202,10 @@ namespace Resco.Controls.DetailView
         public bool MultiLine { get; set; }
         public bool WordWrap { get; set; }
         public char PasswordChar { get; set; }
+        TextBoxBase Box { get { return m_editor as TextBoxBase; } }
+        public int SelectionStart { get { return Box?.SelectionStart ?? 0; } set { if (Box != null) Box.SelectionStart = value; } }
+        public int SelectionLength { get { return Box?.SelectionLength ?? 0; } set { if (Box != null) Box.SelectionLength = value; } }
+        public string SelectedText { get { return Box?.SelectedText ?? ""; } set { if (Box != null) Box.SelectedText = value; else Text += value; } }
         protected override Control CreateEditor()
         {
             var t = new TextBox { MaxLength = MaxLength, Multiline = MultiLine, WordWrap = WordWrap, PasswordChar = PasswordChar, ReadOnly = ReadOnly, TextAlign = TextAlign };
@@ -271,6 +275,8 @@ namespace Resco.Controls.DetailView
         public bool QuickChange { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
+        /// <summary>The caption beside the box (the value is Checked).</summary>
+        public override string Text { get; set; }
         public override object Value { get { return m_value; } set { SetValue(value is bool ? value : (object)(value != null && !(value is DBNull) && Convert.ToBoolean(value)), false); } }
         protected override Control CreateEditor()
         {

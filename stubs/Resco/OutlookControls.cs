@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace Resco.Controls.OutlookControls
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum FillDirection { Horizontal, Vertical, ForwardDiagonal, BackwardDiagonal, BottomToTop, LeftRight, TopToBottom }
+    public enum FillDirection { Horizontal, Vertical, Top, ForwardDiagonal, BackwardDiagonal, BottomToTop, LeftRight, TopToBottom }
     public enum DateTimePickerFormat { Long, Short, Time, Custom }
     public enum TextStyle { ImageAndText, TextOnly, ImageOnly }
     public enum ToolTipStyle { Normal, Colors }
@@ -195,7 +195,7 @@ namespace Resco.Controls.OutlookControls
     }
 
     /// <summary>A button showing an image (ImageDefault / ImagePressed) and text.</summary>
-    public class ImageButton : Button
+    public class ImageButton : Button, ISupportInitialize
     {
         public enum ButtonType { Normal, NormalButton, Image, ImageButton, Custom }
         Image m_default;
@@ -214,9 +214,10 @@ namespace Resco.Controls.OutlookControls
         public bool StretchImage { get; set; }
         public bool AutoTransparent { get; set; }
         public bool AutoFocus { get; set; }
+        public AutoValidate AutoValidate { get; set; }
         public bool BorderEnabled { get; set; } = true;
         public bool Checked { get; set; }
-        public Color BorderColor { get { return FlatAppearance.BorderColor; } set { FlatAppearance.BorderColor = value; } }
+        public Color BorderColor { get { return FlatAppearance.BorderColor; } set { if (value != Color.Transparent) FlatAppearance.BorderColor = value; } }
         public Color FocusedBorderColor { get; set; }
         public Color FocusedColor { get; set; }
         public Color PressedBackColor { get; set; }
@@ -226,6 +227,8 @@ namespace Resco.Controls.OutlookControls
         public GradientColor GradientColorsPressed { get; set; }
         protected override void OnMouseDown(MouseEventArgs e) { if (ImagePressed != null) Image = ImagePressed; base.OnMouseDown(e); }
         protected override void OnMouseUp(MouseEventArgs e) { Image = m_default; base.OnMouseUp(e); }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     /// <summary>A small box of text shown over other controls.</summary>

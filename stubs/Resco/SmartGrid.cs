@@ -11,8 +11,8 @@ using System.Windows.Forms;
 namespace Resco.Controls.SmartGrid
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Left, Right }
-    public enum EditMode { None, Auto, Single, OnClick, LostFocus, Locked, ActivateAndEditSingle, EditDisabled, Input, ReadOnly, Always, Never }
-    public enum CellEditType { TextBox, CheckBox, Checkbox, ComboBox, DropDown, Custom }
+    public enum EditMode { None, Auto, Single, OnClick, LostFocus, Locked, ActivateAndEditSingle, EditDisabled, Input, ReadOnly, Always, Never, Editable, OnEnter, TextEdit, allReadOnly, updateReadOnly }
+    public enum CellEditType { TextBox, TextBoxControl, TextBoxEdit, textBoxUppercase, Overlapped, NoEditControl, CheckBox, Checkbox, ComboBox, DropDown, Custom }
     public enum TouchScrollDirection { Vertical, Horizontal, Both }
 
     public class Style
@@ -40,7 +40,7 @@ namespace Resco.Controls.SmartGrid
         internal SmartGrid Grid;
         int m_width = SmartGrid.DefaultColumnWidth;
         public Column() { }
-        public Column(string name, int width) { Name = DataMember = HeaderText = name; m_width = width; }
+        public Column(int width, string headerText, string name) { m_width = width; HeaderText = headerText; Name = DataMember = name; }
         public string Name { get; set; }
         public string DataMember { get; set; }
         public string HeaderText { get; set; }
@@ -128,6 +128,7 @@ namespace Resco.Controls.SmartGrid
         public void Remove(Row r) { List.Remove(r); }
         public int IndexOf(Row r) { return List.IndexOf(r); }
         public void SetHeight(int index, int height) { this[index].Height = height; m_grid.Invalidate(); }
+        public void SetHeight(int height) { foreach (Row r in List) r.Height = height; m_grid.Invalidate(); }
         protected override void OnInsertComplete(int index, object value) { ((Row)value).Grid = m_grid; m_grid.Invalidate(); }
         protected override void OnRemoveComplete(int index, object value) { m_grid.RowRemoved(); }
         protected override void OnClearComplete() { m_grid.RowRemoved(); }
@@ -208,7 +209,7 @@ namespace Resco.Controls.SmartGrid
         }
     }
 
-    public class SmartGrid : Control
+    public class SmartGrid : Control, ISupportInitialize
     {
         public const int DefaultColumnWidth = 50;
         int m_row = -1, m_col = -1, m_top;
@@ -236,6 +237,19 @@ namespace Resco.Controls.SmartGrid
         public DbConnector DbConnector { get; } = new DbConnector();
         public int RowHeight { get; set; } = 16;
         public int HeaderHeight { get; set; } = 18;
+        public int ColumnHeaderHeight { get { return HeaderHeight; } set { HeaderHeight = value; Invalidate(); } }
+        public Color BackgroundColor { get { return BackColor; } set { BackColor = value; } }
+        public Color HeaderBackColor { get; set; } = SystemColors.Control;
+        public Color HeaderForeColor { get; set; } = SystemColors.ControlText;
+        public BorderStyle BorderStyle { get; set; }
+        public int TopmostRowIndex
+        {
+            get { int y = 0; for (int i = 0; i < Rows.Count; i++) { if (y >= m_top) return i; y += RowH(i); } return Rows.Count > 0 ? Rows.Count - 1 : -1; }
+            set { int y = 0; for (int i = 0; i < value && i < Rows.Count; i++) y += RowH(i); m_top = y; Invalidate(); }
+        }
+        public void EnsureVisible(int row, int col) { EnsureVisible(row); Invalidate(); }
+        public void BeginInit() { }
+        public void EndInit() { }
         public bool ColumnHeadersVisible { get; set; } = true;
         public Color AlternatingBackColor { get; set; } = Color.Empty;
         public Color GridColor { get; set; } = Color.Gray;
@@ -356,9 +370,9 @@ namespace Resco.Controls.SmartGrid
                 Column col = Columns[c];
                 if (col.Width <= 0) continue;
                 Rectangle hr = new Rectangle(x, 0, col.Width, HeaderHeight);
-                g.FillRectangle(SystemBrushes.Control, hr);
+                using (var hb = new SolidBrush(HeaderBackColor)) g.FillRectangle(hb, hr);
                 g.DrawRectangle(Pens.Gray, hr.X, hr.Y, hr.Width - 1, hr.Height - 1);
-                TextRenderer.DrawText(g, col.HeaderText ?? col.Name, Font, hr, ForeColor, Flags(col.Alignment));
+                TextRenderer.DrawText(g, col.HeaderText ?? col.Name, Font, hr, HeaderForeColor, Flags(col.Alignment));
                 x += col.Width;
             }
             g.SetClip(new Rectangle(0, HeaderHeight, ClientSize.Width, ClientSize.Height));
@@ -426,7 +440,8 @@ namespace Resco.Controls.SmartGrid
         {
             Cell cell = SelectedCell;
             Column col = cell.Column;
-            if (cell.Row == null || col == null || col.EditMode == EditMode.None || col.EditMode == EditMode.EditDisabled || col.EditMode == EditMode.Locked || col.ReadOnly) return;
+            if (cell.Row == null || col == null || col.EditMode == EditMode.None || col.EditMode == EditMode.EditDisabled || col.EditMode == EditMode.Locked || col.EditMode == EditMode.ReadOnly || col.EditMode == EditMode.allReadOnly || col.ReadOnly) return;
+            EditingTextBox.CharacterCasing = col.CellEdit == CellEditType.textBoxUppercase ? CharacterCasing.Upper : CharacterCasing.Normal;
             EditingCell = cell;
             Control ed = col.CellEditCustomControl ?? EditingTextBox;
             ed.Bounds = CellRect(cell.RowIndex, cell.ColumnIndex);

@@ -104,7 +104,7 @@ namespace MelnoVex.Forms
         /// <summary>
         /// Config e BD abrem sempre; os outros ecrãs só quando CheckDB(true) devolve 0.
         /// </summary>
-        internal System.Windows.Forms.Form OpenForm(string form)
+        private void OpenForm(string form)
         {
             System.Windows.Forms.Form frm = null;
             if (form == "Form_Config")
@@ -127,7 +127,7 @@ namespace MelnoVex.Forms
                 }
             }
             if (frm == null)
-                return null;
+                return;
             try
             {
                 frm.ShowDialog();
@@ -136,7 +136,6 @@ namespace MelnoVex.Forms
             {
                 ShowMsgBox.ShowErr(exp.Message);
             }
-            return frm;
         }
 
         private void m_tBarWinMenuTop_ItemEntered(object sender, EventArgs e)

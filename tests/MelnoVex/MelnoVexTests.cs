@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using MelnoVex.BD;
+using MelnoVex.Conn;
+using MelnoVex.Forms;
+using Resco.Controls.SmartGrid;
+using TaltaNorTests;
+using TI_PDA.BD;
+using TI_PDA.Util;
+using Xunit;
+
+namespace MelnoVexTests
+{
+    [Collection("BelsaVia registry")]
+    public class MelnoVexTests : IClassFixture<BackOfficeServer>
+    {
+        readonly BackOfficeServer m_srv;
+
+        public MelnoVexTests(BackOfficeServer srv)
+        {
+            m_srv = srv;
+            // inventory 1 of the stand-in: a plain article, one with logistic units, one with lots
+            File.WriteAllText(Path.Combine(m_srv.Data, "InvItems.xml"),
+                "<root><Inventario InvNr=\"1\"><SKULIST NrRecs=\"3\">"
+                + "<SKU ID=\"1\" Code=\"A001\" Dsc=\"Água\" Prc=\"1.5\" Alt=\"0\" Ctr=\"0\"/>"
+                + "<SKU ID=\"2\" Code=\"A002\" Dsc=\"Sumo\" Prc=\"2.75\" Alt=\"0\" Ctr=\"0\"><UnL><rec Code=\"CX2\" qty=\"6\"/></UnL></SKU>"
+                + "<SKU ID=\"3\" Code=\"A003\" Dsc=\"Vinho\" Prc=\"5\" Alt=\"0\" Ctr=\"64\"/>"
+                + "</SKULIST><INV><SKU ID=\"1\" bal=\"120\"/><SKU ID=\"2\" bal=\"40\"/><SKU ID=\"3\" bal=\"7\"/></INV></Inventario></root>");
+        }
+
+        /// <summary>The device settings of the inventory program and its database, created as Form_BD's Criar does.</summary>
+        BDGest NewDb()
+        {
+            Device.NewDbFolder(m_srv);
+            PDARegistry.SetRegistryValue("LicencaInv", "123456");
+            BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+            Assert.Equal(0, db.CreateDB());
+            Assert.Equal(0, db.OpenConnection());
+            Assert.Equal(0, db.BuildTables());
+            return db;
+        }
+
+        /// <summary>Answers the inventory number box of Form_Sync.ImportInventario.</summary>
+        static Func<Form, bool> InputBox(decimal nr)
+        {
+            return f =>
+            {
+                if (f.Name != "Form_Input") return false;
+                Type t = typeof(TI_PDA.InputMsg.ShowInputBox);
+                ((Resco.Controls.DetailView.ItemNumeric)t.GetField("ItemGeral", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).NumericValue = nr;
+                ((Resco.Controls.CommonControls.ToolbarControl)t.GetField("m_tBarWinMenuTop", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).PerformClick(1);
+                return true;
+            };
+        }
+
+        BDGest ImportInventory()
+        {
+            BDGest db = NewDb();
+            using (Form f = new Form())
+            {
+                f.Show();
+                List<string> msgs = Ui.Run(() => Form_Sync.ImportInventario(f, db), InputBox(1));
+                Assert.Contains("Concluído.", msgs);
+            }
+            return db;
+        }
+
+        /// <summary>
+        /// As Ui.Run, with the answer to each message box chosen by its text (Ui.Run says Yes to every question).
+        /// </summary>
+        static List<string> Run(Action action, Func<string, DialogResult> reply, Func<Form, bool> answer = null)
+        {
+            List<string> msgs = new List<string>();
+            HashSet<Form> done = new HashSet<Form>();
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || !f.Visible || !done.Add(f)) continue;
+                    FieldInfo txt = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (txt != null)
+                    {
+                        msgs.Add((string)txt.GetValue(f));
+                        f.DialogResult = reply(msgs.Last());
+                    }
+                    else if (answer == null || !answer(f))
+                        f.Close();
+                }
+            };
+            t.Start();
+            try { action(); }
+            finally { t.Stop(); t.Dispose(); }
+            return msgs;
+        }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>Types text into a column of the grid's insertion row, as the scanner or keyboard does.</summary>
+        static void Type(Form_RecInv frm, string column, string text)
+        {
+            TI_PDA.TI_Grid.TI_SmartGrid sg = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
+            Cell cell = new Cell(sg, sg.Rows.Count - 1, sg.Columns[column].Index);
+            Call(frm, "InsertIntotGrid", new TextBoxEditEventArgs(cell, "", text));
+        }
+
+        [Fact]
+        public void StartOpensInventoryScreensOnlyWithADatabase()
+        {
+            Device.NewDbFolder(m_srv);
+            using (Form_Inicial frm = new Form_Inicial())
+            {
+                frm.Show();
+                List<string> opened = new List<string>();
+                Func<Form, bool> rec = f => { opened.Add(f.GetType().Name); f.Close(); return true; };
+                Action<string> click = name =>
+                {
+                    Control b = frm.Controls.Find("m_iBtn_" + name, true).Single();
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
+                };
+                List<string> msgs = Ui.Run(() => { click("Form_ListaInventarios"); click("Form_Sync"); click("Form_BD"); }, rec);
+                Assert.Equal(new[] { "B.D. inexistente", "B.D. inexistente" }, msgs);
+                Assert.Equal(new[] { "Form_BD" }, opened);
+
+                NewDb().CloseConnection();
+                opened.Clear();
+                msgs = Ui.Run(() => { click("Form_ListaInventarios"); click("Form_Artigos"); }, rec);
+                Assert.Empty(msgs);
+                Assert.Equal(new[] { "Form_ListaInventarios", "Form_Artigos" }, opened);
+            }
+        }
+
+        [Fact]
+        public void InventoryIsImportedAndItsNumberRefusedAgain()
+        {
+            BDGest db = ImportInventory();
+            Assert.Equal(3, db.CountRowsTblRecInv(1));
+            Assert.Equal(6, db.GetArtInfo("CX2").QtdL);
+            FTBLRecInv line = db.GetRecInvInfo(1, 1);
+            Assert.Equal(120, line.Exist);
+            Assert.True(line.NrLinha < 0);
+
+            using (Form f = new Form())
+            {
+                f.Show();
+                List<string> msgs = Ui.Run(() => Form_Sync.ImportInventario(f, db), InputBox(1));
+                Assert.Equal(new[] { "O inventário 1 já existe. Finalize e envie para o BelsaVia." }, msgs);
+            }
+            Assert.Equal(3, db.CountRowsTblRecInv(1));
+            db.CloseConnection();
+        }
+
+        [Fact]
+        public void TwoCountedLinesAreSentAndTheInventoryRemoved()
+        {
+            ImportInventory().CloseConnection();
+            using (Form_RecInv frm = new Form_RecInv(1))
+            {
+                frm.Show();
+                List<string> msgs = Ui.Run(() =>
+                {
+                    Type(frm, "CodArt", "A001");
+                    Type(frm, "Qtd", "5");
+                    Type(frm, "CodArt", "A001");   // counted again: added after confirming
+                    Type(frm, "Qtd", "2");
+                    Type(frm, "CodArt", "B777");   // unknown: recorded as irregular
+                }, f =>
+                {
+                    if (!(f is Form_QtdObsIrrArt)) return false;
+                    Ui.Field<Resco.Controls.DetailView.ItemTextBox>(f, "m_tBox_Qtd").Text = "3";
+                    Ui.Field<Resco.Controls.DetailView.ItemTextBox>(f, "m_tBox_Obs").Text = "caixa solta";
+                    Call(f, "ConfirmButton");
+                    return true;
+                });
+                Assert.Contains("Artigo [A001], actualizar Qtd?", msgs);
+                Assert.Contains("Artigo [B777] desconhecido!\nInserir descrição do artigo e a quantidade?", msgs);
+
+                BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+                db.OpenConnection();
+                int rc = 1;
+                List<string> shown = new List<string>();
+                // the uncounted articles are shown once, then the send goes on
+                msgs = Run(() => rc = Form_Sync.SendInventario(frm, db, 1),
+                    m => m.StartsWith("Existem artigos") && shown.Count > 0 ? DialogResult.No : m.EndsWith("?") ? DialogResult.Yes : DialogResult.OK,
+                    f => { shown.Add(f.GetType().Name + ":" + ((Form_Artigos)f).TipoPesquisa); return false; });
+                Assert.Equal(new[] { "Form_Artigos:4" }, shown);
+                Assert.Equal(0, rc);
+                Assert.Contains("Existem artigos não inventariados, pretende visualiza-los?", msgs);
+                Assert.Contains("Inventário enviado.", msgs);
+                Assert.False(db.ExisteInventario(1));
+                Assert.Null(db.GetArtInfoCod("B777"));
+                db.CloseConnection();
+            }
+
+            XmlElement inv = (XmlElement)m_srv.Table("InvCount").SelectSingleNode("//root[@InvNr='1']");
+            Assert.NotNull(inv);
+            // known articles go by their ID, the irregular one with its code
+            Assert.Equal(new[] { "1:7", "B777:3" },
+                inv.SelectNodes("SKU").Cast<XmlElement>().Select(s => (s.GetAttribute("code") == "" ? s.GetAttribute("ID") : s.GetAttribute("code")) + ":" + s.GetAttribute("Qty")).OrderBy(s => s, StringComparer.Ordinal));
+        }
+    }
+}
