@@ -159,7 +159,7 @@ namespace MelnoVexTests
         }
 
         [Fact]
-        public void TwoCountedLinesAreSentAndTheInventoryRemoved()
+        public void TwoCountedLinesAreSentAndRemoved()
         {
             ImportInventory().CloseConnection();
             using (Form_RecInv frm = new Form_RecInv(1))
@@ -195,7 +195,9 @@ namespace MelnoVexTests
                 Assert.Equal(0, rc);
                 Assert.Contains("Existem artigos não inventariados, pretende visualiza-los?", msgs);
                 Assert.Contains("Inventário enviado.", msgs);
-                Assert.False(db.ExisteInventario(1));
+                // the counted lines are gone; the two never counted stay in the inventory
+                Assert.False(db.ExisteContagem(1));
+                Assert.Equal(2, db.CountRowsTblRecInv(1));
                 Assert.Null(db.GetArtInfoCod("B777"));
                 db.CloseConnection();
             }
