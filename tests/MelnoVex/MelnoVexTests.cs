@@ -208,5 +208,139 @@ namespace MelnoVexTests
             Assert.Equal(new[] { "1:7", "B777:3" },
                 inv.SelectNodes("SKU").Cast<XmlElement>().Select(s => (s.GetAttribute("code") == "" ? s.GetAttribute("ID") : s.GetAttribute("code")) + ":" + s.GetAttribute("Qty")).OrderBy(s => s, StringComparer.Ordinal));
         }
+
+        static void SetText(Form f, string item, string text)
+        {
+            Ui.Field<Resco.Controls.DetailView.ItemTextBox>(f, item).Text = text;
+        }
+
+        [Fact]
+        public void CountEntryWithLogisticUnitAlternativeQuantityAndAnAddedArticle()
+        {
+            BDGest db = ImportInventory();
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(8, "A008", "Com qtd. alternativa", 8, 1, 2)));
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(9, "A009", "Fora do inventário", 0, 1, 0)));
+            db.CloseConnection();
+            using (Form_RecInv frm = new Form_RecInv(1))
+            {
+                frm.Show();
+                List<string> msgs = Run(() =>
+                {
+                    Type(frm, "CodArt", "CX2");    // logistic unit of A002: 2 boxes of 6 and 1 unit
+                    Type(frm, "CodArt", "A009");   // not in the inventory: added after asking
+                    Type(frm, "Qtd", "4");
+                    Type(frm, "CodArt", "A008");   // added, then its quantity and alternative quantity
+                }, m => DialogResult.Yes, f =>
+                {
+                    if (f is Form_UnL) { SetText(f, "m_tBox_NrEmbCpl", "2"); SetText(f, "m_tBox_NrUnid", "1"); }
+                    else if (f is Form_QtdAlt) { SetText(f, "m_tBox_Qtd", "2"); SetText(f, "m_tBox_QtdAlt", "3"); }
+                    else return false;
+                    // from the message loop, so that the confirmation it asks is answered
+                    f.BeginInvoke((Action)(() => Call(f, "ConfirmButton")));
+                    return true;
+                });
+                Assert.Contains("Artigo A009 não está a ser inventariado.Adicionar ao inventário", msgs);
+            }
+            db.OpenConnection();
+            FTBLRecInv unl = db.GetRecInvInfo(2, 1), added = db.GetRecInvInfo(9, 1), alt = db.GetRecInvInfo(8, 1);
+            Assert.Equal(13, unl.Qtd);
+            Assert.True(unl.NrLinha > 0);
+            Assert.Equal(4, added.Qtd);
+            Assert.True(added.NrLinha > 0);
+            Assert.Equal(new[] { 2.0, 3.0 }, new[] { alt.Qtd, alt.QtdAlt });
+            db.CloseConnection();
+        }
+
+        [Fact]
+        public void InventoryListImportsAndDeletesAnInventory()
+        {
+            NewDb().CloseConnection();
+            using (Form_ListaInventarios frm = new Form_ListaInventarios())
+            {
+                frm.Show();
+                Resco.Controls.CommonControls.ToolbarControl bar = Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuBottom");
+                List<string> msgs = Ui.Run(() => bar.PerformClick(PDAToolBar.GetItemIndex(bar, "m_newInv")), InputBox(1));
+                Assert.Contains("Concluído.", msgs);
+                Resco.Controls.AdvancedList.AdvancedList list = Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advanceList");
+                Assert.Single(list.DataRows);
+
+                Resco.Controls.AdvancedList.Cell del = list.Templates.Cast<Resco.Controls.AdvancedList.RowTemplate>()
+                    .Select(t => t.CellTemplates["BtnCellApagar"]).First(c => c != null);
+                msgs = Ui.Run(() => Call(frm, "m_advanceList_ButtonClick", list, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[0], del, 0, 0)));
+                Assert.Equal(new[] { "Tem a certeza que pretende remover o Inventário nº 1?", "Nº de Inventário removido." }, msgs);
+                Assert.Empty(list.DataRows);
+            }
+        }
+
+        [Fact]
+        public void ArticlesAreImportedWithTheirUnits()
+        {
+            File.WriteAllText(Path.Combine(m_srv.Data, "PickArtigos.xml"),
+                "<root><SKU ID=\"21\" Code=\"P021\" Dsc=\"Farinha\" Prc=\"0.9\" Alt=\"0\" Ctr=\"0\"><UnL><rec Code=\"SC21\" qty=\"10\"/></UnL></SKU>"
+                + "<SKU ID=\"22\" Code=\"P022\" Dsc=\"Açúcar\" Prc=\"1.1\" Alt=\"0\" Ctr=\"0\"/></root>");
+            BDGest db = NewDb();
+            int rc = 1;
+            using (Form f = new Form())
+            {
+                f.Show();
+                Ui.Run(() => rc = Form_Sync.TransfInventario(f, db, -1, (int)MelnoVex.ConnType.ReceiveArtigos, false));
+            }
+            Assert.Equal(0, rc);
+            Assert.Equal("Açúcar", db.GetArtInfoCod("P022").Design);
+            Assert.Equal(10, db.GetArtInfo("SC21").QtdL);
+            db.CloseConnection();
+        }
+
+        [Fact]
+        public void DatabaseScreenCleansInventoriesBeforeArticlesAndDestroys()
+        {
+            ImportInventory().CloseConnection();
+            using (Form_BD frm = new Form_BD())
+            {
+                frm.Show();
+                Resco.Controls.OutlookControls.OutlookShortcutBar bar = Ui.Field<Resco.Controls.OutlookControls.OutlookShortcutBar>(frm, "m_shortCutBar_BD");
+                Action<string> pick = name =>
+                {
+                    for (int g = 0; g < bar.Groups.Count; g++)
+                        for (int i = 0; i < bar.Groups[g].Shortcuts.Count; i++)
+                            if (bar.Groups[g].Shortcuts[i].Name == name)
+                                Call(frm, "m_OSBar_BD_ShortcutEntered", bar, new Resco.Controls.OutlookControls.SelectedIndexChangedEventArgs(g, i));
+                };
+                List<string> info = new List<string>();
+                List<string> msgs = Ui.Run(() =>
+                {
+                    pick("m_shcut_Artigos");   // refused: an inventory exists
+                    pick("m_shcut_Inv");
+                    pick("m_shcut_Artigos");
+                    pick("m_shortcut_Info");
+                    pick("m_shortcut_Destruir");
+                }, f => { info.Add(f.GetType().Name); f.Close(); return true; });
+                Assert.StartsWith("Inventário existente!", msgs[0]);
+                Assert.Contains("Inventário(s) removido(s).", msgs);
+                Assert.Contains("Artigos removidos.", msgs);
+                Assert.Equal(new[] { "Form_InfoDB" }, info);
+                Assert.Equal("B.D. removida", msgs.Last());
+            }
+            Assert.False(File.Exists(PDARegistry.GetFullDBPath().Replace('\\', '/')));
+        }
+
+        [Fact]
+        public void ConfigIsSavedAndTheDeviceRegistered()
+        {
+            NewDb().CloseConnection();
+            using (Form_Config frm = new Form_Config())
+            {
+                frm.Show();
+                Resco.Controls.DetailView.DetailView dv = Ui.Field<Resco.Controls.DetailView.DetailView>(frm, "m_dtViewCfg");
+                dv.Items["m_DeviceName"].Text = "PDA7";
+                Resco.Controls.CommonControls.ToolbarControl bar = Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuBottom");
+                Ui.Run(() => bar.PerformClick(PDAToolBar.GetItemIndex(bar, "m_tBarItem_Save")));
+                Assert.Equal("PDA7", PDARegistry.GetDeviceName(false));
+
+                List<string> msgs = Ui.Run(() => Call(frm, "m_RegDevice_Clicked", frm, null));
+                Assert.Contains(msgs, m => m.StartsWith("O dispoditivo ficou registado no BELSAVIA com o ID "));
+            }
+            Assert.NotNull(m_srv.Table("Devices").SelectSingleNode("//device[@Name='PDA7']"));
+        }
     }
 }
