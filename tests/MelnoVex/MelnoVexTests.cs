@@ -342,5 +342,32 @@ namespace MelnoVexTests
             }
             Assert.NotNull(m_srv.Table("Devices").SelectSingleNode("//device[@Name='PDA7']"));
         }
+
+        [Fact]
+        public void CountOfALineIsReset()
+        {
+            ImportInventory().CloseConnection();
+            using (Form_RecInv frm = new Form_RecInv(1))
+            {
+                frm.Show();
+                List<string> msgs = Ui.Run(() =>
+                {
+                    Type(frm, "CodArt", "A001");
+                    Type(frm, "Qtd", "5");
+                    TI_PDA.TI_Grid.TI_SmartGrid sg = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
+                    int row = Enumerable.Range(0, sg.Rows.Count - 1).Single(r => Convert.ToString(sg.Rows[r]["CodArt"]) == "A001");
+                    sg.ActivateCell(row, sg.Columns["CodArt"].Index);
+                    Call(frm, "m_cmnu_AnularContagem_Click", frm, EventArgs.Empty);
+                });
+                Assert.Equal(new[] { "Tem a certeza que pretende anular a contagem do registo?" }, msgs);
+            }
+            BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+            db.OpenConnection();
+            FTBLRecInv line = db.GetRecInvInfo(1, 1);
+            Assert.True(line.NrLinha < 0);
+            Assert.Equal(0, line.Qtd);
+            Assert.False(db.ExisteContagem(1));
+            db.CloseConnection();
+        }
     }
 }
