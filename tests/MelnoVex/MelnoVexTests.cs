@@ -369,5 +369,32 @@ namespace MelnoVexTests
             Assert.False(db.ExisteContagem(1));
             db.CloseConnection();
         }
+
+        [Fact]
+        public void ArticlesAreFoundByNameWithTheirLogisticUnits()
+        {
+            ImportInventory().CloseConnection();
+            using (Form_Artigos frm = new Form_Artigos(true, "Nome"))
+            {
+                frm.Show();
+                Ui.Field<TextBox>(frm, "m_tBoxFilter").Text = "Sumo";
+                Resco.Controls.AdvancedList.AdvancedList list = Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advanceList");
+                List<string> units = new List<string>();
+                List<string> msgs = Ui.Run(() =>
+                {
+                    Call(frm, "m_btn_search_Click", frm, EventArgs.Empty);
+                    Assert.Equal(new[] { "A002" }, list.DataRows.Cast<Resco.Controls.AdvancedList.Row>().Select(r => r["CodArt"].ToString()));
+                    Resco.Controls.AdvancedList.Cell unl = list.Templates[(int)MelnoVex.TemplateType.SearchSelected].CellTemplates["ButtonCellUnL"];
+                    Call(frm, "m_advanceList_ButtonClick", list, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[0], unl, 0, 0));
+                }, f =>
+                {
+                    units.AddRange(Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(f, "m_advanceList").DataRows.Cast<Resco.Controls.AdvancedList.Row>().Select(r => r["CodUnL"] + ":" + r["QtdL"]));
+                    f.Close();
+                    return true;
+                });
+                Assert.Empty(msgs);
+                Assert.Equal(new[] { "CX2:6" }, units);
+            }
+        }
     }
 }
