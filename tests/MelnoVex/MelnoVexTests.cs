@@ -105,7 +105,7 @@ namespace MelnoVexTests
         }
 
         /// <summary>Types text into a column of the grid's insertion row, as the scanner or keyboard does.</summary>
-        static void Type(Form_RecInv frm, string column, string text)
+        static void Type(Form frm, string column, string text)
         {
             TI_PDA.TI_Grid.TI_SmartGrid sg = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
             Cell cell = new Cell(sg, sg.Rows.Count - 1, sg.Columns[column].Index);
@@ -395,6 +395,40 @@ namespace MelnoVexTests
                 Assert.Empty(msgs);
                 Assert.Equal(new[] { "CX2:6" }, units);
             }
+        }
+
+        [Fact]
+        public void LotsOfALineAreCounted()
+        {
+            ImportInventory().CloseConnection();
+            using (Form_RecInv frm = new Form_RecInv(1))
+            {
+                frm.Show();
+                List<string> msgs = Run(() => Type(frm, "CodArt", "A003"), m => DialogResult.Yes, f =>
+                {
+                    if (!(f is Form_AgrLinha)) return false;
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        Type(f, "Lote", "LT1");
+                        // Enter at the end of the line, as the grid's keyboard handling marks it
+                        typeof(TI_PDA.TI_Grid.TI_SmartGrid).GetField("m_EndLineEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .SetValue(Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(f, "m_TIsg"), true);
+                        Type(f, "Qtd", "3");
+                        f.Close();
+                    }));
+                    return true;
+                });
+                Assert.Empty(msgs);
+            }
+            BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+            db.OpenConnection();
+            FTBLRecInv line = db.GetRecInvInfo(3, 1);
+            Assert.Equal(3, line.Qtd);
+            Assert.True(line.NrLinha > 0);
+            FTBLDtInv lot = db.GetRecDtInvInfo_Lote(line.AI_Inv, "LT1");
+            Assert.Equal(3, lot.Qtd);
+            Assert.True(lot.NrDt > 0);
+            db.CloseConnection();
         }
     }
 }
