@@ -430,5 +430,24 @@ namespace MelnoVexTests
             Assert.True(lot.NrDt > 0);
             db.CloseConnection();
         }
+
+        [Fact]
+        public void ConnectionTestRefusesAnOlderServer()
+        {
+            NewDb().CloseConnection();
+            string versao = Path.Combine(m_srv.Data, "Versao.xml");
+            using (Form_Config frm = new Form_Config())
+            {
+                frm.Show();
+                try
+                {
+                    File.WriteAllText(versao, "<root versao=\"7400000\"/>");
+                    List<string> msgs = Ui.Run(() => Call(frm, "m_TestConn_Clicked", frm, null));
+                    Assert.StartsWith("Esta versão da aplicação não é suportada em versões do BelsaVia inferiores a ", msgs.Last());
+                }
+                finally { File.WriteAllText(versao, "<root versao=\"8200000\"/>"); }
+                Assert.Equal("Ligação OK", Ui.Run(() => Call(frm, "m_TestConn_Clicked", frm, null)).Last());
+            }
+        }
     }
 }
