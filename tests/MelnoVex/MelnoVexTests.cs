@@ -449,5 +449,27 @@ namespace MelnoVexTests
                 Assert.Equal("Ligação OK", Ui.Run(() => Call(frm, "m_TestConn_Clicked", frm, null)).Last());
             }
         }
+
+        [Fact]
+        public void ArticleSearchedFromTheCountIsTypedIn()
+        {
+            ImportInventory().CloseConnection();
+            using (Form_RecInv frm = new Form_RecInv(1))
+            {
+                frm.Show();
+                List<string> shown = new List<string>();
+                Ui.Run(() => Call(frm, "m_cmnu_Consult_Click", frm, EventArgs.Empty), f =>
+                {
+                    Form_Artigos a = (Form_Artigos)f;
+                    Resco.Controls.AdvancedList.AdvancedList list = Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(a, "m_advanceList");
+                    shown.AddRange(list.DataRows.Cast<Resco.Controls.AdvancedList.Row>().Select(r => r["CodArt"].ToString()));
+                    Resco.Controls.AdvancedList.Cell sel = list.Templates[(int)MelnoVex.TemplateType.SearchSelected].CellTemplates["m_BtnSelPesq"];
+                    Call(a, "m_advanceList_ButtonClick", list, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[shown.IndexOf("A002")], sel, 0, 0));
+                    return true;
+                });
+                Assert.Equal(new[] { "A001", "A002", "A003" }, shown.OrderBy(c => c));
+                Assert.Equal("A002", Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg").EditingTextBox.Text);
+            }
+        }
     }
 }
