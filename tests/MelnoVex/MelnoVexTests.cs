@@ -131,6 +131,9 @@ namespace MelnoVexTests
                 Assert.Equal(new[] { "Form_BD" }, opened);
 
                 NewDb().CloseConnection();
+                // with a database the start checks its version (CtrlDbVersion) without complaint
+                using (Form_Inicial again = new Form_Inicial())
+                    Assert.Empty(Ui.Run(() => again.Show()));
                 opened.Clear();
                 msgs = Ui.Run(() => { click("Form_ListaInventarios"); click("Form_Artigos"); }, rec);
                 Assert.Empty(msgs);
@@ -292,7 +295,7 @@ namespace MelnoVexTests
         }
 
         [Fact]
-        public void DatabaseScreenCleansInventoriesBeforeArticlesAndDestroys()
+        public void DatabaseScreenCleansInventoriesBeforeArticlesDestroysAndCreates()
         {
             ImportInventory().CloseConnection();
             using (Form_BD frm = new Form_BD())
@@ -314,14 +317,18 @@ namespace MelnoVexTests
                     pick("m_shcut_Artigos");
                     pick("m_shortcut_Info");
                     pick("m_shortcut_Destruir");
+                    pick("m_shortcut_Criar");
                 }, f => { info.Add(f.GetType().Name); f.Close(); return true; });
                 Assert.StartsWith("Inventário existente!", msgs[0]);
                 Assert.Contains("Inventário(s) removido(s).", msgs);
                 Assert.Contains("Artigos removidos.", msgs);
                 Assert.Equal(new[] { "Form_InfoDB" }, info);
-                Assert.Equal("B.D. removida", msgs.Last());
+                Assert.Equal(new[] { "B.D. removida", "B.D. criada" }, msgs.Skip(msgs.Count - 2));
             }
-            Assert.False(File.Exists(PDARegistry.GetFullDBPath().Replace('\\', '/')));
+            BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+            Assert.Equal(0, db.OpenConnection());
+            Assert.Equal(0, db.CountRowsTblRecInv());
+            db.CloseConnection();
         }
 
         [Fact]
