@@ -4,7 +4,7 @@ using TI_PDA.BD.TBL;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_Config : TI_PDA.Forms.Form_Base
+    public partial class Form_Config : QUAVADEX.Forms.Form_Base
     {
         const string m_iRight_Name = "m_iFloppy";
 
@@ -12,158 +12,6 @@ namespace DraneTia.Forms
         private int m_keyConfig;
 
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.OpenFileDialog m_openPlgFileDiag;
-        private Resco.Controls.DetailView.DetailView m_dtV;
-        private Resco.Controls.DetailView.Item m_Separator0Company;
-        private Resco.Controls.DetailView.Item m_TitSincArt;
-        private Resco.Controls.DetailView.ItemDateTime m_DtSyncArt;
-        private Resco.Controls.DetailView.ItemNumeric m_ArmSyncArt;
-        private Resco.Controls.DetailView.ItemNumeric m_ArmSyncArtOffline;
-        private Resco.Controls.DetailView.ItemComboBox m_CodSyncArt;
-        private Resco.Controls.DetailView.ItemComboBox m_DscSyncArt;
-        private Resco.Controls.DetailView.ItemComboBox m_PrcSyncArt;
-        private Resco.Controls.DetailView.ItemTextBox m_SkuBegSyncArt;
-        private Resco.Controls.DetailView.ItemTextBox m_SkuEndSyncArt;
-        private Resco.Controls.DetailView.ItemNumeric m_SyncMaxArt;
-        private Resco.Controls.DetailView.Item m_Separator1SyncArt;
-        private Resco.Controls.DetailView.Item m_Separator2SyncArt;
-        private Resco.Controls.DetailView.Item m_Separator3SyncArt;
-        private Resco.Controls.DetailView.ItemNumeric m_MarcasSyncArt;
-        private Resco.Controls.DetailView.ItemCheckBox m_MarcasArtInclude;
-        private Resco.Controls.DetailView.ItemCheckBox m_MarcasArtExclude;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagSincArt;
-        private Resco.Controls.DetailView.Item m_TitSincTer;
-        private Resco.Controls.DetailView.ItemDateTime m_DtSyncTer;
-        private Resco.Controls.DetailView.ItemNumeric m_SyncMaxTerc;
-        private Resco.Controls.DetailView.Item m_Separator1SyncTer;
-        private Resco.Controls.DetailView.Item m_Separator2SyncTerc;
-        private Resco.Controls.DetailView.Item m_Separator3SyncTerc;
-        private Resco.Controls.DetailView.ItemNumeric m_NrCliI;
-        private Resco.Controls.DetailView.ItemNumeric m_NrCliF;
-        private Resco.Controls.DetailView.Item m_Separator4SyncTerc;
-        private Resco.Controls.DetailView.Item m_Separator5SyncTerc;
-        private Resco.Controls.DetailView.Item m_Separator6SyncTerc;
-        private Resco.Controls.DetailView.ItemNumeric m_MarcasSyncTerc;
-        private Resco.Controls.DetailView.ItemCheckBox m_MarcasTercInclude;
-        private Resco.Controls.DetailView.ItemCheckBox m_MarcasTercExclude;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagSincTer;
-        private Resco.Controls.DetailView.Item Item124;
-        private Resco.Controls.DetailView.Item item3;
-        private Resco.Controls.DetailView.ItemComboBox m_TpDocEStock;
-        private Resco.Controls.DetailView.Item Item160;
-        private Resco.Controls.DetailView.ItemComboBox m_TpDocSStock;
-        private Resco.Controls.DetailView.Item Item130;
-        private Resco.Controls.DetailView.ItemMaskedTextBox m_TpDocSaidaInventToDocTrxArm;
-        private Resco.Controls.DetailView.Item m_TitDocSync;
-        private Resco.Controls.DetailView.Item item152;
-        private Resco.Controls.DetailView.Item item153;
-        private Resco.Controls.DetailView.ItemMaskedTextBox m_TpDocTrxStock;
-        private Resco.Controls.DetailView.Item item151;
-        private Resco.Controls.DetailView.Item m_Separator6DocSync;
-        private Resco.Controls.DetailView.Item m_Separator7DocSync;
-        private Resco.Controls.DetailView.ItemCheckBox m_ChkBxOrdASC;
-        private Resco.Controls.DetailView.Item Item148;
-        private Resco.Controls.DetailView.ItemComboBox m_TpOrdLanc;
-        private Resco.Controls.DetailView.Item m_Separator3DocSync;
-        private Resco.Controls.DetailView.Item m_Separator1DocSync;
-        private Resco.Controls.DetailView.Item m_Separator2DocSync;
-        private Resco.Controls.DetailView.ItemLink m_BtnAutoImp;
-        private Resco.Controls.DetailView.ItemLink m_BtnAutoExp;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagDocSync;
-        private Resco.Controls.DetailView.Item m_TitCCorrente;
-        private Resco.Controls.DetailView.ItemTextBox m_PrefConta;
-        private Resco.Controls.DetailView.Item m_Separator4CC;
-        private Resco.Controls.DetailView.Item m_Separator5CC;
-        private Resco.Controls.DetailView.Item m_Separator6CC;
-        private Resco.Controls.DetailView.ItemNumeric m_NrDiasSyncCC;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagCCorrente;
-        private Resco.Controls.DetailView.Item m_TitCompany;
-        private Resco.Controls.DetailView.ItemNumeric m_NrTercEmpresa;
-        private Resco.Controls.DetailView.ItemTextBox m_NomeVendedor;
-        private Resco.Controls.DetailView.ItemNumeric m_NVendedor;
-        private Resco.Controls.DetailView.ItemNumeric m_NrDigitosTerc;
-        private Resco.Controls.DetailView.ItemNumeric m_NrDigitosFillial;
-        private Resco.Controls.DetailView.ItemComboBox m_MExpGeral;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgRetalho;
-        private Resco.Controls.DetailView.ItemLink m_BtnDocTopX;
-        private Resco.Controls.DetailView.Item m_Separator3FichaCli;
-        private Resco.Controls.DetailView.Item m_Separator1FichaCli;
-        private Resco.Controls.DetailView.Item m_Separator2FichaCli;
-        private Resco.Controls.DetailView.ItemComboBox m_SCutFatura;
-        private Resco.Controls.DetailView.ItemComboBox m_SCutEncomenda;
-        private Resco.Controls.DetailView.ItemComboBox m_SCutRecibo;
-        private Resco.Controls.DetailView.Item item1;
-        private Resco.Controls.DetailView.Item m_Separator4Company;
-        private Resco.Controls.DetailView.Item m_Separator1CC;
-        private Resco.Controls.DetailView.Item m_Separator2CC;
-        private Resco.Controls.DetailView.ItemComboBox m_DecQtd;
-        private Resco.Controls.DetailView.ItemComboBox m_DecValor;
-        private Resco.Controls.DetailView.ItemComboBox m_DecPreco;
-        private Resco.Controls.DetailView.Item m_Separator3CC;
-        private Resco.Controls.DetailView.Item item145;
-        private Resco.Controls.DetailView.Item item146;
-        private Resco.Controls.DetailView.ItemTextBox m_NrUserAuthentAT;
-        private Resco.Controls.DetailView.Item item147;
-        private Resco.Controls.DetailView.Item item149;
-        private Resco.Controls.DetailView.Item item155;
-        private Resco.Controls.DetailView.ItemTextBox m_NrUserNotifErros;
-        private Resco.Controls.DetailView.Item item144;
-        private Resco.Controls.DetailView.Item m_Separator1Company;
-        private Resco.Controls.DetailView.Item m_Separator2Company;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv0W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv1W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv2W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv3W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv4W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv5W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv6W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv7W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv8W_IVA;
-        private Resco.Controls.DetailView.ItemCheckBox m_FlgPv9W_IVA;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagCompany;
-        private Resco.Controls.DetailView.Item Item150;
-        private Resco.Controls.DetailView.ItemTextBox m_ListCliToSync;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagListCli;
-        private Resco.Controls.DetailView.Item m_TitHistorico;
-        private Resco.Controls.DetailView.ItemCheckBox m_ChecBoxPorCliente;
-        private Resco.Controls.DetailView.Item Item156;
-        private Resco.Controls.DetailView.ItemComboBox m_TpHistoricoDoc;
-        private Resco.Controls.DetailView.ItemNumeric m_NrDaysHistory;
-        private Resco.Controls.DetailView.Item m_Separator1Historico;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagHistoricoDoc;
-        private Resco.Controls.DetailView.Item m_TitBD;
-        private Resco.Controls.DetailView.ItemTextBox m_BDpath;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagBD;
-        private Resco.Controls.DetailView.Item m_TitConn;
-        private Resco.Controls.DetailView.ItemTextBox m_Usr;
-        private Resco.Controls.DetailView.ItemTextBox m_Pass;
-        private Resco.Controls.DetailView.Item m_sep1Conn;
-        private Resco.Controls.DetailView.ItemNumeric m_Port;
-        private Resco.Controls.DetailView.ItemTextBox m_Server;
-        private Resco.Controls.DetailView.ItemNumeric m_TimeOut;
-        private Resco.Controls.DetailView.ItemLink m_BtnTestConn;
-        private Resco.Controls.DetailView.Item item2;
-        private Resco.Controls.DetailView.ItemNumeric m_BackOfficeSyncTime;
-        private Resco.Controls.DetailView.Item m_Separator3Device;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagConn;
-        private Resco.Controls.DetailView.ItemLink m_BtnConfPrn;
-        private Resco.Controls.DetailView.Item m_PrnSep1;
-        private Resco.Controls.DetailView.ItemCheckBox m_PrnGrphFlag;
-        private Resco.Controls.DetailView.ItemCheckBox m_PrnInitSeqFlag;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagPrinter;
-        private Resco.Controls.DetailView.Item m_TitKeyConf;
-        private Resco.Controls.DetailView.ItemTextBox m_OldKeyConf;
-        private Resco.Controls.DetailView.ItemTextBox m_NewKeyConf;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagKeyConfig;
-        private Resco.Controls.DetailView.Item m_TitPlg;
-        private Resco.Controls.DetailView.ItemTextBox m_PlgName;
-        private Resco.Controls.DetailView.ItemLink m_PlgSelect;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagPlugin;
-        private Resco.Controls.DetailView.Item m_TitLic;
-        private Resco.Controls.DetailView.ItemTextBox m_License;
-        private Resco.Controls.DetailView.ItemTextBox m_DevName;
-        private Resco.Controls.DetailView.ItemLink m_RegDevice;
-        private Resco.Controls.DetailView.ItemPageBreak m_pagDevice;
 
         public bool DBPathChanged
         {
@@ -308,7 +156,7 @@ namespace DraneTia.Forms
             // With the Mpop printer type the printer options do not apply, so they are hidden and
             // also removed from the DetailView together with their page break, leaving no empty
             // page.
-            if (TI_PDA.Util.PDARegistry.GetPrinterType() == TelraNix.PrinterType.Mpop)
+            if (QUAVADEX.Util.PDARegistry.GetPrinterType() == TelraNix.PrinterType.Mpop)
             {
                 m_PrnGrphFlag.Visible = false;
                 m_PrnInitSeqFlag.Visible = false;

@@ -19,7 +19,7 @@ using TI_PDA.Ctrl;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_DocCCLan : TI_PDA.Forms.Form_Base
+    public partial class Form_DocCCLan : QUAVADEX.Forms.Form_Base
     {
         #region Constants and Enums
 
@@ -75,7 +75,7 @@ namespace DraneTia.Forms
         private IFormatProvider m_FormatProvider = new CultureInfo("pt-PT");
         private SqlCeResultSet m_rsTerc;
 
-        TI_PDA.BD.BD_Base m_db;
+        QUAVADEX.BD.BD_Base m_db;
         long m_TpDocPoc;
         long m_AI_Terc;
 
@@ -100,7 +100,7 @@ namespace DraneTia.Forms
         /// Print view of open documents up to dtEnd. An aiterc of 0 lists every party and adds the
         /// party column. dtBeg is not used here.
         /// </summary>
-        public Form_DocCCLan(TI_PDA.BD.BD_Base db, long aiterc, long dtBeg, long dtEnd, string tiltle)
+        public Form_DocCCLan(QUAVADEX.BD.BD_Base db, long aiterc, long dtBeg, long dtEnd, string tiltle)
             : base(tiltle)
         {
             //-- mostrar informação consoante aiterc enviado
@@ -209,15 +209,15 @@ namespace DraneTia.Forms
         /// <summary>
         /// A non-zero TpDocPoc starts a new entry of that type. A non-zero aiTerc fixes its party.
         /// </summary>
-        public Form_DocCCLan(long TpDocPoc, TI_PDA.BD.BD_Base db, string tiltle, long aiTerc) : this(null, TpDocPoc, db, tiltle, aiTerc) { }
+        public Form_DocCCLan(long TpDocPoc, QUAVADEX.BD.BD_Base db, string tiltle, long aiTerc) : this(null, TpDocPoc, db, tiltle, aiTerc) { }
         /// <summary>
         /// Opens an existing entry for viewing or editing.
         /// </summary>
-        public Form_DocCCLan(DocCtaLan cclan, TI_PDA.BD.BD_Base db, string tiltle) : this(cclan, 0, db, tiltle, 0) { }
+        public Form_DocCCLan(DocCtaLan cclan, QUAVADEX.BD.BD_Base db, string tiltle) : this(cclan, 0, db, tiltle, 0) { }
 
         /// <param name="TpDocPoc">Codigo do tipo de documento(número)</param>
         /// <param name="aiTerc">Chave Interna do Terceiro</param>
-        private Form_DocCCLan(DocCtaLan cclan, long TpDocPoc, TI_PDA.BD.BD_Base db, string title, long aiTerc)
+        private Form_DocCCLan(DocCtaLan cclan, long TpDocPoc, QUAVADEX.BD.BD_Base db, string title, long aiTerc)
             : base(title)
         {
             InitializeComponent();
@@ -389,7 +389,7 @@ namespace DraneTia.Forms
             if (!m_multpicagens)
             {
                 val = DocCtaLan.GetValorDoc(m_db, m_LanRecord, Program.Config.Company.DecVal);
-                val = Math.Abs(val) > Math.Abs(TI_PDA.Util.convert.RoundX(m_DocLan.ValLct, (int)Program.Config.Company.DecVal)) ? val : m_DocLan.ValLct;
+                val = Math.Abs(val) > Math.Abs(QUAVADEX.Util.convert.RoundX(m_DocLan.ValLct, (int)Program.Config.Company.DecVal)) ? val : m_DocLan.ValLct;
             }
 
 
@@ -846,11 +846,11 @@ namespace DraneTia.Forms
             if (m_tBarWinMenuTop.SelectedIndex < 0)
                 return;
 
-            TI_PDA.Forms.Form_Base.TBarTop selectedIndex = (TI_PDA.Forms.Form_Base.TBarTop)m_tBarWinMenuTop.SelectedIndex;
+            QUAVADEX.Forms.Form_Base.TBarTop selectedIndex = (QUAVADEX.Forms.Form_Base.TBarTop)m_tBarWinMenuTop.SelectedIndex;
 
             switch (selectedIndex)
             {
-                case TI_PDA.Forms.Form_Base.TBarTop.iClose:
+                case QUAVADEX.Forms.Form_Base.TBarTop.iClose:
                     switch (m_ctx)
                     {
                         case Ctx.PendingLan:
@@ -902,19 +902,19 @@ namespace DraneTia.Forms
             {
                 default: return;
                 case (int)TabIdx.Grid:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             m_multpicagens = false;
                             // Commit is true only when linking returned 0. The form closes either
                             // way.
                             Commit = DoRelateDocuments() == 0;
                             Close();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             // cancel
                             break;
                         default:
@@ -976,11 +976,11 @@ namespace DraneTia.Forms
             {
                 default: return;
                 case (int)TabIdx.Hdr:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             if (!UpdateLan())
                             {
                                 Close();
@@ -990,7 +990,7 @@ namespace DraneTia.Forms
                             Commit = true;
                             Close();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
                         default:
@@ -1001,9 +1001,9 @@ namespace DraneTia.Forms
                 case (int)TabIdx.Ter:
                     break;
                 case (int)TabIdx.Grid:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             // A settled entry cannot open the pending list.
                             if (m_LanRecord.DocSaldado == 1)
                             {
@@ -1017,12 +1017,12 @@ namespace DraneTia.Forms
                             LoadView();
                             LoadDocsPendentes();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             // Unlinks the selected row and then reloads the list.
                             DesRelacionaDoc();
                             LoadDocsRelacionados();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
                         default:
@@ -1039,17 +1039,17 @@ namespace DraneTia.Forms
             {
                 default: break;
                 case (int)TabIdx.Hdr:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             if (!InsertLan())
                                 return;
                             Commit = true;
                             Close();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
                         default:
@@ -1060,14 +1060,14 @@ namespace DraneTia.Forms
                 case (int)TabIdx.Ter:
                     break;
                 case (int)TabIdx.Grid:
-                    switch ((TI_PDA.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
+                    switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iKB:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
                             ShowOrHiddeKB();
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iLeft:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
                             break;
-                        case TI_PDA.Forms.Form_Base.TBarBottom.iRight:
+                        case QUAVADEX.Forms.Form_Base.TBarBottom.iRight:
                             break;
                         default:
                                 base.m_tBarWinMenuBottom_ItemEntered(sender, e);
@@ -1292,7 +1292,7 @@ namespace DraneTia.Forms
             long NrTerc = 0;
             if (m_idvHTerc.Enabled)
             {
-                using (Form_Terceiros form = new Form_Terceiros(TI_PDA.Forms.Form_Base.Ctx.Pick))
+                using (Form_Terceiros form = new Form_Terceiros(QUAVADEX.Forms.Form_Base.Ctx.Pick))
                 {
                     if (TI_PDA.BD.TBL.DocumPoc.IsFor((uint)m_TpDocPoc))
                         form.ShowForOnly = true;

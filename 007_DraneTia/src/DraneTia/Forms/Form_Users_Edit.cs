@@ -4,12 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Resco.Controls.DetailView;
-using DraneTia.Generic;
 using TI_PDA.BD;
-using TI_PDA.BD.TBL.TBLUsers;
-using TI_PDA.Login;
 using TI_PDA.Msg;
-using TI_PDA.Security;
+using static TI_PDA.BD.TBL.TBLUsers;
 using TI_PDA.Util;
 
 namespace DraneTia.Forms
@@ -17,7 +14,7 @@ namespace DraneTia.Forms
     /// <summary>
     /// Summary description for Form_EditUser.
     /// </summary>
-    public class Form_Users_Edit : TI_PDA.Forms.Form_Base
+    public class Form_Users_Edit : QUAVADEX.Forms.Form_Base
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -504,7 +501,7 @@ namespace DraneTia.Forms
 
             // The selected index is read as a TBarBottom value, so the order of the bar's items
             // must follow that enum.
-            TI_PDA.Forms.Form_Base.TBarBottom opt = (TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
+            QUAVADEX.Forms.Form_Base.TBarBottom opt = (TBarBottom)m_tBarWinMenuBottom.SelectedIndex;
 
             if (opt == TBarBottom.iRight)
             {

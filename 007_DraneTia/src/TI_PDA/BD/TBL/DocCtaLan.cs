@@ -2,12 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using pt.belsavia.obj;
-using pt.belsavia.obj.acltablestructs;
 using pt.belsavia.mobile.lib;
 using pt.belsavia.mobile.lib.Util;
 using TI_PDA.Util;
-using BelsaViaDB.SQLAux;
 
 using TBLCtaLan = TI_PDA.BD.TBL.IDB.TBL_CtaLan;
 using TBLTpDoc = TI_PDA.BD.TBL.IDB.TBL_TpDoc;
@@ -590,7 +587,7 @@ namespace TI_PDA.BD.TBL
             }
             return true;
         }
-        public static void DeleteDocsEnviados(BD_Base db, Ctrl.PrgssBar progress)
+        public static void DeleteDocsEnviados(BD_Base db, QUAVADEX.Ctrl.PrgssBar progress)
         {
             // Selects sent entries whose TpDocPoc lies in 2049-3047, the same range
             // BCheckDocRegularizacao sums as sC.
