@@ -301,6 +301,9 @@ namespace QUAVADEX.BD
             if (Cmd.CommandType != CommandType.Text) Cmd.CommandType = CommandType.Text;
             Cmd.CommandText = qry;
         }
+        /// <summary> ExecNonQuery de uma instrução sem linhas (DDL) bem sucedida </summary>
+        public const int RET_SUCCESS = 0;
+
         public int ExecNonQuery(string qry)
         {
             PrepareQuery(qry);
@@ -342,6 +345,10 @@ namespace QUAVADEX.BD
         // [ExecResutSet]
         // Executa o SQL Statements que retornam linhas
         //
+        public SqlCeResultSet ExecResultSet(string qry)
+        {
+            return ExecResultSet(qry, ResultSetOptions.Scrollable);
+        }
         public SqlCeResultSet ExecResultSet(string qry, ResultSetOptions opts)
         {
             // Range options 0 with null bounds means no range is applied, since no index name is

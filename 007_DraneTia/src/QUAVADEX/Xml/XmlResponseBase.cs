@@ -29,7 +29,8 @@ namespace QUAVADEX.Xml
             Next      =  1,
             Empty     =  2,
             NoDoc     =  3,
-            NoLancEmAb = 4
+            NoLancEmAb = 4,
+            RespError = Err
         };
         #endregion
 

@@ -12,6 +12,8 @@ namespace QUAVADEX.BD.TBL
     /// </summary>
     public class DocLanAgr : DocBase
     {
+        public const string TBLName = TBLDocLanAgr.NAME;
+
         TBLDocLanAgr.Record m_NewRecord;
         TBLDocLanAgr.Record m_Record;
         TBLDocHdr.Record m_HdrRecord;
@@ -1472,7 +1474,7 @@ namespace QUAVADEX.BD.TBL
                         {
                             ex.Tabela = (Int16)TBLDocObs.ETabela.DocLanAgr;
                             ex.AIRec = m_Record.AI_Agr;
-                            ex.TpLin = (Int16)TBLDocObs.ETpLin.Observacao;
+                            ex.TpLin = (byte)TBLDocObs.ETpLin.Observacao;
                             ls.Insert(ex);
                         }
                     }
