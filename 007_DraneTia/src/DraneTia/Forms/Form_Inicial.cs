@@ -185,6 +185,11 @@ namespace DraneTia.Forms
             m_Tab.Visible = true;
             CreateMenu();
             m_CtrlListCli.Load(Ctx.Default);
+            if (Program.BgProc == null)
+            {
+                Program.BgProc = new QUAVADEX.Conn.BackOfficeThread(TimeSpan.FromMilliseconds(Program.Config.Conn.BackOfficeScheduling));
+                Program.BgProc.Start();
+            }
             return true;
         }
 
@@ -258,8 +263,8 @@ namespace DraneTia.Forms
                 case "download": frm = new Form_Art(); break;
                 case "sync":
                     Form_Sync fSync = new Form_Sync(false, this);
-                    fSync.InitServer();
-                    fSync.Quit();
+                    try { fSync.ImportTabelas(fSync.InitServer(), delegate { return true; }); }
+                    finally { fSync.Quit(); }
                     return;
                 case "SC": frm = new Form_ConfigStartMenuDocs(); break;
                 case "PrintDoc": frm = new Form_Print(Form_Print.Categ.Doc); break;

@@ -33,6 +33,16 @@ namespace DraneTia.Forms
 
         public bool FlagAutoExport { get; set; }
         public StringBuilder AutoSyncMsg { get; private set; }
+        /// <summary> Documentos e recibos aceites pelo BELSAVIA neste formulário </summary>
+        internal int NrEnviados { get; private set; }
+
+        /// <summary> Sem formulário, com a B.D. dada e as mensagens em AutoSyncMsg (BackOfficeWorker) </summary>
+        internal Form_Sync(BD_Base db)
+            : this(true, null)
+        {
+            m_db = db;
+            FlagAutoExport = true;
+        }
 
         public Form_Sync(bool silent, Form owner)
         {
@@ -480,8 +490,8 @@ namespace DraneTia.Forms
             try
             {
                 List<long> ais = DocsPorEnviar(tpdoc, all ? 0 : nrIni, all ? long.MaxValue : nrFim);
-                if (ais.Count == 0 && !auto)
-                    return Err("Não existem documentos por enviar.");
+                if (ais.Count == 0)
+                    return all || auto ? 0 : Err("Não existem documentos por enviar.");
                 foreach (long ai in ais)
                 {
                     Status(0, "A enviar o documento " + ai + "...");
@@ -511,6 +521,7 @@ namespace DraneTia.Forms
                         if (hdr.First() != null)
                             hdr.Delete(DocBase.DeleteMode.ByDocSended);
                     }
+                    NrEnviados++;
                 }
             }
             catch (Exception ex)
@@ -540,7 +551,7 @@ namespace DraneTia.Forms
                         if (r.DocEnviado != (short)TBLCtaLan.eDocEnviado.TRUE) ais.Add(r.AI_Lct);
                 }
                 if (ais.Count == 0)
-                    return Err("Não existem documentos por enviar.");
+                    return all ? 0 : Err("Não existem documentos por enviar.");
                 foreach (long ai in ais)
                 {
                     Status(0, "A enviar o recibo " + ai + "...");
@@ -558,6 +569,7 @@ namespace DraneTia.Forms
                         }
                     }
                     DocCtaLan.MarkAsSended(ai);
+                    NrEnviados++;
                 }
             }
             catch (Exception ex)
