@@ -1,6 +1,7 @@
 // Stands in for the back-office HTTP/XML server that the handheld programs sync with (not in the repo).
 // Start: mono BackOffice.exe <address> <port> <datafolder>   (address 127.0.0.1)
-// GET /login (or /logdebug) answers the challenge in the "digest" header; any answer is accepted.
+// GET /login (or /logdebug) answers the challenge in the "digest" header; any answer is accepted. When
+// <datafolder>/Users.xml lists the known users (<root><user name="..."/></root>), other names are refused (401).
 // POST /<service> sends rows of a table held in <datafolder>/<Table>.xml or keeps what it receives there.
 // The clients read any rc/err attribute on the reply root as an error, so a success carries none and an
 // error is <root rc="-1">text</root>; a path no client calls gets 503 (the clients' "service unavailable").
@@ -64,7 +65,7 @@ namespace BackOffice
             new Service("sales/GetMobileDevCfgs", Mode.Send, "DevCfgs"),
             new Service("sales/SendTabFormulaMovimentacao", Mode.Send, "FormulaMovimentacao", "rec"),
             new Service("sales/GetTpDocFlag", Mode.Send, "TpDocFlag"),
-            new Service("sales/GetATCodTransporte", Mode.Send, "ATCodTransporte"),
+            new Service("sales/GetATCodTransporte", Mode.Send, "ATCodTransporte", "rec", null, "DocID=DocID"),
             new Service("sales/ConsolidacaoDoc", Mode.Send, "ConsolidacaoDoc", "rec", null, "TpDoc=TpDoc,ListNrdDoc=NrDoc"),
             new Service("sales/ConsolidacaoCCorrente", Mode.Send, "ConsolidacaoCCorrente", "rec", null, "TpDoc=TpDoc,ListNrdDoc=NrDoc"),
             new Service("sales/SyncListaClientes", Mode.Both, "ListaClientes", "Tbl", "id", "Imp=id"),
@@ -121,7 +122,12 @@ namespace BackOffice
                 string body;
                 using (StreamReader rd = new StreamReader(ctx.Request.InputStream, Encoding.Default))
                     body = rd.ReadToEnd();
-                if (ctx.Request.HttpMethod == "GET" && (Same(path, "login") || Same(path, "logdebug")))
+                if (ctx.Request.HttpMethod == "GET" && (Same(path, "login") || Same(path, "logdebug")) && !KnownUser(ctx.Request.Headers["name"]))
+                {
+                    status = 401;
+                    reply = "";
+                }
+                else if (ctx.Request.HttpMethod == "GET" && (Same(path, "login") || Same(path, "logdebug")))
                 {
                     // sign-in is not rebuilt: the challenge is issued and any answer is accepted
                     ctx.Response.AddHeader("digest", Rnd.Next().ToString("x8") + Rnd.Next().ToString("x8"));
@@ -150,6 +156,13 @@ namespace BackOffice
             ctx.Response.OutputStream.Write(data, 0, data.Length);
             ctx.Response.Close();
             Console.WriteLine("{0} /{1} -> {2} bytes", ctx.Request.HttpMethod, path, data.Length);
+        }
+
+        static bool KnownUser(string name)
+        {
+            if (!File.Exists(Path.Combine(Folder, "Users.xml"))) return true;
+            lock (Lock)
+                return Load("Users").DocumentElement.SelectNodes("user").Cast<XmlElement>().Any(u => u.GetAttribute("name") == name);
         }
 
         static bool Same(string a, string b)
@@ -300,12 +313,13 @@ namespace BackOffice
 
         /// <summary>
         /// Runs an online query: its text (from the OnlineQry table, arguments already put in by the
-        /// client) is "Table" or "Table attr=value ...". The matching rows (elements) come back with each attribute
-        /// as a child element, the form the query screen reads.
+        /// client) is "SELECT columns FROM Table [WHERE attr=value AND ...]". The matching rows come back as
+        /// &lt;record&gt; elements with each attribute as a child element, the form the query screen reads.
         /// </summary>
         static string Query(string body)
         {
-            string[] parts = (body ?? "").Trim().Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string text = Regex.Replace((body ?? "").Trim(), @"^SELECT\s.*?\sFROM\s|\s(WHERE|AND)\s", " ", RegexOptions.IgnoreCase).Replace("'", "");
+            string[] parts = text.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length == 0 || !File.Exists(Path.Combine(Folder, parts[0] + ".xml")))
                 return "<root rc=\"-1\">Consulta desconhecida</root>";
             XmlDocument doc = Load(parts[0]);
@@ -315,10 +329,10 @@ namespace BackOffice
             foreach (XmlElement r in doc.DocumentElement.SelectNodes(conds.Length == 0 ? "*" : ".//*"))
             {
                 if (!conds.All(p => p.Length == 2 && r.GetAttribute(p[0]) == p[1])) continue;
-                sb.Append("<" + r.Name + ">");
+                sb.Append("<record>");
                 foreach (XmlAttribute a in r.Attributes)
                     sb.AppendFormat("<{0}>{1}</{0}>", a.Name, Esc(a.Value));
-                sb.Append(r.InnerXml + "</" + r.Name + ">");
+                sb.Append(r.InnerXml + "</record>");
             }
             return sb.Append("</root>").ToString();
         }

@@ -395,7 +395,10 @@ namespace DraneTia.Forms
             return Transfer(http, CmdRequest.SalesSendListCC, req, new XmlCCorrente.XmlResponse(m_db));
         }
 
-        /// <summary> Consultas online (TBL_RemoteQry): os registos rec com QryID, Name, Labels e Qry </summary>
+        /// <summary>
+        /// Consultas online (TBL_RemoteQry): os registos rec com QryID, Name, Lables (assim escrito pelo BELSAVIA)
+        /// e Qry, este dentro de um CDATA escrito como texto; {i} na consulta é o argumento i.
+        /// </summary>
         private int ImportRemoteQry(HttpBase http)
         {
             string res = Transfer(http, CmdRequest.SalesSendRemoteQry, "<root/>");
@@ -409,7 +412,9 @@ namespace DraneTia.Forms
             m_db.ExecNonQuery("DELETE FROM " + TBLRemoteQry.NAME + ";");
             foreach (XmlElement rec in root.SelectNodes("//rec"))
             {
-                string qry = rec["Qry"] == null ? "" : rec["Qry"].InnerText;
+                string qry = rec["Qry"] == null ? "" : rec["Qry"].InnerText.Trim();
+                if (qry.StartsWith("<![CDATA[") && qry.EndsWith("]]>"))
+                    qry = qry.Substring(9, qry.Length - 12).Trim();
                 short nrArgs = 0;
                 while (qry.Contains("{" + nrArgs + "}")) nrArgs++;
                 m_db.PrepareQuery("INSERT INTO " + TBLRemoteQry.NAME + " (QryID,NrArgs,Name,Labels,Qry) VALUES (@id,@n,@nm,@lb,@q);");
@@ -417,7 +422,7 @@ namespace DraneTia.Forms
                 m_db.Cmd.Parameters.AddWithValue("@id", Convert.ToInt64(rec.GetAttribute("QryID")));
                 m_db.Cmd.Parameters.AddWithValue("@n", nrArgs);
                 m_db.Cmd.Parameters.AddWithValue("@nm", rec["Name"] == null ? "" : rec["Name"].InnerText);
-                m_db.Cmd.Parameters.AddWithValue("@lb", rec["Labels"] == null ? "" : rec["Labels"].InnerText);
+                m_db.Cmd.Parameters.AddWithValue("@lb", rec["Lables"] == null ? "" : rec["Lables"].InnerText);
                 m_db.Cmd.Parameters.AddWithValue("@q", qry);
                 m_db.ExecNonQuery();
                 m_db.RemoveParameter();
