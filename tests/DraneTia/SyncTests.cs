@@ -1,0 +1,345 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using DraneTia.Forms;
+using QUAVADEX.BD;
+using QUAVADEX.BD.TBL;
+using QUAVADEX.Conn;
+using TI_PDA.BD.TBL;
+using Xunit;
+
+namespace Enterprise.Tests.DraneTia
+{
+    /// <summary>
+    /// The back-office stand-in started on a free loopback port with a copy of its sample data, and
+    /// DraneTia's connection settings pointed at it.
+    /// </summary>
+    internal sealed class SyncServer : IDisposable
+    {
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "bo-dranetia-" + Guid.NewGuid().ToString("N"));
+        readonly Process m_proc;
+
+        public SyncServer()
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.exe");
+            Directory.CreateDirectory(Folder);
+            foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(exe), "data")))
+                File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            m_proc = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" 127.0.0.1 {1} \"{2}\"", exe, port, Folder)) { UseShellExecute = false, RedirectStandardOutput = true });
+            m_proc.StandardOutput.ReadLine();
+            global::DraneTia.Program.Config.Conn.ServerIP = "127.0.0.1";
+            global::DraneTia.Program.Config.Conn.ServerPort = port;
+            global::DraneTia.Program.Config.Company.Licenca = "123456";
+        }
+
+        public string Data(string table)
+        {
+            string f = Path.Combine(Folder, table + ".xml");
+            return File.Exists(f) ? File.ReadAllText(f) : "";
+        }
+
+        public void Dispose()
+        {
+            if (!m_proc.HasExited) m_proc.Kill();
+            m_proc.Dispose();
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// DraneTia's sync jobs through Form_Sync and BackOfficeWorker against the back-office stand-in.
+    /// </summary>
+    [Collection("DraneTia")]
+    public class SyncTests
+    {
+        const long V001 = 4097, B001 = 2049;
+
+        /// <summary> Silent, with the messages kept in AutoSyncMsg instead of shown </summary>
+        static Form_Sync NewSync()
+        {
+            return new Form_Sync(true, null) { FlagAutoExport = true };
+        }
+
+        static long Count(BD_Base db, string table)
+        {
+            return db.ExecuteScalar<int>("SELECT COUNT(*) FROM " + table);
+        }
+
+        /// <summary> Invoice V001/1 of 2 x A1 to a local customer; its AI_Doc </summary>
+        static long NewInvoice(BD_Base db)
+        {
+            using (DocTpDoc tp = new DocTpDoc(db))
+            {
+                tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
+                TBLTpDoc.Record r = tp.Create();
+                r.TpDoc = V001;
+                r.Design = "Fatura";
+                Assert.NotNull(tp.Insert());
+            }
+            long aiTerc;
+            using (DocTerc terc = new DocTerc(db))
+            {
+                terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                TBLTerc.Record r = terc.Create();
+                r.Nome = "Cliente";
+                r.NrCli = 1;
+                Assert.NotNull(r = terc.Insert(true));
+                aiTerc = r.AI_Terc;
+            }
+            using (DocArt art = new DocArt(db))
+            {
+                art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
+                TBLArt.Record r = art.Create();
+                r.CodArt = "A1";
+                r.Design = "Artigo A1";
+                r.Preco0 = 2.50m;
+                r.TxIVA = 23;
+                r.Qtd = 100;
+                Assert.NotNull(art.Insert(true));
+            }
+            using (DocHdr hdr = new DocHdr(db))
+            {
+                hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
+                TBLDocHdr.Record h = hdr.Create();
+                h.AI_Terc = aiTerc;
+                h.TpDoc = V001;
+                h.NrArm = 1;
+                h.DtDocum = 20261213;
+                h.NrDoc = 1;
+                Assert.NotNull(h = hdr.Insert());
+                using (DocLan lan = new DocLan(db, hdr, h, hdr.TercRecord))
+                {
+                    lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
+                    TBLDocLan.Record l = lan.Create("A1");
+                    l.Qtd = 2;
+                    lan.GetPrecoValido(l);
+                    Assert.NotNull(lan.Insert(true));
+                }
+                h = hdr.CalcTotal();
+                Assert.NotNull(hdr.Update());
+                return h.AI_Doc;
+            }
+        }
+
+        [Fact]
+        public void SyncShortcutImportsEveryTableFromTheBackOffice()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                global::DraneTia.Program.Config.ListCli.NrList2Sync = "1";
+                global::DraneTia.Program.Config.CC.PrefConta = "211";
+                Assert.True(0 == sync.ImportTabelas(sync.InitServer(), delegate { return true; }), sync.AutoSyncMsg.ToString());
+
+                BD_Base db = env.Db;
+                Assert.Equal("Fatura", db.ExecuteScalar<string>("SELECT Design FROM TBL_TpDoc WHERE TpDoc=4097"));
+                Assert.Equal(3, Count(db, "TBL_Art"));
+                Assert.Equal("Água mineral 1,5L", db.ExecuteScalar<string>("SELECT Design FROM TBL_Art WHERE CodArt='A001'"));
+                Assert.Equal(2, Count(db, "TBL_Terc"));
+                foreach (string t in new[] { "TBL_ArtGroup", "TBL_ListCli", "TBL_MPag", "TBL_MExp", "TBL_MatDscnt", "TBL_Negociacoes",
+                    "TBL_CtaLan", "TBL_CDU", "TBL_TipoSituacao", "TBL_FormulaMovimentacaoArtigo", "TBL_RemoteQry" })
+                    Assert.True(Count(db, t) > 0, t);
+                Assert.Equal("SELECT ID, qty FROM Stock WHERE ID={0}", db.ExecuteScalar<string>("SELECT Qry FROM TBL_RemoteQry"));
+            }
+        }
+
+        [Fact]
+        public void InvoiceSentIsFoundInTheBackOfficeAndKeptAsSent()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                long ai = NewInvoice(env.Db);
+                Assert.True(0 == sync.SendAllDocumentos(V001, false, 1, 1, false), sync.AutoSyncMsg.ToString());
+
+                Assert.Contains("docID=\"V001\"", bo.Data("DocFch"));
+                Assert.Contains("entityID=\"C:1.0\"", bo.Data("DocFch"));
+                Assert.Equal((short)1, env.Db.ExecuteScalar<short>("SELECT Deleted FROM TBL_DocFch WHERE AI_Doc=" + ai));
+                // nothing left to send
+                Assert.Equal(-1, sync.SendAllDocumentos(V001, false, 1, 1, false));
+                Assert.Contains("Não existem documentos por enviar.", sync.AutoSyncMsg.ToString());
+            }
+        }
+
+        [Fact]
+        public void ExportOfAllReceiptsSendsEachAndMarksItSent()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                BD_Base db = env.Db;
+                global::DraneTia.Program.Config.CC.PrefConta = "211";
+                using (DocTpDocPoc poc = new DocTpDocPoc(db))
+                {
+                    poc.Load(DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc);
+                    TBLTpDocPoc.Record p = poc.Create();
+                    p.TpDocPoc = B001;
+                    p.Design = "Recibos";
+                    Assert.NotNull(poc.Insert());
+                }
+                long aiTerc;
+                using (DocTerc terc = new DocTerc(db))
+                {
+                    terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                    TBLTerc.Record r = terc.Create();
+                    r.Nome = "Cliente";
+                    r.NrCli = 7;
+                    Assert.NotNull(r = terc.Insert(true));
+                    aiTerc = r.AI_Terc;
+                }
+                using (DocCtaLan cc = new DocCtaLan(db, DocCtaLan.Contex.User))
+                {
+                    cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan);
+                    TBLCtaLan.Record r = cc.Create();
+                    r.TpDocPoc = B001;
+                    r.NrDoc = cc.GenerateNrDoc(B001);
+                    r.AI_Terc = aiTerc;
+                    r.DtLct = 20261213;
+                    r.DtLimite = 20261213;
+                    r.ValLct = 10m;
+                    r.SaldoDoc = 10m;
+                    r.Obs = "";
+                    r.Ref = "";
+                    Assert.NotNull(cc.Insert());
+                }
+
+                Assert.True(0 == sync.SendAllFacturas(B001, true, 0, long.MaxValue), sync.AutoSyncMsg.ToString());
+                Assert.Contains("docID=\"B001/1\"", bo.Data("CtaLan"));
+                Assert.Equal((short)1, db.ExecuteScalar<short>("SELECT DocEnviado FROM TBL_CtaLan WHERE TpDocPoc=2049"));
+            }
+        }
+
+        [Fact]
+        public void CodeATOfTheDocumentIsKeptOnIt()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                long ai = NewInvoice(env.Db);
+                Assert.True(0 == sync.GetCodAT(V001, ai), sync.AutoSyncMsg.ToString());
+                Assert.Equal("AT-000123", env.Db.ExecuteScalar<string>("SELECT CodGuiaTransp FROM TBL_DocFch WHERE AI_Doc=" + ai));
+            }
+        }
+
+        [Fact]
+        public void LastSignatureAndConsolidationOfTheSeriesComeFromTheBackOffice()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                BD_Base db = env.Db;
+                long ai = NewInvoice(db);
+                Assert.True(0 == sync.ImportSign(sync.InitServer(), "V001"), sync.AutoSyncMsg.ToString());
+                Assert.Equal(10L, db.ExecuteScalar<long>("SELECT LastNrDoc FROM TBL_TpDoc WHERE TpDoc=4097"));
+
+                // the back office holds V001/1 with this signature: the local copy becomes sent
+                db.ExecNonQuery("UPDATE TBL_DocFch SET Signature='QXNzaW5hdHVyYQ==' WHERE AI_Doc=" + ai);
+                Assert.True(0 == sync.ImportConsolidacaoSerieDoc(sync.InitServer(), "V001"), sync.AutoSyncMsg.ToString());
+                Assert.Equal((short)1, db.ExecuteScalar<short>("SELECT Deleted FROM TBL_DocFch WHERE AI_Doc=" + ai));
+                Assert.Equal(1L, db.ExecuteScalar<long>("SELECT LastNrDoc FROM TBL_TpDoc WHERE TpDoc=4097"));
+            }
+        }
+
+        [Fact]
+        public void StockOfTheOfflineWarehouseReplacesTheArticlesStock()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.Art), sync.AutoSyncMsg.ToString());
+                env.Db.ExecNonQuery("UPDATE TBL_Art SET Qtd=0");
+                global::DraneTia.Program.Config.Company.NrArmOffline = 2;
+                Assert.True(0 == sync.ImportStockOffline(sync.InitServer()), sync.AutoSyncMsg.ToString());
+                Assert.Equal(300m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B001'"));
+            }
+        }
+
+        [Fact]
+        public void DeviceRegisteredAndConnectionTestedGiveTheServerVersion()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                Assert.Equal(8200000L, sync.GetVersaoBelsaVia());
+                Assert.True(0 == sync.DeveiceRegister(), sync.AutoSyncMsg.ToString());
+                Assert.Contains("<device ID=\"" + TI_PDA.Util.Device.GetIUD("123456") + "\"", bo.Data("Devices"));
+            }
+        }
+
+        [Fact]
+        public void ServerThatRefusesTheLoginGivesTheAuthenticationError()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                File.WriteAllText(Path.Combine(bo.Folder, "Users.xml"), "<root><user name=\"PDA999\"/></root>");
+                Assert.Equal(-1L, sync.GetVersaoBelsaVia());
+                Assert.StartsWith("Não foi possível efetuar a autenticação.", sync.AutoSyncMsg.ToString());
+            }
+        }
+
+        [Fact]
+        public void OnlineQueryShowsTheBackOfficeRows()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            {
+                using (Form_Sync sync = NewSync())
+                    Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.RemoteQry), sync.AutoSyncMsg.ToString());
+                using (Form_RemoteQry frm = new Form_RemoteQry())
+                {
+                    frm.Show();
+                    BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                    var combo = (Resco.Controls.DetailView.ItemComboBox)typeof(Form_RemoteQry).GetField("m_dvRQry_iCboxQryLabelID", bf).GetValue(frm);
+                    combo.SelectedIndex = 0;
+                    var dv = (Resco.Controls.DetailView.DetailView)typeof(Form_RemoteQry).GetField("m_dvRQry", bf).GetValue(frm);
+                    dv.Items[2].Text = "3";
+                    var bar = typeof(QUAVADEX.Forms.Form_Base).GetField("m_tBarWinMenuBottom", bf).GetValue(frm);
+                    bar.GetType().GetProperty("SelectedIndex").SetValue(bar, (int)QUAVADEX.Forms.Form_Base.TBarBottom.iRight, null);
+                    typeof(Form_RemoteQry).GetMethod("m_tBarWinMenuBottom_ItemEntered", bf).Invoke(frm, new object[] { bar, EventArgs.Empty });
+                    var grid = (Resco.Controls.SmartGrid.SmartGrid)typeof(Form_RemoteQry).GetField("m_sgridRqryResult", bf).GetValue(frm);
+                    Assert.Equal(1, grid.Rows.Count);
+                    Assert.Equal("300", grid.Rows[0]["qty"]);
+                    frm.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void ScheduledSyncImportsTheConfiguredTablesAndExportsAutoExportDocumentsIntoTheLog()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            {
+                long ai = NewInvoice(env.Db);
+                env.Db.ExecNonQuery("UPDATE TBL_TpDoc SET Flags=" + (1 << 11) + " WHERE TpDoc=4097");
+                global::DraneTia.Program.Config.Doc.AutoImpTerc = true;
+                global::DraneTia.Program.LoginOK = true;
+                File.Delete(BackOfficeWorker.LOG_FILE);
+
+                new BackOfficeWorker(new BackOfficeThread(TimeSpan.FromHours(1))).UpdateData();
+
+                Assert.Equal(3, Count(env.Db, "TBL_Terc"));
+                Assert.Equal((short)1, env.Db.ExecuteScalar<short>("SELECT Deleted FROM TBL_DocFch WHERE AI_Doc=" + ai));
+                string log = File.ReadAllText(BackOfficeWorker.LOG_FILE);
+                Assert.Contains("1 documento(s) exportado(s).", log);
+                Assert.Contains("Tabelas importadas.", log);
+            }
+        }
+    }
+}
