@@ -253,17 +253,16 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void StockOfTheOfflineWarehouseReplacesTheArticlesStock()
+        public void StockOfTheOfflineWarehouseIsKeptOnTheArticles()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             using (SyncServer bo = new SyncServer())
             using (Form_Sync sync = NewSync())
             {
                 Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.Art), sync.AutoSyncMsg.ToString());
-                env.Db.ExecNonQuery("UPDATE TBL_Art SET Qtd=0");
                 global::DraneTia.Program.Config.Company.NrArmOffline = 2;
                 Assert.True(0 == sync.ImportStockOffline(sync.InitServer()), sync.AutoSyncMsg.ToString());
-                Assert.Equal(300m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B001'"));
+                Assert.Equal(300m, env.Db.ExecuteScalar<decimal>("SELECT QtdOffline FROM TBL_Art WHERE CodArt='B001'"));
             }
         }
 
@@ -310,7 +309,7 @@ namespace Enterprise.Tests.DraneTia
                     var dv = (Resco.Controls.DetailView.DetailView)typeof(Form_RemoteQry).GetField("m_dvRQry", bf).GetValue(frm);
                     dv.Items[2].Text = "3";
                     var bar = typeof(QUAVADEX.Forms.Form_Base).GetField("m_tBarWinMenuBottom", bf).GetValue(frm);
-                    bar.GetType().GetProperty("SelectedIndex").SetValue(bar, (int)QUAVADEX.Forms.Form_Base.TBarBottom.iRight, null);
+                    bar.GetType().GetProperty("SelectedIndex").SetValue(bar, 2, null); // TBarBottom.iRight: Executar
                     typeof(Form_RemoteQry).GetMethod("m_tBarWinMenuBottom_ItemEntered", bf).Invoke(frm, new object[] { bar, EventArgs.Empty });
                     var grid = (Resco.Controls.SmartGrid.SmartGrid)typeof(Form_RemoteQry).GetField("m_sgridRqryResult", bf).GetValue(frm);
                     Assert.Equal(1, grid.Rows.Count);

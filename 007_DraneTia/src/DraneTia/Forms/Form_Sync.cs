@@ -24,7 +24,7 @@ namespace DraneTia.Forms
     public class Form_Sync : Form
     {
         /// <summary> Tabelas importadas do BELSAVIA, pela ordem em que são importadas </summary>
-        public enum Tabela { TpDoc, Art, Stock, ArtGroup, Terc, ListCli, MPag, MExp, MatDscnt, NegccAC, CC, CDU, TipoSituacao, FormulaMovArt, RemoteQry }
+        public enum Tabela { TpDoc, Art, ArtGroup, Terc, ListCli, MPag, MExp, MatDscnt, NegccAC, CC, CDU, TipoSituacao, FormulaMovArt, RemoteQry }
 
         private bool m_silent;
         private ListBox m_lstStatus;
@@ -242,7 +242,6 @@ namespace DraneTia.Forms
             switch (t)
             {
                 case Tabela.Art: return d.AutoImpArt;
-                case Tabela.Stock: return d.AutoImpDocStock;
                 case Tabela.ArtGroup: return d.AutoImpArtGroup;
                 case Tabela.Terc: return d.AutoImpTerc;
                 case Tabela.ListCli: return d.AutoImpListCli;
@@ -283,9 +282,6 @@ namespace DraneTia.Forms
                                 Program.Config.Art = a;
                             }
                         }
-                        break;
-                    case Tabela.Stock:
-                        ret = ImportStock(http, (uint)Program.Config.Company.NrArm);
                         break;
                     case Tabela.ArtGroup:
                         ret = Transfer(http, CmdRequest.SalesSendSkuGroupList, new XmlArtGroup.XmlReQuest(), new XmlArtGroup.XmlResponse(m_db));
@@ -354,21 +350,16 @@ namespace DraneTia.Forms
             return ret;
         }
 
-        private int ImportStock(HttpBase http, uint armazem)
-        {
-            TBLConfig.Configuration.Artigos a = Program.Config.Art;
-            XmlArt.XmlReQuestStock req = new XmlArt.XmlReQuestStock(a.CodInicial, a.CodFinal, armazem, a.TpCod == 0);
-            return TransferPages(http, CmdRequest.SalesSendSkuStock, req, req.SetXml, new XmlArt.XmlResponseStock(m_db));
-        }
-
-        /// <summary> Stock do armazém offline da configuração </summary>
+        /// <summary> Stock do armazém offline da configuração (QtdOffline dos artigos) </summary>
         public int ImportStockOffline(HttpBase http)
         {
             if (http == null)
                 return -1;
             try
             {
-                return ImportStock(http, (uint)Program.Config.Company.NrArmOffline);
+                TBLConfig.Configuration.Artigos a = Program.Config.Art;
+                XmlArt.XmlReQuestStock req = new XmlArt.XmlReQuestStock(a.CodInicial, a.CodFinal, (uint)Program.Config.Company.NrArmOffline, a.TpCod == 0);
+                return TransferPages(http, CmdRequest.SalesSendSkuStock, req, req.SetXml, new XmlArt.XmlResponseStock(m_db));
             }
             catch (Exception ex)
             {
