@@ -400,7 +400,8 @@ namespace DraneTia.Forms
             XmlElement root = doc.DocumentElement;
             if (root.HasAttribute("rc") || root.HasAttribute("err"))
                 return Err(root.InnerText);
-            m_db.ExecNonQuery("DELETE FROM " + TBLRemoteQry.NAME + ";");
+            if (m_db.ExecNonQuery("DELETE FROM " + TBLRemoteQry.NAME + ";") < 0)
+                return Err(m_db.ErrMsg);
             foreach (XmlElement rec in root.SelectNodes("//rec"))
             {
                 string qry = rec["Qry"] == null ? "" : rec["Qry"].InnerText.Trim();
@@ -415,8 +416,10 @@ namespace DraneTia.Forms
                 m_db.Cmd.Parameters.AddWithValue("@nm", rec["Name"] == null ? "" : rec["Name"].InnerText);
                 m_db.Cmd.Parameters.AddWithValue("@lb", rec["Lables"] == null ? "" : rec["Lables"].InnerText);
                 m_db.Cmd.Parameters.AddWithValue("@q", qry);
-                m_db.ExecNonQuery();
+                int n = m_db.ExecNonQuery();
                 m_db.RemoveParameter();
+                if (n < 0)
+                    return Err(m_db.ErrMsg);
             }
             return 0;
         }
