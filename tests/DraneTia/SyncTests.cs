@@ -144,7 +144,7 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(3, Count(db, "TBL_Art"));
                 Assert.Equal("Água mineral 1,5L", db.ExecuteScalar<string>("SELECT Design FROM TBL_Art WHERE CodArt='A001'"));
                 Assert.Equal(2, Count(db, "TBL_Terc"));
-                foreach (string t in new[] { "TBL_ArtGroup", "TBL_ListCli", "TBL_MPag", "TBL_MExp", "TBL_MatDscnt", "TBL_Negociacoes",
+                foreach (string t in new[] { "TBL_ArtGroup", "TBL_ListCli", "TBL_CPag", "TBL_MPag", "TBL_MExp", "TBL_MatDscnt", "TBL_Negociacoes",
                     "TBL_CtaLan", "TBL_CDU", "TBL_TipoSituacao", "TBL_FormulaMovimentacaoArtigo", "TBL_RemoteQry" })
                     Assert.True(Count(db, t) > 0, t);
                 Assert.Equal("SELECT ID, qty FROM Stock WHERE ID={0}", db.ExecuteScalar<string>("SELECT Qry FROM TBL_RemoteQry"));

@@ -24,7 +24,7 @@ namespace DraneTia.Forms
     public class Form_Sync : Form
     {
         /// <summary> Tabelas importadas do BELSAVIA, pela ordem em que são importadas </summary>
-        public enum Tabela { TpDoc, Art, ArtGroup, Terc, ListCli, MPag, MExp, MatDscnt, NegccAC, CC, CDU, TipoSituacao, FormulaMovArt, RemoteQry }
+        public enum Tabela { TpDoc, Art, ArtGroup, Terc, ListCli, CPag, MPag, MExp, MatDscnt, NegccAC, CC, CDU, TipoSituacao, FormulaMovArt, RemoteQry }
 
         private bool m_silent;
         private ListBox m_lstStatus;
@@ -245,12 +245,13 @@ namespace DraneTia.Forms
                 case Tabela.ArtGroup: return d.AutoImpArtGroup;
                 case Tabela.Terc: return d.AutoImpTerc;
                 case Tabela.ListCli: return d.AutoImpListCli;
+                case Tabela.CPag: return d.AutoImpCPagamento;
                 case Tabela.MPag: return d.AutoImpMPagamento;
                 case Tabela.MExp: return d.AutoImpMExpedicao;
                 case Tabela.MatDscnt: return d.AutoImpMDescontos;
                 case Tabela.NegccAC: return d.AutoImpNeggAC;
                 case Tabela.CC: return d.AutoImpCC;
-                case Tabela.CDU: return d.AutoImpCDU || d.AutoImpCTpLista;
+                case Tabela.CDU: return d.AutoImpCDU;
                 case Tabela.TipoSituacao: return d.AutoImpSitCli;
                 case Tabela.FormulaMovArt: return d.AutoImpTabFormulaMovArt;
                 default: return false;
@@ -309,6 +310,9 @@ namespace DraneTia.Forms
                             }
                             ret = Transfer(http, CmdRequest.SalesSyncListaClientes, new XmlListaCli.XmlReQuest(tabs.ToArray()), new XmlListaCli.XmlResponse(m_db));
                         }
+                        break;
+                    case Tabela.CPag:
+                        ret = ImportCPag(http);
                         break;
                     case Tabela.MPag:
                         ret = Transfer(http, CmdRequest.SalesSendTabMPag, new XmlMPag.XmlReQuest((uint)Program.Config.Company.NrTblMPagToImport), new XmlMPag.XmlResponse(m_db));
@@ -386,42 +390,79 @@ namespace DraneTia.Forms
             return Transfer(http, CmdRequest.SalesSendListCC, req, new XmlCCorrente.XmlResponse(m_db));
         }
 
-        /// <summary>
-        /// Consultas online (TBL_RemoteQry): os registos rec com QryID, Name, Lables (assim escrito pelo BELSAVIA)
-        /// e Qry, este dentro de um CDATA escrito como texto; {i} na consulta é o argumento i.
-        /// </summary>
-        private int ImportRemoteQry(HttpBase http)
+        /// <summary> Resposta de um pedido sem classe Xml, null (depois de o dizer) quando o BELSAVIA dá erro </summary>
+        private XmlElement TransferXml(HttpBase http, CmdRequest cmd)
         {
-            string res = Transfer(http, CmdRequest.SalesSendRemoteQry, "<root/>");
+            string res = Transfer(http, cmd, "<root/>");
             if (res == null)
-                return -1;
+                return null;
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(res);
             XmlElement root = doc.DocumentElement;
             if (root.HasAttribute("rc") || root.HasAttribute("err"))
-                return Err(root.InnerText);
-            if (m_db.ExecNonQuery("DELETE FROM " + TBLRemoteQry.NAME + ";") < 0)
-                return Err(m_db.ErrMsg);
-            foreach (XmlElement rec in root.SelectNodes("//rec"))
             {
-                string qry = rec["Qry"] == null ? "" : rec["Qry"].InnerText.Trim();
-                if (qry.StartsWith("<![CDATA[") && qry.EndsWith("]]>"))
-                    qry = qry.Substring(9, qry.Length - 12).Trim();
-                short nrArgs = 0;
-                while (qry.Contains("{" + nrArgs + "}")) nrArgs++;
-                m_db.PrepareQuery("INSERT INTO " + TBLRemoteQry.NAME + " (QryID,NrArgs,Name,Labels,Qry) VALUES (@id,@n,@nm,@lb,@q);");
+                Err(root.InnerText);
+                return null;
+            }
+            return root;
+        }
+
+        /// <summary> Substitui as linhas da tabela pelas dadas (os valores de cada linha pela ordem das colunas) </summary>
+        private int ReplaceRows(string table, string[] cols, List<object[]> rows)
+        {
+            if (m_db.ExecNonQuery("DELETE FROM " + table + ";") < 0)
+                return Err(m_db.ErrMsg);
+            foreach (object[] row in rows)
+            {
+                m_db.PrepareQuery(string.Format("INSERT INTO {0} ({1}) VALUES (@{2});", table, string.Join(",", cols), string.Join(",@", cols)));
                 m_db.RemoveParameter();
-                m_db.Cmd.Parameters.AddWithValue("@id", Convert.ToInt64(rec.GetAttribute("QryID")));
-                m_db.Cmd.Parameters.AddWithValue("@n", nrArgs);
-                m_db.Cmd.Parameters.AddWithValue("@nm", rec["Name"] == null ? "" : rec["Name"].InnerText);
-                m_db.Cmd.Parameters.AddWithValue("@lb", rec["Lables"] == null ? "" : rec["Lables"].InnerText);
-                m_db.Cmd.Parameters.AddWithValue("@q", qry);
+                for (int i = 0; i < cols.Length; i++)
+                    m_db.Cmd.Parameters.AddWithValue("@" + cols[i], row[i]);
                 int n = m_db.ExecNonQuery();
                 m_db.RemoveParameter();
                 if (n < 0)
                     return Err(m_db.ErrMsg);
             }
             return 0;
+        }
+
+        private static string Text(XmlElement rec, string name)
+        {
+            return rec[name] == null ? "" : rec[name].InnerText.Trim();
+        }
+
+        /// <summary> Condições de pagamento (TBL_CPag): registos rec com cod, DPag (dias) e a designação </summary>
+        private int ImportCPag(HttpBase http)
+        {
+            XmlElement root = TransferXml(http, CmdRequest.SalesSendTabCPag);
+            if (root == null)
+                return -1;
+            List<object[]> rows = new List<object[]>();
+            foreach (XmlElement rec in root.SelectNodes("//rec"))
+                rows.Add(new object[] { Convert.ToInt16(rec.GetAttribute("cod")), rec.InnerText.Trim(), Convert.ToInt16("0" + rec.GetAttribute("DPag")) });
+            return ReplaceRows(TBLCPag.NAME, new string[] { TBLCPag.Col.CPag, TBLCPag.Col.Design, TBLCPag.Col.DiasPag }, rows);
+        }
+
+        /// <summary>
+        /// Consultas online (TBL_RemoteQry): os registos rec com QryID, Name, Lables (assim escrito pelo BELSAVIA)
+        /// e Qry, este dentro de um CDATA escrito como texto; {i} na consulta é o argumento i.
+        /// </summary>
+        private int ImportRemoteQry(HttpBase http)
+        {
+            XmlElement root = TransferXml(http, CmdRequest.SalesSendRemoteQry);
+            if (root == null)
+                return -1;
+            List<object[]> rows = new List<object[]>();
+            foreach (XmlElement rec in root.SelectNodes("//rec"))
+            {
+                string qry = Text(rec, "Qry");
+                if (qry.StartsWith("<![CDATA[") && qry.EndsWith("]]>"))
+                    qry = qry.Substring(9, qry.Length - 12).Trim();
+                short nrArgs = 0;
+                while (qry.Contains("{" + nrArgs + "}")) nrArgs++;
+                rows.Add(new object[] { Convert.ToInt64(rec.GetAttribute("QryID")), nrArgs, Text(rec, "Name"), Text(rec, "Lables"), qry });
+            }
+            return ReplaceRows(TBLRemoteQry.NAME, new string[] { "QryID", "NrArgs", "Name", "Labels", "Qry" }, rows);
         }
 
         /// <summary> Última assinatura da série, para continuar a numeração e a cadeia de assinaturas </summary>
