@@ -426,7 +426,7 @@ namespace DraneTia.Forms
             return 0;
         }
 
-        private static string Text(XmlElement rec, string name)
+        private static string Child(XmlElement rec, string name)
         {
             return rec[name] == null ? "" : rec[name].InnerText.Trim();
         }
@@ -455,12 +455,12 @@ namespace DraneTia.Forms
             List<object[]> rows = new List<object[]>();
             foreach (XmlElement rec in root.SelectNodes("//rec"))
             {
-                string qry = Text(rec, "Qry");
+                string qry = Child(rec, "Qry");
                 if (qry.StartsWith("<![CDATA[") && qry.EndsWith("]]>"))
                     qry = qry.Substring(9, qry.Length - 12).Trim();
                 short nrArgs = 0;
                 while (qry.Contains("{" + nrArgs + "}")) nrArgs++;
-                rows.Add(new object[] { Convert.ToInt64(rec.GetAttribute("QryID")), nrArgs, Text(rec, "Name"), Text(rec, "Lables"), qry });
+                rows.Add(new object[] { Convert.ToInt64(rec.GetAttribute("QryID")), nrArgs, Child(rec, "Name"), Child(rec, "Lables"), qry });
             }
             return ReplaceRows(TBLRemoteQry.NAME, new string[] { "QryID", "NrArgs", "Name", "Labels", "Qry" }, rows);
         }
