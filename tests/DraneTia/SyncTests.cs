@@ -37,7 +37,11 @@ namespace Enterprise.Tests.DraneTia
             global::DraneTia.Program.Config.Conn.ServerIP = "127.0.0.1";
             global::DraneTia.Program.Config.Conn.ServerPort = port;
             global::DraneTia.Program.Config.Company.Licenca = "123456";
+            CurrUser.SetValue(null, new QUAVADEX.Security.UsrLogIn(global::DraneTia.Program.m_Db).Login("Admin", "admin"));
         }
+
+        /// <summary> Program.CurrUser (internal): the user whose access the imports read </summary>
+        static readonly FieldInfo CurrUser = typeof(global::DraneTia.Program).GetField("CurrUser", BindingFlags.Static | BindingFlags.NonPublic);
 
         public string Data(string table)
         {
@@ -47,6 +51,7 @@ namespace Enterprise.Tests.DraneTia
 
         public void Dispose()
         {
+            CurrUser.SetValue(null, null);
             if (!m_proc.HasExited) m_proc.Kill();
             m_proc.Dispose();
             try { Directory.Delete(Folder, true); } catch (IOException) { }
@@ -90,7 +95,7 @@ namespace Enterprise.Tests.DraneTia
                 TBLTerc.Record r = terc.Create();
                 r.Nome = "Cliente";
                 r.NrCli = 1;
-                Assert.NotNull(r = terc.Insert(true));
+                Assert.True((r = terc.Insert(true)) != null, terc.ErrMsg);
                 aiTerc = r.AI_Terc;
             }
             using (DocArt art = new DocArt(db))
@@ -102,7 +107,8 @@ namespace Enterprise.Tests.DraneTia
                 r.Preco0 = 2.50m;
                 r.TxIVA = 23;
                 r.Qtd = 100;
-                Assert.NotNull(art.Insert(true));
+                r.QtdLog = 0;
+                Assert.True(art.Insert(true) != null, art.ErrMsg);
             }
             using (DocHdr hdr = new DocHdr(db))
             {
@@ -113,7 +119,7 @@ namespace Enterprise.Tests.DraneTia
                 h.NrArm = 1;
                 h.DtDocum = 20261213;
                 h.NrDoc = 1;
-                Assert.NotNull(h = hdr.Insert());
+                Assert.True((h = hdr.Insert()) != null, hdr.ErrMsg);
                 using (DocLan lan = new DocLan(db, hdr, h, hdr.TercRecord))
                 {
                     lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
@@ -144,7 +150,7 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(3, Count(db, "TBL_Art"));
                 Assert.Equal("Água mineral 1,5L", db.ExecuteScalar<string>("SELECT Design FROM TBL_Art WHERE CodArt='A001'"));
                 Assert.Equal(2, Count(db, "TBL_Terc"));
-                foreach (string t in new[] { "TBL_ArtGroup", "TBL_ListCli", "TBL_CPag", "TBL_MPag", "TBL_MExp", "TBL_MatDscnt", "TBL_Negociacoes",
+                foreach (string t in new[] { "TBL_ArtGroup", "ListCli", "ListTablCli", "TBL_CPag", "TBL_MPag", "TBL_MExp", "TBL_MatDscnt", "TBL_Negociacoes",
                     "TBL_CtaLan", "TBL_CDU", "TBL_TipoSituacao", "TBL_FormulaMovimentacaoArtigo", "TBL_RemoteQry" })
                     Assert.True(Count(db, t) > 0, t);
                 Assert.Equal("SELECT ID, qty FROM Stock WHERE ID={0}", db.ExecuteScalar<string>("SELECT Qry FROM TBL_RemoteQry"));
@@ -162,7 +168,7 @@ namespace Enterprise.Tests.DraneTia
                 Assert.True(0 == sync.SendAllDocumentos(V001, false, 1, 1, false), sync.AutoSyncMsg.ToString());
 
                 Assert.Contains("docID=\"V001\"", bo.Data("DocFch"));
-                Assert.Contains("entityID=\"C:1.0\"", bo.Data("DocFch"));
+                Assert.True(bo.Data("DocFch").Contains("entityID=\"C:1.0\""), bo.Data("DocFch"));
                 Assert.Equal((short)1, env.Db.ExecuteScalar<short>("SELECT Deleted FROM TBL_DocFch WHERE AI_Doc=" + ai));
                 // nothing left to send
                 Assert.Equal(-1, sync.SendAllDocumentos(V001, false, 1, 1, false));
@@ -305,7 +311,8 @@ namespace Enterprise.Tests.DraneTia
                     frm.Show();
                     BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
                     var combo = (Resco.Controls.DetailView.ItemComboBox)typeof(Form_RemoteQry).GetField("m_dvRQry_iCboxQryLabelID", bf).GetValue(frm);
-                    combo.SelectedIndex = 0;
+                    combo.SelectedIndex = 0; // the user picks the query: its argument box appears
+                    typeof(Form_RemoteQry).GetMethod("m_dvRQry_iCboxQryLabelID_Changed", bf).Invoke(frm, new object[] { combo, null });
                     var dv = (Resco.Controls.DetailView.DetailView)typeof(Form_RemoteQry).GetField("m_dvRQry", bf).GetValue(frm);
                     dv.Items[2].Text = "3";
                     var bar = typeof(QUAVADEX.Forms.Form_Base).GetField("m_tBarWinMenuBottom", bf).GetValue(frm);

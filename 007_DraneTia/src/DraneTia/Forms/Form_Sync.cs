@@ -608,6 +608,15 @@ namespace DraneTia.Forms
                             continue;
                         }
                     }
+                    using (DocCtaLan cc = new DocCtaLan(m_db, DocCtaLan.Contex.User))
+                    {
+                        object[] key = new object[] { ai };
+                        cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan, key, key);
+                        TBLCtaLan.Record r = cc.First();
+                        r.DocEnviado = (short)TBLCtaLan.eDocEnviado.TRUE;
+                        cc.Update();
+                    }
+                    // e os lançamentos que o recibo liquida
                     DocCtaLan.MarkAsSended(ai);
                     NrEnviados++;
                 }
@@ -641,7 +650,7 @@ namespace DraneTia.Forms
                     XmlElement root = doc.DocumentElement;
                     if (root.HasAttribute("rc") || root.HasAttribute("err"))
                         return Err(root.InnerText);
-                    XmlElement rec = root.SelectSingleNode("//*[@DocID='" + docID + "']") as XmlElement;
+                    XmlElement rec = root.SelectSingleNode("rec[@DocID='" + docID + "']") as XmlElement;
                     if (rec == null || string.IsNullOrEmpty(rec.GetAttribute("CodAT")))
                         return Err("O BELSAVIA não tem o código AT do documento " + docID + ".");
                     r.CodAT = rec.GetAttribute("CodAT");
