@@ -168,7 +168,7 @@ namespace Enterprise.Tests.DraneTia
                 Assert.True(0 == sync.SendAllDocumentos(V001, false, 1, 1, false), sync.AutoSyncMsg.ToString());
 
                 Assert.Contains("docID=\"V001\"", bo.Data("DocFch"));
-                Assert.True(bo.Data("DocFch").Contains("entityID=\"C:1.0\""), bo.Data("DocFch"));
+                Assert.Contains("<Tot.Doc>6.15</Tot.Doc>", bo.Data("DocFch"));
                 Assert.Equal((short)1, env.Db.ExecuteScalar<short>("SELECT Deleted FROM TBL_DocFch WHERE AI_Doc=" + ai));
                 // nothing left to send
                 Assert.Equal(-1, sync.SendAllDocumentos(V001, false, 1, 1, false));
