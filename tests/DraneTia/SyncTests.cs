@@ -93,7 +93,7 @@ namespace Enterprise.Tests.DraneTia
             {
                 terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
                 TBLTerc.Record r = terc.Create();
-                r.Nome = "Cliente";
+                r.Nome = "Padaria São João";
                 r.NrCli = 1;
                 Assert.True((r = terc.Insert(true)) != null, terc.ErrMsg);
                 aiTerc = r.AI_Terc;
@@ -169,6 +169,7 @@ namespace Enterprise.Tests.DraneTia
 
                 Assert.Contains("docID=\"V001\"", bo.Data("DocFch"));
                 Assert.Contains("<Tot.Doc>6.15</Tot.Doc>", bo.Data("DocFch"));
+                Assert.Contains("<Ter.Nome>Padaria São João</Ter.Nome>", bo.Data("DocFch"));
                 Assert.Equal((short)1, env.Db.ExecuteScalar<short>("SELECT Deleted FROM TBL_DocFch WHERE AI_Doc=" + ai));
                 // nothing left to send
                 Assert.Equal(-1, sync.SendAllDocumentos(V001, false, 1, 1, false));

@@ -419,7 +419,7 @@ namespace QUAVADEX.Conn
             m_HndProgBar = (pbar != null) ? pbar : new HndProgBar(ProgBar);
             m_XmlResponse = "";
             m_XmlRequest = xml;
-            if (InOut(cmd, KAlive, xml.Length, new SendXmlHnd(SendXml), new RecvXmlHnd(RecvXml)) == 0)
+            if (InOut(cmd, KAlive, Encoding.Default.GetByteCount(xml), new SendXmlHnd(SendXml), new RecvXmlHnd(RecvXml)) == 0)
             {
                 return m_XmlResponse;
             }

@@ -1567,7 +1567,7 @@ namespace QUAVADEX.Xml
                 m_XmlReader = XmlReader.Create(strm, this.SetXmlReaderSettings());
                 do
                 {
-                    m_XmlReader.Read();
+                    if (!m_XmlReader.Read()) break;
                 } while (m_XmlReader.Name != RootTag);
 
                 if (m_XmlReader.Name != RootTag)

@@ -32,13 +32,13 @@ namespace QUAVADEX.Xml
 
         #region Info
         /// <summary>
-        /// Reports the buffer's character count. The setter ignores assignments, including the 0
-        /// set by the base constructor.
+        /// Reports the buffer's size in bytes of the device's default code page, as TransferData
+        /// sends it. The setter ignores assignments, including the 0 set by the base constructor.
         /// </summary>
         public override int Length {
           get
               {
-                  if (this.m_Xml != null) return this.m_Xml.Length;
+                  if (this.m_Xml != null) return System.Text.Encoding.Default.GetByteCount(this.m_Xml.ToString());
                   return 0;
               }
           
@@ -57,9 +57,9 @@ namespace QUAVADEX.Xml
         #region TransferData: Method
         public virtual int TransferData(Stream strm)
         {
-            // Encodes with the device's default code page, and the count passed is the number of
-            // characters in the buffer.
-            strm.Write(System.Text.Encoding.Default.GetBytes(this.m_Xml.ToString()), 0, this.m_Xml.Length);
+            // Encodes with the device's default code page; every byte is written.
+            byte[] b = System.Text.Encoding.Default.GetBytes(this.m_Xml.ToString());
+            strm.Write(b, 0, b.Length);
             return 0;
         }
        	#endregion
