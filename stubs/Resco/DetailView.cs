@@ -162,6 +162,9 @@ namespace Resco.Controls.DetailView
             Owner?.RaiseItemClick(a);
         }
 
+        /// <summary>True while the value is being put on the editor (its change events are not the user's).</summary>
+        protected bool Showing { get { return m_setting; } }
+
         void Show()
         {
             if (m_editor == null) return;
@@ -185,8 +188,12 @@ namespace Resco.Controls.DetailView
             Row = new Panel { Height = Math.Max(Height, 16) };
             m_editor = CreateEditor();
             if (TextFont != null) m_editor.Font = TextFont;
-            m_editor.GotFocus += (s, e) => { var a = new ItemEventArgs(this, Index); GotFocus?.Invoke(this, a); Owner?.RaiseItemGotFocus(a); };
+            m_editor.GotFocus += (s, e) => { if (Owner != null) Owner.FocusedItem = this; var a = new ItemEventArgs(this, Index); GotFocus?.Invoke(this, a); Owner?.RaiseItemGotFocus(a); };
             m_editor.LostFocus += (s, e) => LostFocus?.Invoke(this, new ItemEventArgs(this, Index));
+            // Keys typed into an item reach the view's key events first (the callers mask them there).
+            m_editor.KeyDown += (s, e) => Owner?.RaiseKey(this, e, null);
+            m_editor.KeyPress += (s, e) => Owner?.RaiseKey(this, null, e);
+            m_editor.KeyUp += (s, e) => Owner?.RaiseKeyUp(e);
             Row.Controls.Add(m_editor);
             int lw = LabelWidth >= 0 ? LabelWidth : dv.LabelWidth;
             if (!string.IsNullOrEmpty(m_labelText) && lw > 0)
@@ -249,6 +256,16 @@ namespace Resco.Controls.DetailView
         public bool ShowArrows { get; set; }
         public UpDownAlignment UpDownAlign { get; set; }
         public int UpDownWidth { get; set; }
+        public override string Text
+        {
+            get { return FormatValue(m_value); }
+            set
+            {
+                decimal d;
+                if (string.IsNullOrEmpty(value)) Value = null;
+                else if (decimal.TryParse(value, out d) || decimal.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d)) Value = d;
+            }
+        }
         public decimal NumericValue
         {
             get { return m_value == null || m_value is DBNull ? 0m : Convert.ToDecimal(m_value); }
@@ -286,11 +303,14 @@ namespace Resco.Controls.DetailView
         public bool QuickChange { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
+        string m_caption;
+        /// <summary>The caption shown beside the box (the value is Checked).</summary>
+        public override string Text { get { return m_caption; } set { m_caption = value; if (m_editor != null) m_editor.Text = value ?? ""; } }
         public override object Value { get { return m_value; } set { SetValue(value is bool ? value : (object)(value != null && !(value is DBNull) && Convert.ToBoolean(value)), false); } }
         protected override Control CreateEditor()
         {
-            var c = new CheckBox { ThreeState = ThreeState, Text = "" };
-            c.CheckedChanged += (s, e) => { SetValue(c.Checked, true); OnClicked(); };
+            var c = new CheckBox { ThreeState = ThreeState, Text = m_caption ?? "" };
+            c.CheckedChanged += (s, e) => { if (Showing) return; SetValue(c.Checked, true); OnClicked(); };
             return c;
         }
         protected override void ShowValue(Control editor) { ((CheckBox)editor).Checked = Checked; }
@@ -380,6 +400,18 @@ namespace Resco.Controls.DetailView
         public bool ShowTimeNone { get; set; }
         public bool CalendarTitleVistaStyle { get; set; }
         public System.DateTime DateTime { get { return m_value is System.DateTime ? (System.DateTime)m_value : System.DateTime.MinValue; } set { Value = value; } }
+        /// <summary>Text set by the callers is a date in Format (or any usual form); other text is the "none" text.</summary>
+        public override string Text
+        {
+            get { return FormatValue(m_value); }
+            set
+            {
+                System.DateTime d;
+                if (!string.IsNullOrEmpty(Format) && System.DateTime.TryParseExact(value, Format, null, System.Globalization.DateTimeStyles.None, out d)) Value = d;
+                else if (System.DateTime.TryParseExact(value, "dd-MM-yyyy", null, System.Globalization.DateTimeStyles.None, out d) || System.DateTime.TryParse(value, out d)) Value = d;
+                else { NoneText = value; Value = null; }
+            }
+        }
         protected override string FormatValue(object v) { return v is System.DateTime ? ((System.DateTime)v).ToString(string.IsNullOrEmpty(Format) ? "dd-MM-yyyy" : Format) : NoneText; }
         protected override Control CreateEditor()
         {
@@ -451,7 +483,7 @@ namespace Resco.Controls.DetailView
         public Control VScrollBar { get; set; }
         public Item SelectedItem
         {
-            get { foreach (Item i in Items) if (i.Row != null && i.Row.ContainsFocus) return i; return null; }
+            get { foreach (Item i in Items) if (i.Row != null && i.Row.ContainsFocus) return i; return FocusedItem != null && Items.Contains(FocusedItem) ? FocusedItem : null; }
             set { value?.SetFocus(); }
         }
 
@@ -461,6 +493,9 @@ namespace Resco.Controls.DetailView
         internal void RaiseItemChanged(ItemEventArgs a) { ItemChanged?.Invoke(this, a); }
         internal void RaiseItemClick(ItemEventArgs a) { ItemClick?.Invoke(this, a); }
         internal void RaiseItemGotFocus(ItemEventArgs a) { ItemGotFocus?.Invoke(this, a); }
+        internal Item FocusedItem;
+        internal void RaiseKey(Item item, KeyEventArgs down, KeyPressEventArgs press) { FocusedItem = item; if (down != null) OnKeyDown(down); else OnKeyPress(press); }
+        internal void RaiseKeyUp(KeyEventArgs e) { OnKeyUp(e); }
 
         /// <summary>An object (record, DataRowView, list of them) whose properties the items show by DataMember.</summary>
         public object DataSource
@@ -469,7 +504,13 @@ namespace Resco.Controls.DetailView
             set { m_dataSource = value; foreach (Item i in Items) if (!string.IsNullOrEmpty(i.DataMember)) { var p = Prop(i.DataMember); if (p != null) i.Value = p.GetValue(Current); } }
         }
         object Current { get { var l = m_dataSource as IList; return l != null ? (l.Count > 0 ? l[0] : null) : m_dataSource; } }
-        PropertyDescriptor Prop(string name) { object c = Current; return c == null ? null : TypeDescriptor.GetProperties(c)[name]; }
+        PropertyDescriptor Prop(string name)
+        {
+            object c = Current;
+            if (c == null) return null;
+            var typed = m_dataSource as ITypedList;
+            return (typed != null ? typed.GetItemProperties(null) : TypeDescriptor.GetProperties(c))[name];
+        }
         internal void WriteBack(Item i)
         {
             if (m_dataSource == null || string.IsNullOrEmpty(i.DataMember)) return;
