@@ -71,7 +71,8 @@ namespace PDAServerNET
                 // The timer exists only when auto-start is on. Form1_Activated checks m_autoStart
                 // before touching it, so it never sees a null timer.
                 m_timer = new System.Windows.Forms.Timer();
-                m_timer.Interval = (int)PDARegistry.SrvRefreshErr;
+                // An unset refresh time reads as 0, which the timer refuses.
+                m_timer.Interval = Math.Max(1, (int)PDARegistry.SrvRefreshErr);
                 m_timer.Tick += new EventHandler(m_timer_Tick);
             }
         }
@@ -351,8 +352,8 @@ namespace PDAServerNET
 
                     StringBuilder sb = new StringBuilder();
                     // For terminal T1, an address A and local port 9100, this gives <root><device
-                    // ID=T1 IPAddr=A Port=9100/></root>.
-                    sb.AppendFormat("<root><device ID={0} IPAddr={1} Port={2}/></root>", terminal, m_Server.LocalIP, localPort);
+                    // ID="T1" IPAddr="A" Port="9100"/></root>.
+                    sb.AppendFormat("<root><device ID=\"{0}\" IPAddr=\"{1}\" Port=\"{2}\"/></root>", terminal, m_Server.LocalIP, localPort);
 
                     httpConn.SendAndReceive(XmlServices.Cmd(CmdRequest.CMD_WRITE_DEVICE_INFO), sb, false);
                     m_progressBar.Value = 100;
