@@ -151,7 +151,7 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal("Água mineral 1,5L", db.ExecuteScalar<string>("SELECT Design FROM TBL_Art WHERE CodArt='A001'"));
                 Assert.Equal(2, Count(db, "TBL_Terc"));
                 foreach (string t in new[] { "TBL_ArtGroup", "ListCli", "ListTablCli", "TBL_CPag", "TBL_MPag", "TBL_MExp", "TBL_MatDscnt", "TBL_Negociacoes",
-                    "TBL_CtaLan", "TBL_CDU", "TBL_TipoSituacao", "TBL_FormulaMovimentacaoArtigo", "TBL_RemoteQry" })
+                    "TBL_CtaLan", "TBL_CDU", "TBL_EnumDiversos", "TBL_TipoSituacao", "TBL_FormulaMovimentacaoArtigo", "TBL_RemoteQry" })
                     Assert.True(Count(db, t) > 0, t);
                 Assert.Equal("SELECT ID, qty FROM Stock WHERE ID={0}", db.ExecuteScalar<string>("SELECT Qry FROM TBL_RemoteQry"));
             }

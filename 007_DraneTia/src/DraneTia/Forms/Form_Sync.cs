@@ -24,7 +24,7 @@ namespace DraneTia.Forms
     public class Form_Sync : Form
     {
         /// <summary> Tabelas importadas do BELSAVIA, pela ordem em que são importadas </summary>
-        public enum Tabela { TpDoc, Art, ArtGroup, Terc, ListCli, CPag, MPag, MExp, MatDscnt, NegccAC, CC, CDU, TipoSituacao, FormulaMovArt, RemoteQry }
+        public enum Tabela { TpDoc, Art, ArtGroup, Terc, ListCli, CPag, MPag, MExp, MatDscnt, NegccAC, CC, CDU, EnumDiv, TipoSituacao, FormulaMovArt, RemoteQry }
 
         private bool m_silent;
         private ListBox m_lstStatus;
@@ -252,6 +252,7 @@ namespace DraneTia.Forms
                 case Tabela.NegccAC: return d.AutoImpNeggAC;
                 case Tabela.CC: return d.AutoImpCC;
                 case Tabela.CDU: return d.AutoImpCDU;
+                case Tabela.EnumDiv: return d.AutoImpCTpLista;
                 case Tabela.TipoSituacao: return d.AutoImpSitCli;
                 case Tabela.FormulaMovArt: return d.AutoImpTabFormulaMovArt;
                 default: return false;
@@ -331,6 +332,9 @@ namespace DraneTia.Forms
                         break;
                     case Tabela.CDU:
                         ret = Transfer(http, CmdRequest.SalesSendTabCDUs, new XmlCDU.XmlRequest(), new XmlCDU.XmlResponse(m_db));
+                        break;
+                    case Tabela.EnumDiv:
+                        ret = ImportEnumDiv(http);
                         break;
                     case Tabela.TipoSituacao:
                         ret = Transfer(http, CmdRequest.SendTabTipoSituacao, new XmlTipoSituacao.XmlReQuest(), new XmlTipoSituacao.XmlResponse(m_db));
@@ -441,6 +445,20 @@ namespace DraneTia.Forms
             foreach (XmlElement rec in root.SelectNodes("//rec"))
                 rows.Add(new object[] { Convert.ToInt16(rec.GetAttribute("cod")), rec.InnerText.Trim(), Convert.ToInt16("0" + rec.GetAttribute("DPag")) });
             return ReplaceRows(TBLCPag.NAME, new string[] { TBLCPag.Col.CPag, TBLCPag.Col.Design, TBLCPag.Col.DiasPag }, rows);
+        }
+
+        /// <summary> Listas dos campos do tipo lista (TBL_EnumDiversos): um rec por linha, cada coluna um atributo </summary>
+        private int ImportEnumDiv(HttpBase http)
+        {
+            XmlElement root = TransferXml(http, CmdRequest.SalesSendTabEnumDiv);
+            if (root == null)
+                return -1;
+            string[] cols = new string[] { "NrTabela", "NrCampo", "Descricao", "Omissao" };
+            List<object[]> rows = new List<object[]>();
+            foreach (XmlElement rec in root.SelectNodes("//rec"))
+                rows.Add(new object[] { Convert.ToInt16(rec.GetAttribute(cols[0])), Convert.ToByte(rec.GetAttribute(cols[1])),
+                    rec.GetAttribute(cols[2]), Convert.ToByte("0" + rec.GetAttribute(cols[3])) });
+            return ReplaceRows(TBLEnumsDiversos.NAME, cols, rows);
         }
 
         /// <summary>
