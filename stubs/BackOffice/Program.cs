@@ -122,15 +122,13 @@ namespace BackOffice
                 string body;
                 using (StreamReader rd = new StreamReader(ctx.Request.InputStream, Encoding.Default))
                     body = rd.ReadToEnd();
-                if (ctx.Request.HttpMethod == "GET" && (Same(path, "login") || Same(path, "logdebug")) && !KnownUser(ctx.Request.Headers["name"]))
+                if (ctx.Request.HttpMethod == "GET" && (Same(path, "login") || Same(path, "logdebug")))
                 {
-                    status = 401;
-                    reply = "";
-                }
-                else if (ctx.Request.HttpMethod == "GET" && (Same(path, "login") || Same(path, "logdebug")))
-                {
-                    // sign-in is not rebuilt: the challenge is issued and any answer is accepted
-                    ctx.Response.AddHeader("digest", Rnd.Next().ToString("x8") + Rnd.Next().ToString("x8"));
+                    // sign-in is not rebuilt: a known name gets the challenge and any answer is accepted
+                    if (KnownUser(ctx.Request.Headers["name"]))
+                        ctx.Response.AddHeader("digest", Rnd.Next().ToString("x8") + Rnd.Next().ToString("x8"));
+                    else
+                        status = 401;
                     reply = "";
                 }
                 else
