@@ -36,7 +36,7 @@ namespace MelnoVexTests
         /// <summary>The device settings of the inventory program and its database, created as Form_BD's Criar does.</summary>
         BDGest NewDb()
         {
-            Device.NewDbFolder(m_srv);
+            TaltaNorTests.Device.NewDbFolder(m_srv);
             PDARegistry.SetRegistryValue("LicencaInv", "123456");
             BDGest db = new BDGest(PDARegistry.GetFullDBPath());
             Assert.Equal(0, db.CreateDB());
@@ -115,7 +115,7 @@ namespace MelnoVexTests
         [Fact]
         public void StartOpensInventoryScreensOnlyWithADatabase()
         {
-            Device.NewDbFolder(m_srv);
+            TaltaNorTests.Device.NewDbFolder(m_srv);
             using (Form_Inicial frm = new Form_Inicial())
             {
                 frm.Show();

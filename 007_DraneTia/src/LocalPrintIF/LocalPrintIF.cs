@@ -119,7 +119,7 @@ namespace LocalPrintIF
             get;
             protected set;
         }
-        private QUAVADEX.BD.TBL.DocArt  m_DocArt;
+        private TI_PDA.BD.TBL.DocArt  m_DocArt;
         private QUAVADEX.BD.TBL.TBLArt.Record m_ArtRecord;
 
         private QUAVADEX.BD.TBL.DocArtAgr m_DocArtAgr;
@@ -158,7 +158,7 @@ namespace LocalPrintIF
             {
                 ListDocsE = String.Empty;
 
-                m_DocArt = new QUAVADEX.BD.TBL.DocArt(m_db);
+                m_DocArt = new TI_PDA.BD.TBL.DocArt(m_db);
                 m_DocArtAgr = new QUAVADEX.BD.TBL.DocArtAgr(m_db);
 
                 // Only articles with positive stock are listed. If none qualify, HasDoc is false
@@ -191,7 +191,7 @@ namespace LocalPrintIF
                         {
                             if (c!=0)
                                 sb.Append(";");
-                            sb.Append(Docum.Decode(rec.TpDoc, rec.NrDoc));
+                            sb.Append(Docum.Decode((uint)rec.TpDoc, (ulong)rec.NrDoc));
                             c++;
                         }
                         rec = docHdr.Next();
@@ -483,7 +483,7 @@ namespace LocalPrintIF
 
     public class LocalPrintGuiaTrasporte : PrintGuiaTransporte
     {
-        private QUAVADEX.BD.TBL.DocArt  m_DocArt;
+        private TI_PDA.BD.TBL.DocArt  m_DocArt;
         private QUAVADEX.BD.TBL.TBLArt.Record m_ArtRecord;
 
         private QUAVADEX.BD.BD_Base  m_db;
@@ -506,7 +506,7 @@ namespace LocalPrintIF
 
             GuiaTrnp = new PrintGuiaTranspDetRecord();
 
-            m_DocArt = new QUAVADEX.BD.TBL.DocArt(m_db);
+            m_DocArt = new TI_PDA.BD.TBL.DocArt(m_db);
             // Only articles that appear in at least one document line with a type between 1 and
             // 999 go on the guide.
             string q = String.Format(@"SELECT * FROM {0} A WHERE EXISTS(
@@ -537,7 +537,7 @@ SELECT {1} FROM {2} L JOIN {3} D ON D.{5}=L.{5} WHERE D.{4} BETWEEN 1 AND 999 AN
 JOIN {8} D ON L.{4}=D.{4} JOIN {9} T ON D.{5}=T.{5}
 WHERE L.{2}={3} AND D.{10}<>{13} AND D.{11}=0 GROUP BY D.{5},D.{6};",   TBLDocLan.FieldNames.Qtd, TBLDocLan.TableName,
                    TBLDocLan.FieldNames.AI_Art, m_ArtRecord.AI_Art, TBLDocLan.FieldNames.AI_Doc,TBLDocHdr.FieldNames.TpDoc,
-                   TBLDocHdr.FieldNames.NrDoc,TBLArt.FieldNames.Design,TBLDocHdr.TableName, TBLTpDoc.TableName,TBLDocHdr.FieldNames.Deleted,
+                   TBLDocHdr.FieldNames.NrDoc,TBLArt.FieldNames.Design,TBLDocHdr.TableName, TBLTpDoc.NAME,TBLDocHdr.FieldNames.Deleted,
                    TBLDocHdr.FieldNames.Anulado,"QtdA",1);
 
             m_rs = m_db.ExecResultSet(q, ResultSetOptions.Scrollable);

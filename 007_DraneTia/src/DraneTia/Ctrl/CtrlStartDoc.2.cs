@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Resco.Controls.OutlookControls;
+using Shortcut = Resco.Controls.OutlookControls.Shortcut;
 
 namespace DraneTia.Ctrl
 {
@@ -49,7 +50,7 @@ namespace DraneTia.Ctrl
 
                     this.SuspendLayout();
                     m_SCutBar_Doc.SuspendLayout();
-                    QUAVADEX.BD.TBL.TBLTpDoc.Record rTpDoc = TBLTpDoc.First();
+                    TI_PDA.BD.TBL.TBLTpDoc.Record rTpDoc = TBLTpDoc.First();
                     while (rTpDoc != null)
                     {
                         // Set for every row, even a filtered one, so the toggle still appears when
@@ -126,7 +127,7 @@ namespace DraneTia.Ctrl
             {
                 // Any failure, from the database, the decoding or the list form, is shown as a
                 // message and does not escape the event.
-                QUAVADEX.Msg.MsgBox.Err(E.Message);
+                TI_PDA.Msg.MsgBox.Err(E.Message);
             }
         }
     }

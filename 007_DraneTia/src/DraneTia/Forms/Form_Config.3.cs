@@ -2,11 +2,10 @@ using System;
 using Microsoft.WindowsCE.Forms;
 using System.Windows.Forms;
 using TI_PDA;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using Resco.Controls.DetailView;
 using Resco.Controls.OutlookControls;
 
-using TI_PDA.Control;
 using TI_PDA.Msg;
 using TelraNix;
 using TI_PDA.BD;
@@ -323,7 +322,7 @@ namespace DraneTia.Forms {
                 Int64 verBelsaVia = fSync.GetVersaoBelsaVia();
                 if(verBelsaVia > 0) {
                     CtrlAppVersion verDim = new CtrlAppVersion();
-                    s = verDim.AppVersion;
+                    s = verDim.AppVersion.ToString();
                     if(verDim.CompatibilidadeComVersaoBelsaVia(verBelsaVia) == false) {
                         // Both versions are split into their parts; only the first three parts of
                         // each appear in the message.

@@ -9,7 +9,7 @@ namespace DraneTia.Forms
     using TI_PDA.Msg;
     using TI_PDA.Util;
 
-    public class Form_Consolidacao : TI_PDA.Forms.Form_Base
+    public class Form_Consolidacao : QUAVADEX.Forms.Form_Base
     {
         #region Constructors (1)
 
@@ -25,7 +25,7 @@ namespace DraneTia.Forms
             this.HideTBarWinMenuBottomKBIcon();
             this.HideTBarWinMenuBottomRightIcon();
             this.HideTBarWinMenuBottomLeftIcon();
-            SetChildIndex(new[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_dv });
+            SetChildIndex(new Control[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_dv });
             m_dvPiConsolidaStock.Clicked += m_dvPiConsolidaStock_Clicked;
             m_dvPiConsolidaDock.Clicked += m_dvPiConsolidaDock_Clicked;
             m_dvPiConsolidaAssLastDoc.Clicked += m_dvPiConsolidaAssLastDoc_Clicked;

@@ -6,11 +6,13 @@ using System.Globalization;
 
 using Resco.Controls.AdvancedList;
 using Resco.Controls.OutlookControls;
+using Alignment = Resco.Controls.AdvancedList.Alignment;
+using GradientColor = Resco.Controls.AdvancedList.GradientColor;
+using FillDirection = Resco.Controls.AdvancedList.FillDirection;
 
 using TI_PDA.BD;
 using TI_PDA.BD.TBL;
-using TI_PDA.DA;
-using TI_PDA.Forms;
+using QUAVADEX.Forms;
 using TI_PDA.Msg;
 using TI_PDA.Util;
 

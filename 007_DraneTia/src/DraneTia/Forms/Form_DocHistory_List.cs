@@ -6,15 +6,13 @@ using System.Text;
 using System.Windows.Forms;
 using Resco.Controls.AdvancedList;
 using TI_PDA.BD;
-using TI_PDA.BD.Biz;
 using TI_PDA.BD.TBL;
-using TI_PDA.Config;
 using TI_PDA.Msg;
 using TI_PDA.Util;
 
 namespace DraneTia.Forms
 {
-    public partial class Form_DocHistory_List : TI_PDA.Forms.Form_Base
+    public partial class Form_DocHistory_List : QUAVADEX.Forms.Form_Base
     {
         #region Properties
 
@@ -24,7 +22,7 @@ namespace DraneTia.Forms
 
         #region Class Fields
 
-        TI_PDA.Forms.Form_Base.Ctx m_ctx;
+        QUAVADEX.Forms.Form_Base.Ctx m_ctx;
         private long m_ID_Terc;
         private long m_TpDoc;
         private long m_NrDiasHistory;
@@ -48,11 +46,11 @@ namespace DraneTia.Forms
 
         #region Class Constructor
         public Form_DocHistory_List(long ID_Terc, long TpDoc)
-            : this(TI_PDA.Forms.Form_Base.Ctx.None, ID_Terc, TpDoc)
+            : this(QUAVADEX.Forms.Form_Base.Ctx.None, ID_Terc, TpDoc)
         {
         }
 
-        public Form_DocHistory_List(TI_PDA.Forms.Form_Base.Ctx ctx, long ID_Terc, long TpDoc)
+        public Form_DocHistory_List(QUAVADEX.Forms.Form_Base.Ctx ctx, long ID_Terc, long TpDoc)
             : base("Histórico")
         {
             try
@@ -143,7 +141,7 @@ namespace DraneTia.Forms
             // context.
             switch (m_ctx)
             {
-                case TI_PDA.Forms.Form_Base.Ctx.Pick:
+                case QUAVADEX.Forms.Form_Base.Ctx.Pick:
                     m_advL.SelectedTemplateIndex = (int)(TemplateIndex.TercSelectedPick);
                     break;
                 default:
@@ -231,7 +229,7 @@ namespace DraneTia.Forms
                     e.DataRow[3] = "";
 
                 // Column 5 is overwritten with the decoded value, so only the display row changes.
-                e.DataRow[5] = TI_PDA.BD.TBL.Docum.Decode((UInt32)iNumDoc, (UInt64)iChecksumDoc);
+                e.DataRow[5] = QUAVADEX.BD.TBL.Docum.Decode((UInt32)iNumDoc, (UInt64)iChecksumDoc);
             }
             catch (Exception ex)
             {

@@ -15,7 +15,7 @@ using TBL = TI_PDA.BD.TBL;
 namespace DraneTia.Forms
 {
     // ------------------------------------------------------------------------
-    public partial class Form_Print : TI_PDA.Forms.Form_Base
+    public partial class Form_Print : QUAVADEX.Forms.Form_Base
     {
         public enum Categ : byte { Doc = 0, CC = 1, Art = 2, Terc = 3 }
         // --------------------------------------------------------------------
@@ -323,7 +323,7 @@ namespace DraneTia.Forms
             {
                 // In the current-account category the customer id passed on is 0, while the
                 // customer category passes the chosen customer.
-                using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+                using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
                 {
                     using (Form_PolymorphicInput popup = new Form_PolymorphicInput(
                         this, "Data Final", Form_PolymorphicInput.TpPesquisa.TP_PESQUISA_DATA))
@@ -361,7 +361,7 @@ namespace DraneTia.Forms
                 // Escolher cliente para imprimir
                 // -------------------------------
                 long aiterc = 0;
-                using (Form_Terceiros frmTerc = new Form_Terceiros(TI_PDA.Forms.Form_Base.Ctx.Pick))
+                using (Form_Terceiros frmTerc = new Form_Terceiros(QUAVADEX.Forms.Form_Base.Ctx.Pick))
                 {
                     if (frmTerc.ShowDialog() == DialogResult.OK)
                         aiterc = frmTerc.Cli.AiCli;
@@ -393,14 +393,14 @@ namespace DraneTia.Forms
                 // Devera existir pelo menos 1 doc. em aberto para
                 // imprimir no visor e na impresssora
                 // -----------------------------------------------
-                using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+                using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
                 {
                     bd.OpenConnection();
                     // This is a total open balance, not a count. A zero or negative balance up to
                     // the chosen date counts as nothing open, so neither the screen view nor the
                     // printout is offered.
                     if (bd.ExecuteScalar<decimal>(
-                        (TBL.DocCtaLan.Qry_GetTotalSaldoDocsPendentesTerceirosToPrint(aiterc, dtE)).ToString()) <= 0)
+                        (TI_PDA.BD.TBL.DocCtaLan.Qry_GetTotalSaldoDocsPendentesTerceirosToPrint(aiterc, dtE)).ToString()) <= 0)
                     {
                         MsgBox.Info("Não existem documentos em aberto.");
                         return;
@@ -412,7 +412,7 @@ namespace DraneTia.Forms
                 // ----------------------------------------------------
                 if (MsgBox.YesAnswer("Apresentar no visor do dispositivo?"))
                 {
-                    using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+                    using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
                     {
                         bd.OpenConnection();
                         bd.BeginTransaction();
@@ -467,7 +467,7 @@ namespace DraneTia.Forms
         {
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir a listagem de artigos em stock?"))
                 return;
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -476,7 +476,7 @@ namespace DraneTia.Forms
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // Layout STK.DEF. A return value of 0 means success, and anything else is reported
                 // with LastError.
@@ -498,7 +498,7 @@ namespace DraneTia.Forms
         {
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir o extrato de movimentação de stock?"))
                 return;
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -507,7 +507,7 @@ namespace DraneTia.Forms
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // Layout GUIA_CIRCULACAO.DEF is used for the stock movement statement.
                 if (lprint.PrintGuiaTrasporte() == 0)
@@ -529,7 +529,7 @@ namespace DraneTia.Forms
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir Folha de Caixa?"))
                 return;
             // --------------------------------------------------
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -554,7 +554,7 @@ namespace DraneTia.Forms
                 }
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // The print call returns 0 on success. Any other value shows LastError from the
                 // same Print instance.
@@ -577,7 +577,7 @@ namespace DraneTia.Forms
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir movimentos diários?"))
                 return;
             // --------------------------------------------------
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -600,7 +600,7 @@ namespace DraneTia.Forms
                 }
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // This prints the movements for the single chosen date, using layout
                 // MovDiario.DEF.
@@ -621,19 +621,19 @@ namespace DraneTia.Forms
                 return;
 
             // Imprimior
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 string formulario = string.Empty;
 
                 // Obter a definição do tipo de documento a imprimir
-                using (TBL.DocTpDocPoc docTpDoc = new TBL.DocTpDocPoc(bd))
+                using (TI_PDA.BD.TBL.DocTpDocPoc docTpDoc = new TI_PDA.BD.TBL.DocTpDocPoc(bd))
                 {
                     object[] key = new object[] { tpdoc };
                     // The same key is used as the lower and upper bound, so at most the record for
                     // exactly this type is loaded.
-                    docTpDoc.Load(TBL.DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, key, key);
-                    TBL.TBLTpDocPoc.Record rDocTpDoc = docTpDoc.First();
+                    docTpDoc.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, key, key);
+                    TI_PDA.BD.TBL.TBLTpDocPoc.Record rDocTpDoc = docTpDoc.First();
                     // If the type is missing, the method returns before any layout path is built,
                     // so no print is attempted.
                     if (rDocTpDoc == null)
@@ -652,7 +652,7 @@ namespace DraneTia.Forms
                 // Directoria onde se localizam as imagens
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_def, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_def, dir_images);
 
                 if (lprint.PrintCC(aidoc) == 0)
                 {
@@ -673,7 +673,7 @@ namespace DraneTia.Forms
             if (!TI_PDA.Msg.MsgBox.YesAnswer("Imprimir a listagem de documentos?"))
                 return;
             // --------------------------------------------------
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -696,7 +696,7 @@ namespace DraneTia.Forms
                 }
                 // Imprimior
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // The same date is passed as both start and end, so the listing covers a single
                 // day.
@@ -717,17 +717,17 @@ namespace DraneTia.Forms
                 return;
 
             // Imprimior
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 string formulario = string.Empty;
 
                 // Obter a definição do tipo de documento a imprimir
-                using (TBL.DocTpDoc docTpDoc = new TBL.DocTpDoc(bd))
+                using (QUAVADEX.BD.TBL.DocTpDoc docTpDoc = new QUAVADEX.BD.TBL.DocTpDoc(bd))
                 {
                     object[] key = new object[] { tpdoc };
-                    docTpDoc.Load(TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
-                    TBL.TBLTpDoc.Record rDocTpDoc = docTpDoc.First();
+                    docTpDoc.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
+                    TI_PDA.BD.TBL.TBLTpDoc.Record rDocTpDoc = docTpDoc.First();
                     if (rDocTpDoc == null)
                     {
                         TI_PDA.Msg.MsgBox.Err("Tipo de documento inexistente.");
@@ -743,7 +743,7 @@ namespace DraneTia.Forms
                 // Directoria onde se localizam as imagens
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_def, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_def, dir_images);
 
                 if (lprint.PrintDoc(aidoc) == 0)
                 {
@@ -764,7 +764,7 @@ namespace DraneTia.Forms
         private void PrintListagemDocumentosCC(long aiterc, long dtE)
         {
             // Imprimior
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
                 // Nome do documento POS
@@ -772,12 +772,12 @@ namespace DraneTia.Forms
                 // Directoria onde se localizam as imagens
                 string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                 LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                    bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                    bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
                 // The 0 passed before the end date sits in the start position, next to the chosen
                 // final date.
                 if (lprint.PrintListagemCCorrente(
-                    aiterc, TelraNix.TipoListagem.ListagemDocsEmAberto, 0, dtE) == 0)
+                    aiterc, TelraNix.TipoListagem.EmAberto, 0, dtE) == 0)
                 {
                     TI_PDA.Msg.MsgBox.Info("Impressão efetuada com sucesso.");
                 }
@@ -809,16 +809,16 @@ namespace DraneTia.Forms
             // Iniciar contador de documentos
             int impr = 0;
 
-            using (BD_Base bd = new TI_PDA.BD.BD_Base(TI_PDA.Util.PDARegistry.DBPathFull))
+            using (BD_Base bd = new QUAVADEX.BD.BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
             {
                 bd.OpenConnection();
 
                 // Obter o formulario a imprimir
-                using (TI_PDA.BD.TBL.DocTpDoc docTpDoc = new TBL.DocTpDoc(bd))
+                using (QUAVADEX.BD.TBL.DocTpDoc docTpDoc = new QUAVADEX.BD.TBL.DocTpDoc(bd))
                 {
                     object[] key = new object[] { tpDoc };
-                    docTpDoc.Load(TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
-                    TBL.TBLTpDoc.Record rDocTpDoc = docTpDoc.First();
+                    docTpDoc.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLTpDoc_PK_TpDoc, key, key);
+                    TI_PDA.BD.TBL.TBLTpDoc.Record rDocTpDoc = docTpDoc.First();
                     if (rDocTpDoc == null)
                     {
                         // An unknown type ends the batch before any document is loaded or printed.
@@ -831,15 +831,15 @@ namespace DraneTia.Forms
                     // Directoria onde se localizam as imagens
                     string dir_images = TI_PDA.Util.PDAConst.GetFormImageDirectory();
                     LocalPrintIF.Print lprint = new LocalPrintIF.Print(
-                        bd, this.Handle, TI_PDA.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
+                        bd, this.Handle, QUAVADEX.Util.PDARegistry.GetPrinterType(), true, file_pos, dir_images);
 
-                    TBL.DocHdr docHdr = new TBL.DocHdr(bd);
+                    QUAVADEX.BD.TBL.DocHdr docHdr = new QUAVADEX.BD.TBL.DocHdr(bd);
                     try
                     {
                         object[] key1 = new object[] { tpDoc, nrdocI };
                         object[] key2 = new object[] { tpDoc, nrdocF };
-                        docHdr.Load(TBL.DocBase.TIndex.TBLDocHdr_IX_TpDocNrDoc, key1, key2);
-                        TBL.TBLDocHdr.Record rDocHdr = null;
+                        docHdr.Load(QUAVADEX.BD.TBL.DocBase.TIndex.TBLDocHdr_IX_TpDocNrDoc, key1, key2);
+                        QUAVADEX.BD.TBL.TBLDocHdr.Record rDocHdr = null;
 
                         for (rDocHdr = docHdr.First(); rDocHdr != null; rDocHdr = docHdr.Next())
                         {

@@ -201,7 +201,7 @@ namespace DraneTia.Forms
         {
             // The placeholder sentence and an empty box both mean no filter, so all rows are
             // listed ordered by ID.
-            if (m_tb_Filter.Text != this.m_sentence && !string.IsNullOrEmpty(this.m_tb_Filter.Text))
+            if (m_tb_Filter.Text != m_sentence && !string.IsNullOrEmpty(this.m_tb_Filter.Text))
             {
                 // Only text that parses as Int32 reaches the WHERE clause; anything else shows an
                 // error and returns before ORDER BY is added.
@@ -213,8 +213,8 @@ namespace DraneTia.Forms
                 q.AppendFormat("WHERE {0}={1} ", m_ItemID, m_tb_Filter.Text);
                 // The same match is highlighted in both templates so it remains visible when the
                 // row is selected.
-                this.SetCellSelection((int)CellType.Normal, "m_ID", m_tb_Filter.Text);
-                this.SetCellSelection((int)CellType.Selected, "m_ID", m_tb_Filter.Text);
+                this.SetCellSelection((int)TemplateIndex.Normal, "m_ID", m_tb_Filter.Text);
+                this.SetCellSelection((int)TemplateIndex.Selected, "m_ID", m_tb_Filter.Text);
             }
 
             q.AppendFormat("ORDER BY {0};", m_ItemID);
@@ -222,13 +222,13 @@ namespace DraneTia.Forms
 
         private void SearchByUtilizador(StringBuilder q)
         {
-            if (m_tb_Filter.Text != this.m_sentence && !string.IsNullOrEmpty(this.m_tb_Filter.Text))
+            if (m_tb_Filter.Text != m_sentence && !string.IsNullOrEmpty(this.m_tb_Filter.Text))
             {
                 // Single quotes are doubled so the name stays inside the LIKE literal, e.g. O'Neil
                 // becomes O''Neil.
                 q.AppendFormat("WHERE {0} LIKE '%{1}%' ", "UsrName", m_tb_Filter.Text.Replace("'", "''"));
-                this.SetCellSelection((int)CellType.Normal, "m_UsrName", m_tb_Filter.Text);
-                this.SetCellSelection((int)CellType.Selected, "m_UsrName", m_tb_Filter.Text);
+                this.SetCellSelection((int)TemplateIndex.Normal, "m_UsrName", m_tb_Filter.Text);
+                this.SetCellSelection((int)TemplateIndex.Selected, "m_UsrName", m_tb_Filter.Text);
             }
 
             q.AppendFormat("ORDER BY {0};", "UsrName");

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 
-using QUAVADEX.BD.Exceptions;
 
 namespace QUAVADEX.BD.TBL
 {
@@ -37,6 +36,15 @@ namespace QUAVADEX.BD.TBL
 
     public class TBLDocLan : TBLBase
     {
+        #region Nomes usados no SQL escrito à mão
+        public const string TBLName = NAME;
+        public const string TABLE_NAME = NAME;
+        public new const string TableName = NAME;
+        public const int MAX_LEN_QRY_FK = 256;
+        public class FN : Col { }
+        public class FieldNames : Col { }
+        #endregion
+
         #region Structs
         
         // extended record with decimal descontos 
@@ -163,7 +171,7 @@ namespace QUAVADEX.BD.TBL
             #region Variables
 
             // variavel do construtor
-            private Data.IDataRecordEx m_r;
+            private IDataRecordEx m_r;
 
             // variável com a referencia ao lançamento pai
             // útil para validar o fator do preço
@@ -752,7 +760,7 @@ namespace QUAVADEX.BD.TBL
             /// The DocLan reference is used by the setters for price revalidation, so it must not
             /// be null when Qtd, UniB, any Descnt or iQtd is set.
             /// </summary>
-            public Record(Data.IDataRecordEx r, DocLan lan)
+            public Record(IDataRecordEx r, DocLan lan)
             {
                 m_r = r;
                 m_lan = lan;

@@ -2,12 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using pt.belsavia.obj;
-using pt.belsavia.obj.acltablestructs;
 using pt.belsavia.mobile.lib;
 using pt.belsavia.mobile.lib.Util;
 using TI_PDA.Util;
-using BelsaViaDB.SQLAux;
 
 using TBLCtaLan = TI_PDA.BD.TBL.IDB.TBL_CtaLan;
 using TBLTpDoc = TI_PDA.BD.TBL.IDB.TBL_TpDoc;
@@ -19,6 +16,9 @@ namespace TI_PDA.BD.TBL
 {
     public class DocCtaLan : DocBase
     {
+        /// <summary> Colunas de TBL_CtaLan numa linha de "SELECT CC.*" </summary>
+        public enum ICol : int { AI_DocCtLan = (int)TBLCtaLan.ECol.AI_Lct, NrDoc = (int)TBLCtaLan.ECol.NrDoc }
+
         public enum Contex : short{User=0, Auto};
         
         TBLCtaLan.Record      m_NewRecord;//set it on new
@@ -590,7 +590,7 @@ namespace TI_PDA.BD.TBL
             }
             return true;
         }
-        public static void DeleteDocsEnviados(BD_Base db, Ctrl.PrgssBar progress)
+        public static void DeleteDocsEnviados(BD_Base db, QUAVADEX.Ctrl.PrgssBar progress)
         {
             // Selects sent entries whose TpDocPoc lies in 2049-3047, the same range
             // BCheckDocRegularizacao sums as sC.
@@ -642,17 +642,17 @@ namespace TI_PDA.BD.TBL
         {
             string s = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.Flags,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
 
             ulong r1 = Convert.ToUInt64(m_db.ExecuteScalar<long>(s));    //Obter tipo de doc
-            MUtil.SetBit(ref r1, (ushort)Dbg.TpDocPocFlags.MvtAuto, true);
+            MUtil.SetBit(ref r1, (ushort)TBLTpDocPoc.DFlags.MovAutomatica, true);
             s = string.Format("UPDATE {0} SET {1}={2} WHERE {3}={4};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
+                TBLTpDocPoc.Col.Flags,
                 r1,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
             int nr = m_db.ExecNonQuery(s);
             return nr == 1;
@@ -665,12 +665,12 @@ namespace TI_PDA.BD.TBL
         {
             string s = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",
                 TBLTpDocPoc.NAME,
-                TBLTpDocPoc.Flags,
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.Flags,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdoc);
 
             ulong r2 = Convert.ToUInt64(m_db.ExecuteScalar<long>(s));    //Obter tipo de doc
-            return MUtil.GetBit(r2, (ushort)Dbg.TpDocPocFlags.MvtAuto);
+            return MUtil.GetBit(r2, (ushort)TBLTpDocPoc.DFlags.MovAutomatica);
         }
         /// <summary>
         /// The next number is one past the larger of the highest NrDoc stored for the series and
@@ -691,7 +691,7 @@ namespace TI_PDA.BD.TBL
             s1 = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};",   //Ultimo nr
                 TBLTpDocPoc.NAME,
                 "UltNr",
-                TBLTpDocPoc.TpDocPoc,
+                TBLTpDocPoc.Col.TpDocPoc,
                 tpdocpoc);
 
             long r2 = m_db.ExecuteScalar<long>(s1);

@@ -1,8 +1,6 @@
-using TI_PDA.BD.ADO;
 using TI_PDA.BD;
 using DraneTia;
 
-using VO_TI_PDA = DraneTia.BD.TBL.VO;
 
 
 namespace TI_PDA.BD.TBL

@@ -10,13 +10,15 @@ using pt.belsavia.mobile.lib.Util;
 
 using TI_PDA;
 using TI_PDA.BD;
-using TI_PDA.BD.TDL;
-using TI_PDA.UI;
 
 namespace TI_PDA.BD.TBL
 {
     public class TBLTpDoc : TBLBase
     {
+        public const string __TBLName = NAME;
+        /// <summary> Bits de Flags com os nomes do documento </summary>
+        public enum flag : short { TempMask_Exiguidade = DocFlags.SignScanning }
+
         #region Enumerations
 
         /// <summary>
