@@ -9,10 +9,7 @@ using MelnoVex.BD;
 using TI_PDA.BD;
 using TI_PDA.MsgBox;
 using TI_PDA.Util;
-using TI_PDA.Util.Comum;
 using TI_PDA.BD.Queries;
-using TI_PDA.Util.Net;
-using RALTARELPicking.BD;
 
 namespace MelnoVex.XML
 {
@@ -593,7 +590,7 @@ namespace MelnoVex.XML
 
 								if (toDel)
 									MyUtil.SetBit(ref f_Art.Flags,
-										Convert.ToInt16(StkFlags.STKCtrlDel), true);
+										Convert.ToInt16(StkFlags.STKTODELETE), true);
 								break;
 							case ("Prc"):
 								f_Art.Preco = TI_PDA.Util.convert.ToDouble(SKUNode.Value);
