@@ -42,6 +42,23 @@ namespace Enterprise.Tests.DraneTia
             return File.ReadAllBytes("out.prn");
         }
 
+        /// <summary>Answers the next dialog the job shows (the user's part).</summary>
+        static System.Windows.Forms.Timer Answer(Action<System.Windows.Forms.Form> act)
+        {
+            System.Windows.Forms.Timer tm = new System.Windows.Forms.Timer { Interval = 500 };
+            tm.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form dlg in System.Windows.Forms.Application.OpenForms)
+                    if (dlg.Modal)
+                    {
+                        act(dlg);
+                        return;
+                    }
+            };
+            tm.Start();
+            return tm;
+        }
+
         static T Ok<T>(T r, DocBase d) where T : class
         {
             Assert.True(r != null, d.ErrMsg);
@@ -64,6 +81,7 @@ namespace Enterprise.Tests.DraneTia
                     r.TpDoc = t.Tp;
                     r.Design = t.Design;
                     r.PosDef = "FATURA";
+                    r.NrVias = (short)(t.Tp == V001 ? 2 : 0);
                     Ok(tp.Insert(), tp);
                 }
             }
@@ -160,14 +178,16 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void InvoicePrintsFromTheDocumentList()
+        public void InvoiceAndItsCopyPrintFromTheDocumentList()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
+            using (Answer(dlg => dlg.DialogResult = System.Windows.Forms.DialogResult.Yes))
             {
                 Seed(env.Db);
+                // Two copies: the user goes on to the second, which the FILE port holds last.
                 Assert.Equal(Bytes(
                 "          " + "\r\n" +
-                "V001/1              " + "       " + "Original   " + "\r\n" +
+                "V001/1              " + "       " + "Duplicado  " + "\r\n" +
                 "Data: " + "2026-12-13  " + "\r\n" +
                 "Cliente: " + Terc(6) + " " + "Padaria Central       " + "\r\n" +
                 "Rua Direita 1                   " + "\r\n" +
@@ -328,7 +348,7 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void InvoicePrintsOnTheGraphicPrinter()
+        public void StockListPrintsOnTheGraphicPrinter()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             {
@@ -340,8 +360,8 @@ namespace Enterprise.Tests.DraneTia
                 info.Printer = (int)PrinterGraphic.Printer.AdobePDFfile;
                 Assert.True(new PrnAdobePDF().SetRegInfo(info));
                 File.Delete("out1.png");
-                Print p = new Print(env.Db, IntPtr.Zero, PDARegistry.GetPrinterType(), true, Path.Combine(Forms, "FATURA.DEF"), Forms);
-                Assert.True(p.PrintDoc(m_AiDoc) == 0, p.LastError);
+                Print p = new Print(env.Db, IntPtr.Zero, PDARegistry.GetPrinterType(), true, Path.Combine(Forms, "STK.DEF"), Forms);
+                Assert.True(p.PrintListagemArtigos() == 0, p.LastError);
                 Assert.True(File.Exists("out1.png"));
             }
         }
@@ -372,23 +392,16 @@ namespace Enterprise.Tests.DraneTia
             {
                 ((PrinterAscii)new PrnAscii()).SetLastPort(TelraNix.Util.PORT.COM1);
                 // The user picks FILE in the port dialog of the ASCII printer.
-                System.Windows.Forms.Timer tm = new System.Windows.Forms.Timer { Interval = 500 };
-                tm.Tick += (s, e) =>
+                System.Windows.Forms.Timer tm = Answer(dlg =>
                 {
-                    foreach (System.Windows.Forms.Form dlg in System.Windows.Forms.Application.OpenForms)
-                        if (dlg.Modal)
-                        {
-                            foreach (System.Windows.Forms.Control c in dlg.Controls)
-                                if (c is System.Windows.Forms.ComboBox)
-                                    ((System.Windows.Forms.ComboBox)c).SelectedItem = "FILE";
-                            dlg.DialogResult = System.Windows.Forms.DialogResult.OK;
-                            return;
-                        }
-                };
-                tm.Start();
+                    foreach (System.Windows.Forms.Control c in dlg.Controls)
+                        if (c is System.Windows.Forms.ComboBox)
+                            ((System.Windows.Forms.ComboBox)c).SelectedItem = "FILE";
+                    dlg.DialogResult = System.Windows.Forms.DialogResult.OK;
+                });
                 frm.GetType().GetMethod("m_BtnConfPrn_Clicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(frm, new object[] { null, null });
-                tm.Stop();
+                tm.Dispose();
                 Assert.Equal((int)TelraNix.Util.PORT.FILE, new PrnAscii().GetLastPort());
             }
         }
