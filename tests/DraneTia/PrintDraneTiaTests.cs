@@ -33,13 +33,19 @@ namespace Enterprise.Tests.DraneTia
         /// <summary>Runs a job of Print on the ASCII printer, FILE port, and gives what it wrote.</summary>
         static byte[] Run(BD_Base db, string form, Func<Print, int> job)
         {
+            FilePort();
+            Print p = new Print(db, IntPtr.Zero, PDARegistry.GetPrinterType(), true, Path.Combine(Forms, form + ".DEF"), Forms);
+            Assert.True(job(p) == 0, p.LastError);
+            return File.ReadAllBytes("out.prn");
+        }
+
+        /// <summary>The ASCII printer set up on the FILE port, with no init sequence, as the configuration leaves it.</summary>
+        static void FilePort()
+        {
             PrnAscii prn = new PrnAscii();
             prn.SetInitSequence(false);
             ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
             File.Delete("out.prn");
-            Print p = new Print(db, IntPtr.Zero, PDARegistry.GetPrinterType(), true, Path.Combine(Forms, form + ".DEF"), Forms);
-            Assert.True(job(p) == 0, p.LastError);
-            return File.ReadAllBytes("out.prn");
         }
 
         /// <summary>Answers the next dialog the job shows (the user's part).</summary>
@@ -184,7 +190,15 @@ namespace Enterprise.Tests.DraneTia
             using (Answer(dlg => dlg.DialogResult = System.Windows.Forms.DialogResult.Yes))
             {
                 Seed(env.Db);
-                // Two copies: the user goes on to the second, which the FILE port holds last.
+                // The layouts in the database folder, where the program reads them.
+                Directory.CreateDirectory(Path.Combine(env.Dir, "FormDef"));
+                foreach (string f in Directory.GetFiles(Forms))
+                    File.Copy(f, Path.Combine(env.Dir, "FormDef", Path.GetFileName(f)));
+                FilePort();
+                // The row's print button; two copies: the user goes on to the second, which the FILE port holds last.
+                using (global::DraneTia.Forms.Form_DocHdr_List frm = new global::DraneTia.Forms.Form_DocHdr_List(V001, 0, "Fatura", QUAVADEX.Forms.Form_Base.Ctx.Default))
+                    frm.GetType().GetMethod("PrintDoc_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(frm, new object[] { m_AiDoc });
                 Assert.Equal(Bytes(
                 "          " + "\r\n" +
                 "V001/1              " + "       " + "Duplicado  " + "\r\n" +
@@ -199,7 +213,7 @@ namespace Enterprise.Tests.DraneTia
                 "IVA                              " + N(4.60m, 12) + "\r\n" +
                 "Total                            " + N(24.60m, 12) + "\r\n" +
                 "Este documento não serve de factura" + "\r\n" +
-                "" + "\r\n"), Run(env.Db, "FATURA", p => p.PrintDoc(m_AiDoc)));
+                "" + "\r\n"), File.ReadAllBytes("out.prn"));
             }
         }
 
