@@ -137,21 +137,6 @@ namespace Resco.Controls.AdvancedList
         }
     }
 
-    public class ImageCell : Cell
-    {
-        public Image Image { get; set; }
-        public ImageList ImageList { get; set; }
-        internal override void Draw(Graphics g, Rectangle r, Row row)
-        {
-            base.Draw(g, r, row);
-            Image img = Image;
-            object v = CellSource.GetValue(row);
-            if (v is Image) img = (Image)v;
-            else if (ImageList != null && v != null && !(v is DBNull)) { int i; if (int.TryParse(v.ToString(), out i) && i >= 0 && i < ImageList.Images.Count) img = ImageList.Images[i]; }
-            if (img != null) g.DrawImage(img, r.X, r.Y, Math.Min(r.Width, img.Width), Math.Min(r.Height, img.Height));
-        }
-    }
-
     public class SeparatorCell : Cell { }
 
     public class CellCollection : CollectionBase
@@ -293,9 +278,8 @@ namespace Resco.Controls.AdvancedList
     public class RowEnteredEventArgs : RowEventArgs { public RowEnteredEventArgs(Row row, int index) : base(row, index) { } }
     public class CellEventArgs : RowEventArgs
     {
-        public CellEventArgs(Row row, Cell cell, int rowIndex, int cellIndex) : base(row, rowIndex) { Cell = cell; CellIndex = cellIndex; }
+        public CellEventArgs(Row row, Cell cell, int rowIndex, int cellIndex) : base(row, rowIndex) { Cell = cell; }
         public Cell Cell { get; }
-        public int CellIndex { get; }
     }
     public class CellEnteredMainEventArgs : CellEventArgs
     {
@@ -308,8 +292,6 @@ namespace Resco.Controls.AdvancedList
         public bool Skip { get; set; }
     }
     public delegate void RowEventHandler(object sender, RowEventArgs e);
-    public delegate void RowEnteredEventHandler(object sender, RowEnteredEventArgs e);
-    public delegate void CellEventHandler(object sender, CellEventArgs e);
     public delegate void ButtonEventHandler(object sender, CellEventArgs e);
     public delegate void CellEnteredMainEventHandler(object sender, CellEnteredMainEventArgs e);
     public delegate void ValidateDataEventHandler(object sender, ValidateDataArgs e);
@@ -352,9 +334,7 @@ namespace Resco.Controls.AdvancedList
         public ContextMenu ContextMenu { get; set; }
 
         public event ButtonEventHandler ButtonClick;
-        public event CellEventHandler CellClick;
         public event RowEventHandler RowSelect;
-        public event RowEnteredEventHandler RowEntered;
         public event CellEnteredMainEventHandler CellEntered;
         public event ValidateDataEventHandler ValidateData;
 
@@ -374,7 +354,6 @@ namespace Resco.Controls.AdvancedList
                 if (m_active >= 0)
                 {
                     RowSelect?.Invoke(this, new RowEventArgs(DataRows[m_active], m_active));
-                    RowEntered?.Invoke(this, new RowEnteredEventArgs(DataRows[m_active], m_active));
                 }
             }
         }
@@ -578,8 +557,7 @@ namespace Resco.Controls.AdvancedList
                         if (!c.Visible || !CellRect(c, y, t).Contains(e.Location)) continue;
                         if (!wasActive && !(c is ButtonCell)) return;
                         var a = new CellEventArgs(row, c, i, k);
-                        if (c is ButtonCell) { if (c.Enabled) ButtonClick?.Invoke(this, a); }
-                        else CellClick?.Invoke(this, a);
+                        if (c is ButtonCell && c.Enabled) ButtonClick?.Invoke(this, a);
                         CellEntered?.Invoke(this, new CellEnteredMainEventArgs(row, c, i, k));
                         return;
                     }

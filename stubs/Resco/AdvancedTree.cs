@@ -67,7 +67,7 @@ namespace Resco.Controls.AdvancedTree
         public int TemplateIndex { get; set; }
         public int SelectedTemplateIndex { get; set; }
         public bool HidePlusMinus { get; set; }
-        public bool Expanded { get; set; }
+        internal bool Expanded;
         internal virtual DataRow Row { get { return null; } }
     }
 

@@ -155,8 +155,7 @@ namespace Resco.Controls.CommonControls
 
     public class SelectionChaningEventArgs : CancelEventArgs
     {
-        public SelectionChaningEventArgs(int oldIndex, int newIndex) { OldIndex = oldIndex; NewIndex = newIndex; }
-        public int OldIndex { get; }
+        public SelectionChaningEventArgs(int newIndex) { NewIndex = newIndex; }
         public int NewIndex { get; }
     }
     public delegate void SelectionChaningEventHandler(object sender, SelectionChaningEventArgs e);
@@ -214,7 +213,7 @@ namespace Resco.Controls.CommonControls
             {
                 if (value >= TabPages.Count) value = TabPages.Count - 1;
                 if (value == m_selected) return;
-                var a = new SelectionChaningEventArgs(m_selected, value);
+                var a = new SelectionChaningEventArgs(value);
                 SelectedIndexChanging?.Invoke(this, a);
                 if (a.Cancel) { m_bar.SelectedIndex = m_selected; return; }
                 m_selected = value;

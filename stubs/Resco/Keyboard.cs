@@ -12,7 +12,7 @@ namespace Resco.Controls.Keyboard
     public enum SkinType { None, OneStateSkin, TwoStateSkin, ThreeStateSkin }
 
     /// <summary>Sends typed text to the control that has the focus in the active form.</summary>
-    public static class KeySender
+    internal static class KeySender
     {
         public static Control Focused(Form hint = null)
         {

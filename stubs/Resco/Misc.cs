@@ -42,7 +42,6 @@ namespace Resco.Controls.ProgressBar
         public GradientColor BarGradientColor { get; set; }
         public ProgressBarBarStyle BarStyle { get; set; }
         public ProgressBarBorderStyle BorderStyle { get; set; }
-        public void PerformStep() { Value = m_value + Step; }
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;

@@ -71,7 +71,6 @@ namespace Resco.Controls.OutlookControls
         public Font ShortcutsFont { get; set; }
         public int ShortcutsWidth { get; set; } = 80;
         public Color ShortcutsBackColor { get; set; } = Color.White;
-        public Color ShortcutsForeColor { get; set; } = Color.Black;
         public Color SelShortcutsBackColor { get; set; } = Color.Orange;
         public Color SelShortcutsForeColor { get; set; } = Color.Black;
         public TextStyle ShortcutsTextStyle { get; set; }
@@ -125,7 +124,6 @@ namespace Resco.Controls.OutlookControls
             get { return m_selected; }
             set { if (value == m_selected) return; m_selected = value; m_selShortcut = -1; Invalidate(); SelectedIndexChanged?.Invoke(this, EventArgs.Empty); }
         }
-        public int SelectedShortcutIndex { get { return m_selShortcut; } set { m_selShortcut = value; Invalidate(); } }
 
         Rectangle HeaderRect(int i)
         {
@@ -169,7 +167,7 @@ namespace Resco.Controls.OutlookControls
                         ty += img.Height;
                     }
                     TextRenderer.DrawText(gr, s.Text, g.ShortcutsFont ?? Font, new Rectangle(sr.X, ty, sr.Width, sr.Bottom - ty),
-                        k == m_selShortcut ? g.SelShortcutsForeColor : g.ShortcutsForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.WordBreak);
+                        k == m_selShortcut ? g.SelShortcutsForeColor : ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.WordBreak);
                 }
             }
         }
@@ -308,8 +306,7 @@ namespace Resco.Controls.OutlookControls
         public bool IsNone { get { return m_none; } set { m_none = value; base.CustomFormat = value ? " " : CustomFormat; } }
         string m_fmt;
         public new string CustomFormat { get { return m_fmt; } set { m_fmt = value; if (!m_none) base.CustomFormat = value; } }
-        public event EventHandler NoneSelected;
-        protected virtual void OnNoneSelected(EventArgs e) { NoneSelected?.Invoke(this, e); }
+        protected virtual void OnNoneSelected(EventArgs e) { }
         protected override void OnValueChanged(EventArgs e) { m_none = false; base.CustomFormat = CustomFormat; base.OnValueChanged(e); }
     }
 

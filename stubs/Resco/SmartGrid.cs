@@ -252,7 +252,7 @@ namespace Resco.Controls.SmartGrid
         public TextBox EditingTextBox { get; }
         public DbConnector DbConnector { get; } = new DbConnector();
         public int RowHeight { get; set; } = 16;
-        public int HeaderHeight { get; set; } = 18;
+        internal int HeaderHeight = 18;
         public int ColumnHeaderHeight { get { return HeaderHeight; } set { HeaderHeight = value; Invalidate(); } }
         public Color BackgroundColor { get { return BackColor; } set { BackColor = value; } }
         public Color HeaderBackColor { get; set; } = SystemColors.Control;
@@ -268,7 +268,6 @@ namespace Resco.Controls.SmartGrid
         public void EnsureVisible(int row, int col) { EnsureVisible(row); Invalidate(); }
         public void BeginInit() { }
         public void EndInit() { }
-        public bool ColumnHeadersVisible { get; set; } = true;
         public Color AlternatingBackColor { get; set; } = Color.Empty;
         public Color GridColor { get; set; } = Color.Gray;
         public bool FullRowSelect { get; set; }
@@ -503,7 +502,7 @@ namespace Resco.Controls.SmartGrid
             Invalidate();
         }
 
-        public void CancelEdit()
+        void CancelEdit()
         {
             Cell cell = EditingCell;
             EditingCell = null;
