@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Resco.Controls.AdvancedTree
 {
-    public enum FillDirection { WestToEast, NorthToSouth }
+    public enum FillDirection { WestToEast }
 
     public class GradientColor
     {

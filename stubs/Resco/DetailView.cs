@@ -11,14 +11,14 @@ using Resco.Controls.NumericUpDown;
 namespace Resco.Controls.DetailView
 {
     public enum ItemBorder { None, Bevel, BottomLeftRight, Single, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
-    public enum ItemTextBoxCharacterCasing { Normal, Upper, Lower, Numbers, Numeric }
+    public enum ItemTextBoxCharacterCasing { Normal, Upper, Numbers, Numeric }
     public enum VerticalAlignment { Top, Middle, Center, Bottom }
     public enum RescoItemStyle { Normal, Blue, BrickBorder, Button, Caption, Checkbox, Colors, ColumnFillValue, Container, Decorated, Flat, FlatWithLabel,
-        Full, Office3, Office2003, Value2XXP, Value2X2X, HeaderLabel, HorizLine, LabelRight, LabelTop, NET, NoImages, Office, OfficeXP, Panel, Raised, Red, Right, Separator, Switch, Title, UsePictures, Value, YesNo }
+        Full, Office3, Office2003, Value2XXP, Value2X2X, HeaderLabel, HorizLine, LabelRight, LabelTop, NET, NoImages, OfficeXP, Panel, Raised, Red, Right, Separator, Switch, Title, UsePictures, Value, YesNo }
     public enum FillDirection { Horizontal, Vertical, Diagonal, ForwardDiagonal, LeftToRight, ToBottom, ToRight, TopToBottom }
     public enum RescoPagesLocation { Top, Bottom, Left, Right, InHeader, Next }
     public enum RescoPageStyle { Dots, FullScreen, ScrollButtons }
-    public enum RescoDateTimePickerStyle { Date, DateOnly, DropDownButton, LongDate, Vista, Time, DateTime }
+    public enum RescoDateTimePickerStyle { Date, DateOnly, DropDownButton, LongDate, Vista }
     public enum RescoComboBoxStyle { DropDown, DropDownList }
     public enum ErrorBackground { None, Background, Blink, ItemColor, Fill }
     [Flags] public enum RoundedCornerStyles { None = 0, All = 15 }

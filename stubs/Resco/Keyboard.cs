@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Resco.Controls.Keyboard
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum SkinType { None, OneStateSkin, TwoStateSkin, ThreeStateSkin }
+    public enum SkinType { None, ThreeStateSkin }
 
     /// <summary>Sends typed text to the control that has the focus in the active form.</summary>
     internal static class KeySender
@@ -45,7 +45,7 @@ namespace Resco.Controls.Keyboard
 
     public class KeyDescriptor
     {
-        public enum KeyDataSource { KDSKeyCharacter, KDSKeyCode, KDSNone }
+        public enum KeyDataSource { KDSKeyCharacter }
         public string Name { get; set; }
         public string Text { get; set; }
         public string KeyText { get; set; }
@@ -128,8 +128,8 @@ namespace Resco.Controls.KeyboardPro
 {
     using Resco.Controls.Keyboard;
 
-    public enum PanelPlacementType { Bottom, Top, Fit }
-    public enum PreviewModeType { None, OnTop, DelayedOnTop }
+    public enum PanelPlacementType { Bottom, Fit }
+    public enum PreviewModeType { None, DelayedOnTop }
 
     /// <summary>A keyboard panel docked at the bottom of its form; text and number layouts of plain keys.</summary>
     public class KeyboardPro : Component

@@ -17,7 +17,7 @@ namespace Resco.Controls.MessageBox
 namespace Resco.Controls.ProgressBar
 {
     public enum FillDirection { Horizontal, Vertical }
-    public enum ProgressBarBarStyle { Left, Right, Center }
+    public enum ProgressBarBarStyle { Left }
     public enum ProgressBarBorderStyle { None, FixedSingle }
 
     public class GradientColor
@@ -67,9 +67,9 @@ namespace Resco.Controls.RichTextBox
 
 namespace Resco.Controls.ScrollBar
 {
-    public enum ScrollBarArrowButtonsLayout { None, First, Last, Split }
+    public enum ScrollBarArrowButtonsLayout { None, First, Last }
     public enum ScrollBarTrackClickBehavior { Page, Jump }
-    public enum ScrollBarBorderStyle { None, FixedSingle }
+    public enum ScrollBarBorderStyle { None }
     public enum FillDirection { Horizontal, Vertical }
 
     public class GradientColor
@@ -100,7 +100,7 @@ namespace Resco.Controls.ScrollBar
     public class ScrollBarTrack : ScrollBarPart { }
     public class ScrollBarThumb : ScrollBarPart
     {
-        public enum ScrollBarThumbGripStyle { None, Lines, Dots }
+        public enum ScrollBarThumbGripStyle { None }
         public ScrollBarThumbGripStyle GripStyle { get; set; }
     }
 

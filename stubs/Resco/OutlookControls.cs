@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace Resco.Controls.OutlookControls
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum FillDirection { Horizontal, Vertical, Top, ForwardDiagonal, BackwardDiagonal, BottomToTop, LeftRight, TopToBottom }
+    public enum FillDirection { Horizontal, Vertical, Top, ForwardDiagonal, BottomToTop, LeftRight, TopToBottom }
     public enum DateTimePickerFormat { Long, Short, Time, Custom }
     public enum TextStyle { ImageAndText, TextOnly, ImageOnly }
     public enum ToolTipStyle { Normal, Colors }

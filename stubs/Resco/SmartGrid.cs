@@ -12,7 +12,7 @@ namespace Resco.Controls.SmartGrid
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Left, Right }
     public enum EditMode { None, Auto, Single, OnClick, LostFocus, Locked, ActivateAndEditSingle, EditDisabled, Input, ReadOnly, Always, Never, Editable, OnEnter, TextEdit, allReadOnly, updateReadOnly, EditOnKeystroke, EditOnEnter, NoneEditable, EditLocked, ShowEditor }
-    public enum CellEditType { None, CustomControl, TextBox, TextBoxControl, TextBoxEdit, textBoxUppercase, Overlapped, NoEditControl, CheckBox, Checkbox, ComboBox, DropDown, Custom }
+    public enum CellEditType { None, CustomControl, TextBox, TextBoxControl, TextBoxEdit, textBoxUppercase, Overlapped, NoEditControl, CheckBox, Checkbox, ComboBox, DropDown }
     public enum TouchScrollDirection { Vertical, Horizontal, Both }
 
     public class Style
