@@ -36,8 +36,9 @@ namespace Resco.Controls.Keyboard
         }
         public static void Backspace(Form hint = null)
         {
-            var tb = Focused(hint) as TextBoxBase;
-            if (tb == null) { SendKeys.SendWait("{BACKSPACE}"); return; }
+            Control c = Focused(hint);
+            var tb = c as TextBoxBase;
+            if (tb == null) { if (c != null && c.IsHandleCreated) SendKeys.SendWait("{BACKSPACE}"); return; }
             if (tb.SelectionLength == 0 && tb.SelectionStart > 0) tb.Select(tb.SelectionStart - 1, 1);
             tb.SelectedText = "";
         }
@@ -92,7 +93,9 @@ namespace Resco.Controls.Keyboard
         public event KeyPressedEventHandler KeyboardKeyUp;
         Layout Active { get { return m_active >= 0 && m_active < KeyboardLayouts.Count ? (Layout)KeyboardLayouts[m_active] : null; } }
 
-        public static void SendBackspace() { KeySender.Backspace(); }
+        static Form s_lastForm;
+        /// <summary>Deletes before the caret of the focused control in the form last typed into.</summary>
+        public static void SendBackspace() { KeySender.Backspace(s_lastForm); }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -115,6 +118,7 @@ namespace Resco.Controls.Keyboard
             foreach (KeyDescriptor k in l.KeyDescriptors)
                 if (k.Bounds.Contains(e.Location))
                 {
+                    s_lastForm = FindForm();
                     var a = new KeyPressedEventArgs(k);
                     KeyboardKeyUp?.Invoke(this, a);
                     if (!a.Handled && !string.IsNullOrEmpty(k.KeyText) && k.Name != "KDbackspace") KeySender.Send(k.KeyText, FindForm());
