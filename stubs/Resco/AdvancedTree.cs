@@ -157,13 +157,3 @@ namespace Resco.Controls.AdvancedTree
         }
     }
 }
-
-namespace Resco.Controls.AdvancedComboBox
-{
-    /// <summary>A drop-down list (items, data source with display/value members, selection).</summary>
-    public class TouchComboBox : ComboBox
-    {
-        public TouchComboBox() { DropDownStyle = ComboBoxStyle.DropDownList; }
-        public int BorderCornerSize { get; set; }
-    }
-}

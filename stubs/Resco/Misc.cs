@@ -1,5 +1,5 @@
 // Stand-ins for the smaller Resco mobile controls: MessageBoxEx button labels, ProgressBar,
-// RichTextBox, the skinned VScrollBar and its parts.
+// RichTextBox, the skinned VScrollBar and its parts, the TouchComboBox (AdvancedComboBox).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -123,5 +123,15 @@ namespace Resco.Controls.ScrollBar
         public int MaximumThumbHeight { get; set; }
         public int MinimumThumbHeight { get; set; }
         public int ExtensionWidth { get; set; }
+    }
+}
+
+namespace Resco.Controls.AdvancedComboBox
+{
+    /// <summary>A drop-down list (items, data source with display/value members, selection).</summary>
+    public class TouchComboBox : ComboBox
+    {
+        public TouchComboBox() { DropDownStyle = ComboBoxStyle.DropDownList; }
+        public int BorderCornerSize { get; set; }
     }
 }
