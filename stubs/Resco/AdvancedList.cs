@@ -491,8 +491,11 @@ namespace Resco.Controls.AdvancedList
             // A width or height of -1 reaches to the right edge / bottom of the row.
             Rectangle r = new Rectangle(c.Location.X, y + c.Location.Y, c.Size.Width < 0 ? w - c.Location.X : c.Size.Width, c.Size.Height < 0 ? t.Height - c.Location.Y : c.Size.Height);
             // Templates are laid out for the devices' 240 px width; anchored cells follow the list's width.
-            if ((c.Anchor & AnchorStyles.Right) != 0 && (c.Anchor & AnchorStyles.Left) != 0) r.Width = Math.Max(1, r.Width + w - 240);
-            else if ((c.Anchor & AnchorStyles.Right) != 0) r.X = Math.Max(0, c.Location.X + w - 240);
+            if (c.Size.Width >= 0 && (c.Anchor & AnchorStyles.Right) != 0)
+            {
+                if ((c.Anchor & AnchorStyles.Left) != 0) r.Width = Math.Max(1, r.Width + w - 240);
+                else r.X = Math.Max(0, c.Location.X + w - 240);
+            }
             return r;
         }
 
