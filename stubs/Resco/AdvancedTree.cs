@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Resco.Controls.AdvancedTree
 {
-    public enum FillDirection { WestToEast, NorthToSouth }
+    public enum FillDirection { WestToEast }
 
     public class GradientColor
     {
@@ -67,7 +67,7 @@ namespace Resco.Controls.AdvancedTree
         public int TemplateIndex { get; set; }
         public int SelectedTemplateIndex { get; set; }
         public bool HidePlusMinus { get; set; }
-        public bool Expanded { get; set; }
+        internal bool Expanded;
         internal virtual DataRow Row { get { return null; } }
     }
 
@@ -155,15 +155,5 @@ namespace Resco.Controls.AdvancedTree
             hit.Expanded = !hit.Expanded;
             Invalidate();
         }
-    }
-}
-
-namespace Resco.Controls.AdvancedComboBox
-{
-    /// <summary>A drop-down list (items, data source with display/value members, selection).</summary>
-    public class TouchComboBox : ComboBox
-    {
-        public TouchComboBox() { DropDownStyle = ComboBoxStyle.DropDownList; }
-        public int BorderCornerSize { get; set; }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-ins for the smaller Resco mobile controls: MessageBoxEx button labels, ProgressBar,
-// RichTextBox, the skinned VScrollBar and its parts.
+// RichTextBox, the skinned VScrollBar and its parts, the TouchComboBox (AdvancedComboBox).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -17,7 +17,7 @@ namespace Resco.Controls.MessageBox
 namespace Resco.Controls.ProgressBar
 {
     public enum FillDirection { Horizontal, Vertical }
-    public enum ProgressBarBarStyle { Left, Right, Center }
+    public enum ProgressBarBarStyle { Left }
     public enum ProgressBarBorderStyle { None, FixedSingle }
 
     public class GradientColor
@@ -42,7 +42,6 @@ namespace Resco.Controls.ProgressBar
         public GradientColor BarGradientColor { get; set; }
         public ProgressBarBarStyle BarStyle { get; set; }
         public ProgressBarBorderStyle BorderStyle { get; set; }
-        public void PerformStep() { Value = m_value + Step; }
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
@@ -68,9 +67,9 @@ namespace Resco.Controls.RichTextBox
 
 namespace Resco.Controls.ScrollBar
 {
-    public enum ScrollBarArrowButtonsLayout { None, First, Last, Split }
+    public enum ScrollBarArrowButtonsLayout { None, First, Last }
     public enum ScrollBarTrackClickBehavior { Page, Jump }
-    public enum ScrollBarBorderStyle { None, FixedSingle }
+    public enum ScrollBarBorderStyle { None }
     public enum FillDirection { Horizontal, Vertical }
 
     public class GradientColor
@@ -101,7 +100,7 @@ namespace Resco.Controls.ScrollBar
     public class ScrollBarTrack : ScrollBarPart { }
     public class ScrollBarThumb : ScrollBarPart
     {
-        public enum ScrollBarThumbGripStyle { None, Lines, Dots }
+        public enum ScrollBarThumbGripStyle { None }
         public ScrollBarThumbGripStyle GripStyle { get; set; }
     }
 
@@ -124,5 +123,15 @@ namespace Resco.Controls.ScrollBar
         public int MaximumThumbHeight { get; set; }
         public int MinimumThumbHeight { get; set; }
         public int ExtensionWidth { get; set; }
+    }
+}
+
+namespace Resco.Controls.AdvancedComboBox
+{
+    /// <summary>A drop-down list (items, data source with display/value members, selection).</summary>
+    public class TouchComboBox : ComboBox
+    {
+        public TouchComboBox() { DropDownStyle = ComboBoxStyle.DropDownList; }
+        public int BorderCornerSize { get; set; }
     }
 }
