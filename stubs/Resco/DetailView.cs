@@ -11,14 +11,14 @@ using Resco.Controls.NumericUpDown;
 namespace Resco.Controls.DetailView
 {
     public enum ItemBorder { None, Bevel, BottomLeftRight, Single, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
-    public enum ItemTextBoxCharacterCasing { Normal, Upper, Lower, Numbers, Numeric }
+    public enum ItemTextBoxCharacterCasing { Normal, Upper, Numbers, Numeric }
     public enum VerticalAlignment { Top, Middle, Center, Bottom }
     public enum RescoItemStyle { Normal, Blue, BrickBorder, Button, Caption, Checkbox, Colors, ColumnFillValue, Container, Decorated, Flat, FlatWithLabel,
-        Full, Office3, Office2003, Value2XXP, Value2X2X, HeaderLabel, HorizLine, LabelRight, LabelTop, NET, NoImages, Office, OfficeXP, Panel, Raised, Red, Right, Separator, Switch, Title, UsePictures, Value, YesNo }
+        Full, Office3, Office2003, Value2XXP, Value2X2X, HeaderLabel, HorizLine, LabelRight, LabelTop, NET, NoImages, OfficeXP, Panel, Raised, Red, Right, Separator, Switch, Title, UsePictures, Value, YesNo }
     public enum FillDirection { Horizontal, Vertical, Diagonal, ForwardDiagonal, LeftToRight, ToBottom, ToRight, TopToBottom }
     public enum RescoPagesLocation { Top, Bottom, Left, Right, InHeader, Next }
     public enum RescoPageStyle { Dots, FullScreen, ScrollButtons }
-    public enum RescoDateTimePickerStyle { Date, DateOnly, DropDownButton, LongDate, Vista, Time, DateTime }
+    public enum RescoDateTimePickerStyle { Date, DateOnly, DropDownButton, LongDate, Vista }
     public enum RescoComboBoxStyle { DropDown, DropDownList }
     public enum ErrorBackground { None, Background, Blink, ItemColor, Fill }
     [Flags] public enum RoundedCornerStyles { None = 0, All = 15 }
@@ -338,6 +338,8 @@ namespace Resco.Controls.DetailView
                 foreach (object o in m_dataSource is IListSource ? ((IListSource)m_dataSource).GetList() : (IList)m_dataSource) Items.Add(o);
             if (m_cb != null) Bind(m_cb);
         }
+        /// <summary>Equal values, also across number types (a long key matches an int value).</summary>
+        static bool Same(object a, object b) { return Equals(a, b) || a != null && b != null && a.ToString() == b.ToString(); }
         static object Prop(object o, string name)
         {
             if (o == null || string.IsNullOrEmpty(name)) return o;
@@ -362,7 +364,7 @@ namespace Resco.Controls.DetailView
             set
             {
                 m_index = -1;
-                for (int i = 0; i < Items.Count; i++) if (Equals(Prop(Items[i], ValueMember), value) || Equals(Items[i], value)) { m_index = i; break; }
+                for (int i = 0; i < Items.Count; i++) if (Same(Prop(Items[i], ValueMember), value) || Equals(Items[i], value)) { m_index = i; break; }
                 SetValue(value, false);
             }
         }

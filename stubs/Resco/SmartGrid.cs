@@ -12,7 +12,7 @@ namespace Resco.Controls.SmartGrid
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Left, Right }
     public enum EditMode { None, Auto, Single, OnClick, LostFocus, Locked, ActivateAndEditSingle, EditDisabled, Input, ReadOnly, Always, Never, Editable, OnEnter, TextEdit, allReadOnly, updateReadOnly, EditOnKeystroke, EditOnEnter, NoneEditable, EditLocked, ShowEditor }
-    public enum CellEditType { None, CustomControl, TextBox, TextBoxControl, TextBoxEdit, textBoxUppercase, Overlapped, NoEditControl, CheckBox, Checkbox, ComboBox, DropDown, Custom }
+    public enum CellEditType { None, CustomControl, TextBox, TextBoxControl, TextBoxEdit, textBoxUppercase, Overlapped, NoEditControl, CheckBox, Checkbox, ComboBox, DropDown }
     public enum TouchScrollDirection { Vertical, Horizontal, Both }
 
     public class Style
@@ -212,6 +212,13 @@ namespace Resco.Controls.SmartGrid
 
     public class SmartGrid : Control, ISupportInitialize
     {
+        /// <summary>The editing text box; its own Enter/Escape handling comes after the callers' handlers.</summary>
+        class EditBox : TextBox
+        {
+            internal Action<KeyEventArgs> AfterKeyDown;
+            protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); AfterKeyDown?.Invoke(e); }
+        }
+
         public const int DefaultColumnWidth = 50;
         int m_row = -1, m_col = -1, m_top;
         object m_dataSource;
@@ -222,9 +229,16 @@ namespace Resco.Controls.SmartGrid
             Columns = new ColumnCollection(this);
             Rows = new RowCollection(this);
             Cells = new CellCollection(this);
-            EditingTextBox = new TextBox { Visible = false, BorderStyle = BorderStyle.FixedSingle };
-            // Enter ends the edit after the key's KeyUp handlers, unless one of them (TI_SmartGrid) ended it already
-            EditingTextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && !e.Handled) { Cell c = EditingCell; BeginInvoke(new Action(() => { if (EditingCell == c) EndEdit(); })); e.Handled = true; } else if (e.KeyCode == Keys.Escape) CancelEdit(); };
+            var box = new EditBox { Visible = false, BorderStyle = BorderStyle.FixedSingle };
+            // After the callers' KeyDown handlers: Enter not handled by them ends the edit once the
+            // key's KeyUp handlers have run (TI_SmartGrid ends it there itself); Escape cancels it.
+            box.AfterKeyDown = e =>
+            {
+                if (e.Handled) return;
+                if (e.KeyCode == Keys.Enter) { Cell c = EditingCell; BeginInvoke(new Action(() => { if (EditingCell == c) EndEdit(); })); }
+                else if (e.KeyCode == Keys.Escape) CancelEdit();
+            };
+            EditingTextBox = box;
             EditingTextBox.Leave += (s, e) => EndEdit();
             Controls.Add(EditingTextBox);
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
@@ -238,7 +252,7 @@ namespace Resco.Controls.SmartGrid
         public TextBox EditingTextBox { get; }
         public DbConnector DbConnector { get; } = new DbConnector();
         public int RowHeight { get; set; } = 16;
-        public int HeaderHeight { get; set; } = 18;
+        internal int HeaderHeight = 18;
         public int ColumnHeaderHeight { get { return HeaderHeight; } set { HeaderHeight = value; Invalidate(); } }
         public Color BackgroundColor { get { return BackColor; } set { BackColor = value; } }
         public Color HeaderBackColor { get; set; } = SystemColors.Control;
@@ -254,7 +268,6 @@ namespace Resco.Controls.SmartGrid
         public void EnsureVisible(int row, int col) { EnsureVisible(row); Invalidate(); }
         public void BeginInit() { }
         public void EndInit() { }
-        public bool ColumnHeadersVisible { get; set; } = true;
         public Color AlternatingBackColor { get; set; } = Color.Empty;
         public Color GridColor { get; set; } = Color.Gray;
         public bool FullRowSelect { get; set; }
@@ -452,6 +465,12 @@ namespace Resco.Controls.SmartGrid
             ed.Bounds = CellRect(cell.RowIndex, cell.ColumnIndex);
             if (ed is System.Windows.Forms.DateTimePicker && cell.Data is DateTime) ((System.Windows.Forms.DateTimePicker)ed).Value = (DateTime)cell.Data;
             else ed.Text = Text(cell.Data, StyleOf(col.Style));
+            if (ed != EditingTextBox)
+            {
+                EventHandler leave = null;
+                leave = (s, e) => { ed.Leave -= leave; if (EditingCell == cell) EndEdit(); };
+                ed.Leave += leave;
+            }
             ed.Visible = true;
             ed.BringToFront();
             ed.Focus();
@@ -483,7 +502,7 @@ namespace Resco.Controls.SmartGrid
             Invalidate();
         }
 
-        public void CancelEdit()
+        void CancelEdit()
         {
             Cell cell = EditingCell;
             EditingCell = null;

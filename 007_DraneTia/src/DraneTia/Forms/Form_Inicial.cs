@@ -165,14 +165,8 @@ namespace DraneTia.Forms
             UsrLogIn usrLogIn = new UsrLogIn(Program.m_Db);
             TBLUsers.RecordEx usr = usrLogIn.Login(user, pwd);
             if (usr == null)
+            {
                 ErrMsg = usrLogIn.ErrMsg;
-            else if (usr.DtExpire != 0 && usr.DtExpire < DateTime.Now.Date.ToLong())
-            {
-                ErrMsg = "O utilizador expirou.";
-                usr = null;
-            }
-            if (usr == null)
-            {
                 m_LblErr.Text = ErrMsg;
                 m_TbPwd.Text = string.Empty;
                 return false;
