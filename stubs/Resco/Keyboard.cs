@@ -9,10 +9,10 @@ using System.Windows.Forms;
 namespace Resco.Controls.Keyboard
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum SkinType { None, OneStateSkin, TwoStateSkin, ThreeStateSkin }
+    public enum SkinType { None, ThreeStateSkin }
 
     /// <summary>Sends typed text to the control that has the focus in the active form.</summary>
-    public static class KeySender
+    internal static class KeySender
     {
         public static Control Focused(Form hint = null)
         {
@@ -36,8 +36,9 @@ namespace Resco.Controls.Keyboard
         }
         public static void Backspace(Form hint = null)
         {
-            var tb = Focused(hint) as TextBoxBase;
-            if (tb == null) { SendKeys.SendWait("{BACKSPACE}"); return; }
+            Control c = Focused(hint);
+            var tb = c as TextBoxBase;
+            if (tb == null) { if (c != null && c.IsHandleCreated) SendKeys.SendWait("{BACKSPACE}"); return; }
             if (tb.SelectionLength == 0 && tb.SelectionStart > 0) tb.Select(tb.SelectionStart - 1, 1);
             tb.SelectedText = "";
         }
@@ -45,7 +46,7 @@ namespace Resco.Controls.Keyboard
 
     public class KeyDescriptor
     {
-        public enum KeyDataSource { KDSKeyCharacter, KDSKeyCode, KDSNone }
+        public enum KeyDataSource { KDSKeyCharacter }
         public string Name { get; set; }
         public string Text { get; set; }
         public string KeyText { get; set; }
@@ -92,7 +93,9 @@ namespace Resco.Controls.Keyboard
         public event KeyPressedEventHandler KeyboardKeyUp;
         Layout Active { get { return m_active >= 0 && m_active < KeyboardLayouts.Count ? (Layout)KeyboardLayouts[m_active] : null; } }
 
-        public static void SendBackspace() { KeySender.Backspace(); }
+        static Form s_lastForm;
+        /// <summary>Deletes before the caret of the focused control in the form last typed into.</summary>
+        public static void SendBackspace() { KeySender.Backspace(s_lastForm); }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -115,6 +118,7 @@ namespace Resco.Controls.Keyboard
             foreach (KeyDescriptor k in l.KeyDescriptors)
                 if (k.Bounds.Contains(e.Location))
                 {
+                    s_lastForm = FindForm();
                     var a = new KeyPressedEventArgs(k);
                     KeyboardKeyUp?.Invoke(this, a);
                     if (!a.Handled && !string.IsNullOrEmpty(k.KeyText) && k.Name != "KDbackspace") KeySender.Send(k.KeyText, FindForm());
@@ -128,8 +132,8 @@ namespace Resco.Controls.KeyboardPro
 {
     using Resco.Controls.Keyboard;
 
-    public enum PanelPlacementType { Bottom, Top, Fit }
-    public enum PreviewModeType { None, OnTop, DelayedOnTop }
+    public enum PanelPlacementType { Bottom, Fit }
+    public enum PreviewModeType { None, DelayedOnTop }
 
     /// <summary>A keyboard panel docked at the bottom of its form; text and number layouts of plain keys.</summary>
     public class KeyboardPro : Component
