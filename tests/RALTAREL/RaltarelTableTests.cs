@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlServerCe;
 using System.IO;
 using RALTAREL.BD;
 using RALTAREL.BD.TBL;
@@ -23,6 +24,17 @@ public class RaltarelTableTests : IDisposable
         m_db.CloseConnection();
         m_db.Dispose();
         try { Directory.Delete(m_dir, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public void FailingStatementIsCaughtAsTheDatabasesError()
+    {
+        Assert.True(new MExp(m_db).CreateTable());
+        string sql = "INSERT INTO TBL_MExp (MExp, Design) VALUES (@MExp, @Design)";
+        Assert.Equal(1, m_db.ExecNonQuery(sql, new SqlCeParameter("@MExp", (short)1), new SqlCeParameter("@Design", "a")));
+        // A repeated key: the SqlCeException is caught by DBObj, which answers -1 and keeps the message.
+        Assert.Equal(-1, m_db.ExecNonQuery(sql, new SqlCeParameter("@MExp", (short)1), new SqlCeParameter("@Design", "b")));
+        Assert.False(string.IsNullOrEmpty(m_db.GetLastError()));
     }
 
     [Fact]
