@@ -303,7 +303,7 @@ namespace Resco.Controls.DetailView
         public bool QuickChange { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
-        string m_caption;
+        string m_caption = "";
         /// <summary>The caption shown beside the box (the value is Checked).</summary>
         public override string Text { get { return m_caption; } set { m_caption = value; if (m_editor != null) m_editor.Text = value ?? ""; } }
         public override object Value { get { return m_value; } set { SetValue(value is bool ? value : (object)(value != null && !(value is DBNull) && Convert.ToBoolean(value)), false); } }
@@ -503,8 +503,9 @@ namespace Resco.Controls.DetailView
         public object DataSource
         {
             get { return m_dataSource; }
-            set { m_dataSource = value; foreach (Item i in Items) if (!string.IsNullOrEmpty(i.DataMember)) { var p = Prop(i.DataMember); if (p != null) i.Value = p.GetValue(Current); } }
+            set { m_dataSource = value; m_loading = true; try { foreach (Item i in Items) if (!string.IsNullOrEmpty(i.DataMember)) { var p = Prop(i.DataMember); if (p != null) i.Value = p.GetValue(Current); } } finally { m_loading = false; } }
         }
+        bool m_loading;   // values read from the source are not written back to it
         object Current { get { var l = m_dataSource as IList; return l != null ? (l.Count > 0 ? l[0] : null) : m_dataSource; } }
         PropertyDescriptor Prop(string name)
         {
@@ -515,7 +516,7 @@ namespace Resco.Controls.DetailView
         }
         internal void WriteBack(Item i)
         {
-            if (m_dataSource == null || string.IsNullOrEmpty(i.DataMember)) return;
+            if (m_loading || m_dataSource == null || string.IsNullOrEmpty(i.DataMember)) return;
             var p = Prop(i.DataMember);
             if (p == null || p.IsReadOnly) return;
             try { p.SetValue(Current, i.Value == null ? null : Convert.ChangeType(i.Value, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType)); }
