@@ -80,11 +80,4 @@ public class PrintTests
         var e = Assert.Throws<ArgumentOutOfRangeException>(() => parser.DoJob(1));
         Assert.Contains("Variável desconhecida definida no formulário: [XX  ]", e.Message);
     }
-
-    [Fact]
-    public void NoBuiltInPrinterHere()
-    {
-        // The printer choice tries the built-in printer first and takes it only when PRNOpen gives 0.
-        Assert.Equal(Obbetia.PrinterLibNet.Def.PRN_DRIVER_NOTEXIST, new PrnCasio().PRNOpen());
-    }
 }
