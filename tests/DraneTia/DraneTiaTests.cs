@@ -100,7 +100,7 @@ namespace Enterprise.Tests.DraneTia
         const long V001 = 4097;
 
         /// <summary> Invoice type V001, a customer and articles A1 (2.50) and B2 (10.00), 100 in stock, 23% VAT </summary>
-        static long MasterData(BD_Base db)
+        internal static long MasterData(BD_Base db, string nome = "Cliente")
         {
             using (DocTpDoc tp = new DocTpDoc(db))
             {
@@ -115,7 +115,7 @@ namespace Enterprise.Tests.DraneTia
             {
                 terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
                 TBLTerc.Record r = terc.Create();
-                r.Nome = "Cliente";
+                r.Nome = nome;
                 Assert.NotNull(r = terc.Insert(true));
                 aiTerc = r.AI_Terc;
             }

@@ -80,36 +80,7 @@ namespace Enterprise.Tests.DraneTia
         /// <summary> Invoice V001/1 of 2 x A1 to a local customer; its AI_Doc </summary>
         static long NewInvoice(BD_Base db)
         {
-            using (DocTpDoc tp = new DocTpDoc(db))
-            {
-                tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
-                TBLTpDoc.Record r = tp.Create();
-                r.TpDoc = V001;
-                r.Design = "Fatura";
-                Assert.NotNull(tp.Insert());
-            }
-            long aiTerc;
-            using (DocTerc terc = new DocTerc(db))
-            {
-                terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
-                TBLTerc.Record r = terc.Create();
-                r.Nome = "Padaria São João";
-                r.NrCli = 1;
-                Assert.True((r = terc.Insert(true)) != null, terc.ErrMsg);
-                aiTerc = r.AI_Terc;
-            }
-            using (DocArt art = new DocArt(db))
-            {
-                art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
-                TBLArt.Record r = art.Create();
-                r.CodArt = "A1";
-                r.Design = "Artigo A1";
-                r.Preco0 = 2.50m;
-                r.TxIVA = 23;
-                r.Qtd = 100;
-                r.QtdLog = 0;
-                Assert.True(art.Insert(true) != null, art.ErrMsg);
-            }
+            long aiTerc = DraneTiaTests.MasterData(db, "Padaria São João");
             using (DocHdr hdr = new DocHdr(db))
             {
                 hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
