@@ -3,7 +3,6 @@
 // ADD/DROP CONSTRAINT, DROP INDEX t.i, @@IDENTITY); text columns compare without case, as in SQL Compact,
 // and index names, which SQL Compact keeps per table, are stored in SQLite as "table$index".
 using System.Collections.Generic;
-using System.Text;
 using System.Text.RegularExpressions;
 
 namespace System.Data.SqlServerCe

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using MelnoVex.BD;
-using MelnoVex.Conn;
 using MelnoVex.Forms;
 using Resco.Controls.SmartGrid;
 using TaltaNorTests;

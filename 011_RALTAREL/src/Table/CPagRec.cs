@@ -1,5 +1,3 @@
-using System;
-
 namespace RALTAREL.Table {
     /// <summary>
     /// Record of TBL_CPag (payment terms), in the order of CPag.Columns.Number.

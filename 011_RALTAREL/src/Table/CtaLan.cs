@@ -1,4 +1,3 @@
-using System;
 using RALTAREL.DB;
 
 namespace RALTAREL.Table

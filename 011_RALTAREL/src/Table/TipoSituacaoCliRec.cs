@@ -1,5 +1,3 @@
-using System;
-
 namespace RALTAREL.Table {
     /// <summary>
     /// Record of TBL_TipoSituacao (client situation types), in the order of

@@ -1,4 +1,3 @@
-using System;
 using RALTAREL.Table;
 
 namespace RALTAREL.Xml

@@ -1,5 +1,3 @@
-using RALTAREL.BD.TBL;
-
 namespace RALTAREL.BD.UTIL
 {
     /// <summary>

@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
-using System.Data.SqlServerCe;
 using TI_PDA.Util;
 using TI_PDA.BD;
 using TI_PDA.MsgBox;

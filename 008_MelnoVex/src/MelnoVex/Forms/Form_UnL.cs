@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.ComponentModel;
-using System.Collections.Generic;
 using TI_PDA.SolmeRa.KeyBoard;
 using TI_PDA.Util;
 using TI_PDA.MsgBox;
