@@ -255,7 +255,7 @@ namespace RALTAREL.Xml
 
                #endregion
 
-               // An empty root element means no data came back and is reported as Exists.
+               // An empty root element means no data came back and is reported as INFO.
                if (m_XmlReader.IsEmptyElement) {
                   return m_status = (int)XmlStatus.INFO;
                }
@@ -1317,7 +1317,7 @@ namespace RALTAREL.Xml
                   #endregion
 
                   // An empty root only sets the status. Parse then finds no DOC and also ends with
-                  // XmlNoElements.
+                  // NO_DOCUMENT.
                   if (m_XmlReader.IsEmptyElement) {
                      m_status = (int)XmlStatus.NO_DOCUMENT;
                   }
@@ -1416,7 +1416,7 @@ namespace RALTAREL.Xml
                   }
                }
 
-               // A reply without any DOC reports XmlNoElements, even when SKULIST or TERLIST were
+               // A reply without any DOC reports NO_DOCUMENT, even when SKULIST or TERLIST were
                // imported.
                if (docstotal == 0)
                   m_status = (int)XmlStatus.NO_DOCUMENT;
