@@ -1,8 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using DraneTia.Forms;
 using QUAVADEX.BD;
@@ -19,23 +16,13 @@ namespace Enterprise.Tests.DraneTia
     /// </summary>
     internal sealed class SyncServer : IDisposable
     {
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "bo-dranetia-" + Guid.NewGuid().ToString("N"));
-        readonly Process m_proc;
+        readonly TaltaNorTests.BackOfficeServer m_bo = new TaltaNorTests.BackOfficeServer(true);
+        public string Folder { get { return m_bo.Data; } }
 
         public SyncServer()
         {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.exe");
-            Directory.CreateDirectory(Folder);
-            foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(exe), "data")))
-                File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            m_proc = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" 127.0.0.1 {1} \"{2}\"", exe, port, Folder)) { UseShellExecute = false, RedirectStandardOutput = true });
-            m_proc.StandardOutput.ReadLine();
             global::DraneTia.Program.Config.Conn.ServerIP = "127.0.0.1";
-            global::DraneTia.Program.Config.Conn.ServerPort = port;
+            global::DraneTia.Program.Config.Conn.ServerPort = m_bo.Port;
             global::DraneTia.Program.Config.Company.Licenca = "123456";
             CurrUser.SetValue(null, new QUAVADEX.Security.UsrLogIn(global::DraneTia.Program.m_Db).Login("Admin", "admin"));
         }
@@ -52,9 +39,7 @@ namespace Enterprise.Tests.DraneTia
         public void Dispose()
         {
             CurrUser.SetValue(null, null);
-            if (!m_proc.HasExited) m_proc.Kill();
-            m_proc.Dispose();
-            try { Directory.Delete(Folder, true); } catch (IOException) { }
+            m_bo.Dispose();
         }
     }
 

@@ -24,15 +24,22 @@ namespace TaltaNorTests
         public readonly int Port;
         readonly Process m_proc;
 
-        public BackOfficeServer()
+        public BackOfficeServer() : this(false) { }
+
+        /// <param name="samples">the folder starts with the stand-in's sample data (data/ beside its exe)</param>
+        internal BackOfficeServer(bool samples)
         {
             Directory.CreateDirectory(Data);
-            File.WriteAllText(Path.Combine(Data, "Versao.xml"), "<root versao=\"8200000\"/>");
+            string exe = typeof(BackOffice.Program).Assembly.Location;
+            if (samples)
+                foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(exe), "data")))
+                    File.Copy(f, Path.Combine(Data, Path.GetFileName(f)));
+            else
+                File.WriteAllText(Path.Combine(Data, "Versao.xml"), "<root versao=\"8200000\"/>");
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             Port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            string exe = typeof(BackOffice.Program).Assembly.Location;
             m_proc = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" 127.0.0.1 {1} \"{2}\"", exe, Port, Data)) { UseShellExecute = false, RedirectStandardOutput = true });
             m_proc.BeginOutputReadLine();
             for (int i = 0; i < 100; i++)
