@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using System.Text;
 using RALTAREL.DB;
 
@@ -52,14 +53,30 @@ namespace RALTAREL.Table
 					if (i > 0)
 						stmt.Append(" AND");
 					if (b == e)
-						stmt.AppendFormat(" [{0}]={1}", names[i], b);
+						stmt.AppendFormat(" [{0}]=@KeyB{1}", names[i], i);
 					else
-						stmt.AppendFormat(" [{0}] BETWEEN {1} AND {2}", names[i], Math.Min(b, e), Math.Max(b, e));
+						stmt.AppendFormat(" [{0}] BETWEEN @KeyB{1} AND @KeyE{1}", names[i], i);
+					SetKeyParameter("@KeyB" + i, Math.Min(b, e));
+					SetKeyParameter("@KeyE" + i, Math.Max(b, e));
 				}
 				stmt.AppendFormat(" ORDER BY [{0}],[{1}],[{2}]", names[0], names[1], names[2]);
 			}
 			stmt.Append(";");
 			return stmt;
+		}
+
+		/// <summary>
+		/// A bound of the key, as a parameter of the record set's command.
+		/// </summary>
+		private void SetKeyParameter(string name, long value)
+		{
+			if (!_cmd_rs.Parameters.Contains(name))
+			{
+				DbParameter p = _cmd_rs.CreateParameter();
+				p.ParameterName = name;
+				_cmd_rs.Parameters.Add(p);
+			}
+			_cmd_rs.Parameters[name].Value = value;
 		}
 
 		public class Columns : ColumColletion
