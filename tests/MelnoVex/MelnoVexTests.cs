@@ -69,35 +69,6 @@ namespace MelnoVexTests
             return db;
         }
 
-        /// <summary>
-        /// As Ui.Run, with the answer to each message box chosen by its text (Ui.Run says Yes to every question).
-        /// </summary>
-        static List<string> Run(Action action, Func<string, DialogResult> reply, Func<Form, bool> answer = null)
-        {
-            List<string> msgs = new List<string>();
-            HashSet<Form> done = new HashSet<Form>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal || !f.Visible || !done.Add(f)) continue;
-                    FieldInfo txt = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (txt != null)
-                    {
-                        msgs.Add((string)txt.GetValue(f));
-                        f.DialogResult = reply(msgs.Last());
-                    }
-                    else if (answer == null || !answer(f))
-                        f.Close();
-                }
-            };
-            t.Start();
-            try { action(); }
-            finally { t.Stop(); t.Dispose(); }
-            return msgs;
-        }
-
         static object Call(object o, string method, params object[] args)
         {
             return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
@@ -190,9 +161,9 @@ namespace MelnoVexTests
                 int rc = 1;
                 List<string> shown = new List<string>();
                 // the uncounted articles are shown once, then the send goes on
-                msgs = Run(() => rc = Form_Sync.SendInventario(frm, db, 1),
-                    m => m.StartsWith("Existem artigos") && shown.Count > 0 ? DialogResult.No : m.EndsWith("?") ? DialogResult.Yes : DialogResult.OK,
-                    f => { shown.Add(f.GetType().Name + ":" + ((Form_Artigos)f).TipoPesquisa); return false; });
+                msgs = Ui.Run(() => rc = Form_Sync.SendInventario(frm, db, 1),
+                    f => { shown.Add(f.GetType().Name + ":" + ((Form_Artigos)f).TipoPesquisa); return false; },
+                    m => m.StartsWith("Existem artigos") && shown.Count > 0 ? DialogResult.No : m.EndsWith("?") ? DialogResult.Yes : DialogResult.OK);
                 Assert.Equal(new[] { "Form_Artigos:4" }, shown);
                 Assert.Equal(0, rc);
                 Assert.Contains("Existem artigos não inventariados, pretende visualiza-los?", msgs);
@@ -226,13 +197,13 @@ namespace MelnoVexTests
             using (Form_RecInv frm = new Form_RecInv(1))
             {
                 frm.Show();
-                List<string> msgs = Run(() =>
+                List<string> msgs = Ui.Run(() =>
                 {
                     Type(frm, "CodArt", "CX2");    // logistic unit of A002: 2 boxes of 6 and 1 unit
                     Type(frm, "CodArt", "A009");   // not in the inventory: added after asking
                     Type(frm, "Qtd", "4");
                     Type(frm, "CodArt", "A008");   // added, then its quantity and alternative quantity
-                }, m => DialogResult.Yes, f =>
+                }, f =>
                 {
                     if (f is Form_UnL) { SetText(f, "m_tBox_NrEmbCpl", "2"); SetText(f, "m_tBox_NrUnid", "1"); }
                     else if (f is Form_QtdAlt) { SetText(f, "m_tBox_Qtd", "2"); SetText(f, "m_tBox_QtdAlt", "3"); }
@@ -410,7 +381,7 @@ namespace MelnoVexTests
             using (Form_RecInv frm = new Form_RecInv(1))
             {
                 frm.Show();
-                List<string> msgs = Run(() => Type(frm, "CodArt", "A003"), m => DialogResult.Yes, f =>
+                List<string> msgs = Ui.Run(() => Type(frm, "CodArt", "A003"), f =>
                 {
                     if (!(f is Form_AgrLinha)) return false;
                     f.BeginInvoke((Action)(() =>

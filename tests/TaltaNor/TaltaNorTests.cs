@@ -97,12 +97,12 @@ namespace TaltaNorTests
 
     /// <summary>
     /// Runs code that opens modal forms and message boxes on this thread: each message box is answered
-    /// (Yes to questions, else OK) and its text kept; any other modal form goes to the answer callback
-    /// (true when it closed the form itself), else it is closed.
+    /// (Yes to questions, else OK, or what reply gives for its text) and its text kept; any other modal
+    /// form goes to the answer callback (true when it closed the form itself), else it is closed.
     /// </summary>
     public static class Ui
     {
-        public static List<string> Run(Action action, Func<Form, bool> answer = null)
+        public static List<string> Run(Action action, Func<Form, bool> answer = null, Func<string, DialogResult> reply = null)
         {
             List<string> msgs = new List<string>();
             HashSet<Form> done = new HashSet<Form>();
@@ -119,7 +119,7 @@ namespace TaltaNorTests
                         string m = (string)txt.GetValue(f);
                         msgs.Add(m);
                         FieldInfo btn = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
-                        f.DialogResult = (MessageBoxButtons)btn.GetValue(f) == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                        f.DialogResult = reply != null ? reply(m) : (MessageBoxButtons)btn.GetValue(f) == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
                     }
                     else
                     {
