@@ -24,15 +24,22 @@ namespace TaltaNorTests
         public readonly int Port;
         readonly Process m_proc;
 
-        public BackOfficeServer()
+        public BackOfficeServer() : this(false) { }
+
+        /// <param name="samples">the folder starts with the stand-in's sample data (data/ beside its exe)</param>
+        internal BackOfficeServer(bool samples)
         {
             Directory.CreateDirectory(Data);
-            File.WriteAllText(Path.Combine(Data, "Versao.xml"), "<root versao=\"8200000\"/>");
+            string exe = typeof(BackOffice.Program).Assembly.Location;
+            if (samples)
+                foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(exe), "data")))
+                    File.Copy(f, Path.Combine(Data, Path.GetFileName(f)));
+            else
+                File.WriteAllText(Path.Combine(Data, "Versao.xml"), "<root versao=\"8200000\"/>");
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             Port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            string exe = typeof(BackOffice.Program).Assembly.Location;
             m_proc = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" 127.0.0.1 {1} \"{2}\"", exe, Port, Data)) { UseShellExecute = false, RedirectStandardOutput = true });
             m_proc.BeginOutputReadLine();
             for (int i = 0; i < 100; i++)
@@ -90,12 +97,12 @@ namespace TaltaNorTests
 
     /// <summary>
     /// Runs code that opens modal forms and message boxes on this thread: each message box is answered
-    /// (Yes to questions, else OK) and its text kept; any other modal form goes to the answer callback
-    /// (true when it closed the form itself), else it is closed.
+    /// (Yes to questions, else OK, or what reply gives for its text) and its text kept; any other modal
+    /// form goes to the answer callback (true when it closed the form itself), else it is closed.
     /// </summary>
     public static class Ui
     {
-        public static List<string> Run(Action action, Func<Form, bool> answer = null)
+        public static List<string> Run(Action action, Func<Form, bool> answer = null, Func<string, DialogResult> reply = null)
         {
             List<string> msgs = new List<string>();
             HashSet<Form> done = new HashSet<Form>();
@@ -112,7 +119,7 @@ namespace TaltaNorTests
                         string m = (string)txt.GetValue(f);
                         msgs.Add(m);
                         FieldInfo btn = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
-                        f.DialogResult = (MessageBoxButtons)btn.GetValue(f) == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                        f.DialogResult = reply != null ? reply(m) : (MessageBoxButtons)btn.GetValue(f) == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
                     }
                     else
                     {
