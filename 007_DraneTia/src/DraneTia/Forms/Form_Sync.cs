@@ -197,9 +197,6 @@ namespace DraneTia.Forms
             HttpBase http = InitServer();
             if (http == null)
                 return -1;
-            if (string.IsNullOrEmpty(Program.Config.Company.Licenca))
-                return Err(Program.Config.Company.GetMsgStatusString((int)TI_Constants.SyncError.deveiceNotRegist));
-
             Status(20, "A registar o terminal...");
             XmlDeviceRegister reg = new XmlDeviceRegister();
             reg.DevID = Device.GetIUD(Program.Config.Company.Licenca);
