@@ -5,7 +5,6 @@ using QUAVADEX.Forms;
 using RALTAREL.BD;
 using RALTAREL.Msg;
 using RALTAREL.BD.TBL;
-using RALTAREL.Core;
 using System.Drawing;
 using System.Text;
 

@@ -7,10 +7,8 @@ using Resco.Controls.OutlookControls;
 
 using RALTAREL.BD;
 using RALTAREL.BD.TBL;
-using RALTAREL.BD.VIS;
 using RALTAREL.Util;
 using RALTAREL.Docum;
-using RALTAREL.HW.RDR;
 using RALTAREL.Msg;
 
 namespace QUAVADEX.Ctrl

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using RALTAREL.Util;
-using RALTAREL.Util.Date;
+using static RALTAREL.Util.Date;
 using RALTAREL.Docum;
 using RALTAREL.Msg;
 using RALTAREL.BD;

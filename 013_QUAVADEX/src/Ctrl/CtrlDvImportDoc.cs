@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Resco.Controls.DetailView;
-using QUAVADEX.Xml.XmlDoc;
+using static QUAVADEX.Xml.XmlDoc;
 using RALTAREL.Msg;
 
 namespace QUAVADEX.Ctrl {

@@ -5,7 +5,7 @@ using RALTAREL.BD;
 using RALTAREL.BD.TBL;
 using System.Diagnostics;
 using RALTAREL.Util;
-using RALTAREL.Util.Date;
+using static RALTAREL.Util.Date;
 
 
 

@@ -6,7 +6,6 @@ using Resco.Controls.OutlookControls;
 using Resco.Controls.AdvancedList;
 
 using QUAVADEX.Forms;
-using RALTAREL.Sys;
 using RALTAREL.BD;
 using RALTAREL.BD.TBL;
 using RALTAREL.Msg;

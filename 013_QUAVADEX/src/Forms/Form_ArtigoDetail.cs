@@ -4,7 +4,6 @@ using System.Drawing;
 
 using RALTAREL.Msg;
 using RALTAREL.Util;
-using RALTAREL.Erros;
 using RALTAREL.BD;
 using RALTAREL.BD.TBL;
 

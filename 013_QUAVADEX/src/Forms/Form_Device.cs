@@ -11,7 +11,6 @@ using Resco.Controls.CommonControls;
 using RALTAREL.BD;
 using RALTAREL.BD.TBL;
 using RALTAREL.Docum;
-using RALTAREL.Sys;
 using RALTAREL.Msg;
 using RALTAREL.Util;
 using QUAVADEX.Util.DB;

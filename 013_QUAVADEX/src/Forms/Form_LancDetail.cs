@@ -4,15 +4,11 @@ using Resco.Controls.AdvancedList;
 using Resco.Controls.CommonControls;
 using Resco.Controls.SmartGrid;
 using RALTAREL.Docum;
-using QUAVADEX.Exceptions;
 using QUAVADEX.Util;
 using RALTAREL.BD.TBL;
 using RALTAREL.BD;
 using RALTAREL.Util;
-using QUAVADEX.LoadFiles;
 using QUAVADEX.Util.DB;
-using RALTAREL.BD.DBQueries;
-using QUAVADEX.Util.ExceptionsData;
 
 namespace QUAVADEX.Forms
 {

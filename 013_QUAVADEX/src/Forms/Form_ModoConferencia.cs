@@ -6,12 +6,8 @@ using QUAVADEX.Ctrl;
 using Resco.Controls.AdvancedList;
 using RALTAREL.BD;
 using RALTAREL;
-using RALTAREL.BD.SP;
 using RALTAREL.BD.TBL;
-using RALTAREL.BD.VIEW;
-using RALTAREL.Controllers.BD;
 using RALTAREL.Msg;
-using RALTAREL.Utilities; 
 using Resco.Controls.CommonControls;
 using Resco.Controls.SmartGrid;
 

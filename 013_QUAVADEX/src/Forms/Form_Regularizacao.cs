@@ -10,8 +10,8 @@ using Resco.Controls.OutlookControls;
 using RALTAREL.BD;
 using RALTAREL.BD.TBL;
 using RALTAREL.Util;
-using RALTAREL.Erros;
 using RALTAREL.Msg;
+using QUAVADEX.Ctrl;
 
 namespace QUAVADEX.Forms
 {

@@ -10,7 +10,7 @@ namespace QUAVADEX_Conn {
 	using RALTAREL.BD;
 	using RALTAREL.BD.TBL;
 
-	using PDAConn = TI_PDA.Conn;
+	using PDAConn = QUAVADEX.Conn;
 	using QuavadexXml = QUAVADEX.Xml;
 
 	/// <summary>

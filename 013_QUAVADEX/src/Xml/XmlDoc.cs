@@ -9,7 +9,6 @@ using System.Data.SqlServerCe;
 using RALTAREL.Xml;
 using RALTAREL.BD;
 using RALTAREL.Util;
-using RALTAREL.EventObject;
 using RALTAREL.BD.TBL;
 using RALTAREL.BD.UTIL;
 using RALTAREL.Docum;
