@@ -2,6 +2,8 @@ using System;
 using RALTAREL.BD;
 using Resco.Controls.AdvancedList;
 using Resco.Controls.OutlookControls;
+using GradientColor = Resco.Controls.AdvancedList.GradientColor;
+using FillDirection = Resco.Controls.AdvancedList.FillDirection;
 using System.Windows.Forms;
 using System.Drawing;
 

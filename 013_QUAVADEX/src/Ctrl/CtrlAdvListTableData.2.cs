@@ -13,7 +13,7 @@ namespace QUAVADEX.Ctrl
     {
         /// <summary>
         /// Each button cell is matched by its template cell name. For most buttons the selected row
-        /// and an args object go to z when z is set, and nothing else happens here. The situation
+        /// and an args object go to HndButtonClick when HndButtonClick is set, and nothing else happens here. The situation
         /// pick button returns without doing anything.
         /// </summary>
         private void m_advList_ButtonClick(object sender, CellEventArgs e)
@@ -21,25 +21,25 @@ namespace QUAVADEX.Ctrl
             if (e.Cell.Name.Equals(m_BtnPickCPag.Name))
             {
                 AdvListButtonClickEventArgs e2 = new AdvListButtonClickEventArgs(TemplateButton.Pick);
-                if (z != null)
+                if (HndButtonClick != null)
                 {
-                    z(GetSelectedRow(), e2);
+                    HndButtonClick(GetSelectedRow(), e2);
                 }
             }
             else if (e.Cell.Name.Equals(m_BtnPickMPag.Name))
             {
                 AdvListButtonClickEventArgs e3 = new AdvListButtonClickEventArgs(TemplateButton.Pick);
-                if (z != null)
+                if (HndButtonClick != null)
                 {
-                    z(GetSelectedRow(), e3);
+                    HndButtonClick(GetSelectedRow(), e3);
                 }
             }
             else if (e.Cell.Name.Equals(m_BtnPickMExp.Name))
             {
                 AdvListButtonClickEventArgs e4 = new AdvListButtonClickEventArgs(TemplateButton.Pick);
-                if (z != null)
+                if (HndButtonClick != null)
                 {
-                    z(GetSelectedRow(), e4);
+                    HndButtonClick(GetSelectedRow(), e4);
                 }
             }
             else
@@ -51,21 +51,21 @@ namespace QUAVADEX.Ctrl
                 if (e.Cell.Name.Equals(m_Btn_PickTerc.Name))
                 {
                     AdvListButtonClickEventArgs e5 = new AdvListButtonClickEventArgs(TemplateButton.Pick);
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(GetSelectedRow(), e5);
+                        HndButtonClick(GetSelectedRow(), e5);
                     }
                 }
                 else if (e.Cell.Name.Equals(m_Btn_EditDocTipo.Name))
                 {
-                    // The args are passed to z before the dialog opens, and the dialog is skipped
+                    // The args are passed to HndButtonClick before the dialog opens, and the dialog is skipped
                     // if Cancel is set afterwards. It is also skipped when the selected row is not
                     // a TpDocRec.
                     AdvListButtonClickEventArgs advListButtonClickEventArgs = new AdvListButtonClickEventArgs(TemplateButton.Edit);
                     TpDocRec tpDocRec = GetSelectedRow() as TpDocRec;
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(tpDocRec, advListButtonClickEventArgs);
+                        HndButtonClick(tpDocRec, advListButtonClickEventArgs);
                     }
                     if (!advListButtonClickEventArgs.Cancel && tpDocRec != null)
                     {
@@ -103,11 +103,11 @@ namespace QUAVADEX.Ctrl
                         {
                             return;
                         }
-                        if (z != null)
+                        if (HndButtonClick != null)
                         {
-                            z(new TpDocRec(tpDocRecSet.Record), e6);
+                            HndButtonClick(new TpDocRec(tpDocRecSet.Record), e6);
                         }
-                        // The confirmation comes after z has had its chance to cancel. A refusal
+                        // The confirmation comes after HndButtonClick has had its chance to cancel. A refusal
                         // leaves the table untouched.
                         if (!e6.Cancel)
                         {
@@ -132,26 +132,26 @@ namespace QUAVADEX.Ctrl
                 else if (e.Cell.Name.Equals(m_BtnPickMRegF.Name))
                 {
                     AdvListButtonClickEventArgs e7 = new AdvListButtonClickEventArgs(TemplateButton.Pick);
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(GetSelectedRow(), e7);
+                        HndButtonClick(GetSelectedRow(), e7);
                     }
                 }
                 else if (e.Cell.Name.Equals(m_BtnPickArt_P.Name))
                 {
                     AdvListButtonClickEventArgs e8 = new AdvListButtonClickEventArgs(TemplateButton.Pick);
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(GetSelectedRow(), e8);
+                        HndButtonClick(GetSelectedRow(), e8);
                     }
                 }
                 else if (e.Cell.Name.Equals(m_BtnDetailArt_S.Name) || e.Cell.Name.Equals(m_BtnDetailArt_P.Name))
                 {
                     AdvListButtonClickEventArgs advListButtonClickEventArgs2 = new AdvListButtonClickEventArgs(TemplateButton.Detail);
                     ArtRec artRec = GetSelectedRow() as ArtRec;
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(artRec, advListButtonClickEventArgs2);
+                        HndButtonClick(artRec, advListButtonClickEventArgs2);
                     }
                     if (!advListButtonClickEventArgs2.Cancel && artRec != null)
                     {
@@ -167,9 +167,9 @@ namespace QUAVADEX.Ctrl
                 {
                     AdvListButtonClickEventArgs advListButtonClickEventArgs3 = new AdvListButtonClickEventArgs(TemplateButton.Detail);
                     ArtRec artRec2 = GetSelectedRow() as ArtRec;
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(artRec2, advListButtonClickEventArgs3);
+                        HndButtonClick(artRec2, advListButtonClickEventArgs3);
                     }
                     if (!advListButtonClickEventArgs3.Cancel && artRec2 != null)
                     {
@@ -188,9 +188,9 @@ namespace QUAVADEX.Ctrl
                 {
                     AdvListButtonClickEventArgs advListButtonClickEventArgs4 = new AdvListButtonClickEventArgs(TemplateButton.Detail);
                     ArtRec artRec3 = GetSelectedRow() as ArtRec;
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(artRec3, advListButtonClickEventArgs4);
+                        HndButtonClick(artRec3, advListButtonClickEventArgs4);
                     }
                     if (!advListButtonClickEventArgs4.Cancel && artRec3 != null)
                     {
@@ -208,17 +208,17 @@ namespace QUAVADEX.Ctrl
                 else if (e.Cell.Name.Equals(m_BtnPickArtAgr_P.Name))
                 {
                     AdvListButtonClickEventArgs e9 = new AdvListButtonClickEventArgs(TemplateButton.Pick);
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(GetSelectedRow(), e9);
+                        HndButtonClick(GetSelectedRow(), e9);
                     }
                 }
                 else if (e.Cell.Name.Equals(m_BtnUNLPick_P.Name))
                 {
                     AdvListButtonClickEventArgs e10 = new AdvListButtonClickEventArgs(TemplateButton.Pick);
-                    if (z != null)
+                    if (HndButtonClick != null)
                     {
-                        z(GetSelectedRow(), e10);
+                        HndButtonClick(GetSelectedRow(), e10);
                     }
                 }
             }

@@ -9,7 +9,7 @@ namespace QUAVADEX.Ctrl
         /// After None (-1), members take consecutive values from 0, so inserting or reordering one
         /// shifts every later index.
         /// </summary>
-        public enum CboxIndex : short { None = -1, TerNIF, TerNome, TerNrCli, TerNrFor, ArtCodArt, ArtDesign, UnLCodUnl, AgrNrSerie, AgrLote, AgrDtVal }
+        public enum CboxIndex : short { None = -1, TerNIF, TerNome, TerNrCli, TerNrFor, ArtCodArt, ArtDesign, UnLCodUnl, AgrNrSerie, AgrLote, AgrDtVal, NotDefined = None }
 
 
         public enum TableTemplate : byte { MPag, MExp, CPag, TipoSituacao, Terceiro, Artigo, DocTipo, DocPocTipo, CDU, CampoTipoLista, User, MRegF, ArtigoAgr, UnL }

@@ -19,6 +19,9 @@ namespace QUAVADEX.Ctrl
         Print,
         Sign,
         Pick,
-        View
+        View,
+        Detail,
+        NewPickDoc,
+        SendDoc
     }
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using Resco.Controls.SmartGrid;
 using Resco.Controls.OutlookControls;
+using Alignment = Resco.Controls.SmartGrid.Alignment;
 
 using RALTAREL;
 using RALTAREL.BD;

@@ -321,7 +321,7 @@ namespace QUAVADEX.Ctrl
 
                         if (recSetDocF.Get(rec.AI_Doc))
                         {
-                            rec.DocID = RALTAREL.Docum.Docum.Decode(recSetDocF.Record.TpDoc, recSetDocF.Record.NrDoc);
+                            rec.DocID = RALTAREL.Docum.Docum.Decode((uint)recSetDocF.Record.TpDoc, (ulong)recSetDocF.Record.NrDoc);
                             // ParseExact throws if DtDocum does not match the Year2Last format.
                             rec.DataDoc = DateTime.ParseExact(recSetDocF.Record.DtDocum.ToString(),
                                                                 DateExtention.FmtToString(Format.Fmt.Year2Last), Format.FormatProvider).ToString("dd-MM-yyyy");

@@ -86,7 +86,7 @@ namespace QUAVADEX.Ctrl
         {
             if (group < 0 || group >= m_SCutBar.Groups.Count)
                 return;
-            Shortcut sc = new Shortcut();
+            Resco.Controls.OutlookControls.Shortcut sc = new Resco.Controls.OutlookControls.Shortcut();
             sc.Name = name;
             sc.Text = text;
             sc.ImageIndex = imgIdx;

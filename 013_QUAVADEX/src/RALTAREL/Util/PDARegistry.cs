@@ -264,6 +264,20 @@ namespace RALTAREL.Util
             Price = 2
         };
 
+        /// <summary>Aplicação que se regista no servidor (XmlDeviceRegister).</summary>
+        public enum AppAttrib : ushort
+        {
+            PDA_INFO = CyroTix.MobileAppId.kMobAppAId_WCEPicking
+        };
+
+        /// <summary>Bits do pedido de registo do dispositivo (AppIDFlagDetail).</summary>
+        public enum AppInfoFlagDetail : ushort
+        {
+            NUM_CONECTION = 0,
+            STATUSPDA = 1,
+            CONFIG = 2
+        };
+
         #endregion
 
         public static string ErrMsg { get; private set; }
