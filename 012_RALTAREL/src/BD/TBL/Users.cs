@@ -164,8 +164,8 @@ namespace RALTAREL.BD.TBL {
       if (ok) {
         using (UsersRecSet rs = new UsersRecSet(m_db, Key.PK)) {
           rs.Record = rs.CreateRecord();
-          //  SHA1 de "admin"
-          byte[] pwd = new byte[20] { 214, 127, 140, 70, 236, 20, 77, 155, 223, 69, 249, 55, 225, 3, 75, 52, 215, 213, 238, 42 };
+          //  SHA1 duplo (UsrCrypto.HashSHA1Dbl) de "Admin" e "admin"
+          byte[] pwd = new byte[20] { 234, 36, 14, 103, 21, 152, 113, 153, 14, 144, 183, 189, 150, 167, 155, 25, 100, 127, 85, 234 };
           rs.Record.ID = 1;
           rs.Record.OptInitial = 0;
           rs.Record.DtExpire = 0;

@@ -675,7 +675,7 @@ namespace RALTAREL.Util
             get
             {
                 var value = (string)GetRegestryValue(KEY_FULLCONFIG + @"\Database", VN_DBPATH, null);
-                if (Path.GetDirectoryName(value) == null)
+                if (string.IsNullOrEmpty(value) || Path.GetDirectoryName(value) == null)
                 {
                     value = string.Empty;
                 }
@@ -687,7 +687,7 @@ namespace RALTAREL.Util
             }
             set
             {
-                if (Path.GetDirectoryName(value) == null)
+                if (string.IsNullOrEmpty(value) || Path.GetDirectoryName(value) == null)
                 {
                     value = string.Empty;
                     ErrMsg = "Directoria inválida.";
