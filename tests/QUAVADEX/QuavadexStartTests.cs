@@ -1,0 +1,167 @@
+extern alias QUAVADEX013;
+extern alias RALTAREL012;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Resco.Controls.OutlookControls;
+using Xunit;
+using PDARegistry = QUAVADEX013::RALTAREL.Util.PDARegistry;
+using QUAVADEX013::QUAVADEX.Forms;
+using QUAVADEX013::QUAVADEX.Ctrl;
+
+/// <summary>013's tests share the registry and the screens, so they run one at a time.</summary>
+[CollectionDefinition("QUAVADEX")]
+public class QuavadexCollection { }
+
+/// <summary>
+/// Scaffolding of 013's tests: a fresh database folder set in the registry, modal message boxes and
+/// dialogs answered from a timer on the test thread, the back-office stand-in on 127.0.0.1.
+/// </summary>
+internal sealed class Ui : IDisposable
+{
+    public readonly List<string> Messages = new List<string>();
+    /// <summary>Answer given to message boxes (Yes/OK when Yes, else No/Cancel).</summary>
+    public bool Yes = true;
+    /// <summary>Handlers for other modal forms, by form type; each runs once per form shown.</summary>
+    public readonly Dictionary<Type, Action<Form>> Dialogs = new Dictionary<Type, Action<Form>>();
+    readonly HashSet<Form> m_done = new HashSet<Form>();
+    readonly Timer m_timer = new Timer { Interval = 50 };
+
+    public Ui()
+    {
+        m_timer.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+                {
+                    Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.DialogResult = Yes ? (Messages.Count > 0 && f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK)
+                                         : (f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.No) ? DialogResult.No : DialogResult.Cancel);
+                }
+                else if (Dialogs.ContainsKey(f.GetType()) && f.Visible && m_done.Add(f))
+                    Dialogs[f.GetType()](f);
+            }
+        };
+        m_timer.Start();
+    }
+
+    public void Dispose()
+    {
+        m_timer.Stop();
+        m_timer.Dispose();
+    }
+
+    /// <summary>A fresh, empty database folder as the program's DB path.</summary>
+    public static string NewDbFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "quavadex_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        PDARegistry.DBPath = dir;
+        return dir;
+    }
+
+    /// <summary>Form_Main shown on a new database and logged in as the administrator the tables create.</summary>
+    public static Form_Main Start()
+    {
+        NewDbFolder();
+        Form_Main main = new Form_Main(IntPtr.Zero);
+        main.Show();
+        Application.DoEvents();
+        Assert.True(main.Login("Admin", "admin"));
+        return main;
+    }
+
+    /// <summary>A tap on a shortcut of a shortcut bar (its ShortcutEntered).</summary>
+    public static void Tap(CtrlSCutBar bar, string shortcutName)
+    {
+        OutlookShortcutBar sb = bar.Controls.OfType<OutlookShortcutBar>().Single();
+        for (int g = 0; g < sb.Groups.Count; g++)
+            for (int k = 0; k < sb.Groups[g].Shortcuts.Count; k++)
+                if (sb.Groups[g].Shortcuts[k].Name == shortcutName)
+                {
+                    sb.SelectedIndex = g;
+                    var h = (SelectedIndexChangedEventHandler)typeof(OutlookShortcutBar).GetField("ShortcutEntered", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sb);
+                    h(sb, new SelectedIndexChangedEventArgs(g, k));
+                    return;
+                }
+        throw new ArgumentException("no shortcut " + shortcutName);
+    }
+}
+
+/// <summary>The back-office stand-in, started on a free port with a copy of its sample data.</summary>
+internal sealed class BackOfficeServer : IDisposable
+{
+    public readonly string Folder = Path.Combine(Path.GetTempPath(), "backoffice_" + Guid.NewGuid().ToString("N"));
+    public readonly int Port;
+    readonly Process m_proc;
+
+    public BackOfficeServer()
+    {
+        string exe = Path.Combine(Path.GetDirectoryName(typeof(BackOfficeServer).Assembly.Location), "BackOffice.exe");
+        Directory.CreateDirectory(Folder);
+        foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(exe), "data")))
+            File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        Port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        m_proc = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" 127.0.0.1 {1} \"{2}\"", exe, Port, Folder)) { UseShellExecute = false, RedirectStandardOutput = true });
+        m_proc.StandardOutput.ReadLine();
+        PDARegistry.ServerAddr = "127.0.0.1";
+        PDARegistry.ServerPort = (uint)Port;
+        PDARegistry.DevLicense = "123456";
+    }
+
+    public string Data(string table)
+    {
+        string f = Path.Combine(Folder, table + ".xml");
+        return File.Exists(f) ? File.ReadAllText(f, System.Text.Encoding.Default) : "";
+    }
+
+    public void Dispose()
+    {
+        if (!m_proc.HasExited) m_proc.Kill();
+        m_proc.Dispose();
+    }
+}
+
+[Collection("QUAVADEX")]
+public class QuavadexStartTests
+{
+    [Fact]
+    public void StartCreatesDatabaseAndAdminSeesEveryTab()
+    {
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            Assert.True(File.Exists(PDARegistry.DBPathFull.Replace('\\', '/')));
+            Assert.Equal(new[] { "Documentos", "C.Corrente", "Artigos", "Terceiros", "Tabelas", "Utilitários" },
+                main.Tabs.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
+        }
+    }
+
+    [Fact]
+    public void LoginWithWrongPasswordRefused()
+    {
+        using (Ui ui = new Ui())
+        {
+            Ui.NewDbFolder();
+            using (Form_Main main = new Form_Main(IntPtr.Zero))
+            {
+                main.Show();
+                Application.DoEvents();
+                Assert.False(main.Login("Admin", "errada"));
+                Assert.Null(main.User);
+                Assert.Empty(main.Tabs.TabPages);
+                Assert.Single(ui.Messages);
+            }
+        }
+    }
+}
