@@ -195,9 +195,11 @@ namespace Resco.Controls.OutlookControls
     }
 
     /// <summary>A button showing an image (ImageDefault / ImagePressed) and text.</summary>
-    public class ImageButton : Button
+    public class ImageButton : Button, ISupportInitialize
     {
         public enum ButtonType { Normal, NormalButton, Image, ImageButton, Custom }
+        public void BeginInit() { }
+        public void EndInit() { }
         Image m_default;
         public ImageButton() { FlatStyle = FlatStyle.Flat; TextImageRelation = TextImageRelation.ImageBeforeText; }
         public Image ImageDefault { get { return m_default; } set { m_default = value; Image = value; } }

@@ -42,8 +42,11 @@ internal sealed class Ui : IDisposable
                 if (f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
                 {
                     Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    f.DialogResult = Yes ? (Messages.Count > 0 && f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK)
-                                         : (f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.No) ? DialogResult.No : DialogResult.Cancel);
+                    MessageBoxButtons b = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    bool yesNo = b == MessageBoxButtons.YesNo || b == MessageBoxButtons.YesNoCancel;
+                    f.DialogResult = b == MessageBoxButtons.OK ? DialogResult.OK
+                        : b == MessageBoxButtons.RetryCancel ? (Yes ? DialogResult.Retry : DialogResult.Cancel)
+                        : Yes ? (yesNo ? DialogResult.Yes : DialogResult.OK) : (yesNo ? DialogResult.No : DialogResult.Cancel);
                 }
                 else if (Dialogs.ContainsKey(f.GetType()) && f.Visible && m_done.Add(f))
                     Dialogs[f.GetType()](f);
@@ -104,7 +107,7 @@ internal sealed class BackOfficeServer : IDisposable
 
     public BackOfficeServer()
     {
-        string exe = Path.Combine(Path.GetDirectoryName(typeof(BackOfficeServer).Assembly.Location), "BackOffice.exe");
+        string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.exe");
         Directory.CreateDirectory(Folder);
         foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(exe), "data")))
             File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));

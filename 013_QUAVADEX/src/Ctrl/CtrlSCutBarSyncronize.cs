@@ -724,6 +724,9 @@ namespace QUAVADEX.Ctrl
                 "Motivos de Regularização",
 
                 6, true);
+            AddShortCut(GroupIdx.ManualSync.ToString(), SCutIdxGroupManualSync.MPag.ToString(), "Modos de pagamento", 12, true);
+            AddShortCut(GroupIdx.ManualSync.ToString(), SCutIdxGroupManualSync.CPag.ToString(), "Condições de pagamento", 13, true);
+            AddShortCut(GroupIdx.ManualSync.ToString(), SCutIdxGroupManualSync.MExp.ToString(), "Modos de expedição", 14, true);
 
 
 

@@ -1,0 +1,69 @@
+extern alias QUAVADEX013;
+extern alias RALTAREL012;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using PDARegistry = QUAVADEX013::RALTAREL.Util.PDARegistry;
+using QUAVADEX013::QUAVADEX.Forms;
+using QUAVADEX013::QUAVADEX.Ctrl;
+using RALTAREL012::RALTAREL.BD;
+
+/// <summary>The Sync screen (Utilitários > Sincronização) against the back-office stand-in.</summary>
+[Collection("QUAVADEX")]
+public class QuavadexSyncTests
+{
+    internal static int Count(string table)
+    {
+        using (DBObj db = new DBObj(PDARegistry.DBPathFull))
+        {
+            db.OpenConnection();
+            return db.ExecScalar<int>("SELECT COUNT(*) FROM " + table);
+        }
+    }
+
+    internal static void TapSync(string shortcut)
+    {
+        using (Form_Syncronize f = new Form_Syncronize())
+        {
+            f.Show();
+            Application.DoEvents();
+            Ui.Tap(f.Controls.OfType<CtrlSCutBarSyncronize>().Single(), shortcut);
+        }
+    }
+
+    [Theory]
+    [InlineData("Artigos", "TBL_Art")]
+    [InlineData("Terceiros", "TBL_Terc")]
+    [InlineData("MPag", "TBL_MPag")]
+    [InlineData("CPag", "TBL_CPag")]
+    [InlineData("MExp", "TBL_MExp")]
+    [InlineData("MotivoReg", "TBL_MotReg")]
+    public void ManualImportFillsTableFromBackOffice(string shortcut, string table)
+    {
+        using (BackOfficeServer bo = new BackOfficeServer())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            Assert.Equal(0, Count(table));
+            TapSync(shortcut);
+            Assert.Equal("Importação efetuada com sucesso.", ui.Messages.Last());
+            Assert.True(Count(table) > 0);
+        }
+    }
+
+    [Fact]
+    public void AutomaticImportRunsTheListedImportsInSequence()
+    {
+        using (BackOfficeServer bo = new BackOfficeServer())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            PDARegistry.TpDocAutoSyncInput = "A;T;R";
+            TapSync("InFromServer");
+            Assert.True(Count("TBL_Art") > 0);
+            Assert.True(Count("TBL_Terc") > 0);
+            Assert.True(Count("TBL_MotReg") > 0);
+        }
+    }
+}
