@@ -269,6 +269,8 @@ namespace Resco.Controls.DetailView
     {
         public ItemCheckBox() { m_value = false; }
         public bool QuickChange { get; set; }
+        /// <summary>The caption shown beside the box (the value is Checked/Value).</summary>
+        public override string Text { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
         public override object Value { get { return m_value; } set { SetValue(value is bool ? value : (object)(value != null && !(value is DBNull) && Convert.ToBoolean(value)), false); } }

@@ -49,7 +49,10 @@ internal sealed class Ui : IDisposable
                         : Yes ? (yesNo ? DialogResult.Yes : DialogResult.OK) : (yesNo ? DialogResult.No : DialogResult.Cancel);
                 }
                 else if (Dialogs.ContainsKey(f.GetType()) && f.Visible && m_done.Add(f))
-                    Dialogs[f.GetType()](f);
+                {
+                    Action<Form> h = Dialogs[f.GetType()];
+                    f.BeginInvoke((Action)(() => h(f)));
+                }
             }
         };
         m_timer.Start();
@@ -79,6 +82,29 @@ internal sealed class Ui : IDisposable
         Application.DoEvents();
         Assert.True(main.Login("Admin", "admin"));
         return main;
+    }
+
+    /// <summary>A tap on a DetailView item (link, button) of a form.</summary>
+    public static void Click(Form f, string itemName)
+    {
+        Resco.Controls.DetailView.Item item = f.Controls.OfType<Resco.Controls.DetailView.DetailView>().Single().Items[itemName];
+        typeof(Resco.Controls.DetailView.Item).GetMethod("OnClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
+    }
+
+    /// <summary>A value typed into a DetailView item of a form (its Changed events are raised).</summary>
+    public static void Type(Form f, string itemName, object value)
+    {
+        Resco.Controls.DetailView.Item item = f.Controls.OfType<Resco.Controls.DetailView.DetailView>().Single().Items[itemName];
+        typeof(Resco.Controls.DetailView.Item).GetMethod("SetValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { value, true });
+    }
+
+    /// <summary>A tap on an item of a form's bottom bar (0 left, 1 keyboard, 2 right).</summary>
+    public static void Press(Form f, int item)
+    {
+        Resco.Controls.CommonControls.ToolbarControl bar = (Resco.Controls.CommonControls.ToolbarControl)typeof(Form_Base)
+            .GetField("m_tBarWinMenuBottom", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        bar.SelectedIndex = item;
+        typeof(Resco.Controls.CommonControls.ToolbarControl).GetMethod("OnItemEntered", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { EventArgs.Empty });
     }
 
     /// <summary>A tap on a shortcut of a shortcut bar (its ShortcutEntered).</summary>

@@ -1,0 +1,124 @@
+extern alias QUAVADEX013;
+extern alias RALTAREL012;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Resco.Controls.DetailView;
+using Xunit;
+using PDARegistry = QUAVADEX013::RALTAREL.Util.PDARegistry;
+using QUAVADEX013::QUAVADEX.Forms;
+using QUAVADEX013::QUAVADEX.Ctrl;
+using RALTAREL012::RALTAREL.BD;
+using RALTAREL012::RALTAREL.Docum;
+
+/// <summary>The Utilities tab: configuration, device, database and users.</summary>
+[Collection("QUAVADEX")]
+public class QuavadexUtilsTests
+{
+    static CtrlSCutBarUtils Utils(Form_Main main)
+    {
+        return main.Tabs.TabPages.Cast<TabPage>().Single(p => p.Text == "Utilitários").Controls.OfType<CtrlSCutBarUtils>().Single();
+    }
+
+    static DetailView Dv(Form f)
+    {
+        return f.Controls.OfType<DetailView>().Single();
+    }
+
+    [Fact]
+    public void ConfigTestsConnectionRegistersDeviceAndSavesValues()
+    {
+        using (BackOfficeServer bo = new BackOfficeServer())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            PDARegistry.ArtSyncBeg = "";
+            ui.Dialogs[typeof(Form_Config)] = f =>
+            {
+                Ui.Type(f, "m_pagArtiCodI", "A001");
+                Ui.Click(f, "m_pagConniBtnConnTest");
+                Ui.Click(f, "m_pagDeviceiBtnRegisterApp");
+                f.Close();
+            };
+            Ui.Tap(Utils(main), "Config");
+            Assert.Contains("Conexão OK", ui.Messages);
+            Assert.Contains(ui.Messages, m => m.StartsWith("O dispoditivo ficou registado no BELSAVIA com o ID "));
+            Assert.Contains("<device", bo.Data("Devices"));
+            Assert.Equal("A001", PDARegistry.ArtSyncBeg);
+        }
+    }
+
+    [Fact]
+    public void DeviceInfoShowsHostAndAppVersion()
+    {
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            string host = null, version = null;
+            ui.Dialogs[typeof(Form_Device)] = f =>
+            {
+                host = Dv(f).Items["m_iDevName"].Text;
+                version = Dv(f).Items["m_iAppVersion"].Text;
+                f.Close();
+            };
+            Ui.Tap(Utils(main), "Device");
+            Assert.Equal(Environment.MachineName, host, true);
+            Assert.Matches(@"^\d+\.\d+\.\d{3}$", version);
+        }
+    }
+
+    [Fact]
+    public void DatabaseDeletedCreatedAndCounted()
+    {
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            string file = PDARegistry.DBPathFull.Replace('\\', '/');
+            string arts = null;
+            ui.Dialogs[typeof(Form_Database)] = f =>
+            {
+                CtrlSCutBarDatabase bar = f.Controls.OfType<CtrlSCutBarDatabase>().Single();
+                Ui.Tap(bar, "m_scutDelete");
+                Assert.False(File.Exists(file));
+                Ui.Tap(bar, "m_scutCreate");
+                Assert.True(File.Exists(file));
+                Ui.Tap(bar, "m_scutInfo");
+                f.Close();
+            };
+            ui.Dialogs[typeof(Form_InfoTables)] = f => { arts = Dv(f).Items["m_tB_Art"].Text; f.Close(); };
+            Ui.Tap(Utils(main), "DB");
+            Assert.Contains("A base de dados foi eliminada.", ui.Messages);
+            Assert.Contains("A base da dados foi criada com sucesso.", ui.Messages);
+            Assert.Equal("0", arts);
+        }
+    }
+
+    [Fact]
+    public void UserAddedLoggedInWithNewPassword()
+    {
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            ui.Dialogs[typeof(Form_User)] = f =>
+            {
+                Ui.Click(f, "m_dvUseriBtnAddUser");
+                f.Close();
+            };
+            ui.Dialogs[typeof(Form_EditUser)] = f =>
+            {
+                Ui.Type(f, "m_dviUsrname", "Operador");
+                Ui.Type(f, "m_dvipwd", "segredo");
+                Ui.Type(f, "m_dviconfnewpwd", "segredo");
+                Ui.Press(f, 0);
+            };
+            Ui.Tap(Utils(main), "User");
+            Assert.Contains("O utilizador foi adicionado.", ui.Messages);
+            using (CUsers users = new CUsers(main.DB))
+            {
+                Assert.True(users.Login("Operador", "segredo"));
+                Assert.False(users.Login("Operador", "admin"));
+            }
+        }
+    }
+}
