@@ -157,7 +157,7 @@ namespace Resco.Controls.CommonControls
     {
         public TabPage() { TabItem = new ToolbarItem(); Visible = false; }
         public ToolbarItem TabItem { get; }
-        public override string Text { get { return TabItem.Text; } set { TabItem.Text = value; } }
+        public override string Text { get { return TabItem.Text ?? ""; } set { TabItem.Text = value; } }
     }
 
     public class TabPageCollection : CollectionBase

@@ -270,7 +270,7 @@ namespace Resco.Controls.DetailView
         public ItemCheckBox() { m_value = false; }
         public bool QuickChange { get; set; }
         /// <summary>The caption shown beside the box (the value is Checked/Value).</summary>
-        public override string Text { get; set; }
+        public override string Text { get; set; } = "";
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
         public override object Value { get { return m_value; } set { SetValue(value is bool ? value : (object)(value != null && !(value is DBNull) && Convert.ToBoolean(value)), false); } }
@@ -451,13 +451,14 @@ namespace Resco.Controls.DetailView
         public object DataSource
         {
             get { return m_dataSource; }
-            set { m_dataSource = value; foreach (Item i in Items) if (!string.IsNullOrEmpty(i.DataMember)) { var p = Prop(i.DataMember); if (p != null) i.Value = p.GetValue(Current); } }
+            set { m_dataSource = value; m_loading = true; try { foreach (Item i in Items) if (!string.IsNullOrEmpty(i.DataMember)) { var p = Prop(i.DataMember); if (p != null) i.Value = p.GetValue(Current); } } finally { m_loading = false; } }
         }
+        bool m_loading;   // values read from the source are not written back to it
         object Current { get { var l = m_dataSource as IList; return l != null ? (l.Count > 0 ? l[0] : null) : m_dataSource; } }
         PropertyDescriptor Prop(string name) { object c = Current; return c == null ? null : TypeDescriptor.GetProperties(c)[name]; }
         internal void WriteBack(Item i)
         {
-            if (m_dataSource == null || string.IsNullOrEmpty(i.DataMember)) return;
+            if (m_loading || m_dataSource == null || string.IsNullOrEmpty(i.DataMember)) return;
             var p = Prop(i.DataMember);
             if (p == null || p.IsReadOnly) return;
             try { p.SetValue(Current, i.Value == null ? null : Convert.ChangeType(i.Value, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType)); }

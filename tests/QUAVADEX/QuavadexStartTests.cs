@@ -51,7 +51,7 @@ internal sealed class Ui : IDisposable
                 else if (Dialogs.ContainsKey(f.GetType()) && f.Visible && m_done.Add(f))
                 {
                     Action<Form> h = Dialogs[f.GetType()];
-                    f.BeginInvoke((Action)(() => h(f)));
+                    f.BeginInvoke((Action)(() => { try { h(f); } catch (Exception ex) { Console.Error.WriteLine("DLG " + ex); throw; } }));
                 }
             }
         };
@@ -107,6 +107,23 @@ internal sealed class Ui : IDisposable
         typeof(Resco.Controls.CommonControls.ToolbarControl).GetMethod("OnItemEntered", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { EventArgs.Empty });
     }
 
+    /// <summary>The first control of type T under root (depth first).</summary>
+    public static T Find<T>(Control root) where T : Control
+    {
+        foreach (Control c in root.Controls)
+        {
+            T t = c as T ?? Find<T>(c);
+            if (t != null) return t;
+        }
+        return null;
+    }
+
+    /// <summary>A private field of an object (designer controls of the screens).</summary>
+    public static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    }
+
     /// <summary>A tap on a shortcut of a shortcut bar (its ShortcutEntered).</summary>
     public static void Tap(CtrlSCutBar bar, string shortcutName)
     {
@@ -157,7 +174,9 @@ internal sealed class BackOfficeServer : IDisposable
     public void Dispose()
     {
         if (!m_proc.HasExited) m_proc.Kill();
+        m_proc.WaitForExit();
         m_proc.Dispose();
+        Directory.Delete(Folder, true);
     }
 }
 
