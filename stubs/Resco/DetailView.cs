@@ -10,17 +10,17 @@ using Resco.Controls.NumericUpDown;
 
 namespace Resco.Controls.DetailView
 {
-    public enum ItemBorder { None, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
-    public enum ItemTextBoxCharacterCasing { Normal, Upper, Lower, Numbers }
+    public enum ItemBorder { None, Bevel, BottomLeftRight, Single, All, Below, Both, Bottom, BottomLine, Box, Flat, Gap, Solid, ToBottom, Top, Underline }
+    public enum ItemTextBoxCharacterCasing { Normal, Upper, Numbers, Numeric }
     public enum VerticalAlignment { Top, Middle, Center, Bottom }
     public enum RescoItemStyle { Normal, Blue, BrickBorder, Button, Caption, Checkbox, Colors, ColumnFillValue, Container, Decorated, Flat, FlatWithLabel,
-        Full, Office3, HeaderLabel, HorizLine, LabelRight, LabelTop, NET, NoImages, Office, OfficeXP, Panel, Raised, Red, Right, Separator, Switch, Title, UsePictures, Value, YesNo }
-    public enum FillDirection { Horizontal, Vertical, ForwardDiagonal, LeftToRight, ToBottom, ToRight, TopToBottom }
+        Full, Office3, Office2003, Value2XXP, Value2X2X, HeaderLabel, HorizLine, LabelRight, LabelTop, NET, NoImages, OfficeXP, Panel, Raised, Red, Right, Separator, Switch, Title, UsePictures, Value, YesNo }
+    public enum FillDirection { Horizontal, Vertical, Diagonal, ForwardDiagonal, LeftToRight, ToBottom, ToRight, TopToBottom }
     public enum RescoPagesLocation { Top, Bottom, Left, Right, InHeader, Next }
     public enum RescoPageStyle { Dots, FullScreen, ScrollButtons }
-    public enum RescoDateTimePickerStyle { Date, DateOnly, DropDownButton, LongDate, Vista, Time, DateTime }
+    public enum RescoDateTimePickerStyle { Date, DateOnly, DropDownButton, LongDate, Vista }
     public enum RescoComboBoxStyle { DropDown, DropDownList }
-    public enum ErrorBackground { None, Background, Blink, ItemColor }
+    public enum ErrorBackground { None, Background, Blink, ItemColor, Fill }
     [Flags] public enum RoundedCornerStyles { None = 0, All = 15 }
     public enum TouchScrollDirection { Vertical, Horizontal, Both }
 
@@ -41,9 +41,11 @@ namespace Resco.Controls.DetailView
     }
     public class ValidatingEventArgs : CancelEventArgs
     {
-        public ValidatingEventArgs(Item item, object newValue) { this.item = item; NewValue = newValue; }
+        public ValidatingEventArgs(Item item, object newValue) { this.item = item; NewValue = newValue; OldText = item.Text; }
         public Item item;
         public object NewValue { get; set; }
+        public string OldText { get; }
+        public string NewText { get { return Convert.ToString(NewValue); } set { NewValue = value; } }
     }
     public delegate void ItemEventHandler(object sender, ItemEventArgs e);
     public delegate void ItemValidatingEventHandler(object sender, ValidatingEventArgs e);
@@ -56,7 +58,7 @@ namespace Resco.Controls.DetailView
         internal Panel Row;
         protected Label m_label;
         protected Control m_editor;
-        bool m_visible = true, m_enabled = true;
+        bool m_visible = true, m_enabled = true, m_readOnly;
         string m_labelText;
         bool m_setting;
 
@@ -74,7 +76,7 @@ namespace Resco.Controls.DetailView
         public Font TextFont { get; set; }
         public Color LabelBackColor { get; set; } = Color.Transparent;
         public Color TextBackColor { get; set; } = Color.Transparent;
-        public string LabelToolTip { get; set; }
+        public bool LabelToolTip { get; set; }
         public ErrorBackground ErrorBackground { get; set; }
         public Color ErrorColor { get; set; }
         public string ErrorMessage { get; set; }
@@ -86,11 +88,20 @@ namespace Resco.Controls.DetailView
         public bool NewLine { get; set; } = true;
         public string DataMember { get; set; }
         public string DisplayFormat { get; set; }
-        public bool ReadOnly { get; set; }
+        public bool ReadOnly { get { return m_readOnly; } set { m_readOnly = value; ApplyState(); } }
         public object Tag { get; set; }
         public int Index { get { return Owner == null ? -1 : Owner.Items.IndexOf(this); } }
         public bool Visible { get { return m_visible; } set { if (m_visible == value) return; m_visible = value; Owner?.LayoutItems(); } }
-        public bool Enabled { get { return m_enabled; } set { m_enabled = value; if (m_editor != null) m_editor.Enabled = value && !ReadOnly; } }
+        public bool Enabled { get { return m_enabled; } set { m_enabled = value; ApplyState(); } }
+
+        /// <summary>Shows Enabled/ReadOnly on the editor: text boxes turn read-only, buttons stay usable, others are disabled.</summary>
+        void ApplyState()
+        {
+            if (m_editor == null) return;
+            var tb = m_editor as TextBoxBase;
+            if (tb != null) { tb.ReadOnly = m_readOnly; tb.Enabled = m_enabled; }
+            else m_editor.Enabled = m_enabled && (!m_readOnly || m_editor is Button || m_editor is Label);
+        }
 
         public event ItemEventHandler Changed;
         public event ItemEventHandler Clicked;
@@ -151,6 +162,9 @@ namespace Resco.Controls.DetailView
             Owner?.RaiseItemClick(a);
         }
 
+        /// <summary>True while the value is being put on the editor (its change events are not the user's).</summary>
+        protected bool Showing { get { return m_setting; } }
+
         void Show()
         {
             if (m_editor == null) return;
@@ -174,9 +188,12 @@ namespace Resco.Controls.DetailView
             Row = new Panel { Height = Math.Max(Height, 16) };
             m_editor = CreateEditor();
             if (TextFont != null) m_editor.Font = TextFont;
-            m_editor.Enabled = m_enabled && !(ReadOnly && !(this is ItemLink));
-            m_editor.GotFocus += (s, e) => { var a = new ItemEventArgs(this, Index); GotFocus?.Invoke(this, a); Owner?.RaiseItemGotFocus(a); };
+            m_editor.GotFocus += (s, e) => { if (Owner != null) Owner.FocusedItem = this; var a = new ItemEventArgs(this, Index); GotFocus?.Invoke(this, a); Owner?.RaiseItemGotFocus(a); };
             m_editor.LostFocus += (s, e) => LostFocus?.Invoke(this, new ItemEventArgs(this, Index));
+            // Keys typed into an item reach the view's key events first (the callers mask them there).
+            m_editor.KeyDown += (s, e) => Owner?.RaiseKey(this, e, null);
+            m_editor.KeyPress += (s, e) => Owner?.RaiseKey(this, null, e);
+            m_editor.KeyUp += (s, e) => Owner?.RaiseKeyUp(e);
             Row.Controls.Add(m_editor);
             int lw = LabelWidth >= 0 ? LabelWidth : dv.LabelWidth;
             if (!string.IsNullOrEmpty(m_labelText) && lw > 0)
@@ -189,6 +206,7 @@ namespace Resco.Controls.DetailView
                 Row.Controls.Add(m_label);
             }
             m_editor.Dock = DockStyle.Fill;
+            ApplyState();
             Show();
             return Row;
         }
@@ -202,6 +220,10 @@ namespace Resco.Controls.DetailView
         public bool MultiLine { get; set; }
         public bool WordWrap { get; set; }
         public char PasswordChar { get; set; }
+        TextBoxBase Box { get { return m_editor as TextBoxBase; } }
+        public int SelectionStart { get { return Box?.SelectionStart ?? 0; } set { if (Box != null) Box.SelectionStart = value; } }
+        public int SelectionLength { get { return Box?.SelectionLength ?? 0; } set { if (Box != null) Box.SelectionLength = value; } }
+        public string SelectedText { get { return Box?.SelectedText ?? ""; } set { if (Box != null) Box.SelectedText = value; else Text += value; } }
         protected override Control CreateEditor()
         {
             var t = new TextBox { MaxLength = MaxLength, Multiline = MultiLine, WordWrap = WordWrap, PasswordChar = PasswordChar, ReadOnly = ReadOnly, TextAlign = TextAlign };
@@ -234,6 +256,16 @@ namespace Resco.Controls.DetailView
         public bool ShowArrows { get; set; }
         public UpDownAlignment UpDownAlign { get; set; }
         public int UpDownWidth { get; set; }
+        public override string Text
+        {
+            get { return FormatValue(m_value); }
+            set
+            {
+                decimal d;
+                if (string.IsNullOrEmpty(value)) Value = null;
+                else if (decimal.TryParse(value, out d) || decimal.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d)) Value = d;
+            }
+        }
         public decimal NumericValue
         {
             get { return m_value == null || m_value is DBNull ? 0m : Convert.ToDecimal(m_value); }
@@ -273,11 +305,14 @@ namespace Resco.Controls.DetailView
         public override string Text { get; set; } = "";
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
+        string m_caption;
+        /// <summary>The caption shown beside the box (the value is Checked).</summary>
+        public override string Text { get { return m_caption; } set { m_caption = value; if (m_editor != null) m_editor.Text = value ?? ""; } }
         public override object Value { get { return m_value; } set { SetValue(value is bool ? value : (object)(value != null && !(value is DBNull) && Convert.ToBoolean(value)), false); } }
         protected override Control CreateEditor()
         {
-            var c = new CheckBox { ThreeState = ThreeState, Text = "" };
-            c.CheckedChanged += (s, e) => { SetValue(c.Checked, true); OnClicked(); };
+            var c = new CheckBox { ThreeState = ThreeState, Text = m_caption ?? "" };
+            c.CheckedChanged += (s, e) => { if (Showing) return; SetValue(c.Checked, true); OnClicked(); };
             return c;
         }
         protected override void ShowValue(Control editor) { ((CheckBox)editor).Checked = Checked; }
@@ -305,6 +340,8 @@ namespace Resco.Controls.DetailView
                 foreach (object o in m_dataSource is IListSource ? ((IListSource)m_dataSource).GetList() : (IList)m_dataSource) Items.Add(o);
             if (m_cb != null) Bind(m_cb);
         }
+        /// <summary>Equal values, also across number types (a long key matches an int value).</summary>
+        static bool Same(object a, object b) { return Equals(a, b) || a != null && b != null && a.ToString() == b.ToString(); }
         static object Prop(object o, string name)
         {
             if (o == null || string.IsNullOrEmpty(name)) return o;
@@ -329,7 +366,7 @@ namespace Resco.Controls.DetailView
             set
             {
                 m_index = -1;
-                for (int i = 0; i < Items.Count; i++) if (Equals(Prop(Items[i], ValueMember), value) || Equals(Items[i], value)) { m_index = i; break; }
+                for (int i = 0; i < Items.Count; i++) if (Same(Prop(Items[i], ValueMember), value) || Equals(Items[i], value)) { m_index = i; break; }
                 SetValue(value, false);
             }
         }
@@ -367,6 +404,18 @@ namespace Resco.Controls.DetailView
         public bool ShowTimeNone { get; set; }
         public bool CalendarTitleVistaStyle { get; set; }
         public System.DateTime DateTime { get { return m_value is System.DateTime ? (System.DateTime)m_value : System.DateTime.MinValue; } set { Value = value; } }
+        /// <summary>Text set by the callers is a date in Format (or any usual form); other text is the "none" text.</summary>
+        public override string Text
+        {
+            get { return FormatValue(m_value); }
+            set
+            {
+                System.DateTime d;
+                if (!string.IsNullOrEmpty(Format) && System.DateTime.TryParseExact(value, Format, null, System.Globalization.DateTimeStyles.None, out d)) Value = d;
+                else if (System.DateTime.TryParseExact(value, "dd-MM-yyyy", null, System.Globalization.DateTimeStyles.None, out d) || System.DateTime.TryParse(value, out d)) Value = d;
+                else { NoneText = value; Value = null; }
+            }
+        }
         protected override string FormatValue(object v) { return v is System.DateTime ? ((System.DateTime)v).ToString(string.IsNullOrEmpty(Format) ? "dd-MM-yyyy" : Format) : NoneText; }
         protected override Control CreateEditor()
         {
@@ -377,12 +426,13 @@ namespace Resco.Controls.DetailView
         protected override void ShowValue(Control editor) { if (m_value is System.DateTime) ((DateTimePicker)editor).Value = (System.DateTime)m_value; }
     }
 
-    public class ItemLink : Item
+    public class ItemLink : ItemTextBox
     {
         public bool ButtonLike { get; set; }
         public bool Editable { get; set; }
         protected override Control CreateEditor()
         {
+            if (Editable) return base.CreateEditor();
             var b = new Button { Text = Text, TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat };
             b.Click += (s, e) => OnClicked();
             return b;
@@ -406,6 +456,7 @@ namespace Resco.Controls.DetailView
         public void Remove(Item i) { List.Remove(i); }
         public bool Contains(Item i) { return List.Contains(i); }
         public int IndexOf(Item i) { return List.IndexOf(i); }
+        public Item[] All { get { var a = new Item[Count]; List.CopyTo(a, 0); return a; } }
         protected override void OnInsertComplete(int index, object value) { ((Item)value).Owner = m_owner; m_owner.LayoutItems(); }
         protected override void OnRemoveComplete(int index, object value)
         {
@@ -436,7 +487,7 @@ namespace Resco.Controls.DetailView
         public Control VScrollBar { get; set; }
         public Item SelectedItem
         {
-            get { foreach (Item i in Items) if (i.Row != null && i.Row.ContainsFocus) return i; return null; }
+            get { foreach (Item i in Items) if (i.Row != null && i.Row.ContainsFocus) return i; return FocusedItem != null && Items.Contains(FocusedItem) ? FocusedItem : null; }
             set { value?.SetFocus(); }
         }
 
@@ -446,6 +497,9 @@ namespace Resco.Controls.DetailView
         internal void RaiseItemChanged(ItemEventArgs a) { ItemChanged?.Invoke(this, a); }
         internal void RaiseItemClick(ItemEventArgs a) { ItemClick?.Invoke(this, a); }
         internal void RaiseItemGotFocus(ItemEventArgs a) { ItemGotFocus?.Invoke(this, a); }
+        internal Item FocusedItem;
+        internal void RaiseKey(Item item, KeyEventArgs down, KeyPressEventArgs press) { FocusedItem = item; if (down != null) OnKeyDown(down); else OnKeyPress(press); }
+        internal void RaiseKeyUp(KeyEventArgs e) { OnKeyUp(e); }
 
         /// <summary>An object (record, DataRowView, list of them) whose properties the items show by DataMember.</summary>
         public object DataSource
@@ -455,7 +509,13 @@ namespace Resco.Controls.DetailView
         }
         bool m_loading;   // values read from the source are not written back to it
         object Current { get { var l = m_dataSource as IList; return l != null ? (l.Count > 0 ? l[0] : null) : m_dataSource; } }
-        PropertyDescriptor Prop(string name) { object c = Current; return c == null ? null : TypeDescriptor.GetProperties(c)[name]; }
+        PropertyDescriptor Prop(string name)
+        {
+            object c = Current;
+            if (c == null) return null;
+            var typed = m_dataSource as ITypedList;
+            return (typed != null ? typed.GetItemProperties(null) : TypeDescriptor.GetProperties(c))[name];
+        }
         internal void WriteBack(Item i)
         {
             if (m_loading || m_dataSource == null || string.IsNullOrEmpty(i.DataMember)) return;
@@ -465,8 +525,13 @@ namespace Resco.Controls.DetailView
             catch (InvalidCastException) { } catch (FormatException) { }
         }
 
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); LayoutItems(); }
+
+        /// <summary>Places the items one under the other (built once the view has a window, so the
+        /// designer's item settings made after Items.Add are in place).</summary>
         internal void LayoutItems()
         {
+            if (!IsHandleCreated) return;
             SuspendLayout();
             int y = AutoScrollPosition.Y, x = 0, lineH = 0;
             foreach (Item i in Items)

@@ -9,29 +9,36 @@ using System.Windows.Forms;
 namespace Resco.Controls.Keyboard
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum SkinType { None, OneStateSkin, TwoStateSkin, ThreeStateSkin }
+    public enum SkinType { None, ThreeStateSkin }
 
     /// <summary>Sends typed text to the control that has the focus in the active form.</summary>
-    public static class KeySender
+    internal static class KeySender
     {
-        public static Control Focused()
+        public static Control Focused(Form hint = null)
         {
-            Form f = Form.ActiveForm;
+            Form f = hint ?? Form.ActiveForm;
             Control c = f;
-            while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;
+            while (c != null)
+            {
+                Control next = (c as ContainerControl)?.ActiveControl;
+                if (next == null) foreach (Control k in c.Controls) if (k.ContainsFocus) { next = k; break; }
+                if (next == null) break;
+                c = next;
+            }
             return c == f ? null : c;
         }
-        public static void Send(string text)
+        public static void Send(string text, Form hint = null)
         {
-            Control c = Focused();
+            Control c = Focused(hint);
             var tb = c as TextBoxBase;
             if (tb != null && !tb.ReadOnly) { tb.SelectedText = text; return; }
             if (c != null && c.IsHandleCreated) SendKeys.SendWait(text.Replace("{", "{{}").Replace("+", "{+}").Replace("^", "{^}").Replace("%", "{%}").Replace("~", "{~}"));
         }
-        public static void Backspace()
+        public static void Backspace(Form hint = null)
         {
-            var tb = Focused() as TextBoxBase;
-            if (tb == null) { SendKeys.SendWait("{BACKSPACE}"); return; }
+            Control c = Focused(hint);
+            var tb = c as TextBoxBase;
+            if (tb == null) { if (c != null && c.IsHandleCreated) SendKeys.SendWait("{BACKSPACE}"); return; }
             if (tb.SelectionLength == 0 && tb.SelectionStart > 0) tb.Select(tb.SelectionStart - 1, 1);
             tb.SelectedText = "";
         }
@@ -39,7 +46,7 @@ namespace Resco.Controls.Keyboard
 
     public class KeyDescriptor
     {
-        public enum KeyDataSource { KDSKeyCharacter, KDSKeyCode, KDSNone }
+        public enum KeyDataSource { KDSKeyCharacter }
         public string Name { get; set; }
         public string Text { get; set; }
         public string KeyText { get; set; }
@@ -86,7 +93,9 @@ namespace Resco.Controls.Keyboard
         public event KeyPressedEventHandler KeyboardKeyUp;
         Layout Active { get { return m_active >= 0 && m_active < KeyboardLayouts.Count ? (Layout)KeyboardLayouts[m_active] : null; } }
 
-        public static void SendBackspace() { KeySender.Backspace(); }
+        static Form s_lastForm;
+        /// <summary>Deletes before the caret of the focused control in the form last typed into.</summary>
+        public static void SendBackspace() { KeySender.Backspace(s_lastForm); }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -109,9 +118,10 @@ namespace Resco.Controls.Keyboard
             foreach (KeyDescriptor k in l.KeyDescriptors)
                 if (k.Bounds.Contains(e.Location))
                 {
+                    s_lastForm = FindForm();
                     var a = new KeyPressedEventArgs(k);
                     KeyboardKeyUp?.Invoke(this, a);
-                    if (!a.Handled && !string.IsNullOrEmpty(k.KeyText) && k.Name != "KDbackspace") KeySender.Send(k.KeyText);
+                    if (!a.Handled && !string.IsNullOrEmpty(k.KeyText) && k.Name != "KDbackspace") KeySender.Send(k.KeyText, FindForm());
                     return;
                 }
         }
@@ -122,8 +132,8 @@ namespace Resco.Controls.KeyboardPro
 {
     using Resco.Controls.Keyboard;
 
-    public enum PanelPlacementType { Bottom, Top, Fit }
-    public enum PreviewModeType { None, OnTop, DelayedOnTop }
+    public enum PanelPlacementType { Bottom, Fit }
+    public enum PreviewModeType { None, DelayedOnTop }
 
     /// <summary>A keyboard panel docked at the bottom of its form; text and number layouts of plain keys.</summary>
     public class KeyboardPro : Component
@@ -134,6 +144,7 @@ namespace Resco.Controls.KeyboardPro
         readonly Panel m_panel = new Panel { Dock = DockStyle.Bottom, Height = 100, Visible = false, BackColor = Color.LightGray };
         string m_layout;
 
+        public KeyboardPro(Form parent) : this(parent, null) { }
         public KeyboardPro(Form parent, IContainer container)
         {
             m_form = parent;
@@ -170,17 +181,17 @@ namespace Resco.Controls.KeyboardPro
                 char ch = all[i];
                 var b = new KeyButton { Text = ch == '\b' ? "<-" : ch == '\r' ? "Enter" : ch == ' ' ? "Espaço" : ch.ToString(), Tag = ch };
                 b.SetBounds((i % cols) * w, (i / cols) * h, ch == ' ' || ch == '\r' ? w * 2 : w, h);
-                b.Click += (s, e) => Press((char)((Control)s).Tag);
+                b.Click += (s, e) => Press((char)((Control)s).Tag, m_form);
                 m_panel.Controls.Add(b);
             }
             m_panel.Height = ((all.Length + cols - 1) / cols) * h;
         }
 
-        static void Press(char ch)
+        static void Press(char ch, Form form)
         {
-            if (ch == '\b') KeySender.Backspace();
+            if (ch == '\b') KeySender.Backspace(form);
             else if (ch == '\r') SendKeys.SendWait("{ENTER}");
-            else KeySender.Send(ch.ToString());
+            else KeySender.Send(ch.ToString(), form);
         }
 
         /// <summary>A key that never takes the focus from the control being typed into.</summary>

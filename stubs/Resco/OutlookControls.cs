@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace Resco.Controls.OutlookControls
 {
     public enum Alignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum FillDirection { Horizontal, Vertical, ForwardDiagonal, BackwardDiagonal, BottomToTop, LeftRight, TopToBottom }
+    public enum FillDirection { Horizontal, Vertical, Top, ForwardDiagonal, BottomToTop, LeftRight, TopToBottom }
     public enum DateTimePickerFormat { Long, Short, Time, Custom }
     public enum TextStyle { ImageAndText, TextOnly, ImageOnly }
     public enum ToolTipStyle { Normal, Colors }
@@ -71,7 +71,6 @@ namespace Resco.Controls.OutlookControls
         public Font ShortcutsFont { get; set; }
         public int ShortcutsWidth { get; set; } = 80;
         public Color ShortcutsBackColor { get; set; } = Color.White;
-        public Color ShortcutsForeColor { get; set; } = Color.Black;
         public Color SelShortcutsBackColor { get; set; } = Color.Orange;
         public Color SelShortcutsForeColor { get; set; } = Color.Black;
         public TextStyle ShortcutsTextStyle { get; set; }
@@ -94,6 +93,7 @@ namespace Resco.Controls.OutlookControls
         protected override void OnInsertComplete(int index, object value) { ((Group)value).Shortcuts.Bar = m_bar; if (m_bar.SelectedIndex < 0) m_bar.SelectedIndex = 0; m_bar.Invalidate(); }
         protected override void OnRemoveComplete(int index, object value) { if (m_bar.SelectedIndex >= Count) m_bar.SelectedIndex = Count - 1; m_bar.Invalidate(); }
         protected override void OnClearComplete() { m_bar.SelectedIndex = -1; }
+        public int SelectedIndex { get { return m_bar.SelectedIndex; } set { m_bar.SelectedIndex = value; } }
     }
 
     /// <summary>Group headers stacked; the selected group shows its shortcuts in a grid. A tap on a
@@ -124,7 +124,6 @@ namespace Resco.Controls.OutlookControls
             get { return m_selected; }
             set { if (value == m_selected) return; m_selected = value; m_selShortcut = -1; Invalidate(); SelectedIndexChanged?.Invoke(this, EventArgs.Empty); }
         }
-        public int SelectedShortcutIndex { get { return m_selShortcut; } set { m_selShortcut = value; Invalidate(); } }
 
         Rectangle HeaderRect(int i)
         {
@@ -168,7 +167,7 @@ namespace Resco.Controls.OutlookControls
                         ty += img.Height;
                     }
                     TextRenderer.DrawText(gr, s.Text, g.ShortcutsFont ?? Font, new Rectangle(sr.X, ty, sr.Width, sr.Bottom - ty),
-                        k == m_selShortcut ? g.SelShortcutsForeColor : g.ShortcutsForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.WordBreak);
+                        k == m_selShortcut ? g.SelShortcutsForeColor : ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.WordBreak);
                 }
             }
         }
@@ -216,9 +215,11 @@ namespace Resco.Controls.OutlookControls
         public bool StretchImage { get; set; }
         public bool AutoTransparent { get; set; }
         public bool AutoFocus { get; set; }
+        public AutoValidate AutoValidate { get; set; }
         public bool BorderEnabled { get; set; } = true;
         public bool Checked { get; set; }
-        public Color BorderColor { get { return FlatAppearance.BorderColor; } set { FlatAppearance.BorderColor = value; } }
+        Color m_border;
+        public Color BorderColor { get { return m_border; } set { m_border = value; if (value.A == 255) FlatAppearance.BorderColor = value; else FlatAppearance.BorderSize = 0; } }
         public Color FocusedBorderColor { get; set; }
         public Color FocusedColor { get; set; }
         public Color PressedBackColor { get; set; }
@@ -235,6 +236,7 @@ namespace Resco.Controls.OutlookControls
     {
         public ToolTip() { BackColor = SystemColors.Info; BorderStyle = BorderStyle.FixedSingle; }
         public GradientColor GradientBackColor { get; set; }
+        public bool UseGradient { get; set; }
         public ToolTipStyle Style { get; set; }
     }
 
@@ -244,7 +246,10 @@ namespace Resco.Controls.OutlookControls
         Bitmap m_img;
         Point? m_last;
         public InkBox() { SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true); BackColor = Color.White; }
+        public enum BitmapType { Bmp, Png, Jpeg }
         public Size ImageSize { get; set; } = new Size(240, 320);
+        /// <summary>True until something is drawn (or loaded) after the last Clear.</summary>
+        public bool IsEmpty { get; private set; } = true;
         public int ScrollBarHeight { get; set; }
         public int ScrollBarWidth { get; set; }
         public GradientColor GradientBackColor { get; set; }
@@ -256,9 +261,18 @@ namespace Resco.Controls.OutlookControls
                 return m_img;
             }
         }
-        public void Clear() { m_img?.Dispose(); m_img = null; Invalidate(); }
-        /// <summary>Writes the drawing to the stream (format 0: bitmap, otherwise PNG).</summary>
-        public void Save(Stream stream, int format, bool crop) { Image.Save(stream, format == 0 ? ImageFormat.Bmp : ImageFormat.Png); }
+        public void Clear() { m_img?.Dispose(); m_img = null; IsEmpty = true; Invalidate(); }
+        /// <summary>Writes the drawing to the stream in the given format.</summary>
+        public void Save(Stream stream, BitmapType format, bool crop) { Image.Save(stream, format == BitmapType.Png ? ImageFormat.Png : format == BitmapType.Jpeg ? ImageFormat.Jpeg : ImageFormat.Bmp); }
+        /// <summary>Shows a drawing saved before (null or empty clears the box).</summary>
+        public void Load(Stream data, BitmapType format, bool crop)
+        {
+            Clear();
+            if (data == null || data.Length == 0) return;
+            using (var img = System.Drawing.Image.FromStream(data)) using (var g = Graphics.FromImage(Image)) g.DrawImage(img, 0, 0);
+            IsEmpty = false;
+            Invalidate();
+        }
         public void Save(string fileName) { Image.Save(fileName, ImageFormat.Bmp); }
         protected override void OnPaint(PaintEventArgs e) { e.Graphics.Clear(BackColor); e.Graphics.DrawImage(Image, 0, 0); }
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); m_last = e.Location; }
@@ -268,6 +282,7 @@ namespace Resco.Controls.OutlookControls
             base.OnMouseMove(e);
             if (m_last == null) return;
             using (var g = Graphics.FromImage(Image)) using (var p = new Pen(ForeColor, 2)) g.DrawLine(p, m_last.Value, e.Location);
+            IsEmpty = false;
             m_last = e.Location;
             Invalidate();
         }
@@ -285,13 +300,13 @@ namespace Resco.Controls.OutlookControls
         public new DateTime MinDate { get { return base.MinDate; } set { base.MinDate = value < System.Windows.Forms.DateTimePicker.MinimumDateTime ? System.Windows.Forms.DateTimePicker.MinimumDateTime : value; } }
         public new DateTime MaxDate { get { return base.MaxDate; } set { base.MaxDate = value > System.Windows.Forms.DateTimePicker.MaximumDateTime ? System.Windows.Forms.DateTimePicker.MaximumDateTime : value; } }
         public bool ShowNone { get; set; }
+        public string NoneText { get; set; }
         public Size CalendarSize { get; set; }
         public bool CalendarTitleVistaStyle { get; set; }
         public bool IsNone { get { return m_none; } set { m_none = value; base.CustomFormat = value ? " " : CustomFormat; } }
         string m_fmt;
         public new string CustomFormat { get { return m_fmt; } set { m_fmt = value; if (!m_none) base.CustomFormat = value; } }
-        public event EventHandler NoneSelected;
-        protected virtual void OnNoneSelected(EventArgs e) { NoneSelected?.Invoke(this, e); }
+        protected virtual void OnNoneSelected(EventArgs e) { }
         protected override void OnValueChanged(EventArgs e) { m_none = false; base.CustomFormat = CustomFormat; base.OnValueChanged(e); }
     }
 
