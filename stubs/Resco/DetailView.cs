@@ -301,8 +301,6 @@ namespace Resco.Controls.DetailView
     {
         public ItemCheckBox() { m_value = false; }
         public bool QuickChange { get; set; }
-        /// <summary>The caption shown beside the box (the value is Checked/Value).</summary>
-        public override string Text { get; set; } = "";
         public bool ThreeState { get; set; }
         public bool Checked { get { return m_value is bool && (bool)m_value; } set { Value = value; } }
         string m_caption;
