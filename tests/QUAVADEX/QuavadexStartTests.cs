@@ -51,7 +51,7 @@ internal sealed class Ui : IDisposable
                 else if (Dialogs.ContainsKey(f.GetType()) && f.Visible && m_done.Add(f))
                 {
                     Action<Form> h = Dialogs[f.GetType()];
-                    f.BeginInvoke((Action)(() => { try { h(f); } catch (Exception ex) { Console.Error.WriteLine("DLG " + ex); throw; } }));
+                    f.BeginInvoke((Action)(() => h(f)));
                 }
             }
         };

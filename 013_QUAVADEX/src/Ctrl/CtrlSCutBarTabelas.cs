@@ -122,8 +122,9 @@ namespace QUAVADEX.Ctrl
 
             AddGroup("m_groupT", "", m_ImgList_48x48, true);    // Tables
 
-            // Only these two shortcuts are added, so the other SCutIdxGroupT names never reach the
-            // switch.
+            AddShortCut("m_groupT", SCutIdxGroupT.MPag.ToString(), "Modos de pagamento", 12, true);
+            AddShortCut("m_groupT", SCutIdxGroupT.CPag.ToString(), "Condições de pagamento", 13, true);
+            AddShortCut("m_groupT", SCutIdxGroupT.MExp.ToString(), "Modos de expedição", 14, true);
             AddShortCut("m_groupT", SCutIdxGroupT.Documento.ToString(), "Documentos", 6, true);
             AddShortCut("m_groupT", SCutIdxGroupT.MRegF.ToString(), "Mot. Regularização Forçada", 6, true);
 
