@@ -87,14 +87,14 @@ internal sealed class Ui : IDisposable
     /// <summary>A tap on a DetailView item (link, button) of a form.</summary>
     public static void Click(Form f, string itemName)
     {
-        Resco.Controls.DetailView.Item item = f.Controls.OfType<Resco.Controls.DetailView.DetailView>().Single().Items[itemName];
+        Resco.Controls.DetailView.Item item = Find<Resco.Controls.DetailView.DetailView>(f).Items[itemName];
         typeof(Resco.Controls.DetailView.Item).GetMethod("OnClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
     }
 
     /// <summary>A value typed into a DetailView item of a form (its Changed events are raised).</summary>
     public static void Type(Form f, string itemName, object value)
     {
-        Resco.Controls.DetailView.Item item = f.Controls.OfType<Resco.Controls.DetailView.DetailView>().Single().Items[itemName];
+        Resco.Controls.DetailView.Item item = Find<Resco.Controls.DetailView.DetailView>(f).Items[itemName];
         typeof(Resco.Controls.DetailView.Item).GetMethod("SetValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { value, true });
     }
 

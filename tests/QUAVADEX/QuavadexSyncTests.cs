@@ -1,6 +1,7 @@
 extern alias QUAVADEX013;
 extern alias RALTAREL012;
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -64,6 +65,30 @@ public class QuavadexSyncTests
             Assert.True(Count("TBL_Art") > 0);
             Assert.True(Count("TBL_Terc") > 0);
             Assert.True(Count("TBL_MotReg") > 0);
+        }
+    }
+
+    [Fact]
+    public void DocumentImportedWithItsLines()
+    {
+        using (BackOfficeServer bo = new BackOfficeServer())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            TapSync("Artigos");
+            TapSync("Terceiros");
+            QuavadexDocumentTests.DocType(main, "E001");
+            File.WriteAllText(Path.Combine(bo.Folder, "ListDoc.xml"), "<root><DOC DocID=\"E001/7\" NrRecs=\"2\"><Header><Ter>1</Ter><DtDoc>20261213</DtDoc><DtLim>20261213</DtLim></Header>"
+                + "<Line><Sku>1</Sku><Qtd>4</Qtd></Line><Line><Sku>2</Sku><Qtd>5</Qtd></Line></DOC></root>");
+            ui.Dialogs[typeof(Form_ImportDoc)] = f =>
+            {
+                Ui.Type(f, "m_iDocList", "E001/7");
+                Ui.Press(f, 0);
+            };
+            TapSync("Documentos");
+            Assert.Equal("Importação efetuada com sucesso.", ui.Messages.Last());
+            Assert.Equal(1, Count("TBL_DocFch"));
+            Assert.Equal(2, Count("TBL_DocLan"));
         }
     }
 }
