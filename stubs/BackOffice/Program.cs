@@ -78,7 +78,7 @@ namespace BackOffice
             new Service("sales/SendLogNotificacoes", Mode.Store, "LogNotificacoes"),
             new Service("sales/Inventario2Doc", Mode.Store, "Inventario2Doc"),
             new Service("sales/CleanInvent2Doc", Mode.Clear, "Inventario2Doc"),
-            new Service("Picking/RecvPickList", Mode.Store, "PickList"),
+            new Service("Picking/RecvPickList", Mode.Store, "PickList", null, null, null, "document"),
             new Service("Picking/RecvInvCount", Mode.Store, "InvCount"),
             new Service("sales/RegisterMobileDev", Mode.Store, "Devices", "device", "ID"),
             new Service("ArtConn/RegisterMobileDev", Mode.Store, "Devices", "device", "ID"),

@@ -2,8 +2,10 @@ extern alias QUAVADEX013;
 extern alias RALTAREL012;
 using System;
 using System.Linq;
+using System.Reflection;
+using Resco.Controls.AdvancedList;
 using System.Windows.Forms;
-using Resco.Controls.SmartGrid;
+using Column = Resco.Controls.SmartGrid.Column;
 using Xunit;
 using PDARegistry = QUAVADEX013::RALTAREL.Util.PDARegistry;
 using QUAVADEX013::QUAVADEX.Forms;
@@ -53,9 +55,11 @@ public class QuavadexDocumentTests
         {
             QuavadexSyncTests.TapSync("Artigos");
             CtrlSCutBarDocumentos bar = DocType(main, "S001");
+            int lines = -1;
             ui.Dialogs[typeof(Form_DocList)] = f =>
             {
                 Ui.Press(f, 0);     // novo documento
+                lines = QuavadexSyncTests.Count("TBL_DocLan");
                 Ui.Press(f, 2);     // enviar todos
                 f.Close();
             };
@@ -68,11 +72,54 @@ public class QuavadexDocumentTests
             };
             Ui.Tap(bar, "S001");
 
-            Assert.Equal(2, QuavadexSyncTests.Count("TBL_DocLan"));
+            Assert.Equal(2, lines);
+            Assert.Equal(0, QuavadexSyncTests.Count("TBL_DocFch"));     // enviado, sai do terminal
             string sent = bo.Data("PickList");
             Assert.Contains("<Picking Doc=\"S001\"", sent);
             Assert.Contains("<SKU ID=\"1\" Qty=\"2.000\"", sent);
             Assert.Contains("<SKU ID=\"2\" Qty=\"3.000\"", sent);
+        }
+    }
+
+    static void RowButton(Form list, int row, string button)
+    {
+        CtrlAdvListDoc ctrl = Ui.Find<CtrlAdvListDoc>(list);
+        AdvancedList l = Ui.Find<AdvancedList>(ctrl);
+        var h = (ButtonEventHandler)typeof(AdvancedList).GetField("ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l);
+        h(l, new CellEventArgs(l.DataRows[row], Ui.Field<Cell>(ctrl, button), row, 0));
+    }
+
+    [Fact]
+    public void OneDocumentSentAnotherDeleted()
+    {
+        using (BackOfficeServer bo = new BackOfficeServer())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            QuavadexSyncTests.TapSync("Artigos");
+            CtrlSCutBarDocumentos bar = DocType(main, "S002");
+            int listed = -1;
+            ui.Dialogs[typeof(Form_DocList)] = f =>
+            {
+                Ui.Press(f, 0);
+                Ui.Press(f, 0);
+                listed = Ui.Find<AdvancedList>(f).DataRows.Count;
+                RowButton(f, 0, "m_btn_Send");
+                RowButton(f, 0, "m_btn_Delete");
+                f.Close();
+            };
+            ui.Dialogs[typeof(Form_Doc)] = f => { Line(Ui.Find<CtrlLancamento>(f), "A001", "1"); f.Close(); };
+            Ui.Tap(bar, "S002");
+
+            Assert.Equal(2, listed);
+            Assert.Equal(0, QuavadexSyncTests.Count("TBL_DocFch"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(bo.Data("PickList"), "<Picking Doc=\"S002\""));
+            Assert.Contains("<device", bo.Data("Devices"));
+            using (CTipoDoc tp = new CTipoDoc(main.DB))
+            {
+                Assert.True(tp.Get(Docum.Code("S002")));
+                Assert.True(tp.Record.LastNr > 0);
+            }
         }
     }
 }
