@@ -42,7 +42,7 @@ public class QuavadexDocumentTests
         g.ActivateCell(r, cod);
         g.EditingTextBox.Text = code;
         g.ActivateCell(r, qtd);
-        g.EditingTextBox.Text = qty;
+        if (qty != null) g.EditingTextBox.Text = qty;
         g.ActivateCell(r, end);
     }
 
@@ -119,6 +119,37 @@ public class QuavadexDocumentTests
             {
                 Assert.True(tp.Get(Docum.Code("S002")));
                 Assert.True(tp.Record.LastNr > 0);
+            }
+        }
+    }
+
+    [Fact]
+    public void LogisticUnitLineCountsItsUnitsAndLineDeleted()
+    {
+        using (BackOfficeServer bo = new BackOfficeServer())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            QuavadexSyncTests.TapSync("Artigos");   // A001 tem a unidade logística CX de 6
+            CtrlSCutBarDocumentos bar = DocType(main, "S003");
+            ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
+            ui.Dialogs[typeof(Form_UnLLanc)] = f => { ((Form_UnLLanc)f).Unidades = 2; Ui.Press(f, 0); };
+            ui.Dialogs[typeof(Form_Doc)] = f =>
+            {
+                CtrlLancamento lan = Ui.Find<CtrlLancamento>(f);
+                Line(lan, "CX", null);
+                Line(lan, "A002", "3");
+                lan.m_CtrlSmartGrid.ActivateCell(1, Ui.Field<Column>(lan, "m_colCodArt").Index);
+                Ui.Field<MenuItem>(f, "m_cmnuL_Delete").PerformClick();
+                f.Close();
+            };
+            Ui.Tap(bar, "S003");
+
+            using (LanRecSet lans = new LanRecSet(main.DB, "IX_AI_Doc"))
+            {
+                Assert.True(lans.First());
+                Assert.Equal(12, lans.Record.Qtd);
+                Assert.False(lans.Next());
             }
         }
     }
