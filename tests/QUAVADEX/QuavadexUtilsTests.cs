@@ -3,6 +3,8 @@ extern alias RALTAREL012;
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using Resco.Controls.AdvancedList;
 using System.Windows.Forms;
 using Resco.Controls.DetailView;
 using Xunit;
@@ -95,14 +97,26 @@ public class QuavadexUtilsTests
     }
 
     [Fact]
-    public void UserAddedLoggedInWithNewPassword()
+    public void UserAddedListedAndDeleted()
     {
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
+            int listed = -1, left = -1;
             ui.Dialogs[typeof(Form_User)] = f =>
             {
                 Ui.Click(f, "m_dvUseriBtnAddUser");
+                Ui.Click(f, "m_dvUseriBtnListUser");
+                f.Close();
+            };
+            ui.Dialogs[typeof(Form_ListUser)] = f =>
+            {
+                AdvancedList l = Ui.Find<AdvancedList>(f);
+                listed = l.DataRows.Count;
+                l.ActiveRowIndex = Enumerable.Range(0, listed).Single(i => (string)l.DataRows[i]["UsrName"] == "Operador");
+                var h = (ButtonEventHandler)typeof(AdvancedList).GetField("ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l);
+                h(l, new CellEventArgs(l.SelectedRow, Ui.Field<Cell>(f, "buttonCell2"), l.ActiveRowIndex, 0));
+                left = l.DataRows.Count;
                 f.Close();
             };
             ui.Dialogs[typeof(Form_EditUser)] = f =>
@@ -114,10 +128,33 @@ public class QuavadexUtilsTests
             };
             Ui.Tap(Utils(main), "User");
             Assert.Contains("O utilizador foi adicionado.", ui.Messages);
+            Assert.Equal(2, listed);
+            Assert.Equal(1, left);
+            using (CUsers users = new CUsers(main.DB))
+                Assert.False(users.Login("Operador", "segredo"));
+        }
+    }
+
+    [Fact]
+    public void PasswordChangedForTheSignedInUser()
+    {
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            ui.Dialogs[typeof(Form_User)] = f => { Ui.Click(f, "m_dvUseriBtnChangePwd"); f.Close(); };
+            ui.Dialogs[typeof(Form_EditUser)] = f =>
+            {
+                Ui.Type(f, "m_dvipwd", "admin");
+                Ui.Type(f, "m_dvinewpwd", "nova");
+                Ui.Type(f, "m_dviconfnewpwd", "nova");
+                Ui.Press(f, 0);
+            };
+            Ui.Tap(Utils(main), "User");
+            Assert.Contains("A palavra passe foi alterada.", ui.Messages);
             using (CUsers users = new CUsers(main.DB))
             {
-                Assert.True(users.Login("Operador", "segredo"));
-                Assert.False(users.Login("Operador", "admin"));
+                Assert.True(users.Login("Admin", "nova"));
+                Assert.False(users.Login("Admin", "admin"));
             }
         }
     }
