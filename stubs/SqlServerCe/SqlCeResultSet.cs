@@ -35,6 +35,15 @@ namespace System.Data.SqlServerCe
         public ResultSetView ResultSetView { get { return new ResultSetView(this); } }
 
         public override bool Read() { m_pending = null; return base.Read(); }
+
+        /// <summary>Seek on the rows as read, then on the table as it now stands: a SQL Compact cursor finds rows inserted after it opened.</summary>
+        public new bool Seek(DbSeekOptions dbSeekOptions, params object[] index)
+        {
+            if (base.Seek(dbSeekOptions, index)) return true;
+            m_pending = null;
+            m_cmd.Fill(this);
+            return base.Seek(dbSeekOptions, index);
+        }
         public bool ReadFirst() { m_pending = null; m_pos = 0; return m_pos < m_rows.Count; }
         public bool ReadLast() { m_pending = null; m_pos = m_rows.Count - 1; return m_pos >= 0; }
         public bool ReadPrevious() { m_pending = null; if (m_pos >= 0) m_pos--; return m_pos >= 0; }

@@ -153,4 +153,37 @@ public class QuavadexDocumentTests
             }
         }
     }
+
+    [Fact]
+    public void UnknownCodeCreatesTheArticleAndItsLine()
+    {
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            CtrlSCutBarDocumentos bar = DocType(main, "S004");
+            ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
+            ui.Dialogs[typeof(Form_ArtigoDetail)] = f =>
+            {
+                Ui.Type(f, "m_Design", "Artigo novo");
+                Ui.Type(f, "m_TxIVA", 23);
+                Ui.Press(f, 0);
+                f.Close();
+            };
+            ui.Dialogs[typeof(Form_Doc)] = f => { Line(Ui.Find<CtrlLancamento>(f), "Z999", "4"); f.Close(); };
+            Ui.Tap(bar, "S004");
+
+            Assert.Contains("O artigo foi criado.", ui.Messages);
+            using (CArtigo art = new CArtigo(main.DB, "IX_CodArt"))
+            {
+                Assert.True(art.Get("Z999"));
+                Assert.Equal("Artigo novo", art.Record.Design);
+                using (LanRecSet lans = new LanRecSet(main.DB, "IX_AI_Doc"))
+                {
+                    Assert.True(lans.First(), string.Join(" | ", ui.Messages));
+                    Assert.Equal(art.Record.AI_Art, lans.Record.AI_Art);
+                    Assert.Equal(4, lans.Record.Qtd);
+                }
+            }
+        }
+    }
 }
