@@ -186,4 +186,38 @@ public class QuavadexDocumentTests
             }
         }
     }
+
+    [Fact]
+    public void SaleDocumentThroughHeaderWithPickedThirdParty()
+    {
+        using (BackOfficeServer bo = new BackOfficeServer())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            QuavadexSyncTests.TapSync("Artigos");
+            QuavadexSyncTests.TapSync("Terceiros");
+            CtrlSCutBarDocumentos bar = DocType(main, "V001");
+            long picked = -1;
+            ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
+            ui.Dialogs[typeof(Form_DocHeaderDetail)] = f => { Ui.Click(f, "m_dvHiTerc"); Ui.Press(f, 0); };
+            ui.Dialogs[typeof(Form_ListTableData)] = f =>
+            {
+                CtrlAdvListTableData ctrl = Ui.Find<CtrlAdvListTableData>(f);
+                AdvancedList l = Ui.Find<AdvancedList>(ctrl);
+                l.ActiveRowIndex = 0;
+                picked = Convert.ToInt64(l.DataRows[0]["AI_Terc"]);
+                var h = (ButtonEventHandler)typeof(AdvancedList).GetField("ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l);
+                h(l, new CellEventArgs(l.DataRows[0], Ui.Field<Cell>(ctrl, "m_Btn_PickTerc"), 0, 0));
+            };
+            ui.Dialogs[typeof(Form_Doc)] = f => { Line(Ui.Find<CtrlLancamento>(f), "A001", "2"); f.Close(); };
+            Ui.Tap(bar, "V001");
+
+            using (DocFchRecSet docs = new DocFchRecSet(main.DB, "PK_TBL_DocFch"))
+            {
+                Assert.True(docs.First(), string.Join(" | ", ui.Messages));
+                Assert.Equal(picked, docs.Record.AI_Terc);
+                Assert.True(docs.HasLancamento());
+            }
+        }
+    }
 }
