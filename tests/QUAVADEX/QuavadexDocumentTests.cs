@@ -19,13 +19,14 @@ using RALTAREL012::RALTAREL.Docum;
 public class QuavadexDocumentTests
 {
     /// <summary>A document type of the given series (e.g. S001), then the Documents tab reloaded.</summary>
-    internal static CtrlSCutBarDocumentos DocType(Form_Main main, string serie)
+    internal static CtrlSCutBarDocumentos DocType(Form_Main main, string serie, bool signed = false)
     {
         using (CTipoDoc tp = new CTipoDoc(main.DB))
         {
             tp.Record = tp.CreateRecord();
             tp.Record.TpDoc = Docum.Code(serie);
             tp.Record.Design = "Documento " + serie;
+            tp.Record.SetSuportHandDigitalSign(signed);
             Assert.True(tp.Insert(), tp.GetLastError());
         }
         CtrlSCutBarDocumentos bar = main.Tabs.TabPages.Cast<TabPage>().Single(p => p.Text == "Documentos").Controls.OfType<CtrlSCutBarDocumentos>().Single();
@@ -187,8 +188,23 @@ public class QuavadexDocumentTests
         }
     }
 
+    /// <summary>The header screen of a new document: the third party picked from its list (first row), then "Criar doc.".</summary>
+    static void Header(Ui ui, Action<long> picked)
+    {
+        ui.Dialogs[typeof(Form_DocHeaderDetail)] = f => { Ui.Click(f, "m_dvHiTerc"); Ui.Press(f, 0); };
+        ui.Dialogs[typeof(Form_ListTableData)] = f =>
+        {
+            CtrlAdvListTableData ctrl = Ui.Find<CtrlAdvListTableData>(f);
+            AdvancedList l = Ui.Find<AdvancedList>(ctrl);
+            l.ActiveRowIndex = 0;
+            picked(Convert.ToInt64(l.DataRows[0]["AI_Terc"]));
+            var h = (ButtonEventHandler)typeof(AdvancedList).GetField("ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l);
+            h(l, new CellEventArgs(l.DataRows[0], Ui.Field<Cell>(ctrl, "m_Btn_PickTerc"), 0, 0));
+        };
+    }
+
     [Fact]
-    public void SaleDocumentThroughHeaderWithPickedThirdParty()
+    public void OrderThroughHeaderWithPickedThirdParty()
     {
         using (BackOfficeServer bo = new BackOfficeServer())
         using (Ui ui = new Ui())
@@ -196,27 +212,48 @@ public class QuavadexDocumentTests
         {
             QuavadexSyncTests.TapSync("Artigos");
             QuavadexSyncTests.TapSync("Terceiros");
-            CtrlSCutBarDocumentos bar = DocType(main, "V001");
-            long picked = -1;
+            CtrlSCutBarDocumentos bar = DocType(main, "C001");     // encomenda de cliente: passa pelo cabeçalho
+            long picked = 0;
             ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
-            ui.Dialogs[typeof(Form_DocHeaderDetail)] = f => { Ui.Click(f, "m_dvHiTerc"); Ui.Press(f, 0); };
-            ui.Dialogs[typeof(Form_ListTableData)] = f =>
-            {
-                CtrlAdvListTableData ctrl = Ui.Find<CtrlAdvListTableData>(f);
-                AdvancedList l = Ui.Find<AdvancedList>(ctrl);
-                l.ActiveRowIndex = 0;
-                picked = Convert.ToInt64(l.DataRows[0]["AI_Terc"]);
-                var h = (ButtonEventHandler)typeof(AdvancedList).GetField("ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l);
-                h(l, new CellEventArgs(l.DataRows[0], Ui.Field<Cell>(ctrl, "m_Btn_PickTerc"), 0, 0));
-            };
+            Header(ui, ai => picked = ai);
             ui.Dialogs[typeof(Form_Doc)] = f => { Line(Ui.Find<CtrlLancamento>(f), "A001", "2"); f.Close(); };
-            Ui.Tap(bar, "V001");
+            Ui.Tap(bar, "C001");
 
             using (DocFchRecSet docs = new DocFchRecSet(main.DB, "PK_TBL_DocFch"))
             {
                 Assert.True(docs.First(), string.Join(" | ", ui.Messages));
+                Assert.True(picked > 0);
                 Assert.Equal(picked, docs.Record.AI_Terc);
                 Assert.True(docs.HasLancamento());
+            }
+        }
+    }
+
+    [Fact]
+    public void SignatureSavedWithTheDocument()
+    {
+        using (BackOfficeServer bo = new BackOfficeServer())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            QuavadexSyncTests.TapSync("Artigos");
+            QuavadexSyncTests.TapSync("Terceiros");
+            CtrlSCutBarDocumentos bar = DocType(main, "C002", true);
+            ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
+            Header(ui, ai => { });
+            ui.Dialogs[typeof(Form_Doc)] = f =>
+            {
+                Line(Ui.Find<CtrlLancamento>(f), "A001", "1");
+                Ui.Field<MenuItem>(f, "m_cmnuS_Save").PerformClick();
+                f.Close();
+            };
+            Ui.Tap(bar, "C002");
+
+            Assert.Contains("A assinatura foi actualizada.", ui.Messages);
+            using (DocFchRecSet docs = new DocFchRecSet(main.DB, "PK_TBL_DocFch"))
+            {
+                Assert.True(docs.First());
+                Assert.NotEmpty(docs.Record.HandSignImage);
             }
         }
     }
