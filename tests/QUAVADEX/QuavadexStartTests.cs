@@ -212,4 +212,24 @@ public class QuavadexStartTests
             }
         }
     }
+
+    [Fact]
+    public void WithNoDatabasePathTheStartAsksForIt()
+    {
+        using (Ui ui = new Ui())
+        {
+            PDARegistry.DBPath = "";
+            string dir = Path.Combine(Path.GetTempPath(), "quavadex_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            ui.Dialogs[typeof(Form_InputDatabasePath)] = f => { Ui.Type(f, "m_iInput", dir); Ui.Press(f, 0); };
+            using (Form_Main main = new Form_Main(IntPtr.Zero))
+            {
+                main.Show();
+                Application.DoEvents();
+                Assert.Equal(dir, PDARegistry.DBPath);
+                Assert.True(File.Exists(Path.Combine(dir, PDARegistry.DB_NAME)));
+                Assert.True(main.Login("Admin", "admin"));
+            }
+        }
+    }
 }
