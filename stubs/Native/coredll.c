@@ -1,7 +1,8 @@
 /* Stand-in for Windows CE's coredll.dll: the functions the code imports from it.
    GetDiskFreeSpaceEx reports the real free space (statvfs); a named CreateEvent tells a second
    instance apart through a lock file (last error 183, already exists); LoadLibrary and
-   GetProcAddress use dlopen/dlsym. Keyboard, window, input panel and HAL calls are plain:
+   GetProcAddress use dlopen/dlsym; keybd_event puts the key into the X server's input stream
+   (XTEST), or nowhere without a display. Window, input panel and HAL calls are plain:
    there is no such device here. Mono reads errno as the last Win32 error (SetLastError=true). */
 #include <dlfcn.h>
 #include <errno.h>
@@ -18,7 +19,18 @@
 
 int SendMessage(int hWnd, unsigned Msg, int wParam, int lParam) { return 0; }
 int ShowWindow(void *hWnd, int nCmdShow) { return 0; }
-void keybd_event(unsigned char bVk, unsigned char bScan, int dwFlags, int dwExtraInfo) { }
+void keybd_event(unsigned char bVk, unsigned char bScan, int dwFlags, int dwExtraInfo)
+{
+    static void *x11, *xtst, *dpy;
+    /* VK_RETURN, VK_TAB, VK_ESCAPE and VK_RIGHT as X keysyms; digits and capitals are their own keysyms */
+    unsigned long sym = bVk == 0x0D ? 0xFF0D : bVk == 0x09 ? 0xFF09 : bVk == 0x1B ? 0xFF1B : bVk == 0x27 ? 0xFF53 : bVk;
+    if (dpy == NULL && (x11 = dlopen("libX11.so.6", RTLD_NOW)) && (xtst = dlopen("libXtst.so.6", RTLD_NOW)))
+        dpy = ((void *(*)(const char *))dlsym(x11, "XOpenDisplay"))(NULL);
+    if (dpy == NULL) return;
+    ((int (*)(void *, unsigned, int, unsigned long))dlsym(xtst, "XTestFakeKeyEvent"))(dpy,
+        ((unsigned char (*)(void *, unsigned long))dlsym(x11, "XKeysymToKeycode"))(dpy, sym), !(dwFlags & 2), 0);
+    ((int (*)(void *))dlsym(x11, "XFlush"))(dpy);
+}
 int SipShowIM(int dwFlag) { return 1; }
 void *GetWindowLong(void *hWnd, int nIndex) { return 0; }
 int SetWindowLong(void *hWnd, int nIndex, void *newWndProc) { return 0; }

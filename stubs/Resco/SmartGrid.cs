@@ -215,8 +215,9 @@ namespace Resco.Controls.SmartGrid
         /// <summary>The editing text box; its own Enter/Escape handling comes after the callers' handlers.</summary>
         class EditBox : TextBox
         {
-            internal Action<KeyEventArgs> AfterKeyDown;
+            internal Action<KeyEventArgs> AfterKeyDown, AfterKeyUp;
             protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); AfterKeyDown?.Invoke(e); }
+            protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); AfterKeyUp?.Invoke(e); }
         }
 
         public const int DefaultColumnWidth = 50;
@@ -232,12 +233,14 @@ namespace Resco.Controls.SmartGrid
             var box = new EditBox { Visible = false, BorderStyle = BorderStyle.FixedSingle };
             // After the callers' KeyDown handlers: Enter not handled by them ends the edit once the
             // key's KeyUp handlers have run (TI_SmartGrid ends it there itself); Escape cancels it.
+            Cell enter = null;
             box.AfterKeyDown = e =>
             {
                 if (e.Handled) return;
-                if (e.KeyCode == Keys.Enter) { Cell c = EditingCell; BeginInvoke(new Action(() => { if (EditingCell == c) EndEdit(); })); }
+                if (e.KeyCode == Keys.Enter) enter = EditingCell;
                 else if (e.KeyCode == Keys.Escape) CancelEdit();
             };
+            box.AfterKeyUp = e => { if (e.KeyCode == Keys.Enter && enter != null && EditingCell == enter) EndEdit(); enter = null; };
             EditingTextBox = box;
             EditingTextBox.Leave += (s, e) => EndEdit();
             Controls.Add(EditingTextBox);
@@ -310,7 +313,8 @@ namespace Resco.Controls.SmartGrid
         public int ActiveRowIndex { get { return m_row; } set { Select(value, m_col < 0 && value >= 0 ? 0 : m_col); } }
         public int ActiveColumnIndex { get { return m_col; } set { Select(m_row, value); } }
 
-        public void ActivateCell(int row, int col) { Select(row, col); }
+        /// <summary>Selects the cell and, where its column is editable, starts editing it.</summary>
+        public void ActivateCell(int row, int col) { if (Select(row, col) && EditingCell == null) BeginEdit(); }
 
         bool Select(int row, int col)
         {

@@ -282,7 +282,6 @@ namespace TaltaNorTests
             Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(2, "A002", "Sumo laranja", 0, 2, 1)));
             Assert.Equal(0, db.InsertIntoTblUnL(new FTBLUnL("CX6", 1, 6)));
             int aiDoc = db.CreateDocHeader(1, null);
-            db.CloseConnection();
             Func<Form, string, Resco.Controls.AdvancedList.AdvancedList> search = (f, text) =>
             {
                 Ui.Field<TextBox>(f, "m_tBoxFilter").Text = text;
@@ -305,17 +304,26 @@ namespace TaltaNorTests
                 });
                 Assert.Equal(new[] { "CX6x6" }, units);
             }
-            // "Pesquisar artigos" in a collection puts the chosen code in the grid
+            // "Pesquisar artigos" in a collection enters the chosen code as if typed: its quantity goes to its line
             using (Form_InfoDoc doc = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
             {
                 doc.Show();
-                Ui.Run(() => Ui.Raise(doc, "m_cmnu_PesqArtigos_Click", EventArgs.Empty), f =>
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(doc, "m_TIsg");
+                // Under Xvfb keys go to the window under the pointer, and no window manager gives the
+                // form its focus back after the dialog: the test does both, as the device's screen would
+                Cursor.Position = doc.PointToScreen(System.Drawing.Point.Empty);
+                Assert.Empty(Ui.Run(() => Ui.Raise(doc, "m_cmnu_PesqArtigos_Click", EventArgs.Empty), f =>
                 {
                     button(f, search(f, "Sumo"), "ButtonCellSelect");
                     return true;
-                });
-                Assert.Equal("A002", Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(doc, "m_TIsg").EditingTextBox.Text);
+                }));
+                // the simulated ENTER (through the X server) confirms the code
+                doc.ActiveControl.Focus();
+                for (int i = 0; i < 40 && grid.ActiveColumnIndex == grid.Columns["CodArt"].Index; i++) { System.Threading.Thread.Sleep(50); Application.DoEvents(); }
+                Assert.Empty(Ui.Run(() => Ui.Type(grid, "2")));
+                Assert.Equal(2, db.GetRecInfo(2, aiDoc).Qtd);
             }
+            db.CloseConnection();
         }
 
         [Fact]
