@@ -434,8 +434,18 @@ namespace MelnoVexTests
             using (Form_RecInv frm = new Form_RecInv(1))
             {
                 frm.Show();
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
                 List<string> shown = new List<string>();
-                Ui.Run(() => Call(frm, "m_cmnu_Consult_Click", frm, EventArgs.Empty), f =>
+                // Under Xvfb keys go to the window under the pointer, and no window manager gives the
+                // form its focus back after the dialog: the test does both, as the device's screen would
+                Cursor.Position = frm.PointToScreen(System.Drawing.Point.Empty);
+                Assert.Empty(Ui.Run(() =>
+                {
+                    Call(frm, "m_cmnu_Consult_Click", frm, EventArgs.Empty);
+                    // the simulated ENTER (through the X server) confirms the code
+                    frm.ActiveControl.Focus();
+                    for (int i = 0; i < 40 && grid.ActiveColumnIndex == grid.Columns["CodArt"].Index; i++) { System.Threading.Thread.Sleep(50); Application.DoEvents(); }
+                }, f =>
                 {
                     Form_Artigos a = (Form_Artigos)f;
                     Resco.Controls.AdvancedList.AdvancedList list = Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(a, "m_advanceList");
@@ -443,10 +453,14 @@ namespace MelnoVexTests
                     Resco.Controls.AdvancedList.Cell sel = list.Templates[(int)MelnoVex.TemplateType.SearchSelected].CellTemplates["m_BtnSelPesq"];
                     Call(a, "m_advanceList_ButtonClick", list, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[shown.IndexOf("A002")], sel, 0, 0));
                     return true;
-                });
+                }));
                 Assert.Equal(new[] { "A001", "A002", "A003" }, shown.OrderBy(c => c));
-                Assert.Equal("A002", Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg").EditingTextBox.Text);
+                Assert.Empty(Ui.Run(() => Type(frm, "Qtd", "2")));
             }
+            BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+            db.OpenConnection();
+            Assert.Equal(2, db.GetRecInvInfo(2, 1).Qtd);
+            db.CloseConnection();
         }
     }
 }

@@ -312,14 +312,17 @@ namespace TaltaNorTests
                 // Under Xvfb keys go to the window under the pointer, and no window manager gives the
                 // form its focus back after the dialog: the test does both, as the device's screen would
                 Cursor.Position = doc.PointToScreen(System.Drawing.Point.Empty);
-                Assert.Empty(Ui.Run(() => Ui.Raise(doc, "m_cmnu_PesqArtigos_Click", EventArgs.Empty), f =>
+                Assert.Empty(Ui.Run(() =>
+                {
+                    Ui.Raise(doc, "m_cmnu_PesqArtigos_Click", EventArgs.Empty);
+                    // the simulated ENTER (through the X server) confirms the code
+                    doc.ActiveControl.Focus();
+                    for (int i = 0; i < 40 && grid.ActiveColumnIndex == grid.Columns["CodArt"].Index; i++) { System.Threading.Thread.Sleep(50); Application.DoEvents(); }
+                }, f =>
                 {
                     button(f, search(f, "Sumo"), "ButtonCellSelect");
                     return true;
                 }));
-                // the simulated ENTER (through the X server) confirms the code
-                doc.ActiveControl.Focus();
-                for (int i = 0; i < 40 && grid.ActiveColumnIndex == grid.Columns["CodArt"].Index; i++) { System.Threading.Thread.Sleep(50); Application.DoEvents(); }
                 Assert.Empty(Ui.Run(() => Ui.Type(grid, "2")));
                 Assert.Equal(2, db.GetRecInfo(2, aiDoc).Qtd);
             }
