@@ -326,8 +326,8 @@ namespace Resco.Controls.DetailView
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public BindingContext BindingContext { get; set; }
-        public object DataSource { get { return m_dataSource; } set { m_dataSource = value; Fill(); } }
-        public string[] StringData { get { return m_strings; } set { m_strings = value; Fill(); } }
+        public object DataSource { get { return m_dataSource; } set { m_dataSource = value; m_strings = null; Fill(); } }
+        public string[] StringData { get { return m_strings; } set { m_strings = value; m_dataSource = null; Fill(); } }
         public ArrayList Items { get; } = new ArrayList();
 
         void Fill()

@@ -31,7 +31,10 @@ namespace Enterprise.Tests.DraneTia
             global::DraneTia.Program.Config = new TBLConfig.Configuration(Db);
             global::DraneTia.Program.Config.Load();
             global::DraneTia.Program.Config.Company.NrArm = 1;
+            CurrUser.SetValue(null, new QUAVADEX.Security.UsrLogIn(Db).Login("Admin", "admin"));
         }
+
+        static readonly System.Reflection.FieldInfo CurrUser = typeof(global::DraneTia.Program).GetField("CurrUser", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
 
         public void Dispose()
         {
@@ -40,6 +43,7 @@ namespace Enterprise.Tests.DraneTia
             global::DraneTia.Program.m_Db = null;
             global::DraneTia.Program.Config = null;
             global::DraneTia.Program.LoginOK = false;
+            CurrUser.SetValue(null, null);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }
@@ -76,6 +80,12 @@ namespace Enterprise.Tests.DraneTia
 
         public System.Collections.Generic.List<string> Closed { get; } = new System.Collections.Generic.List<string>();
 
+        /// <summary> The answer given to each box (None closes it) </summary>
+        public System.Windows.Forms.DialogResult Answer { get; set; }
+        /// <summary> Called once for each other modal form that opens </summary>
+        public Action<System.Windows.Forms.Form> OnDialog { get; set; }
+        readonly System.Collections.Generic.HashSet<System.Windows.Forms.Form> m_Seen = new System.Collections.Generic.HashSet<System.Windows.Forms.Form>();
+
         public MsgBoxCloser()
         {
             m_Timer.Tick += delegate
@@ -83,10 +93,17 @@ namespace Enterprise.Tests.DraneTia
                 foreach (System.Windows.Forms.Form f in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
                 {
                     if (f.GetType().Name != "MessageBoxForm")
+                    {
+                        if (OnDialog != null && f.Modal && f.Visible && m_Seen.Add(f))
+                            OnDialog(f);
                         continue;
+                    }
                     var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                     Texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
-                    f.Close();
+                    if (Answer != System.Windows.Forms.DialogResult.None)
+                        f.DialogResult = Answer;
+                    else
+                        f.Close();
                 }
             };
             m_Timer.Start();

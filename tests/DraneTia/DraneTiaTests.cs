@@ -18,12 +18,12 @@ namespace Enterprise.Tests.DraneTia
     [Collection("DraneTia")]
     public class DraneTiaTests
     {
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        static void Call(object o, string name, params object[] args)
+        internal static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
@@ -97,10 +97,10 @@ namespace Enterprise.Tests.DraneTia
             }
         }
 
-        const long V001 = 4097;
+        internal const long V001 = 4097;
 
         /// <summary> Invoice type V001, a customer and articles A1 (2.50) and B2 (10.00), 100 in stock, 23% VAT </summary>
-        static long MasterData(BD_Base db)
+        internal static long MasterData(BD_Base db)
         {
             using (DocTpDoc tp = new DocTpDoc(db))
             {
@@ -138,7 +138,7 @@ namespace Enterprise.Tests.DraneTia
         }
 
         /// <summary> An invoice of 4 x A1 and 1 x B2, as the document screen saves it </summary>
-        static TBLDocHdr.Record Invoice(BD_Base db, DocHdr hdr, long aiTerc)
+        internal static TBLDocHdr.Record Invoice(BD_Base db, DocHdr hdr, long aiTerc)
         {
             hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
             TBLDocHdr.Record h = hdr.Create();

@@ -1,0 +1,99 @@
+using System;
+using System.Windows.Forms;
+using DraneTia.Ctrl;
+using DraneTia.Forms;
+using QUAVADEX.BD;
+using QUAVADEX.BD.TBL;
+using QUAVADEX.Forms;
+using Resco.Controls.DetailView;
+using TI_PDA.BD.TBL;
+using Xunit;
+using static Enterprise.Tests.DraneTia.DraneTiaTests;
+
+namespace Enterprise.Tests.DraneTia
+{
+    /// <summary>
+    /// DraneTia's other local jobs (configuration, documents, articles, customers, admin screens)
+    /// through its own screens under Xvfb.
+    /// </summary>
+    [Collection("DraneTia")]
+    public class DraneTiaJobsTests
+    {
+        /// <summary> Types into an item's editor as the user does (its change events follow) </summary>
+        static void Type(Item item, object value)
+        {
+            Control ed = Field<Control>(item, "m_editor");
+            if (ed is CheckBox) ((CheckBox)ed).Checked = (bool)value;
+            else ed.Text = (string)value;
+        }
+
+        static object Run(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(o, args);
+        }
+
+        [Fact]
+        public void ConfigurationTabsAreSavedToTheTableAndTheRegistry()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            using (Form_Config frm = new Form_Config())
+            {
+                frm.Show();
+                Type(Field<ItemTextBox>(frm, "m_Server"), "127.0.0.1");
+                Type(Field<ItemTextBox>(frm, "m_NomeVendedor"), "Rui");
+                Type(Field<ItemCheckBox>(frm, "m_PrnInitSeqFlag"), true);
+                Assert.True((bool)Run(frm, "SaveConfig"), string.Join("|", boxes.Texts));
+                frm.Close();
+
+                TBLConfig.Configuration cfg = new TBLConfig.Configuration(env.Db);
+                cfg.Load();
+                Assert.Equal("127.0.0.1", cfg.Conn.ServerIP);
+                Assert.Equal("Rui", cfg.Terc.NomeVnd);
+                Assert.Equal("\u001BC0\u001Bg", cfg.Company.PrinterSendInitSeq);
+                Assert.Equal("\u001BC0\u001Bg", Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\VelroRex\\PrintCE", "InitSequence", null));
+            }
+        }
+
+        /// <summary> Picks the first row of a table browser (Form_InfoTBL) as its pick button does </summary>
+        static void PickFirstRow(Form f)
+        {
+            Resco.Controls.AdvancedList.AdvancedList list = Field<Resco.Controls.AdvancedList.AdvancedList>(f, "m_advL");
+            list.ActiveRowIndex = 0;
+            Run(f, "m_advList_ButtonClick", list, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[0], new Resco.Controls.AdvancedList.Cell { Name = "BtnPickRow" }, 0, 0));
+        }
+
+        [Fact]
+        public void UnpaidInvoiceIsPaidThenSignedFromTheList()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = PickFirstRow })
+            {
+                BD_Base db = env.Db;
+                long aiTerc = MasterData(db);
+                db.ExecNonQuery("UPDATE TBL_TpDoc SET Flags=5, TpDocPoc=1025, PrefSign='FT', SAFTTpDoc=1 WHERE TpDoc=4097;");
+                db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (1025, 'Faturas', 0);");
+                db.ExecNonQuery("INSERT INTO TBL_MPag (MPag, TpDocPoc, Design) VALUES (1, 2049, 'Numerario');");
+                long aiDoc;
+                using (DocHdr hdr = new DocHdr(db))
+                    aiDoc = Invoice(db, hdr, aiTerc).AI_Doc;
+                using (Form_DocHdr_List frm = new Form_DocHdr_List(V001, aiTerc, "Fatura", Form_Base.Ctx.Cli))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advL").ActiveRowIndex = 0;
+                    Run(frm, "SignDocument", aiDoc);
+                    frm.Close();
+                }
+                Assert.Contains("Documento pago.", boxes.Texts);
+                Assert.True(boxes.Texts.Contains("Documento actualizado."), string.Join("|", boxes.Texts));
+                using (DocHdr hdr = new DocHdr(db))
+                {
+                    hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc, new object[] { aiDoc }, new object[] { aiDoc });
+                    hdr.First();
+                    Assert.True(hdr.IsPago());
+                    Assert.True(hdr.IsSigned());
+                }
+            }
+        }
+    }
+}
