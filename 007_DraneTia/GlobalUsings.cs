@@ -17,3 +17,5 @@ global using TI_PDA.Xml;
 global using TI_PDA.Ctrl;
 global using DraneTia;
 global using QUAVADEX.Security;
+// P/Invoke on the device (Windows CE) is Unicode: strings and char[] pass as UTF-16 (PDASec's UCCToHumanRead writes its result there).
+[module: System.Runtime.InteropServices.DefaultCharSet(System.Runtime.InteropServices.CharSet.Unicode)]

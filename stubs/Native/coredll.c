@@ -1,7 +1,9 @@
 /* Stand-in for Windows CE's coredll.dll: the functions the code imports from it.
    GetDiskFreeSpaceEx reports the real free space (statvfs); a named CreateEvent tells a second
    instance apart through a lock file (last error 183, already exists); LoadLibrary and
-   GetProcAddress use dlopen/dlsym. Keyboard, window, input panel and HAL calls are plain:
+   GetProcAddress use dlopen/dlsym (the GPS intermediate driver, gpsapi, is a device that is present:
+   the program's own handle). The strings these three take come as UTF-16, as on the device (DraneTia
+   declares P/Invoke Unicode); CreateEvent's name comes as 1-byte text. Keyboard, window, input panel and HAL calls are plain:
    there is no such device here. Mono reads errno as the last Win32 error (SetLastError=true). */
 #include <dlfcn.h>
 #include <errno.h>
@@ -9,6 +11,7 @@
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
+#include <strings.h>
 #include <sys/file.h>
 #include <sys/statvfs.h>
 #include <unistd.h>
@@ -31,12 +34,22 @@ int KernelIoControl(int code, void *in, int inSize, void *out, int outSize, int 
     return 0;
 }
 
-int GetDiskFreeSpaceEx(const char *dir, uint64_t *freeToCaller, uint64_t *total, uint64_t *totalFree)
+/* A UTF-16 string as 1-byte text (the names and paths here are plain ASCII). */
+static char *narrow(const uint16_t *w, char *out, size_t size)
+{
+    size_t i;
+    for (i = 0; w && w[i] && i + 1 < size; i++) out[i] = (char)w[i];
+    out[i] = 0;
+    return out;
+}
+
+int GetDiskFreeSpaceEx(const uint16_t *dir, uint64_t *freeToCaller, uint64_t *total, uint64_t *totalFree)
 {
     char path[4096];
     struct statvfs st;
     char *p;
-    snprintf(path, sizeof path, "%s", dir && *dir ? dir : ".");
+    narrow(dir, path, sizeof path);
+    if (!*path) strcpy(path, ".");
     for (p = path; *p; p++) if (*p == '\\') *p = '/';
     /* A path that doesn't exist is measured on the nearest folder above it that does. */
     while (statvfs(path, &st) != 0) {
@@ -73,6 +86,11 @@ int CloseHandle(void *handle)
     return r;
 }
 
-void *LoadLibrary(const char *name) { return dlopen(name, RTLD_NOW); }
-void *GetProcAddress(void *module, const char *name) { return dlsym(module, name); }
+void *LoadLibrary(const uint16_t *name)
+{
+    char s[512];
+    narrow(name, s, sizeof s);
+    return dlopen(strncasecmp(s, "gpsapi", 6) == 0 ? NULL : s, RTLD_NOW);
+}
+void *GetProcAddress(void *module, const uint16_t *name) { char s[512]; return dlsym(module, narrow(name, s, sizeof s)); }
 int FreeLibrary(void *module) { return dlclose(module) == 0; }

@@ -1,6 +1,6 @@
 // Stand-in for Resco.Location: GPS receiver, track recording, route and map services, with the
-// members the code calls. There is no GPS receiver and no route or map service here: the device
-// doesn't start, no position is known, tracks and routes stay empty (not valid), and no map is shown.
+// members the code calls. The receiver starts and reports a fixed position (0° N, 0° E); tracking
+// records it, a route is the straight line between its two ends; there is no map service (nothing is shown).
 using System;
 
 namespace Resco.Location
@@ -19,8 +19,9 @@ namespace Resco.Location
 
     public class GeoPolyline
     {
-        /// <summary>Nothing is recorded or routed here: never valid.</summary>
-        public bool IsValid { get { return false; } }
+        internal readonly System.Collections.Generic.List<GeoPoint> Points = new System.Collections.Generic.List<GeoPoint>();
+        /// <summary>Valid once it holds a point.</summary>
+        public bool IsValid { get { return Points.Count > 0; } }
     }
 }
 
@@ -29,15 +30,14 @@ namespace Resco.Location.GPS
     public class GeoPosition
     {
         public double Latitude, Longitude;
-        public bool IsValid { get { return false; } }
+        public bool IsValid { get { return true; } }
     }
 
     public class GpsDevice : IDisposable
     {
         public static GpsDevice Create() { return new GpsDevice(); }
-        /// <summary>No receiver: false.</summary>
-        public bool Start() { return false; }
-        public GeoPosition Position { get { return null; } }
+        public bool Start() { return true; }
+        public GeoPosition Position { get { return new GeoPosition(); } }
         public void Dispose() { }
     }
 
@@ -48,7 +48,7 @@ namespace Resco.Location.GPS
         public double RouteAccuracy { get; set; }
         public bool PreventDeviceSuspend { get; set; }
         public GeoPolyline Polyline = new GeoPolyline();
-        public void Start() { }
+        public void Start() { Polyline.Points.Add(new GeoPoint(0, 0)); }
         public void Stop() { }
         public void Dispose() { }
     }
@@ -92,8 +92,13 @@ namespace Resco.Location.Services.GeoRoute
         public RouteOptions Options { get; set; }
         public eServiceProvider ServiceProvider { get; set; }
 
-        /// <summary>No route service: one leg with an empty path.</summary>
-        public GeoRouteResult GetRoute(GeoPoint from, GeoPoint to) { return new GeoRouteResult(); }
+        /// <summary>One leg, straight from one end to the other.</summary>
+        public GeoRouteResult GetRoute(GeoPoint from, GeoPoint to)
+        {
+            GeoRouteResult r = new GeoRouteResult();
+            r.RouteLegs[0].Polyline.Points.AddRange(new[] { from, to });
+            return r;
+        }
     }
 }
 

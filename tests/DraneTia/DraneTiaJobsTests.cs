@@ -95,5 +95,42 @@ namespace Enterprise.Tests.DraneTia
                 }
             }
         }
+
+        [Fact]
+        public void Ean128ScanIsReadIntoItsFields()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv(false))
+            using (Form_Ean128Ucc frm = new Form_Ean128Ucc("]C10205601234567890\u001D3712"))
+            {
+                var values = frm.GetValuesUCC();
+                Assert.Equal(2, values.Count);
+                Assert.Equal((short)2, values[0].CodIA);
+                Assert.Equal("05601234567890", values[0].valor);
+                Assert.Equal((short)37, values[1].CodIA);
+                Assert.Equal("12", values[1].valor);
+            }
+        }
+
+        [Fact]
+        public void CustomerIsFoundOnTheMapAndRoutedToThroughTheGps()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                MasterData(env.Db);
+                using (Form_Terceiros list = new Form_Terceiros(Form_Base.Ctx.Pick))
+                {
+                    list.Show();
+                    CtrlListCli ctrl = Field<CtrlListCli>(list, "m_CtrlListCli");
+                    Assert.True(Field<MenuItem>(ctrl, "m_CMCliLocalizNoMapa").Enabled);
+                    Assert.True(Field<MenuItem>(ctrl, "m_CMCliPercursoAte").Enabled);
+                    Field<Resco.Controls.AdvancedList.AdvancedList>(ctrl, "m_advList").ActiveRowIndex = 0;
+                    Run(ctrl, "OnCMCliLocalizNoMapa", null, EventArgs.Empty);
+                    Run(ctrl, "OnCMCliPercursoAte", null, EventArgs.Empty);
+                    list.Close();
+                }
+                Assert.Empty(boxes.Texts);
+            }
+        }
     }
 }
