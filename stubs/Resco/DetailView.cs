@@ -426,8 +426,17 @@ namespace Resco.Controls.DetailView
 
     public class ItemLink : ItemTextBox
     {
+        string m_text;
+        /// <summary>A link starts with no value (a code it is given later).</summary>
+        public ItemLink() { m_value = null; }
         public bool ButtonLike { get; set; }
         public bool Editable { get; set; }
+        /// <summary>A link's text is the caption shown for its value (a designation); only an editable link's text is its value.</summary>
+        public override string Text
+        {
+            get { return Editable || m_text == null ? base.Text : m_text; }
+            set { if (Editable) base.Text = value; else { m_text = value; if (m_editor != null) m_editor.Text = value ?? ""; } }
+        }
         protected override Control CreateEditor()
         {
             if (Editable) return base.CreateEditor();

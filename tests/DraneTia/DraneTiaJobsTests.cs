@@ -132,5 +132,30 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Empty(boxes.Texts);
             }
         }
+
+        [Fact]
+        public void Ean128ScanOnANewInvoiceEntersTheLineByLogisticUnit()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { OnDialog = f => { if (f is Form_Ean128Ucc) Run(f, "InsertLan"); else f.Close(); } })
+            {
+                long aiTerc = MasterData(env.Db);
+                env.Db.ExecNonQuery("INSERT INTO TBL_UnL (CodUnL, AI_Art, QtdL) SELECT '05601234567890', AI_Art, 12 FROM TBL_Art WHERE CodArt='A1';");
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
+                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    sg.ActiveColumnIndex = Field<Resco.Controls.SmartGrid.Column>(frm, "c_codart").Index;
+                    sg.BeginEdit();
+                    sg.EditingTextBox.Text = "]C102056012345678903703";
+                    Assert.Equal("A1", sg.EditingTextBox.Text);
+                    frm.Close();
+                }
+                Assert.Empty(boxes.Texts);
+                Assert.Equal(36m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_DocLan"));
+            }
+        }
     }
 }
