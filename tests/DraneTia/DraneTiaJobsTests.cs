@@ -157,5 +157,35 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(36m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_DocLan"));
             }
         }
+
+        [Fact]
+        public void DatabaseScreenClearsATableShowsItsCountsAndDestroysAndCreatesTheDatabase()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes })
+            {
+                MasterData(env.Db);
+                using (Form_InfoDB info = new Form_InfoDB(env.Db))
+                    Assert.Equal("2", Field<Item>(info, "m_tB_Art").Text);
+                using (Form_BD frm = new Form_BD())
+                {
+                    frm.Show();
+                    Run(frm, "DeleteArtigos");
+                    Assert.Contains("\"2\" registos eliminados.", boxes.Texts);
+                    Run(frm, "DeleteMPagamento");
+                    Assert.Contains("Não existe registo para apagar.", boxes.Texts);
+                    Run(frm, "DeleteDB");
+                    Assert.False(System.IO.File.Exists(QUAVADEX.Util.PDARegistry.DBPathFull));
+                    Run(frm, "CreateDB");
+                    Assert.Contains("B.D. criada com sucesso.", boxes.Texts);
+                    frm.Close();
+                }
+                using (BD_Base db = new BD_Base(QUAVADEX.Util.PDARegistry.DBPathFull))
+                {
+                    db.OpenConnection();
+                    Assert.Equal(0, db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_Art"));
+                }
+            }
+        }
     }
 }
