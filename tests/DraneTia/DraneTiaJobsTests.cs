@@ -187,5 +187,47 @@ namespace Enterprise.Tests.DraneTia
                 }
             }
         }
+
+        /// <summary> Presses a button of the screen's bottom bar </summary>
+        static void Bottom(Form f, string item)
+        {
+            Type bar = typeof(Form_Base).GetNestedType("TBarBottom", System.Reflection.BindingFlags.NonPublic);
+            Field<Resco.Controls.CommonControls.ToolbarControl>(f, "m_tBarWinMenuBottom").SelectedIndex = (int)Enum.Parse(bar, item);
+            Run(f, "m_tBarWinMenuBottom_ItemEntered", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ArticleEditedOnItsCardIsSavedAndItsImageShown()
+        {
+            var opened = new System.Collections.Generic.List<string>();
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { OnDialog = f => { opened.Add(f.GetType().Name); f.Close(); } })
+            {
+                MasterData(env.Db);
+                long aiArt = env.Db.ExecuteScalar<long>("SELECT AI_Art FROM TBL_Art WHERE CodArt='A1'");
+                using (DocArt art = new DocArt(env.Db))
+                using (System.IO.MemoryStream png = new System.IO.MemoryStream())
+                {
+                    art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
+                    new System.Drawing.Bitmap(8, 8).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    art.Get(aiArt).Img = png;
+                    Assert.NotNull(art.Update());
+                }
+                using (Form_Art_Edit frm = new Form_Art_Edit())
+                {
+                    frm.LoadData(aiArt, Form_Base.Ctx.Edit);
+                    frm.Show();
+                    Type(Field<ItemTextBox>(frm, "m_Design"), "Pão de forma");
+                    Field<ItemNumeric>(frm, "m_Preco").Value = 3.10m;
+                    Bottom(frm, "iRight");
+                    Run(frm, "m_Img_Clicked", null, null);
+                    frm.Close();
+                }
+                Assert.Contains("Artigo actualizado com sucesso.", boxes.Texts);
+                Assert.Equal(new[] { "Form_ArtImg" }, opened);
+                Assert.Equal("Pão de forma", env.Db.ExecuteScalar<string>("SELECT Design FROM TBL_Art WHERE CodArt='A1'"));
+                Assert.Equal(3.10m, env.Db.ExecuteScalar<decimal>("SELECT Preco FROM TBL_Art WHERE CodArt='A1'"));
+            }
+        }
     }
 }
