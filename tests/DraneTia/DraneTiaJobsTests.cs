@@ -229,5 +229,66 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(3.10m, env.Db.ExecuteScalar<decimal>("SELECT Preco FROM TBL_Art WHERE CodArt='A1'"));
             }
         }
+
+        [Fact]
+        public void CustomerHistoryAndArticlesSoldListTheInvoice()
+        {
+            var rows = new System.Collections.Generic.Dictionary<string, int>();
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { OnDialog = f => { rows[f.GetType().Name] = Field<Resco.Controls.AdvancedList.AdvancedList>(f, "m_advList").DataRows.Count; f.Close(); } })
+            {
+                long aiTerc = MasterData(env.Db);
+                using (DocHdr hdr = new DocHdr(env.Db))
+                    Invoice(env.Db, hdr, aiTerc);
+                // sent to the back-office: kept as history
+                env.Db.ExecNonQuery("UPDATE TBL_DocFch SET Deleted=1;");
+                using (Form_Terceiros list = new Form_Terceiros(Form_Base.Ctx.Pick))
+                {
+                    list.Show();
+                    CtrlListCli ctrl = Field<CtrlListCli>(list, "m_CtrlListCli");
+                    Field<Resco.Controls.AdvancedList.AdvancedList>(ctrl, "m_advList").ActiveRowIndex = 0;
+                    Run(ctrl, "OnCMCliHistoricoDocum", null, EventArgs.Empty);
+                    Run(ctrl, "OnCMCliArtVendidos", null, EventArgs.Empty);
+                    list.Close();
+                }
+                Assert.Equal(1, rows["Form_DocHistory_List"]);
+                Assert.Equal(2, rows["Form_Art"]);
+            }
+        }
+
+        [Fact]
+        public void CustomerAddedToAListIsRemovedFromItThenDeleted()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = f => Run(f, "OnBtnOK", null, null) })
+            {
+                MasterData(env.Db);
+                env.Db.ExecNonQuery("INSERT INTO ListTablCli (NrTabl, Flags, Design) VALUES (7, 0, 'Rota norte');");
+                using (Form_Terceiros list = new Form_Terceiros(Form_Base.Ctx.Pick))
+                {
+                    list.Show();
+                    CtrlListCli ctrl = Field<CtrlListCli>(list, "m_CtrlListCli");
+                    var advList = Field<Resco.Controls.AdvancedList.AdvancedList>(ctrl, "m_advList");
+                    var lists = Field<Resco.Controls.AdvancedComboBox.TouchComboBox>(ctrl, "m_CbListaCli");
+                    advList.ActiveRowIndex = 0;
+                    Run(ctrl, "OnCMCliAddToLista", null, EventArgs.Empty);
+                    Assert.Equal(1, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM ListCli WHERE NrTabl=7"));
+
+                    lists.SelectedIndex = 1;
+                    Assert.Single(advList.DataRows);
+                    advList.ActiveRowIndex = 0;
+                    Run(ctrl, "OnCMCliApagarFicha", null, EventArgs.Empty);
+                    Assert.Equal(0, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM ListCli"));
+                    Assert.Equal(1, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_Terc"));
+
+                    lists.SelectedIndex = 0;
+                    advList.ActiveRowIndex = 0;
+                    Run(ctrl, "OnCMCliApagarFicha", null, EventArgs.Empty);
+                    list.Close();
+                }
+                Assert.Equal(new[] { "O cliente vai ser removido da lista.", "A ficha do cliente vai ser eliminada." }, boxes.Texts);
+                Assert.Equal(0, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_Terc"));
+            }
+        }
     }
 }
