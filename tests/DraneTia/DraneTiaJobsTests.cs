@@ -64,7 +64,7 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void UnpaidInvoiceIsPaidThenSignedFromTheList()
+        public void UnpaidInvoiceIsPaidSignedAndAnnulledFromTheList()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = PickFirstRow })
@@ -82,17 +82,23 @@ namespace Enterprise.Tests.DraneTia
                     frm.Show();
                     Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advL").ActiveRowIndex = 0;
                     Run(frm, "SignDocument", aiDoc);
+                    using (DocHdr hdr = new DocHdr(db))
+                    {
+                        hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc, new object[] { aiDoc }, new object[] { aiDoc });
+                        hdr.First();
+                        Assert.True(hdr.IsPago());
+                        Assert.True(hdr.IsSigned());
+                    }
+                    // a signed document is annulled, not deleted
+                    Run(frm, "OnCMBtnMore", null, EventArgs.Empty);
+                    Assert.Equal("Anular", Field<MenuItem>(frm, "m_CMBtnMoreDelete").Text);
+                    Run(frm, "OnCMBtnMoreDelete", null, EventArgs.Empty);
                     frm.Close();
                 }
                 Assert.Contains("Documento pago.", boxes.Texts);
-                Assert.True(boxes.Texts.Contains("Documento actualizado."), string.Join("|", boxes.Texts));
-                using (DocHdr hdr = new DocHdr(db))
-                {
-                    hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc, new object[] { aiDoc }, new object[] { aiDoc });
-                    hdr.First();
-                    Assert.True(hdr.IsPago());
-                    Assert.True(hdr.IsSigned());
-                }
+                Assert.Contains("Documento actualizado.", boxes.Texts);
+                Assert.Contains("O documento foi anulado com sucesso.", boxes.Texts);
+                Assert.Equal(100m, db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='A1'"));
             }
         }
 
@@ -288,6 +294,32 @@ namespace Enterprise.Tests.DraneTia
                 }
                 Assert.Equal(new[] { "O cliente vai ser removido da lista.", "A ficha do cliente vai ser eliminada." }, boxes.Texts);
                 Assert.Equal(0, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_Terc"));
+            }
+        }
+
+        [Fact]
+        public void UnsignedInvoiceDeletedFromTheListGivesItsStockBack()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes })
+            {
+                long aiTerc = MasterData(env.Db);
+                // articles from the back-office (those made on the device go with their lines)
+                env.Db.ExecNonQuery("UPDATE TBL_Art SET AI_Art=-AI_Art;");
+                using (DocHdr hdr = new DocHdr(env.Db))
+                    Invoice(env.Db, hdr, aiTerc);
+                using (Form_DocHdr_List frm = new Form_DocHdr_List(V001, 0, "Fatura", Form_Base.Ctx.None))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advL").ActiveRowIndex = 0;
+                    Run(frm, "OnCMBtnMore", null, EventArgs.Empty);
+                    Assert.Equal("Apagar", Field<MenuItem>(frm, "m_CMBtnMoreDelete").Text);
+                    Run(frm, "OnCMBtnMoreDelete", null, EventArgs.Empty);
+                    frm.Close();
+                }
+                Assert.Equal(new[] { "Apagar o documento?", "O documento foi apagado com sucesso." }, boxes.Texts);
+                Assert.Equal(0, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan"));
+                Assert.Equal(100m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B2'"));
             }
         }
     }
