@@ -458,7 +458,7 @@ namespace Resco.Controls.SmartGrid
         {
             Cell cell = SelectedCell;
             Column col = cell.Column;
-            if (cell.Row == null || col == null || col.EditMode == EditMode.None || col.EditMode == EditMode.EditDisabled || col.EditMode == EditMode.Locked || col.EditMode == EditMode.NoneEditable || col.EditMode == EditMode.EditLocked || col.EditMode == EditMode.ReadOnly || col.EditMode == EditMode.allReadOnly || col.ReadOnly) return;
+            if (cell.Row == null || col == null || col.EditMode == EditMode.None || col.EditMode == EditMode.EditDisabled || col.EditMode == EditMode.Locked || col.EditMode == EditMode.NoneEditable || col.EditMode == EditMode.ReadOnly || col.EditMode == EditMode.allReadOnly || col.ReadOnly) return;
             EditingTextBox.CharacterCasing = col.CellEdit == CellEditType.textBoxUppercase ? CharacterCasing.Upper : CharacterCasing.Normal;
             EditingCell = cell;
             Control ed = col.CellEditCustomControl ?? EditingTextBox;

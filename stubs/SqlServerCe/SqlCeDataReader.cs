@@ -93,9 +93,12 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>Positions so that the next Read gives the first row whose leading index columns equal the values.</summary>
+        internal virtual void ReadAgain() { }
+
         public bool Seek(DbSeekOptions dbSeekOptions, params object[] index)
         {
             if (m_keyCols == null) throw new InvalidOperationException("Seek needs a TableDirect command with an IndexName.");
+            ReadAgain();
             int[] ord = new int[Math.Min(index.Length, m_keyCols.Length)];
             for (int k = 0; k < ord.Length; k++) ord[k] = GetOrdinal(m_keyCols[k]);
             for (int i = 0; i < m_rows.Count; i++)

@@ -35,8 +35,9 @@ namespace System.Data.SqlServerCe
         public ResultSetView ResultSetView { get { return new ResultSetView(this); } }
 
         public override bool Read() { m_pending = null; return base.Read(); }
-        /// <summary>A sensitive result set sees the rows written since it was opened (read again here).</summary>
-        public bool ReadFirst() { if ((m_opts & ResultSetOptions.Sensitive) != 0) m_cmd.Fill(this); m_pending = null; m_pos = 0; return m_pos < m_rows.Count; }
+        /// <summary>A sensitive result set sees the rows written since it was opened (read again on ReadFirst and Seek).</summary>
+        internal override void ReadAgain() { if ((m_opts & ResultSetOptions.Sensitive) != 0) m_cmd.Fill(this); }
+        public bool ReadFirst() { ReadAgain(); m_pending = null; m_pos = 0; return m_pos < m_rows.Count; }
         public bool ReadLast() { m_pending = null; m_pos = m_rows.Count - 1; return m_pos >= 0; }
         public bool ReadPrevious() { m_pending = null; if (m_pos >= 0) m_pos--; return m_pos >= 0; }
 

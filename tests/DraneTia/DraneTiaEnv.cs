@@ -94,8 +94,9 @@ namespace Enterprise.Tests.DraneTia
                 {
                     if (f.GetType().Name != "MessageBoxForm")
                     {
+                        // after this tick: boxes the dialog shows are answered by the next ones
                         if (OnDialog != null && f.Modal && f.Visible && m_Seen.Add(f))
-                            OnDialog(f);
+                            f.BeginInvoke(OnDialog, f);
                         continue;
                     }
                     var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);

@@ -322,5 +322,53 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(100m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B2'"));
             }
         }
+
+        /// <summary> Types into the grid's active row at a column, as the user does, and leaves the cell for the next column </summary>
+        static void TypeCell(Form frm, string column, string text, string next)
+        {
+            Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+            Resco.Controls.SmartGrid.Column col = Field<Resco.Controls.SmartGrid.Column>(frm, column);
+            sg.ActiveColumnIndex = col.Index;
+            sg.BeginEdit();
+            (col.CellEditCustomControl ?? sg.EditingTextBox).Text = text;
+            sg.ActiveColumnIndex = Field<Resco.Controls.SmartGrid.Column>(frm, next).Index;
+        }
+
+        [Fact]
+        public void ArticleCreatedDuringEntryIsSoldOnALineThatIsThenDeleted()
+        {
+            var opened = new System.Collections.Generic.List<string>();
+            Action<Form> create = f =>
+            {
+                opened.Add(f.GetType().Name);
+                if (!(f is Form_ArtCreate_Lan)) { f.Close(); return; }
+                Type(Field<ItemTextBox>(f, "m_Design"), "Artigo novo");
+                Field<ItemNumeric>(f, "m_Preco").Value = 5m;
+                Bottom(f, "iLeft");
+            };
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = create })
+            {
+                long aiTerc = MasterData(env.Db);
+                // a series that doesn't move stock (the new article has none)
+                env.Db.ExecNonQuery("UPDATE TBL_TpDoc SET Flags=4096;");
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
+                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    TypeCell(frm, "c_codart", "Z9", "c_End");
+                    Assert.Equal(5m, env.Db.ExecuteScalar<decimal>("SELECT UniB FROM TBL_DocLan WHERE Qtd=1"));
+
+                    sg.ActiveRowIndex = 0;
+                    Run(frm, "m_cmnuL_DeleteLan_Click", null, EventArgs.Empty);
+                    frm.Close();
+                }
+                Assert.Equal(new[] { "Form_ArtCreate_Lan" }, opened);
+                Assert.Equal(new[] { "Artigo inexistente. Criar?", "Artigo criado com sucesso.", "Tem a certeza que pretende eliminar o lançamento?" }, boxes.Texts);
+                Assert.Equal(0, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan"));
+            }
+        }
     }
 }
