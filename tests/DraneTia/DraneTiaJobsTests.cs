@@ -370,5 +370,29 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(0, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan"));
             }
         }
+
+        [Fact]
+        public void DeviceInfoAndBackOfficeLogAreShown()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv(false))
+            {
+                System.IO.File.WriteAllText("LogBackOfficeSync.txt", "Sync 13-12-2026 OK");
+                try
+                {
+                    using (Form_LogBackOffice log = new Form_LogBackOffice())
+                    {
+                        log.ReadLog();
+                        Assert.Contains("Sync 13-12-2026 OK", Field<Control>(log, "m_rtb").Text);
+                    }
+                }
+                finally { System.IO.File.Delete("LogBackOfficeSync.txt"); }
+                using (Form_Aparelho dev = new Form_Aparelho())
+                {
+                    dev.Show();
+                    Assert.Equal(System.Net.Dns.GetHostName(), Field<Item>(dev, "m_iDevName").Text);
+                    dev.Close();
+                }
+            }
+        }
     }
 }
