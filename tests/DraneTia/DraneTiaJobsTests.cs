@@ -394,5 +394,36 @@ namespace Enterprise.Tests.DraneTia
                 }
             }
         }
+
+        [Fact]
+        public void DocumentTypeWhoseDeletionIsUntickedCantBeDeletedFromItsList()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                long aiTerc = MasterData(env.Db);
+                ulong flags;
+                using (global::DraneTia.Form_TpDoc_Access acc = new global::DraneTia.Form_TpDoc_Access(0, false))
+                {
+                    acc.Show();
+                    Type(Field<ItemCheckBox>(acc, "m_iFlgPodeDestruirDoc"), false);
+                    flags = acc.Flgaccess;
+                    acc.Close();
+                }
+                Assert.True(TBLTpDoc.NaoPodeDestruirDoc(flags));
+                Assert.False(TBLTpDoc.NaoPodeCriarDoc(flags));
+                env.Db.ExecNonQuery("UPDATE TBL_TpDoc SET FlagAcesso=" + flags + ";");
+                using (DocHdr hdr = new DocHdr(env.Db))
+                    Invoice(env.Db, hdr, aiTerc);
+                using (Form_DocHdr_List frm = new Form_DocHdr_List(V001, 0, "Fatura", Form_Base.Ctx.None))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advL").ActiveRowIndex = 0;
+                    Run(frm, "OnCMBtnMore", null, EventArgs.Empty);
+                    Assert.False(Field<MenuItem>(frm, "m_CMBtnMoreDelete").Enabled);
+                    frm.Close();
+                }
+            }
+        }
     }
 }
