@@ -425,5 +425,40 @@ namespace Enterprise.Tests.DraneTia
                 }
             }
         }
+
+        [Fact]
+        public void SettlingReceiptIsKeptAndAFreeOneDeletedFromTheReceiptList()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes })
+            {
+                long aiTerc = MasterData(env.Db);
+                env.Db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (1025, 'Faturas', 0);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (2049, 'Recibos', 0);");
+                long aiSettling, aiFree;
+                using (DocCtaLan cc = new DocCtaLan(env.Db, DocCtaLan.Contex.User))
+                {
+                    cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan);
+                    NewEntry(cc, 1025, aiTerc, 24.60m);
+                    long aiFat = cc.Insert().AI_Lct;
+                    NewEntry(cc, 2049, aiTerc, 24.60m);
+                    aiSettling = cc.Insert().AI_Lct;
+                    decimal rest = 0;
+                    Assert.Equal(0, cc.RelacionaDocumento(aiFat, ref rest, false));
+                    NewEntry(cc, 2049, aiTerc, 10m);
+                    aiFree = cc.Insert().AI_Lct;
+                }
+                using (Form_DocCC_List frm = new Form_DocCC_List(Form_Base.Ctx.None, 0, 2049, "Recibos", false))
+                {
+                    frm.Show();
+                    Run(frm, "DeleteLan", aiSettling);
+                    Run(frm, "DeleteLan", aiFree);
+                    frm.Close();
+                }
+                Assert.Contains("O lançamento já tem relacionamento, não pode ser apagado.", boxes.Texts);
+                Assert.Equal(1, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_CtaLan WHERE TpDocPoc=2049"));
+                Assert.Equal(aiSettling, env.Db.ExecuteScalar<long>("SELECT AI_Lct FROM TBL_CtaLan WHERE TpDocPoc=2049"));
+            }
+        }
     }
 }

@@ -388,7 +388,7 @@ namespace Enterprise.Tests.DraneTia
             }
         }
 
-        static TBLCtaLan.Record NewEntry(DocCtaLan cc, long tpDocPoc, long aiTerc, decimal val)
+        internal static TBLCtaLan.Record NewEntry(DocCtaLan cc, long tpDocPoc, long aiTerc, decimal val)
         {
             TBLCtaLan.Record r = cc.Create();
             r.TpDocPoc = tpDocPoc;
