@@ -460,5 +460,32 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(aiSettling, env.Db.ExecuteScalar<long>("SELECT AI_Lct FROM TBL_CtaLan WHERE TpDocPoc=2049"));
             }
         }
+
+        [Fact]
+        public void ArticleFoundInTheListShowsItsUnitsAndAggregatesAndIsDeleted()
+        {
+            var opened = new System.Collections.Generic.List<string>();
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = f => { opened.Add(f.GetType().Name); f.Close(); } })
+            {
+                MasterData(env.Db);
+                using (Form_Art frm = new Form_Art())
+                {
+                    frm.Show();
+                    Field<TextBox>(frm, "m_tb_Filter").Text = "B2";
+                    Run(frm, "Search", false);
+                    var list = Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advL");
+                    Assert.Single(list.DataRows);
+                    list.ActiveRowIndex = 0;
+                    foreach (string button in new[] { "m_BtnCellUnL", "m_BtnCellFlag" })
+                        Run(frm, "m_advList_ButtonClick", null, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[0], Field<Resco.Controls.AdvancedList.Cell>(frm, button), 0, 0));
+                    Run(frm, "DeleteArtigo");
+                    frm.Close();
+                }
+                Assert.Equal(new[] { "Form_UnL", "Form_ArtAgr" }, opened);
+                Assert.Contains("Artigo apagado com sucesso.", boxes.Texts);
+                Assert.Equal("A1", env.Db.ExecuteScalar<string>("SELECT group_concat(CodArt) FROM TBL_Art"));
+            }
+        }
     }
 }
