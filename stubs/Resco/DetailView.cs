@@ -214,7 +214,6 @@ namespace Resco.Controls.DetailView
 
     public class ItemTextBox : Item
     {
-        public ItemTextBox() { m_value = ""; }
         public ItemTextBoxCharacterCasing CharacterCasing { get; set; }
         public int MaxLength { get; set; } = 32767;
         public bool MultiLine { get; set; }
@@ -427,8 +426,6 @@ namespace Resco.Controls.DetailView
     public class ItemLink : ItemTextBox
     {
         string m_text;
-        /// <summary>A link starts with no value (a code it is given later).</summary>
-        public ItemLink() { m_value = null; }
         public bool ButtonLike { get; set; }
         public bool Editable { get; set; }
         /// <summary>A link's text is the caption shown for its value (a designation); only an editable link's text is its value.</summary>

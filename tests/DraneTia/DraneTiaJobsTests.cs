@@ -487,5 +487,38 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal("A1", env.Db.ExecuteScalar<string>("SELECT group_concat(CodArt) FROM TBL_Art"));
             }
         }
+
+        [Fact]
+        public void LocalCustomerCardOpensForEditingFromTheListAndIsSaved()
+        {
+            Form_Base.Ctx ctx = Form_Base.Ctx.None;
+            Action<Form> edit = f =>
+            {
+                try
+                {
+                    ctx = ((Form_Terceiros_Edit)f).Context;
+                    CtrlFichaCli ficha = Field<CtrlFichaCli>(f, "m_CtrlFichaCli");
+                    Field<ItemTextBox>(ficha, "m_iName").Text = "Cliente Novo";
+                    Bottom(f, "iRight");
+                }
+                finally { f.Close(); }
+            };
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { OnDialog = edit })
+            {
+                MasterData(env.Db);
+                using (Form_Terceiros list = new Form_Terceiros(Form_Base.Ctx.Pick))
+                {
+                    list.Show();
+                    CtrlListCli ctrl = Field<CtrlListCli>(list, "m_CtrlListCli");
+                    Field<Resco.Controls.AdvancedList.AdvancedList>(ctrl, "m_advList").ActiveRowIndex = 0;
+                    Run(ctrl, "OnCMCliFichaCompleta", null, EventArgs.Empty);
+                    Assert.Equal("Cliente Novo", Field<Resco.Controls.AdvancedList.AdvancedList>(ctrl, "m_advList").DataRows[0]["Nome"]);
+                    list.Close();
+                }
+                Assert.Equal(Form_Base.Ctx.Edit, ctx);
+                Assert.Equal("Cliente Novo", env.Db.ExecuteScalar<string>("SELECT Nome FROM TBL_Terc"));
+            }
+        }
     }
 }
