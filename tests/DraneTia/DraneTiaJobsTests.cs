@@ -520,5 +520,35 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal("Cliente Novo", env.Db.ExecuteScalar<string>("SELECT Nome FROM TBL_Terc"));
             }
         }
+
+        [Fact]
+        public void CustomerMovedUpInListMaintenanceTakesTheOtherPosition()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                long first = MasterData(env.Db), second;
+                using (DocTerc terc = new DocTerc(env.Db))
+                {
+                    terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
+                    terc.Create().Nome = "Segundo";
+                    second = terc.Insert(true).AI_Terc;
+                }
+                env.Db.ExecNonQuery("INSERT INTO ListTablCli (NrTabl, Flags, Design) VALUES (7, 0, 'Rota norte');");
+                env.Db.ExecNonQuery("INSERT INTO ListCli (NrTabl, AI_Terc, Position) VALUES (7, " + first + ", 1);");
+                env.Db.ExecNonQuery("INSERT INTO ListCli (NrTabl, AI_Terc, Position) VALUES (7, " + second + ", 2);");
+                using (Form_Terceiros_ListaCli_Manutencao frm = new Form_Terceiros_ListaCli_Manutencao(7))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advList").ActiveRowIndex = 1;
+                    Type up = frm.GetType().GetNestedType("TbarBottomItemIndex", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+                    Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_ToolbarBottom").SelectedIndex = (int)Enum.Parse(up, "UP");
+                    Run(frm, "m_ToolbarBottom_ItemEntered", null, EventArgs.Empty);
+                    frm.Close();
+                }
+                Assert.Equal(1, env.Db.ExecuteScalar<int>("SELECT Position FROM ListCli WHERE AI_Terc=" + second));
+                Assert.Equal(2, env.Db.ExecuteScalar<int>("SELECT Position FROM ListCli WHERE AI_Terc=" + first));
+            }
+        }
     }
 }
