@@ -550,5 +550,32 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(2, env.Db.ExecuteScalar<int>("SELECT Position FROM ListCli WHERE AI_Terc=" + first));
             }
         }
+
+        [Fact]
+        public void ArticleFoundFromTheDocumentLineIsEnteredInItsCode()
+        {
+            Action<Form> pick = f =>
+            {
+                var list = Field<Resco.Controls.AdvancedList.AdvancedList>(f, "m_advL");
+                list.ActiveRowIndex = 1;
+                Run(f, "m_advList_ButtonClick", null, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[1], new Resco.Controls.AdvancedList.Cell { Name = "BtnSelect" }, 1, 0));
+            };
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { OnDialog = pick })
+            {
+                long aiTerc = MasterData(env.Db);
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
+                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    sg.BeginEdit();
+                    Run(frm, "m_cmnuL_FindArt_Click", null, EventArgs.Empty);
+                    Assert.Equal("B2", sg.EditingTextBox.Text);
+                    frm.Close();
+                }
+            }
+        }
     }
 }
