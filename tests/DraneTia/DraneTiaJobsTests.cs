@@ -577,5 +577,33 @@ namespace Enterprise.Tests.DraneTia
                 }
             }
         }
+
+        [Fact]
+        public void DiscountTypedInTheLineDetailIsSetOnTheLine()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                long aiTerc = MasterData(env.Db);
+                using (DocHdr hdr = new DocHdr(env.Db))
+                {
+                    TBLDocHdr.Record h = Invoice(env.Db, hdr, aiTerc);
+                    using (DocLan lan = new DocLan(env.Db, hdr, h, hdr.TercRecord))
+                    {
+                        lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
+                        TBLDocLan.Record l = lan.First();
+                        using (Form_LanDetail frm = new Form_LanDetail(lan, l, lan.ArtRecord, hdr))
+                        {
+                            frm.Show();
+                            Control ed = Field<Control>(Field<ItemNumeric>(frm, "m_Descnt"), "m_editor");
+                            ed.Text = "10";
+                            Run(ed, "OnLeave", EventArgs.Empty);
+                            frm.Close();
+                        }
+                        Assert.Equal(10m, l.Descnt);
+                    }
+                }
+            }
+        }
     }
 }
