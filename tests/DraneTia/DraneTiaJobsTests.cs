@@ -605,5 +605,27 @@ namespace Enterprise.Tests.DraneTia
                 }
             }
         }
+
+        [Fact]
+        public void PaymentTermsPickedFromTheTableBrowserAreSavedOnTheCustomer()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { OnDialog = PickFirstRow })
+            {
+                env.Db.ExecNonQuery("INSERT INTO TBL_CPag (CPag, Design, DiasPag) VALUES (3, '30 dias', 30);");
+                using (Form_Terceiros_Edit card = new Form_Terceiros_Edit())
+                {
+                    card.Context = Form_Base.Ctx.New;
+                    card.Show();
+                    CtrlFichaCli ficha = Field<CtrlFichaCli>(card, "m_CtrlFichaCli");
+                    Field<ItemTextBox>(ficha, "m_iName").Text = "Mercearia";
+                    Run(ficha, "CPagLinkClick", null, null);
+                    Assert.Equal("30 dias", Field<ItemLink>(ficha, "m_iCPag").Text);
+                    Assert.True(ficha.Gravar());
+                    card.Close();
+                }
+                Assert.Equal((short)3, env.Db.ExecuteScalar<short>("SELECT CPag FROM TBL_Terc WHERE Nome='Mercearia'"));
+            }
+        }
     }
 }
