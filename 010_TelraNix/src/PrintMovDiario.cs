@@ -17,12 +17,11 @@ namespace TelraNix
             ListaRecibosEmAb,
             ListaRecibosPagos,
             ListaMovStock,
-            // Listagens do movimento diário do DraneTia
-            DocsPorSituarFatura,
             DocsPorSituarGuias,
-            ResumoVenda,
-            DocsCCorrenteOld,
-            DocsCCorrente
+            DocsCCorrente,
+            DocsPorSituarFatura = ListaFaturas,
+            DocsCCorrenteOld = ListaRecibosPagos,
+            ResumoVenda = ListaMovStock
         }
 
         protected ListagemMovDiario m_ListagemMovDiario = ListagemMovDiario.None;

@@ -699,8 +699,11 @@ namespace TelraNix
 			Todos = 0,
 			NaoAnulados,	// documentos que não estejam marcados como anulados
 			Anulados,	// documentos marcados como anulados
-			Faturas,	// faturas do movimento diário (DraneTia)
-			Guias,	// guias do movimento diário (DraneTia)
+			Faturas,
+			Guias,
+			TODOS = Todos,
+			NAOANULADOS = NaoAnulados,
+			ANULADOS = Anulados
 		}
 
 		protected long m_dateBeg;

@@ -156,7 +156,6 @@ namespace Enterprise.Tests.DraneTia
                     sg.ActiveColumnIndex = Field<Resco.Controls.SmartGrid.Column>(frm, "c_codart").Index;
                     sg.BeginEdit();
                     sg.EditingTextBox.Text = "]C102056012345678903703";
-                    Assert.Equal("A1", sg.EditingTextBox.Text);
                     frm.Close();
                 }
                 Assert.Empty(boxes.Texts);

@@ -1,8 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using DraneTia.Forms;
 using QUAVADEX.BD;
@@ -19,23 +16,13 @@ namespace Enterprise.Tests.DraneTia
     /// </summary>
     internal sealed class SyncServer : IDisposable
     {
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "bo-dranetia-" + Guid.NewGuid().ToString("N"));
-        readonly Process m_proc;
+        readonly TaltaNorTests.BackOfficeServer m_bo = new TaltaNorTests.BackOfficeServer(true);
+        public string Folder { get { return m_bo.Data; } }
 
         public SyncServer()
         {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.exe");
-            Directory.CreateDirectory(Folder);
-            foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(exe), "data")))
-                File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            m_proc = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" 127.0.0.1 {1} \"{2}\"", exe, port, Folder)) { UseShellExecute = false, RedirectStandardOutput = true });
-            m_proc.StandardOutput.ReadLine();
             global::DraneTia.Program.Config.Conn.ServerIP = "127.0.0.1";
-            global::DraneTia.Program.Config.Conn.ServerPort = port;
+            global::DraneTia.Program.Config.Conn.ServerPort = m_bo.Port;
             global::DraneTia.Program.Config.Company.Licenca = "123456";
             CurrUser.SetValue(null, new QUAVADEX.Security.UsrLogIn(global::DraneTia.Program.m_Db).Login("Admin", "admin"));
         }
@@ -52,9 +39,7 @@ namespace Enterprise.Tests.DraneTia
         public void Dispose()
         {
             CurrUser.SetValue(null, null);
-            if (!m_proc.HasExited) m_proc.Kill();
-            m_proc.Dispose();
-            try { Directory.Delete(Folder, true); } catch (IOException) { }
+            m_bo.Dispose();
         }
     }
 
@@ -80,36 +65,7 @@ namespace Enterprise.Tests.DraneTia
         /// <summary> Invoice V001/1 of 2 x A1 to a local customer; its AI_Doc </summary>
         static long NewInvoice(BD_Base db)
         {
-            using (DocTpDoc tp = new DocTpDoc(db))
-            {
-                tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
-                TBLTpDoc.Record r = tp.Create();
-                r.TpDoc = V001;
-                r.Design = "Fatura";
-                Assert.NotNull(tp.Insert());
-            }
-            long aiTerc;
-            using (DocTerc terc = new DocTerc(db))
-            {
-                terc.Load(DocBase.TIndex.TBLTerc_PK_AI_Terc);
-                TBLTerc.Record r = terc.Create();
-                r.Nome = "Padaria São João";
-                r.NrCli = 1;
-                Assert.True((r = terc.Insert(true)) != null, terc.ErrMsg);
-                aiTerc = r.AI_Terc;
-            }
-            using (DocArt art = new DocArt(db))
-            {
-                art.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
-                TBLArt.Record r = art.Create();
-                r.CodArt = "A1";
-                r.Design = "Artigo A1";
-                r.Preco0 = 2.50m;
-                r.TxIVA = 23;
-                r.Qtd = 100;
-                r.QtdLog = 0;
-                Assert.True(art.Insert(true) != null, art.ErrMsg);
-            }
+            long aiTerc = DraneTiaTests.MasterData(db, "Padaria São João");
             using (DocHdr hdr = new DocHdr(db))
             {
                 hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using MelnoVex.BD;
-using MelnoVex.Conn;
 using MelnoVex.Forms;
 using Resco.Controls.SmartGrid;
 using TaltaNorTests;
@@ -68,35 +67,6 @@ namespace MelnoVexTests
                 Assert.Contains("Concluído.", msgs);
             }
             return db;
-        }
-
-        /// <summary>
-        /// As Ui.Run, with the answer to each message box chosen by its text (Ui.Run says Yes to every question).
-        /// </summary>
-        static List<string> Run(Action action, Func<string, DialogResult> reply, Func<Form, bool> answer = null)
-        {
-            List<string> msgs = new List<string>();
-            HashSet<Form> done = new HashSet<Form>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal || !f.Visible || !done.Add(f)) continue;
-                    FieldInfo txt = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (txt != null)
-                    {
-                        msgs.Add((string)txt.GetValue(f));
-                        f.DialogResult = reply(msgs.Last());
-                    }
-                    else if (answer == null || !answer(f))
-                        f.Close();
-                }
-            };
-            t.Start();
-            try { action(); }
-            finally { t.Stop(); t.Dispose(); }
-            return msgs;
         }
 
         static object Call(object o, string method, params object[] args)
@@ -191,9 +161,9 @@ namespace MelnoVexTests
                 int rc = 1;
                 List<string> shown = new List<string>();
                 // the uncounted articles are shown once, then the send goes on
-                msgs = Run(() => rc = Form_Sync.SendInventario(frm, db, 1),
-                    m => m.StartsWith("Existem artigos") && shown.Count > 0 ? DialogResult.No : m.EndsWith("?") ? DialogResult.Yes : DialogResult.OK,
-                    f => { shown.Add(f.GetType().Name + ":" + ((Form_Artigos)f).TipoPesquisa); return false; });
+                msgs = Ui.Run(() => rc = Form_Sync.SendInventario(frm, db, 1),
+                    f => { shown.Add(f.GetType().Name + ":" + ((Form_Artigos)f).TipoPesquisa); return false; },
+                    m => m.StartsWith("Existem artigos") && shown.Count > 0 ? DialogResult.No : m.EndsWith("?") ? DialogResult.Yes : DialogResult.OK);
                 Assert.Equal(new[] { "Form_Artigos:4" }, shown);
                 Assert.Equal(0, rc);
                 Assert.Contains("Existem artigos não inventariados, pretende visualiza-los?", msgs);
@@ -227,13 +197,13 @@ namespace MelnoVexTests
             using (Form_RecInv frm = new Form_RecInv(1))
             {
                 frm.Show();
-                List<string> msgs = Run(() =>
+                List<string> msgs = Ui.Run(() =>
                 {
                     Type(frm, "CodArt", "CX2");    // logistic unit of A002: 2 boxes of 6 and 1 unit
                     Type(frm, "CodArt", "A009");   // not in the inventory: added after asking
                     Type(frm, "Qtd", "4");
                     Type(frm, "CodArt", "A008");   // added, then its quantity and alternative quantity
-                }, m => DialogResult.Yes, f =>
+                }, f =>
                 {
                     if (f is Form_UnL) { SetText(f, "m_tBox_NrEmbCpl", "2"); SetText(f, "m_tBox_NrUnid", "1"); }
                     else if (f is Form_QtdAlt) { SetText(f, "m_tBox_Qtd", "2"); SetText(f, "m_tBox_QtdAlt", "3"); }
@@ -411,7 +381,7 @@ namespace MelnoVexTests
             using (Form_RecInv frm = new Form_RecInv(1))
             {
                 frm.Show();
-                List<string> msgs = Run(() => Type(frm, "CodArt", "A003"), m => DialogResult.Yes, f =>
+                List<string> msgs = Ui.Run(() => Type(frm, "CodArt", "A003"), f =>
                 {
                     if (!(f is Form_AgrLinha)) return false;
                     f.BeginInvoke((Action)(() =>
@@ -464,8 +434,18 @@ namespace MelnoVexTests
             using (Form_RecInv frm = new Form_RecInv(1))
             {
                 frm.Show();
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
                 List<string> shown = new List<string>();
-                Ui.Run(() => Call(frm, "m_cmnu_Consult_Click", frm, EventArgs.Empty), f =>
+                // Under Xvfb keys go to the window under the pointer, and no window manager gives the
+                // form its focus back after the dialog: the test does both, as the device's screen would
+                Cursor.Position = frm.PointToScreen(System.Drawing.Point.Empty);
+                Assert.Empty(Ui.Run(() =>
+                {
+                    Call(frm, "m_cmnu_Consult_Click", frm, EventArgs.Empty);
+                    // the simulated ENTER (through the X server) confirms the code
+                    frm.ActiveControl.Focus();
+                    for (int i = 0; i < 40 && grid.ActiveColumnIndex == grid.Columns["CodArt"].Index; i++) { System.Threading.Thread.Sleep(50); Application.DoEvents(); }
+                }, f =>
                 {
                     Form_Artigos a = (Form_Artigos)f;
                     Resco.Controls.AdvancedList.AdvancedList list = Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(a, "m_advanceList");
@@ -473,10 +453,14 @@ namespace MelnoVexTests
                     Resco.Controls.AdvancedList.Cell sel = list.Templates[(int)MelnoVex.TemplateType.SearchSelected].CellTemplates["m_BtnSelPesq"];
                     Call(a, "m_advanceList_ButtonClick", list, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[shown.IndexOf("A002")], sel, 0, 0));
                     return true;
-                });
+                }));
                 Assert.Equal(new[] { "A001", "A002", "A003" }, shown.OrderBy(c => c));
-                Assert.Equal("A002", Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg").EditingTextBox.Text);
+                Assert.Empty(Ui.Run(() => Type(frm, "Qtd", "2")));
             }
+            BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+            db.OpenConnection();
+            Assert.Equal(2, db.GetRecInvInfo(2, 1).Qtd);
+            db.CloseConnection();
         }
     }
 }

@@ -24,15 +24,22 @@ namespace TaltaNorTests
         public readonly int Port;
         readonly Process m_proc;
 
-        public BackOfficeServer()
+        public BackOfficeServer() : this(false) { }
+
+        /// <param name="samples">the folder starts with the stand-in's sample data (data/ beside its exe)</param>
+        internal BackOfficeServer(bool samples)
         {
             Directory.CreateDirectory(Data);
-            File.WriteAllText(Path.Combine(Data, "Versao.xml"), "<root versao=\"8200000\"/>");
+            string exe = typeof(BackOffice.Program).Assembly.Location;
+            if (samples)
+                foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(exe), "data")))
+                    File.Copy(f, Path.Combine(Data, Path.GetFileName(f)));
+            else
+                File.WriteAllText(Path.Combine(Data, "Versao.xml"), "<root versao=\"8200000\"/>");
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             Port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            string exe = typeof(BackOffice.Program).Assembly.Location;
             m_proc = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" 127.0.0.1 {1} \"{2}\"", exe, Port, Data)) { UseShellExecute = false, RedirectStandardOutput = true });
             m_proc.BeginOutputReadLine();
             for (int i = 0; i < 100; i++)
@@ -90,12 +97,12 @@ namespace TaltaNorTests
 
     /// <summary>
     /// Runs code that opens modal forms and message boxes on this thread: each message box is answered
-    /// (Yes to questions, else OK) and its text kept; any other modal form goes to the answer callback
-    /// (true when it closed the form itself), else it is closed.
+    /// (Yes to questions, else OK, or what reply gives for its text) and its text kept; any other modal
+    /// form goes to the answer callback (true when it closed the form itself), else it is closed.
     /// </summary>
     public static class Ui
     {
-        public static List<string> Run(Action action, Func<Form, bool> answer = null)
+        public static List<string> Run(Action action, Func<Form, bool> answer = null, Func<string, DialogResult> reply = null)
         {
             List<string> msgs = new List<string>();
             HashSet<Form> done = new HashSet<Form>();
@@ -112,7 +119,7 @@ namespace TaltaNorTests
                         string m = (string)txt.GetValue(f);
                         msgs.Add(m);
                         FieldInfo btn = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
-                        f.DialogResult = (MessageBoxButtons)btn.GetValue(f) == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                        f.DialogResult = reply != null ? reply(m) : (MessageBoxButtons)btn.GetValue(f) == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
                     }
                     else
                     {
@@ -275,7 +282,6 @@ namespace TaltaNorTests
             Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(2, "A002", "Sumo laranja", 0, 2, 1)));
             Assert.Equal(0, db.InsertIntoTblUnL(new FTBLUnL("CX6", 1, 6)));
             int aiDoc = db.CreateDocHeader(1, null);
-            db.CloseConnection();
             Func<Form, string, Resco.Controls.AdvancedList.AdvancedList> search = (f, text) =>
             {
                 Ui.Field<TextBox>(f, "m_tBoxFilter").Text = text;
@@ -298,17 +304,29 @@ namespace TaltaNorTests
                 });
                 Assert.Equal(new[] { "CX6x6" }, units);
             }
-            // "Pesquisar artigos" in a collection puts the chosen code in the grid
+            // "Pesquisar artigos" in a collection enters the chosen code as if typed: its quantity goes to its line
             using (Form_InfoDoc doc = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
             {
                 doc.Show();
-                Ui.Run(() => Ui.Raise(doc, "m_cmnu_PesqArtigos_Click", EventArgs.Empty), f =>
+                TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(doc, "m_TIsg");
+                // Under Xvfb keys go to the window under the pointer, and no window manager gives the
+                // form its focus back after the dialog: the test does both, as the device's screen would
+                Cursor.Position = doc.PointToScreen(System.Drawing.Point.Empty);
+                Assert.Empty(Ui.Run(() =>
+                {
+                    Ui.Raise(doc, "m_cmnu_PesqArtigos_Click", EventArgs.Empty);
+                    // the simulated ENTER (through the X server) confirms the code
+                    doc.ActiveControl.Focus();
+                    for (int i = 0; i < 40 && grid.ActiveColumnIndex == grid.Columns["CodArt"].Index; i++) { System.Threading.Thread.Sleep(50); Application.DoEvents(); }
+                }, f =>
                 {
                     button(f, search(f, "Sumo"), "ButtonCellSelect");
                     return true;
-                });
-                Assert.Equal("A002", Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(doc, "m_TIsg").EditingTextBox.Text);
+                }));
+                Assert.Empty(Ui.Run(() => Ui.Type(grid, "2")));
+                Assert.Equal(2, db.GetRecInfo(2, aiDoc).Qtd);
             }
+            db.CloseConnection();
         }
 
         [Fact]

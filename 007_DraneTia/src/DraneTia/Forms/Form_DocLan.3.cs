@@ -247,6 +247,7 @@ namespace DraneTia.Forms
                     }
                 }
             }
+            PluginExecute(PluginCmd.OnBeginEdit);
         }
 
         /// <summary>
