@@ -214,7 +214,6 @@ namespace Resco.Controls.DetailView
 
     public class ItemTextBox : Item
     {
-        public ItemTextBox() { m_value = ""; }
         public ItemTextBoxCharacterCasing CharacterCasing { get; set; }
         public int MaxLength { get; set; } = 32767;
         public bool MultiLine { get; set; }
@@ -326,8 +325,8 @@ namespace Resco.Controls.DetailView
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public BindingContext BindingContext { get; set; }
-        public object DataSource { get { return m_dataSource; } set { m_dataSource = value; Fill(); } }
-        public string[] StringData { get { return m_strings; } set { m_strings = value; Fill(); } }
+        public object DataSource { get { return m_dataSource; } set { m_dataSource = value; m_strings = null; Fill(); } }
+        public string[] StringData { get { return m_strings; } set { m_strings = value; m_dataSource = null; Fill(); } }
         public ArrayList Items { get; } = new ArrayList();
 
         void Fill()
@@ -426,8 +425,15 @@ namespace Resco.Controls.DetailView
 
     public class ItemLink : ItemTextBox
     {
+        string m_text;
         public bool ButtonLike { get; set; }
         public bool Editable { get; set; }
+        /// <summary>A link's text is the caption shown for its value (a designation); only an editable link's text is its value.</summary>
+        public override string Text
+        {
+            get { return Editable || m_text == null ? base.Text : m_text; }
+            set { if (Editable) base.Text = value; else { m_text = value; if (m_editor != null) m_editor.Text = value ?? ""; } }
+        }
         protected override Control CreateEditor()
         {
             if (Editable) return base.CreateEditor();
