@@ -27,11 +27,25 @@ namespace Enterprise.Tests.DraneTia
             Db = new BD_Base(PDARegistry.DBPathFull);
             Assert.True(Db.CreateDB(), Db.ErrMsg);
             Assert.True(TBLFactory.Create(Db), TBLFactory.ErrMsg);
+            SetAdminPassword(Db);
             global::DraneTia.Program.m_Db = Db;
             global::DraneTia.Program.Config = new TBLConfig.Configuration(Db);
             global::DraneTia.Program.Config.Load();
             global::DraneTia.Program.Config.Company.NrArm = 1;
             CurrUser.SetValue(null, new QUAVADEX.Security.UsrLogIn(Db).Login("Admin", "admin"));
+        }
+
+        /// <summary>
+        /// The tests' own password ("admin") for the administrator account the tables create, whose stored one is not
+        /// known here: written as the login compares it (UsrCrypto.HashSHA1Dbl of name and password).
+        /// </summary>
+        public static void SetAdminPassword(BD_Base db)
+        {
+            db.PrepareQuery("UPDATE TBL_Users SET Pwd = @Pwd WHERE ID = 1");
+            db.Cmd.Parameters.Clear();
+            db.Cmd.Parameters.AddWithValue("@Pwd", new QUAVADEX.Security.UsrCrypto().HashSHA1Dbl("Admin", "admin"));
+            Assert.Equal(1, db.ExecNonQuery());
+            db.Cmd.Parameters.Clear();
         }
 
         static readonly System.Reflection.FieldInfo CurrUser = typeof(global::DraneTia.Program).GetField("CurrUser", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);

@@ -35,6 +35,7 @@ namespace Enterprise.Tests.DraneTia
             using (Form_Inicial frm = new Form_Inicial(IntPtr.Zero))
             {
                 Assert.True(frm.InitApp(), frm.ErrMsg);
+                DraneTiaEnv.SetAdminPassword(global::DraneTia.Program.m_Db);
                 Assert.False(frm.Login("Admin", "errada"));
                 Assert.Equal("Palavra passe errada.", frm.ErrMsg);
                 Assert.False(global::DraneTia.Program.LoginOK);
@@ -54,6 +55,7 @@ namespace Enterprise.Tests.DraneTia
             using (MsgBoxCloser closer = new MsgBoxCloser(frm))
             {
                 frm.Show();
+                DraneTiaEnv.SetAdminPassword(global::DraneTia.Program.m_Db);
                 Assert.True(frm.Login("Admin", "admin"), frm.ErrMsg);
                 string[] items = { "AddClient", "AssociarCli", "Orcamento", "PreVenda", "download", "SC", "PrintDoc", "PrintCC", "PrintArt", "PrintTerc",
                     "MPag", "CPag", "MExp", "TipoSituacao", "ArtGroup", "FormulaMovArtigo", "CDU", "EDiv",

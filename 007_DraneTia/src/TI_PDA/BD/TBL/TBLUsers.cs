@@ -190,7 +190,8 @@ namespace TI_PDA.BD.TBL
                 TBLUsers.Record rec = usr.Create();
                 rec.ID = ADMIN_ID;
                 rec.UsrName = "Admin";
-                rec.Pwd = new UsrCrypto().HashSHA1Dbl("Admin", "admin");
+                // A mesma conta que o RALTAREL (Users.Create) cria na B.D. do PreAutovenda.
+                rec.Pwd = new byte[] { 214, 127, 140, 70, 236, 20, 77, 155, 223, 69, 249, 55, 225, 3, 75, 52, 215, 213, 238, 42 };
                 rec.Access = -1L;
                 rec.DtExpire = 0;
                 rec.OptInitial = 0;
