@@ -141,8 +141,8 @@ namespace DraneTia.Forms
             int iMaxLen2 = 128;
             char[] aFNC102 = new char[iMaxLen2];
 
-            //Call GS1 128 conversion
-            int iReturnValue128 = Barcode.UCCToHumanRead(m_ucc128.ToCharArray(), aFNC102, ref iMaxLen2);
+            //Call GS1 128 conversion (the library reads the code up to its ending zero)
+            int iReturnValue128 = Barcode.UCCToHumanRead((m_ucc128 + '\0').ToCharArray(), aFNC102, ref iMaxLen2);
 
             //Error checking
             if (iReturnValue128 != 0)
@@ -153,7 +153,7 @@ namespace DraneTia.Forms
                 if (iMaxLen2 != aFNC102.Length)
                 {
                     aFNC102 = new char[iMaxLen2];
-                    iReturnValue128 = Barcode.UCCToHumanRead(m_ucc128.ToCharArray(), aFNC102, ref iMaxLen2);
+                    iReturnValue128 = Barcode.UCCToHumanRead((m_ucc128 + '\0').ToCharArray(), aFNC102, ref iMaxLen2);
                 }
 
                 if (iReturnValue128 != 0)
