@@ -317,10 +317,11 @@ namespace Resco.Controls.SmartGrid
             if (row >= Rows.Count) row = Rows.Count - 1;
             if (col >= Columns.Count) col = Columns.Count - 1;
             if (row == m_row && col == m_col) return true;
-            if (EditingCell != null) EndEdit();
+            // The handler sees the cell still being edited (it may rewrite the editor's text); the text goes into the cell after it.
             var a = new SelectionChangingEventArgs(m_row, m_col, row, col);
             OnSelectionChanging(a);
             if (a.Cancel) return false;
+            if (EditingCell != null) EndEdit();
             m_row = row; m_col = col;
             EnsureVisible(row);
             Invalidate();

@@ -20,7 +20,7 @@ namespace QuavadexTests;
 public class QuavadexDocumentTests
 {
     /// <summary>A document type of the given series (e.g. S001), then the Documents tab reloaded.</summary>
-    internal static CtrlSCutBarDocumentos DocType(Form_Main main, string serie, bool signed = false)
+    internal static CtrlSCutBarDocumentos DocType(Form_Main main, string serie, bool signed = false, Action<TpDocRec> flags = null)
     {
         using (CTipoDoc tp = new CTipoDoc(main.DB))
         {
@@ -28,6 +28,7 @@ public class QuavadexDocumentTests
             tp.Record.TpDoc = Docum.Code(serie);
             tp.Record.Design = "Documento " + serie;
             tp.Record.SetSuportHandDigitalSign(signed);
+            if (flags != null) flags(tp.Record);
             Assert.True(tp.Insert(), tp.GetLastError());
         }
         CtrlSCutBarDocumentos bar = main.Tabs.TabPages.Cast<TabPage>().Single(p => p.Text == "Documentos").Controls.OfType<CtrlSCutBarDocumentos>().Single();
@@ -190,7 +191,7 @@ public class QuavadexDocumentTests
     }
 
     /// <summary>The header screen of a new document: the third party picked from its list (first row), then "Criar doc.".</summary>
-    static void Header(Ui ui, Action<long> picked)
+    internal static void Header(Ui ui, Action<long> picked)
     {
         ui.Dialogs[typeof(Form_DocHeaderDetail)] = f => { Ui.Click(f, "m_dvHiTerc"); Ui.Press(f, 0); };
         ui.Dialogs[typeof(Form_ListTableData)] = f =>

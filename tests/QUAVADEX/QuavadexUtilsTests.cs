@@ -19,7 +19,7 @@ namespace QuavadexTests;
 [Collection("QUAVADEX")]
 public class QuavadexUtilsTests
 {
-    static CtrlSCutBarUtils Utils(Form_Main main)
+    internal static CtrlSCutBarUtils Utils(Form_Main main)
     {
         return main.Tabs.TabPages.Cast<TabPage>().Single(p => p.Text == "Utilitários").Controls.OfType<CtrlSCutBarUtils>().Single();
     }

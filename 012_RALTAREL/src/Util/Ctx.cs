@@ -57,8 +57,8 @@ namespace RALTAREL.Util
         TableData = 6,
         Terceiros = 7, TERCEIRO = Terceiros,
         MinhasEncomendas = 8,
-        IN = 9,
-        CO = 10,
+        IN = New,
+        CO = Edit,
 
         /// <summary>
         /// Bits: lista de tabela, e tabela com definição configurada.

@@ -428,6 +428,7 @@ namespace QUAVADEX.Ctrl
                         // moves to Reg and the locks are reapplied, so later saves must go through
                         // Actualizar.
                         m_TercRecord = new TerceiroRec(ct.Record);
+                        this.m_dv.DataSource = m_TercRecord;
                         m_ctx = Ctx.Reg;
                         LoadContext();
                         ret = true;

@@ -42,7 +42,7 @@ namespace QUAVADEX.Forms
 
         private void LoadView()
         {
-            // Edit offers update and None offers create; any other context hides the left action
+            // Edit offers update and New offers create; any other context hides the left action
             // and keyboard icon.
             if (m_CtrlDvTerceiro.Context == Ctx.Edit)
             {
@@ -50,7 +50,7 @@ namespace QUAVADEX.Forms
             }
             else
             {
-                if (m_CtrlDvTerceiro.Context == Ctx.None)
+                if (m_CtrlDvTerceiro.Context == Ctx.New)
                 {
                     SetLeftBottomItem("OK", "Criar");
                 }
@@ -78,7 +78,7 @@ namespace QUAVADEX.Forms
             {
                 switch (m_CtrlDvTerceiro.Context)
                 {
-                    case Ctx.None:
+                    case Ctx.New:
                         if (m_CtrlDvTerceiro.Criar())
                         {
                             // Rebuild the menu for the context the control reports after creation.
