@@ -298,7 +298,18 @@ namespace Resco.Controls.SmartGrid
                 m_dataSource = value;
                 Rows.Clear();
                 DataView dv = value as DataView ?? (value as DataTable)?.DefaultView;
-                if (dv == null) return;
+                if (dv == null)
+                {
+                    // A list of objects: one row per object, its public properties as the row's fields.
+                    if (value is IEnumerable list)
+                        foreach (object o in list)
+                        {
+                            var props = Array.FindAll(o.GetType().GetProperties(), p => p.GetIndexParameters().Length == 0);
+                            var m = new Mapping(Array.ConvertAll(props, p => p.Name));
+                            Rows.Add(new Row(Array.ConvertAll(props, p => p.GetValue(o, null)), m));
+                        }
+                    return;
+                }
                 var map = new Mapping();
                 foreach (DataColumn c in dv.Table.Columns) map.Names.Add(c.ColumnName);
                 foreach (DataRowView rv in dv) Rows.Add(new Row(rv.Row.ItemArray, map));

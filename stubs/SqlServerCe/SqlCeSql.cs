@@ -53,6 +53,8 @@ namespace System.Data.SqlServerCe
             }
             sql = Schema.Replace(sql, m => Views[m.Groups[1].Value]);
             sql = Regex.Replace(sql, @"@@IDENTITY", "last_insert_rowid()", I);
+            // A bit compared with the text 'True' / 'False' (SQL Compact converts it; SQLite keeps bits as 1 / 0).
+            sql = Regex.Replace(sql, @"=\s*'(True|False)'", m => m.Groups[1].Value.Equals("True", StringComparison.OrdinalIgnoreCase) ? "=1" : "=0", I);
             Match x = CreateIndex.Match(sql);
             if (x.Success)
                 return "CREATE " + x.Groups[1].Value + "INDEX [" + x.Groups[3].Value + "$" + x.Groups[2].Value + "] ON [" + x.Groups[3].Value + "] " + x.Groups[4].Value;
