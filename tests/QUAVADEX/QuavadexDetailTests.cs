@@ -160,8 +160,10 @@ public class QuavadexDetailTests
         h(g, new Resco.Controls.SmartGrid.CellEventArgs(new Resco.Controls.SmartGrid.Cell(g, -1, Ui.Field<Column>(ctrl, column).Index)));
     }
 
-    [Fact]
-    public void CheckModeByOrderThenPendingLinesForcedOnTheRegularizationScreen()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void CheckModeThenPendingLinesForcedOnTheRegularizationScreen(bool byThirdParty)
     {
         using (QuavadexBackOffice bo = new QuavadexBackOffice())
         using (Ui ui = new Ui())
@@ -185,14 +187,18 @@ public class QuavadexDetailTests
             bar = QuavadexDocumentTests.DocType(main, "S007", false, t => t.SetPickWithRegEnc(true));
             Action<Form> doc = f => { QuavadexDocumentTests.Line(Ui.Find<CtrlLancamento>(f), "A001", "2"); f.Close(); };
             ui.Dialogs.Remove(typeof(Form_Doc));    // Form_Doc is shown while its Load waits on the check mode screen
+            QuavadexDocumentTests.Header(ui, ai => { });     // o terceiro da encomenda
             ui.Dialogs[typeof(Form_ModoConferencia)] = f =>
             {
-                HeaderTap(Ui.Find<CtrlGridDocEnc>(f), "m_colSelected");     // a encomenda C003
+                if (byThirdParty)
+                    Ui.Field<MenuItem>(f, "m_cmnuOpc_Terc").PerformClick();
+                else
+                    HeaderTap(Ui.Find<CtrlGridDocEnc>(f), "m_colSelected");     // a encomenda C003
                 Ui.Press(f, 2);
                 ui.Dialogs[typeof(Form_Doc)] = doc;
+                ui.Dialogs[typeof(Form_ListTableData)] = l => ListButton(l, 0, "m_BtnPickMRegF");
             };
             ui.Dialogs[typeof(Form_Regularizacao)] = f => { HeaderTap(Ui.Find<CtrlRegularizacaoLanc>(f), "m_colPendente"); Ui.Press(f, 0); };
-            ui.Dialogs[typeof(Form_ListTableData)] = f => ListButton(f, 0, "m_BtnPickMRegF");
             Ui.Tap(bar, "S007");
 
             Assert.Contains("Os lançamentos foram regularizados com sucesso.", ui.Messages);
