@@ -44,7 +44,8 @@ namespace System.Data.SqlServerCe
             m_cmd.Fill(this);
             return base.Seek(dbSeekOptions, index);
         }
-        public bool ReadFirst() { m_pending = null; m_pos = 0; return m_pos < m_rows.Count; }
+        /// <summary>A sensitive result set sees the rows written since it was opened (read again here).</summary>
+        public bool ReadFirst() { if ((m_opts & ResultSetOptions.Sensitive) != 0) m_cmd.Fill(this); m_pending = null; m_pos = 0; return m_pos < m_rows.Count; }
         public bool ReadLast() { m_pending = null; m_pos = m_rows.Count - 1; return m_pos >= 0; }
         public bool ReadPrevious() { m_pending = null; if (m_pos >= 0) m_pos--; return m_pos >= 0; }
 
@@ -303,7 +304,8 @@ namespace System.Data.SqlServerCe
             public override bool CanResetValue(object component) { return false; }
             public override void ResetValue(object component) { }
             public override bool ShouldSerializeValue(object component) { return false; }
-            public override object GetValue(object component) { return ((RowView)component).Values[m_col]; }
+            /// <summary>A row read through the view is the result set's current row (as a bound SQL Compact view keeps it).</summary>
+            public override object GetValue(object component) { RowView row = (RowView)component; m_rs.m_pos = row.Index; return row.Values[m_col]; }
             public override void SetValue(object component, object value)
             {
                 RowView row = (RowView)component;

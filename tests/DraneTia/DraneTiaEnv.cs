@@ -27,11 +27,28 @@ namespace Enterprise.Tests.DraneTia
             Db = new BD_Base(PDARegistry.DBPathFull);
             Assert.True(Db.CreateDB(), Db.ErrMsg);
             Assert.True(TBLFactory.Create(Db), TBLFactory.ErrMsg);
+            SetAdminPassword(Db);
             global::DraneTia.Program.m_Db = Db;
             global::DraneTia.Program.Config = new TBLConfig.Configuration(Db);
             global::DraneTia.Program.Config.Load();
             global::DraneTia.Program.Config.Company.NrArm = 1;
+            CurrUser.SetValue(null, new QUAVADEX.Security.UsrLogIn(Db).Login("Admin", "admin"));
         }
+
+        /// <summary>
+        /// The tests' own password ("admin") for the administrator account the tables create, whose stored one is not
+        /// known here: written as the login compares it (UsrCrypto.HashSHA1Dbl of name and password).
+        /// </summary>
+        public static void SetAdminPassword(BD_Base db)
+        {
+            db.PrepareQuery("UPDATE TBL_Users SET Pwd = @Pwd WHERE ID = 1");
+            db.Cmd.Parameters.Clear();
+            db.Cmd.Parameters.AddWithValue("@Pwd", new QUAVADEX.Security.UsrCrypto().HashSHA1Dbl("Admin", "admin"));
+            Assert.Equal(1, db.ExecNonQuery());
+            db.Cmd.Parameters.Clear();
+        }
+
+        static readonly System.Reflection.FieldInfo CurrUser = typeof(global::DraneTia.Program).GetField("CurrUser", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
 
         public void Dispose()
         {
@@ -40,6 +57,7 @@ namespace Enterprise.Tests.DraneTia
             global::DraneTia.Program.m_Db = null;
             global::DraneTia.Program.Config = null;
             global::DraneTia.Program.LoginOK = false;
+            CurrUser.SetValue(null, null);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }
@@ -76,6 +94,12 @@ namespace Enterprise.Tests.DraneTia
 
         public System.Collections.Generic.List<string> Closed { get; } = new System.Collections.Generic.List<string>();
 
+        /// <summary> The answer given to each box (None closes it) </summary>
+        public System.Windows.Forms.DialogResult Answer { get; set; }
+        /// <summary> Called once for each other modal form that opens </summary>
+        public Action<System.Windows.Forms.Form> OnDialog { get; set; }
+        readonly System.Collections.Generic.HashSet<System.Windows.Forms.Form> m_Seen = new System.Collections.Generic.HashSet<System.Windows.Forms.Form>();
+
         public MsgBoxCloser()
         {
             m_Timer.Tick += delegate
@@ -83,10 +107,18 @@ namespace Enterprise.Tests.DraneTia
                 foreach (System.Windows.Forms.Form f in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
                 {
                     if (f.GetType().Name != "MessageBoxForm")
+                    {
+                        // after this tick: boxes the dialog shows are answered by the next ones
+                        if (OnDialog != null && f.Modal && f.Visible && m_Seen.Add(f))
+                            f.BeginInvoke(OnDialog, f);
                         continue;
+                    }
                     var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                     Texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
-                    f.Close();
+                    if (Answer != System.Windows.Forms.DialogResult.None)
+                        f.DialogResult = Answer;
+                    else
+                        f.Close();
                 }
             };
             m_Timer.Start();

@@ -18,12 +18,12 @@ namespace Enterprise.Tests.DraneTia
     [Collection("DraneTia")]
     public class DraneTiaTests
     {
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        static void Call(object o, string name, params object[] args)
+        internal static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
@@ -35,6 +35,7 @@ namespace Enterprise.Tests.DraneTia
             using (Form_Inicial frm = new Form_Inicial(IntPtr.Zero))
             {
                 Assert.True(frm.InitApp(), frm.ErrMsg);
+                DraneTiaEnv.SetAdminPassword(global::DraneTia.Program.m_Db);
                 Assert.False(frm.Login("Admin", "errada"));
                 Assert.Equal("Palavra passe errada.", frm.ErrMsg);
                 Assert.False(global::DraneTia.Program.LoginOK);
@@ -54,6 +55,7 @@ namespace Enterprise.Tests.DraneTia
             using (MsgBoxCloser closer = new MsgBoxCloser(frm))
             {
                 frm.Show();
+                DraneTiaEnv.SetAdminPassword(global::DraneTia.Program.m_Db);
                 Assert.True(frm.Login("Admin", "admin"), frm.ErrMsg);
                 string[] items = { "AddClient", "AssociarCli", "Orcamento", "PreVenda", "download", "SC", "PrintDoc", "PrintCC", "PrintArt", "PrintTerc",
                     "MPag", "CPag", "MExp", "TipoSituacao", "ArtGroup", "FormulaMovArtigo", "CDU", "EDiv",
@@ -97,7 +99,7 @@ namespace Enterprise.Tests.DraneTia
             }
         }
 
-        const long V001 = 4097;
+        internal const long V001 = 4097;
 
         /// <summary> Invoice type V001, a customer and articles A1 (2.50) and B2 (10.00), 100 in stock, 23% VAT </summary>
         internal static long MasterData(BD_Base db, string nome = "Cliente")
@@ -138,7 +140,7 @@ namespace Enterprise.Tests.DraneTia
         }
 
         /// <summary> An invoice of 4 x A1 and 1 x B2, as the document screen saves it </summary>
-        static TBLDocHdr.Record Invoice(BD_Base db, DocHdr hdr, long aiTerc)
+        internal static TBLDocHdr.Record Invoice(BD_Base db, DocHdr hdr, long aiTerc)
         {
             hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc);
             TBLDocHdr.Record h = hdr.Create();
@@ -388,7 +390,7 @@ namespace Enterprise.Tests.DraneTia
             }
         }
 
-        static TBLCtaLan.Record NewEntry(DocCtaLan cc, long tpDocPoc, long aiTerc, decimal val)
+        internal static TBLCtaLan.Record NewEntry(DocCtaLan cc, long tpDocPoc, long aiTerc, decimal val)
         {
             TBLCtaLan.Record r = cc.Create();
             r.TpDocPoc = tpDocPoc;
