@@ -332,7 +332,9 @@ namespace Resco.Controls.SmartGrid
             if (row >= Rows.Count) row = Rows.Count - 1;
             if (col >= Columns.Count) col = Columns.Count - 1;
             if (row == m_row && col == m_col) return true;
-            // The handler sees the cell still being edited (it may rewrite the editor's text); the text goes into the cell after it.
+            // A text box cell's handler sees the cell still being edited (it may rewrite the editor's text), the text
+            // goes into the cell after it; other editors (combo box, ...) have put their value in already.
+            if (EditingCell != null && EditingCell.Column?.CellEdit != CellEditType.TextBox) EndEdit();
             var a = new SelectionChangingEventArgs(m_row, m_col, row, col);
             OnSelectionChanging(a);
             if (a.Cancel) return false;
