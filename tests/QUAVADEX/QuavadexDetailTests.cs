@@ -48,7 +48,7 @@ public class QuavadexDetailTests
     }
 
     [Fact]
-    public void ArticleSetToLotsThenLineEnteredByLotAndSubLists()
+    public void ArticleDetailEditedSubListsShownAndLineEnteredByLot()
     {
         using (QuavadexBackOffice bo = new QuavadexBackOffice())
         using (Ui ui = new Ui())
