@@ -301,7 +301,18 @@ namespace Resco.Controls.SmartGrid
                 m_dataSource = value;
                 Rows.Clear();
                 DataView dv = value as DataView ?? (value as DataTable)?.DefaultView;
-                if (dv == null) return;
+                if (dv == null)
+                {
+                    // A list of objects: one row per object, its public properties as the row's fields.
+                    if (value is IEnumerable list)
+                        foreach (object o in list)
+                        {
+                            var props = Array.FindAll(o.GetType().GetProperties(), p => p.GetIndexParameters().Length == 0);
+                            var m = new Mapping(Array.ConvertAll(props, p => p.Name));
+                            Rows.Add(new Row(Array.ConvertAll(props, p => p.GetValue(o, null)), m));
+                        }
+                    return;
+                }
                 var map = new Mapping();
                 foreach (DataColumn c in dv.Table.Columns) map.Names.Add(c.ColumnName);
                 foreach (DataRowView rv in dv) Rows.Add(new Row(rv.Row.ItemArray, map));
@@ -321,10 +332,13 @@ namespace Resco.Controls.SmartGrid
             if (row >= Rows.Count) row = Rows.Count - 1;
             if (col >= Columns.Count) col = Columns.Count - 1;
             if (row == m_row && col == m_col) return true;
-            if (EditingCell != null) EndEdit();
+            // A text box cell's handler sees the cell still being edited (it may rewrite the editor's text), the text
+            // goes into the cell after it; other editors (combo box, ...) have put their value in already.
+            if (EditingCell != null && EditingCell.Column?.CellEdit != CellEditType.TextBox) EndEdit();
             var a = new SelectionChangingEventArgs(m_row, m_col, row, col);
             OnSelectionChanging(a);
             if (a.Cancel) return false;
+            if (EditingCell != null) EndEdit();
             m_row = row; m_col = col;
             EnsureVisible(row);
             Invalidate();
