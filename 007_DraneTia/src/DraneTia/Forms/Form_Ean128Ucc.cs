@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Resco.Controls.OutlookControls;
 using Resco.Controls.SmartGrid;
-using QUAVADEX.Forms;
 using TI_PDA.Msg;
 using TI_PDA.Util;
 using Column = Resco.Controls.SmartGrid.Column;

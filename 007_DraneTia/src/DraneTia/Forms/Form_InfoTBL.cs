@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using QUAVADEX.Forms;
 using Resco.Controls.AdvancedList;
 using TI_PDA.BD.TBL;
 

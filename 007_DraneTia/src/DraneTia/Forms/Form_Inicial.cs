@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DraneTia.Ctrl;
-using QUAVADEX.BD;
 using QUAVADEX.Security;
 using QUAVADEX.Util;
 using TI_PDA.BD.Enum;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Resco.Controls.DetailView;
-using QUAVADEX.Forms;
 using TI_PDA.Msg;
 using pt.belsavia.mobile.lib.MBox;
 

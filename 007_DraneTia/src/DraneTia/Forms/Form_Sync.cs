@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 
-using QUAVADEX.BD;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Conn;
 using QUAVADEX.Util;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using QUAVADEX.BD;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Util;
 using TI_PDA.BD.TBL;

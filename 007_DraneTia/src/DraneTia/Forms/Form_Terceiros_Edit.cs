@@ -1,6 +1,5 @@
 namespace DraneTia.Forms
 {
-    using QUAVADEX.Forms;
     using System.ComponentModel;
     using System;
 

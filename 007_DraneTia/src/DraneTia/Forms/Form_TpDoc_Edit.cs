@@ -24,7 +24,6 @@ using System.Data.SqlServerCe;
 
 
 
-using QUAVADEX.Forms;
 
 using TI_PDA.Msg;
 

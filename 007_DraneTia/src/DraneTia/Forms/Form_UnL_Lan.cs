@@ -1,6 +1,4 @@
-using System;
 using System.Windows.Forms;
-using QUAVADEX.BD.TBL;
 
 namespace DraneTia.Forms
 {

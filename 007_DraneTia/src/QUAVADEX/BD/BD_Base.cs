@@ -5,7 +5,6 @@ using System;
 using System.IO;
 using System.Data;
 using System.Data.SqlServerCe;
-using TI_PDA.Error;
 
 namespace QUAVADEX.BD
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Text;
 
-using QUAVADEX.BD;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Util;
 using TI_PDA.BD.TBL;

@@ -1,5 +1,4 @@
 using System.IO;
-using TI_PDA.Error;
 using QUAVADEX.Util;
 using PelvoRo;
 

@@ -1,4 +1,3 @@
-using QUAVADEX.Util;
 
 namespace TI_PDA.Util
 {

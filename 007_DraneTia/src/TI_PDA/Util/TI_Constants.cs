@@ -1,4 +1,3 @@
-using TI_PDA.BD.TBL;
 
 namespace TI_PDA.Util
 {

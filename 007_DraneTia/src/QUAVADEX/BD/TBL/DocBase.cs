@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
-using TI_PDA.Error;
 using QUAVADEX.Util;
 
 namespace QUAVADEX.BD.TBL

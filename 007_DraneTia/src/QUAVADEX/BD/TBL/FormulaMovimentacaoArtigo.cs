@@ -1,4 +1,3 @@
-using System;
 
 namespace QUAVADEX.BD.TBL
 {

@@ -7,9 +7,7 @@ using pt.belsavia.mobile.lib.Util;
 using TI_PDA.Util;
 
 using TBLCtaLan = TI_PDA.BD.TBL.IDB.TBL_CtaLan;
-using TBLTpDoc = TI_PDA.BD.TBL.IDB.TBL_TpDoc;
 using TBLTerc = TI_PDA.BD.TBL.IDB.TBL_Terc;
-using TBLTpDocPoc = TI_PDA.BD.TBL.IDB.TBL_TpDocPoc;
 using TBLDocFch = TI_PDA.BD.TBL.IDB.TBL_DocFch;
 
 namespace TI_PDA.BD.TBL

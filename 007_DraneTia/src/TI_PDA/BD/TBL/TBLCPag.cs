@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace TI_PDA.BD.TBL

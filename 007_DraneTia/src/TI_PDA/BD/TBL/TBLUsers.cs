@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using QUAVADEX.Security;
 
 namespace TI_PDA.BD.TBL
 {

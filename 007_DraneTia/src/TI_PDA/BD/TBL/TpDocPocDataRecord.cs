@@ -1,4 +1,3 @@
-using System;
 using QUAVADEX.Util;
 
 namespace TI_PDA.BD.TBL
