@@ -50,9 +50,10 @@ namespace System.Data.SqlServerCe
         internal SqliteCommand NewSqlite(string sql)
         {
             if (m_conn == null || m_conn.Inner == null) throw new InvalidOperationException("The connection is not open.");
-            SqliteCommand c = m_conn.Inner.CreateCommand();
+            SqlCeTransaction t = m_trans != null && m_trans.Inner != null && m_trans.Inner.Connection != null ? m_trans : m_conn.HeldByOther();
+            SqliteCommand c = (t != null ? t.Conn : m_conn).Inner.CreateCommand();
             c.CommandText = sql;
-            if (m_trans != null && m_trans.Inner != null && m_trans.Inner.Connection != null) c.Transaction = m_trans.Inner;
+            if (t != null) c.Transaction = t.Inner;
             return c;
         }
 

@@ -1,5 +1,8 @@
 // Stand-in for System.Data.SqlServerCe.SqlCeConnection / SqlCeTransaction (SQL Server Compact):
-// one SQLite database file (Mono.Data.Sqlite) per .SDF path.
+// one SQLite database file (Mono.Data.Sqlite) per .SDF path. SQL Compact locks rows, SQLite the whole
+// file: while a connection holds a transaction on a file, the other connections of this process (same
+// thread) to that file run their commands in it, so they neither wait on it nor it on them.
+using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using Mono.Data.Sqlite;
@@ -10,6 +13,9 @@ namespace System.Data.SqlServerCe
     {
         string m_connStr = "";
         internal SqliteConnection Inner;
+        internal string FilePath;
+        /// <summary>The transaction open on each file, by path</summary>
+        internal static readonly Dictionary<string, SqlCeTransaction> Held = new Dictionary<string, SqlCeTransaction>();
 
         public SqlCeConnection() { }
         public SqlCeConnection(string connectionString) { m_connStr = connectionString ?? ""; }
@@ -78,7 +84,7 @@ namespace System.Data.SqlServerCe
             string path = DataSource;
             if (path.Length == 0 || !File.Exists(path))
                 throw new SqlCeException("The database file cannot be found. Check the path to the database. [ Data Source = " + path + " ]", 25046);
-            try { Inner = OpenFile(path, true); }
+            try { Inner = OpenFile(path, true); FilePath = path; }
             catch (SqliteException e) { throw SqlCeException.From(e); }
         }
 
@@ -95,7 +101,19 @@ namespace System.Data.SqlServerCe
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
             if (Inner == null) throw new InvalidOperationException("The connection is not open.");
-            return new SqlCeTransaction(this, Inner.BeginTransaction());
+            SqlCeTransaction t = new SqlCeTransaction(this, Inner.BeginTransaction());
+            lock (Held)
+                if (!Held.ContainsKey(FilePath)) Held[FilePath] = t;
+            return t;
+        }
+
+        /// <summary>The transaction another connection of this thread holds on this file, if any</summary>
+        internal SqlCeTransaction HeldByOther()
+        {
+            SqlCeTransaction t;
+            lock (Held)
+                if (FilePath == null || !Held.TryGetValue(FilePath, out t)) return null;
+            return t.Conn != this && t.Conn.Inner != null && t.Thread == Threading.Thread.CurrentThread.ManagedThreadId && t.Inner != null && t.Inner.Connection != null ? t : null;
         }
 
         public new SqlCeCommand CreateCommand() { return new SqlCeCommand(null, this); }
@@ -112,16 +130,27 @@ namespace System.Data.SqlServerCe
     {
         readonly SqlCeConnection m_conn;
         internal SqliteTransaction Inner;
+        internal readonly int Thread = Threading.Thread.CurrentThread.ManagedThreadId;
+        readonly string m_file;
 
-        internal SqlCeTransaction(SqlCeConnection conn, SqliteTransaction inner) { m_conn = conn; Inner = inner; }
+        internal SqlCeTransaction(SqlCeConnection conn, SqliteTransaction inner) { m_conn = conn; Inner = inner; m_file = conn.FilePath; }
 
+        internal SqlCeConnection Conn { get { return m_conn; } }
         protected override DbConnection DbConnection { get { return m_conn; } }
         public override IsolationLevel IsolationLevel { get { return IsolationLevel.ReadCommitted; } }
-        public override void Commit() { Inner.Commit(); }
-        public override void Rollback() { Inner.Rollback(); }
+        public override void Commit() { Release(); Inner.Commit(); }
+        public override void Rollback() { Release(); Inner.Rollback(); }
+
+        void Release()
+        {
+            SqlCeTransaction t;
+            lock (SqlCeConnection.Held)
+                if (m_file != null && SqlCeConnection.Held.TryGetValue(m_file, out t) && t == this) SqlCeConnection.Held.Remove(m_file);
+        }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing) Release();
             if (disposing && Inner != null) { Inner.Dispose(); Inner = null; }
             base.Dispose(disposing);
         }

@@ -36,10 +36,15 @@ namespace System.Data.SqlServerCe
 
         public override bool Read() { m_pending = null; return base.Read(); }
 
-        /// <summary>Seek on the rows as read, then on the table as it now stands: a SQL Compact cursor finds rows inserted after it opened.</summary>
+        /// <summary>Seek on the rows as read, then on the table as it now stands: a SQL Compact cursor finds rows inserted after it opened
+        /// (and a sensitive one reads the row found as it now stands).</summary>
         public new bool Seek(DbSeekOptions dbSeekOptions, params object[] index)
         {
-            if (base.Seek(dbSeekOptions, index)) return true;
+            if (base.Seek(dbSeekOptions, index))
+            {
+                if ((m_opts & ResultSetOptions.Sensitive) != 0 && m_table != null) m_rows[m_pos + 1] = Row(m_rowids[m_pos + 1]);
+                return true;
+            }
             m_pending = null;
             m_cmd.Fill(this);
             return base.Seek(dbSeekOptions, index);

@@ -626,5 +626,23 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal((short)3, env.Db.ExecuteScalar<short>("SELECT CPag FROM TBL_Terc WHERE Nome='Mercearia'"));
             }
         }
+
+        [Fact]
+        public void StockConsolidatedFromItsScreenIsRebuiltFromTheDocuments()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes })
+            {
+                long aiTerc = MasterData(env.Db);
+                using (DocHdr hdr = new DocHdr(env.Db))
+                    Invoice(env.Db, hdr, aiTerc);
+                env.Db.ExecNonQuery("UPDATE TBL_Art SET Qtd=7;");
+                using (Form_Consolidacao frm = new Form_Consolidacao())
+                    Call(frm, "StockControl");
+                Assert.Equal(new[] { "A actualização de stock poderá demorar. Continuar?", "O stock foi actualizado com sucesso." }, boxes.Texts);
+                Assert.Equal(-4m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='A1'"));
+                Assert.Equal(-1m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='B2'"));
+            }
+        }
     }
 }
