@@ -371,6 +371,28 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void QuantityTypedInTheGridIsSavedOnTheLine()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes })
+            {
+                long aiTerc = MasterData(env.Db);
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
+                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    TypeCell(frm, "c_codart", "A1", "c_qtd");
+                    TypeCell(frm, "c_qtd", "3", "c_End");
+                    frm.Close();
+                }
+                Assert.Empty(boxes.Texts);
+                Assert.Equal(3m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_DocLan WHERE UniB=2.5"));
+            }
+        }
+
+        [Fact]
         public void DeviceInfoAndBackOfficeLogAreShown()
         {
             using (DraneTiaEnv env = new DraneTiaEnv(false))
