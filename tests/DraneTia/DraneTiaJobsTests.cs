@@ -393,6 +393,36 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void CduFieldsAreShownInTheirTreeAndFilledOnTheirScreen()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                // line fields of table 1: a text and a combo of the list 5 (its default: the second entry)
+                env.Db.ExecNonQuery("INSERT INTO TBL_CDU (TipoTabela, NrTabela, NrCampo, AI, Flags, TipoDados, Tabela, Descricao) VALUES (2, 1, 1, 1, 0, 0, 0, 'Lote forn.');");
+                env.Db.ExecNonQuery("INSERT INTO TBL_CDU (TipoTabela, NrTabela, NrCampo, AI, Flags, TipoDados, Tabela, Descricao) VALUES (2, 1, 2, 2, 0, 3, 5, 'Cor');");
+                env.Db.ExecNonQuery("INSERT INTO TBL_EnumDiversos (NrTabela, NrCampo, Descricao, Omissao) VALUES (5, 0, 'Cores', 1);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_EnumDiversos (NrTabela, NrCampo, Descricao, Omissao) VALUES (5, 1, 'Azul', 0);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_EnumDiversos (NrTabela, NrCampo, Descricao, Omissao) VALUES (5, 2, 'Verde', 0);");
+                foreach (var tbl in new[] { TI_PDA.BD.Enum.ETBL.CDU, TI_PDA.BD.Enum.ETBL.EDiv })
+                    using (Form_InfoTBL_Tree tree = new Form_InfoTBL_Tree(tbl))
+                    {
+                        var nodes = Field<Resco.Controls.AdvancedTree.AdvancedTree>(tree, "m_advTree").Nodes;
+                        Assert.Single(nodes);
+                        Assert.Equal(2, (tbl == TI_PDA.BD.Enum.ETBL.CDU ? nodes[0].Nodes[0] : nodes[0]).Nodes.Count);
+                    }
+                using (Form_CDU frm = new Form_CDU(2, 1))
+                {
+                    frm.Show();
+                    DetailView dv = Field<DetailView>(Field<QUAVADEX.Ctrl.CDUControl>(frm, "m_CDU_ctrl"), "m_detailCDU");
+                    dv.Items.All[0].Text = "L77";
+                    var recs = frm.GetRecords();
+                    Assert.Equal(new[] { "L77", "1" }, recs.ConvertAll(r => r.Obs));
+                    frm.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void DeviceInfoAndBackOfficeLogAreShown()
         {
             using (DraneTiaEnv env = new DraneTiaEnv(false))
