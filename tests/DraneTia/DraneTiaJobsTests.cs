@@ -513,6 +513,46 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void ReceiptEditedFromTheListIsUnlinkedFromTheInvoiceAndSaved()
+        {
+            Action<Form> edit = f =>
+            {
+                Field<Resco.Controls.SmartGrid.SmartGrid>(f, "m_sg").ActiveRowIndex = 0;
+                Bottom(f, "iRight");
+                Field<Resco.Controls.CommonControls.TabControl>(f, "m_tbP").SelectedIndex = 0;
+                Type(Field<ItemTextBox>(f, "m_idvHRef"), "R-7");
+                Bottom(f, "iRight");
+            };
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = edit })
+            {
+                long aiTerc = MasterData(env.Db);
+                env.Db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (1025, 'Faturas', 0);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (2049, 'Recibos', 0);");
+                long aiFat, aiRec;
+                using (DocCtaLan cc = new DocCtaLan(env.Db, DocCtaLan.Contex.User))
+                {
+                    cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan);
+                    NewEntry(cc, 1025, aiTerc, 24.60m);
+                    aiFat = cc.Insert().AI_Lct;
+                    NewEntry(cc, 2049, aiTerc, 24.60m);
+                    aiRec = cc.Insert().AI_Lct;
+                    decimal rest = 0;
+                    Assert.Equal(0, cc.RelacionaDocumento(aiFat, ref rest, false));
+                }
+                using (Form_DocCC_List frm = new Form_DocCC_List(Form_Base.Ctx.None, 0, 2049, "Recibos", false))
+                {
+                    frm.Show();
+                    Run(frm, "EditLan", aiRec);
+                    frm.Close();
+                }
+                Assert.Empty(boxes.Texts);
+                Assert.Equal("R-7", env.Db.ExecuteScalar<string>("SELECT Ref FROM TBL_CtaLan WHERE AI_Lct=" + aiRec));
+                Assert.Equal(24.60m, env.Db.ExecuteScalar<decimal>("SELECT SaldoDoc FROM TBL_CtaLan WHERE AI_Lct=" + aiFat));
+            }
+        }
+
+        [Fact]
         public void ArticleFoundInTheListShowsItsUnitsAndAggregatesAndIsDeleted()
         {
             var opened = new System.Collections.Generic.List<string>();
