@@ -333,8 +333,8 @@ namespace Resco.Controls.SmartGrid
             if (col >= Columns.Count) col = Columns.Count - 1;
             if (row == m_row && col == m_col) return true;
             // A text box cell's handler sees the cell still being edited (it may rewrite the editor's text), the text
-            // goes into the cell after it; other editors (combo box, ...) have put their value in already.
-            if (EditingCell != null && EditingCell.Column?.CellEdit != CellEditType.TextBox) EndEdit();
+            // goes into the cell after it; other editors (combo box, a column's own control, ...) have put their value in already.
+            if (EditingCell != null && (EditingCell.Column?.CellEdit != CellEditType.TextBox || EditingCell.Column.CellEditCustomControl != null)) EndEdit();
             var a = new SelectionChangingEventArgs(m_row, m_col, row, col);
             OnSelectionChanging(a);
             if (a.Cancel) return false;

@@ -423,6 +423,49 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void LotTypedInTheLineAggregatesIsSavedWithItsQuantity()
+        {
+            var opened = new System.Collections.Generic.List<string>();
+            Action<Form> lots = f =>
+            {
+                opened.Add(f.GetType().Name);
+                if (!(f is Form_DocLanAgr)) { f.Close(); return; }
+                Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(f, "m_sg");
+                sg.ActiveRowIndex = sg.Rows.Count - 1;
+                TypeCell(f, "c_Lote", "L1", "c_Qtd");
+                TypeCell(f, "c_Qtd", "3", "c_EndLine");
+                f.Close();
+            };
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = lots })
+            {
+                long aiTerc = MasterData(env.Db);
+                using (DocTpDoc tp = new DocTpDoc(env.Db))
+                {
+                    tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
+                    TBLTpDoc.Record r = tp.Create();
+                    r.TpDoc = 1;
+                    r.Design = "Compra";
+                    Assert.NotNull(tp.Insert());
+                }
+                // A1 with lots, the lot its main control
+                env.Db.ExecNonQuery("UPDATE TBL_Art SET Flags=66 WHERE CodArt='A1';");
+                using (Form_DocLan frm = new Form_DocLan(1, 0, 0, aiTerc))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
+                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    TypeCell(frm, "c_codart", "A1", "c_qtd");
+                    frm.Close();
+                }
+                Assert.Equal(new[] { "Form_DocLanAgr", "Form_LanDetail" }, opened);
+                Assert.Empty(boxes.Texts);
+                Assert.Equal(3m, env.Db.ExecuteScalar<decimal>("SELECT L.Qtd FROM TBL_DocLanAgr L JOIN TBL_StkAgr A ON L.AI_Agr=A.AI_Agr WHERE A.Lote='L1'"));
+            }
+        }
+
+        [Fact]
         public void DeviceInfoAndBackOfficeLogAreShown()
         {
             using (DraneTiaEnv env = new DraneTiaEnv(false))
