@@ -371,6 +371,101 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void QuantityTypedInTheGridIsSavedOnTheLine()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes })
+            {
+                long aiTerc = MasterData(env.Db);
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
+                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    TypeCell(frm, "c_codart", "A1", "c_qtd");
+                    TypeCell(frm, "c_qtd", "3", "c_End");
+                    frm.Close();
+                }
+                Assert.Empty(boxes.Texts);
+                Assert.Equal(3m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_DocLan WHERE UniB=2.5"));
+            }
+        }
+
+        [Fact]
+        public void CduFieldsAreShownInTheirTreeAndFilledOnTheirScreen()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                // line fields of table 1: a text and a combo of the list 5 (its default: the second entry)
+                env.Db.ExecNonQuery("INSERT INTO TBL_CDU (TipoTabela, NrTabela, NrCampo, AI, Flags, TipoDados, Tabela, Descricao) VALUES (2, 1, 1, 1, 0, 0, 0, 'Lote forn.');");
+                env.Db.ExecNonQuery("INSERT INTO TBL_CDU (TipoTabela, NrTabela, NrCampo, AI, Flags, TipoDados, Tabela, Descricao) VALUES (2, 1, 2, 2, 0, 3, 5, 'Cor');");
+                env.Db.ExecNonQuery("INSERT INTO TBL_EnumDiversos (NrTabela, NrCampo, Descricao, Omissao) VALUES (5, 0, 'Cores', 1);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_EnumDiversos (NrTabela, NrCampo, Descricao, Omissao) VALUES (5, 1, 'Azul', 0);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_EnumDiversos (NrTabela, NrCampo, Descricao, Omissao) VALUES (5, 2, 'Verde', 0);");
+                foreach (var tbl in new[] { TI_PDA.BD.Enum.ETBL.CDU, TI_PDA.BD.Enum.ETBL.EDiv })
+                    using (Form_InfoTBL_Tree tree = new Form_InfoTBL_Tree(tbl))
+                    {
+                        var nodes = Field<Resco.Controls.AdvancedTree.AdvancedTree>(tree, "m_advTree").Nodes;
+                        Assert.Single(nodes);
+                        Assert.Equal(2, (tbl == TI_PDA.BD.Enum.ETBL.CDU ? nodes[0].Nodes[0] : nodes[0]).Nodes.Count);
+                    }
+                using (Form_CDU frm = new Form_CDU(2, 1))
+                {
+                    frm.Show();
+                    DetailView dv = Field<DetailView>(Field<QUAVADEX.Ctrl.CDUControl>(frm, "m_CDU_ctrl"), "m_detailCDU");
+                    dv.Items.All[0].Text = "L77";
+                    var recs = frm.GetRecords();
+                    Assert.Equal(new[] { "L77", "1" }, recs.ConvertAll(r => r.Obs));
+                    frm.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void LotTypedInTheLineAggregatesIsSavedWithItsQuantity()
+        {
+            var opened = new System.Collections.Generic.List<string>();
+            Action<Form> lots = f =>
+            {
+                opened.Add(f.GetType().Name);
+                if (!(f is Form_DocLanAgr)) { f.Close(); return; }
+                Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(f, "m_sg");
+                sg.ActiveRowIndex = sg.Rows.Count - 1;
+                TypeCell(f, "c_Lote", "L1", "c_Qtd");
+                TypeCell(f, "c_Qtd", "3", "c_EndLine");
+                f.Close();
+            };
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = lots })
+            {
+                long aiTerc = MasterData(env.Db);
+                using (DocTpDoc tp = new DocTpDoc(env.Db))
+                {
+                    tp.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc);
+                    TBLTpDoc.Record r = tp.Create();
+                    r.TpDoc = 1;
+                    r.Design = "Compra";
+                    Assert.NotNull(tp.Insert());
+                }
+                // A1 with lots, the lot its main control
+                env.Db.ExecNonQuery("UPDATE TBL_Art SET Flags=66 WHERE CodArt='A1';");
+                using (Form_DocLan frm = new Form_DocLan(1, 0, 0, aiTerc))
+                {
+                    frm.Show();
+                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
+                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    TypeCell(frm, "c_codart", "A1", "c_qtd");
+                    frm.Close();
+                }
+                Assert.Equal(new[] { "Form_DocLanAgr", "Form_LanDetail" }, opened);
+                Assert.Empty(boxes.Texts);
+                Assert.Equal(3m, env.Db.ExecuteScalar<decimal>("SELECT L.Qtd FROM TBL_DocLanAgr L JOIN TBL_StkAgr A ON L.AI_Agr=A.AI_Agr WHERE A.Lote='L1'"));
+            }
+        }
+
+        [Fact]
         public void DeviceInfoAndBackOfficeLogAreShown()
         {
             using (DraneTiaEnv env = new DraneTiaEnv(false))
@@ -457,6 +552,46 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Contains("O lançamento já tem relacionamento, não pode ser apagado.", boxes.Texts);
                 Assert.Equal(1, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_CtaLan WHERE TpDocPoc=2049"));
                 Assert.Equal(aiSettling, env.Db.ExecuteScalar<long>("SELECT AI_Lct FROM TBL_CtaLan WHERE TpDocPoc=2049"));
+            }
+        }
+
+        [Fact]
+        public void ReceiptEditedFromTheListIsUnlinkedFromTheInvoiceAndSaved()
+        {
+            Action<Form> edit = f =>
+            {
+                Field<Resco.Controls.SmartGrid.SmartGrid>(f, "m_sg").ActiveRowIndex = 0;
+                Bottom(f, "iRight");
+                Field<Resco.Controls.CommonControls.TabControl>(f, "m_tbP").SelectedIndex = 0;
+                Type(Field<ItemTextBox>(f, "m_idvHRef"), "R-7");
+                Bottom(f, "iRight");
+            };
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = edit })
+            {
+                long aiTerc = MasterData(env.Db);
+                env.Db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (1025, 'Faturas', 0);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (2049, 'Recibos', 0);");
+                long aiFat, aiRec;
+                using (DocCtaLan cc = new DocCtaLan(env.Db, DocCtaLan.Contex.User))
+                {
+                    cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan);
+                    NewEntry(cc, 1025, aiTerc, 24.60m);
+                    aiFat = cc.Insert().AI_Lct;
+                    NewEntry(cc, 2049, aiTerc, 24.60m);
+                    aiRec = cc.Insert().AI_Lct;
+                    decimal rest = 0;
+                    Assert.Equal(0, cc.RelacionaDocumento(aiFat, ref rest, false));
+                }
+                using (Form_DocCC_List frm = new Form_DocCC_List(Form_Base.Ctx.None, 0, 2049, "Recibos", false))
+                {
+                    frm.Show();
+                    Run(frm, "EditLan", aiRec);
+                    frm.Close();
+                }
+                Assert.Empty(boxes.Texts);
+                Assert.Equal("R-7", env.Db.ExecuteScalar<string>("SELECT Ref FROM TBL_CtaLan WHERE AI_Lct=" + aiRec));
+                Assert.Equal(24.60m, env.Db.ExecuteScalar<decimal>("SELECT SaldoDoc FROM TBL_CtaLan WHERE AI_Lct=" + aiFat));
             }
         }
 
