@@ -149,10 +149,7 @@ namespace Enterprise.Tests.DraneTia
                 env.Db.ExecNonQuery("INSERT INTO TBL_UnL (CodUnL, AI_Art, QtdL) SELECT '05601234567890', AI_Art, 12 FROM TBL_Art WHERE CodArt='A1';");
                 using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
                 {
-                    frm.Show();
-                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
-                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
-                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    Resco.Controls.SmartGrid.SmartGrid sg = NewLine(frm);
                     sg.ActiveColumnIndex = Field<Resco.Controls.SmartGrid.Column>(frm, "c_codart").Index;
                     sg.BeginEdit();
                     sg.EditingTextBox.Text = "]C102056012345678903703";
@@ -323,6 +320,16 @@ namespace Enterprise.Tests.DraneTia
         }
 
         /// <summary> Types into the grid's active row at a column, as the user does, and leaves the cell for the next column </summary>
+        /// <summary> Shows a document's lines tab with its new (last) line active, as the user starts a line </summary>
+        static Resco.Controls.SmartGrid.SmartGrid NewLine(Form_DocLan frm)
+        {
+            frm.Show();
+            Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
+            Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
+            sg.ActiveRowIndex = sg.Rows.Count - 1;
+            return sg;
+        }
+
         static void TypeCell(Form frm, string column, string text, string next)
         {
             Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
@@ -353,10 +360,7 @@ namespace Enterprise.Tests.DraneTia
                 env.Db.ExecNonQuery("UPDATE TBL_TpDoc SET Flags=4096;");
                 using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
                 {
-                    frm.Show();
-                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
-                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
-                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    Resco.Controls.SmartGrid.SmartGrid sg = NewLine(frm);
                     TypeCell(frm, "c_codart", "Z9", "c_End");
                     Assert.Equal(5m, env.Db.ExecuteScalar<decimal>("SELECT UniB FROM TBL_DocLan WHERE Qtd=1"));
 
@@ -379,16 +383,44 @@ namespace Enterprise.Tests.DraneTia
                 long aiTerc = MasterData(env.Db);
                 using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
                 {
-                    frm.Show();
-                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
-                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
-                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    Resco.Controls.SmartGrid.SmartGrid sg = NewLine(frm);
                     TypeCell(frm, "c_codart", "A1", "c_qtd");
                     TypeCell(frm, "c_qtd", "3", "c_End");
                     frm.Close();
                 }
                 Assert.Empty(boxes.Texts);
                 Assert.Equal(3m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_DocLan WHERE UniB=2.5"));
+            }
+        }
+
+        [Fact]
+        public void QuantityMeasuredThroughTheArticlesFormulaIsSavedOnTheLine()
+        {
+            Action<Form> measure = f =>
+            {
+                if (!(f is Form_LanMovMultidimensionalInput)) { f.Close(); return; }
+                Assert.False(Field<ItemNumeric>(f, "m_iVarC").Visible);
+                Field<ItemNumeric>(f, "m_iQtdMult").Value = 2m;
+                Field<ItemNumeric>(f, "m_iVarA").Value = 1.5m;
+                Field<ItemNumeric>(f, "m_iVarB").Value = 4m;
+                Run(f, "OnBtnOK", null, null);
+            };
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes, OnDialog = measure })
+            {
+                long aiTerc = MasterData(env.Db);
+                env.Db.ExecNonQuery("INSERT INTO TBL_FormulaMovimentacaoArtigo (NrFormula, NameFormula, Formula) VALUES (1, 'Area', 'A*B');");
+                env.Db.ExecNonQuery("UPDATE TBL_Art SET NrFormulaMovimentacao=1 WHERE CodArt='A1';");
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    Resco.Controls.SmartGrid.SmartGrid sg = NewLine(frm);
+                    TypeCell(frm, "c_codart", "A1", "c_qtd");
+                    sg.ActiveColumnIndex = Field<Resco.Controls.SmartGrid.Column>(frm, "c_End").Index;
+                    frm.Close();
+                }
+                Assert.Empty(boxes.Texts);
+                Assert.Equal(12m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_DocLan"));
+                Assert.Equal(1.5m, env.Db.ExecuteScalar<decimal>("SELECT QtdMed1 FROM TBL_DocLan"));
             }
         }
 
@@ -452,10 +484,7 @@ namespace Enterprise.Tests.DraneTia
                 env.Db.ExecNonQuery("UPDATE TBL_Art SET Flags=66 WHERE CodArt='A1';");
                 using (Form_DocLan frm = new Form_DocLan(1, 0, 0, aiTerc))
                 {
-                    frm.Show();
-                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
-                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
-                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    Resco.Controls.SmartGrid.SmartGrid sg = NewLine(frm);
                     TypeCell(frm, "c_codart", "A1", "c_qtd");
                     frm.Close();
                 }
@@ -700,10 +729,7 @@ namespace Enterprise.Tests.DraneTia
                 long aiTerc = MasterData(env.Db);
                 using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
                 {
-                    frm.Show();
-                    Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
-                    Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
-                    sg.ActiveRowIndex = sg.Rows.Count - 1;
+                    Resco.Controls.SmartGrid.SmartGrid sg = NewLine(frm);
                     sg.BeginEdit();
                     Run(frm, "m_cmnuL_FindArt_Click", null, EventArgs.Empty);
                     Assert.Equal("B2", sg.EditingTextBox.Text);
