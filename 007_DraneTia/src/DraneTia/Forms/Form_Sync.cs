@@ -168,11 +168,6 @@ namespace DraneTia.Forms
             return 0;
         }
 
-        private static long Hoje()
-        {
-            return DateTime.Now.Year * 10000L + DateTime.Now.Month * 100L + DateTime.Now.Day;
-        }
-
         public long GetVersaoBelsaVia()
         {
             Status(10, "A ligar ao BELSAVIA...");
@@ -276,7 +271,7 @@ namespace DraneTia.Forms
                             ret = TransferPages(http, CmdRequest.SalesSendSkuList, req, req.SetXml, new XmlArt.XmlResponse(m_db));
                             if (ret == 0)
                             {
-                                a.DtUltSinc = Hoje();
+                                a.DtUltSinc = DateTime.Now.ToLong();
                                 Program.Config.Art = a;
                             }
                         }
@@ -292,7 +287,7 @@ namespace DraneTia.Forms
                             ret = TransferPages(http, CmdRequest.SalesSendTerList, req, req.SetXml, new XmlTerc.XmlResponse(m_db));
                             if (ret == 0)
                             {
-                                c.DtUltSinc = Hoje();
+                                c.DtUltSinc = DateTime.Now.ToLong();
                                 Program.Config.Terc = c;
                             }
                         }
@@ -383,17 +378,15 @@ namespace DraneTia.Forms
             }
             if (tipos.Count == 0)
                 return Err("Não existem tipos de documento de conta corrente.");
-            DateTime hoje = DateTime.Now;
-            DateTime ini = hoje.AddDays(-Program.Config.CC.NrDiasEmAb);
             XmlCCorrente.XmlReQuest req = new XmlCCorrente.XmlReQuest(Program.Config.Terc.NrVnd, Program.Config.CC.PrefConta,
-                (ulong)(ini.Year * 10000L + ini.Month * 100L + ini.Day), (ulong)Hoje(), -1, false, tipos.ToArray());
+                (ulong)DateTime.Now.AddDays(-Program.Config.CC.NrDiasEmAb).ToLong(), (ulong)DateTime.Now.ToLong(), -1, false, tipos.ToArray());
             return Transfer(http, CmdRequest.SalesSendListCC, req, new XmlCCorrente.XmlResponse(m_db));
         }
 
         /// <summary> Resposta de um pedido sem classe Xml, null (depois de o dizer) quando o BELSAVIA dá erro </summary>
-        private XmlElement TransferXml(HttpBase http, CmdRequest cmd)
+        private XmlElement TransferXml(HttpBase http, CmdRequest cmd, string xml = "<root/>")
         {
-            string res = Transfer(http, cmd, "<root/>");
+            string res = Transfer(http, cmd, xml);
             if (res == null)
                 return null;
             XmlDocument doc = new XmlDocument();
@@ -656,14 +649,9 @@ namespace DraneTia.Forms
                     if (r == null)
                         return Err("Documento inexistente.");
                     string docID = Docum.Decode((uint)tpdoc, (ulong)r.NrDoc);
-                    string res = Transfer(InitServer(), CmdRequest.SalesGetATCodTransporte, string.Format("<root DocID='{0}'/>", docID));
-                    if (res == null)
+                    XmlElement root = TransferXml(InitServer(), CmdRequest.SalesGetATCodTransporte, string.Format("<root DocID='{0}'/>", docID));
+                    if (root == null)
                         return -1;
-                    XmlDocument doc = new XmlDocument();
-                    doc.LoadXml(res);
-                    XmlElement root = doc.DocumentElement;
-                    if (root.HasAttribute("rc") || root.HasAttribute("err"))
-                        return Err(root.InnerText);
                     XmlElement rec = root.SelectSingleNode("rec[@DocID='" + docID + "']") as XmlElement;
                     if (rec == null || string.IsNullOrEmpty(rec.GetAttribute("CodAT")))
                         return Err("O BELSAVIA não tem o código AT do documento " + docID + ".");
