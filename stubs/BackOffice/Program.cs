@@ -2,6 +2,8 @@
 // Start: mono BackOffice.exe <address> <port> <datafolder>   (address 127.0.0.1)
 // GET /login (or /logdebug) answers the challenge in the "digest" header; any answer is accepted. When
 // <datafolder>/Users.xml lists the known users (<root><user name="..."/></root>), other names are refused (401).
+// The device-licence registrations (sales/RegisterMobileDev, ArtConn/RegisterMobileDev, Picking/RegistDevID) are the
+// licence check: they are always refused, whatever is sent, and nothing makes them accept.
 // POST /<service> sends rows of a table held in <datafolder>/<Table>.xml or keeps what it receives there.
 // The clients read any rc/err attribute on the reply root as an error, so a success carries none and an
 // error is <root rc="-1">text</root>; a path no client calls gets 503 (the clients' "service unavailable").
@@ -18,7 +20,7 @@ using System.Xml;
 namespace BackOffice
 {
     /// <summary>What a service does with its table.</summary>
-    public enum Mode { Send, Store, Both, Clear, Query }
+    public enum Mode { Send, Store, Both, Clear, Query, Refuse }
 
     /// <summary>One service path and the table behind it.</summary>
     public class Service
@@ -81,10 +83,10 @@ namespace BackOffice
             new Service("sales/CleanInvent2Doc", Mode.Clear, "Inventario2Doc"),
             new Service("Picking/RecvPickList", Mode.Store, "PickList", null, null, null, "document"),
             new Service("Picking/RecvInvCount", Mode.Store, "InvCount"),
-            new Service("sales/RegisterMobileDev", Mode.Store, "Devices", "device", "ID"),
-            new Service("ArtConn/RegisterMobileDev", Mode.Store, "Devices", "device", "ID"),
+            new Service("sales/RegisterMobileDev", Mode.Refuse, null),
+            new Service("ArtConn/RegisterMobileDev", Mode.Refuse, null),
             new Service("Sales/RegisterPDA", Mode.Store, "Devices", "device", "ID"),
-            new Service("Picking/RegistDevID", Mode.Store, "Devices", "device", "ID"),
+            new Service("Picking/RegistDevID", Mode.Refuse, null),
         };
 
         static readonly object Lock = new object();
@@ -185,6 +187,7 @@ namespace BackOffice
                     Save(svc.Table, t);
                     return "<root/>";
                 case Mode.Query: return Query(body);
+                case Mode.Refuse: return "<root rc=\"-1\">Licença não registada no servidor</root>";
                 case Mode.Both:
                     XmlDocument req = Parse(body);
                     if (req != null && req.DocumentElement.SelectNodes("*").Count > 0)
