@@ -237,7 +237,7 @@ namespace Enterprise.Tests.DraneTia
         {
             var rows = new System.Collections.Generic.Dictionary<string, int>();
             using (DraneTiaEnv env = new DraneTiaEnv())
-            using (MsgBoxCloser boxes = new MsgBoxCloser { OnDialog = f => { rows[f.GetType().Name] = Field<Resco.Controls.AdvancedList.AdvancedList>(f, "m_advList").DataRows.Count; f.Close(); } })
+            using (MsgBoxCloser boxes = new MsgBoxCloser { OnDialog = f => { rows[f.Text] = Field<Resco.Controls.AdvancedList.AdvancedList>(f, "m_advList").DataRows.Count; f.Close(); } })
             {
                 long aiTerc = MasterData(env.Db);
                 using (DocHdr hdr = new DocHdr(env.Db))
@@ -253,8 +253,8 @@ namespace Enterprise.Tests.DraneTia
                     Run(ctrl, "OnCMCliArtVendidos", null, EventArgs.Empty);
                     list.Close();
                 }
-                Assert.Equal(1, rows["Form_DocHistory_List"]);
-                Assert.Equal(2, rows["Form_Art"]);
+                Assert.Equal(1, rows["Histórico"]);
+                Assert.Equal(2, rows["Artigos"]);
             }
         }
 

@@ -325,7 +325,7 @@ namespace DraneTia.Forms
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Location = new System.Drawing.Point(0, 0);
             this.Name = "Form_DocHistory_List";
-            this.Text = "Artigos";
+            this.Text = "Histórico";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Closing += new System.ComponentModel.CancelEventHandler(this.Form_Closing);
             this.ResumeLayout(false);
