@@ -176,8 +176,8 @@ namespace TI_PDA.BD.TBL
         }
 
         /// <summary>
-        /// Cria a tabela e a conta do administrador (ID 1, "Admin", palavra passe "admin"), pois só
-        /// um administrador pode criar utilizadores.
+        /// Cria a tabela e a conta do administrador (ID 1, "Admin", com um hash de palavra passe fixo),
+        /// pois só um administrador pode criar utilizadores.
         /// </summary>
         public override bool CreateTable()
         {
