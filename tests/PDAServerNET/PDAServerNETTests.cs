@@ -111,13 +111,24 @@ public class PDAServerNETTests : IDisposable
     [Fact]
     public void SendAllCfgTablesThenGetAllCfgTablesReturnsEveryTableSent()
     {
-        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrTabelas=\"2\">" +
+        using (SqlCeDatabase db = new SqlCeDatabase(PDARegistry.DBPathFull))
+        {
+            db.OpenConnection();
+            using (Terceiro terc = new Terceiro(db)) { terc.Record = terc.CreateRecord(); terc.RecordLocal.AI_Terc = 7; Assert.True(terc.Insert()); }
+            using (Art art = new Art(db)) { art.Record = art.CreateRecord(); art.RecordLocal.AI_Art = 9; art.RecordLocal.CodArt = "A9"; Assert.True(art.Insert()); }
+        }
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrTabelas=\"4\">" +
             "<TAB NrRecs=\"1\" TableName=\"M.Pagamento\"><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB>" +
+            "<TAB NrRecs=\"1\" TableName=\"M.Desconto\"><rec TpCli=\"1\" TpArt=\"2\" Prct=\"5.5\" Val=\"0\"/></TAB>" +
+            "<TAB NrRecs=\"1\" TableName=\"Negociações C/A\"><rec ID_Terc=\"7\" ID_Art=\"9\" PVenda=\"1.25\" DtPVenda=\"0\" Dscnt=\"10\"" +
+            " DtBegDscnt=\"0\" DtEndDscnt=\"0\" DtEndNegcc=\"0\"/></TAB>" +
             "<TAB NrRecs=\"1\" TableName=\"Documentos de Contabilidade\"><rec TpDocPoc=\"1025\" Design=\"Recibo\" Flags=\"1\"/></TAB></root>";
         Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendAllCfgTables", sent));
 
         string reply = Request(m_port, "GET", "PDAListner/GetAllCfgTables", null);
-        Assert.Contains("<root NrTabelas=\"2\">", reply);
+        Assert.Contains("<root NrTabelas=\"4\">", reply);
+        Assert.Contains("TableName=\"M.Desconto\"><rec TpCli=\"1\" TpArt=\"2\" Prct=\"5.5\" Val=\"0\" /></TAB>", reply);
+        Assert.Contains("<rec ID_Art=\"9\" ID_Terc=\"7\" PVenda=\"1.25\" DtPVenda=\"0\" Dscnt=\"10\"", reply);
         Assert.Contains("<TAB NrRecs=\"1\" TableName=\"M.Pagamento\"><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB>", reply);
         Assert.Contains("TableName=\"Documentos de Contabilidade\"><rec TpDocPoc=\"1025\" Design=\"Recibo\" Flags=\"1\"", reply);
     }

@@ -128,12 +128,10 @@ namespace RALTAREL.Xml
                           {
                             switch (reader.Name)
                             {
-                              // These read through m_XmlReader, which is the same reader passed in
-                              // by Write2DataBase.
-                              case XmlMDescontos.Response.XmlAttr.TpCli: tbl.RecordLocal.TpCli = (short)m_XmlReader.ReadContentAsInt(); break;
-                              case XmlMDescontos.Response.XmlAttr.TpArt: tbl.RecordLocal.TpArt = (short)m_XmlReader.ReadContentAsInt(); break;
-                              case XmlMDescontos.Response.XmlAttr.Prct: tbl.RecordLocal.Prct = m_XmlReader.ReadContentAsDouble(); break;
-                              case XmlMDescontos.Response.XmlAttr.Val: tbl.RecordLocal.Val = m_XmlReader.ReadContentAsDouble(); break;
+                              case XmlMDescontos.Response.XmlAttr.TpCli: tbl.RecordLocal.TpCli = (short)reader.ReadContentAsInt(); break;
+                              case XmlMDescontos.Response.XmlAttr.TpArt: tbl.RecordLocal.TpArt = (short)reader.ReadContentAsInt(); break;
+                              case XmlMDescontos.Response.XmlAttr.Prct: tbl.RecordLocal.Prct = reader.ReadContentAsDouble(); break;
+                              case XmlMDescontos.Response.XmlAttr.Val: tbl.RecordLocal.Val = reader.ReadContentAsDouble(); break;
                             }
                           }
                         }

@@ -148,28 +148,28 @@ namespace RALTAREL.Xml
                                                     switch (reader.Name)
                                                     {
                                                         case XmlAttr.ID_Terc:
-                                                            tbl.RecordLocal.AI_Terc = m_XmlReader.ReadContentAsLong();
+                                                            tbl.RecordLocal.AI_Terc = reader.ReadContentAsLong();
                                                             break;
                                                         case XmlAttr.ID_Art:
-                                                            tbl.RecordLocal.AI_Art = m_XmlReader.ReadContentAsLong();
+                                                            tbl.RecordLocal.AI_Art = reader.ReadContentAsLong();
                                                             break;
                                                         case XmlAttr.PVenda:
-                                                            tbl.RecordLocal.PVenda = m_XmlReader.ReadContentAsDouble();
+                                                            tbl.RecordLocal.PVenda = reader.ReadContentAsDouble();
                                                             break;
                                                         case XmlAttr.DtPVenda:
-                                                            tbl.RecordLocal.DtPVenda = m_XmlReader.ReadContentAsLong();
+                                                            tbl.RecordLocal.DtPVenda = reader.ReadContentAsLong();
                                                             break;
                                                         case XmlAttr.Dscnt:
-                                                            tbl.RecordLocal.Dscnt = m_XmlReader.ReadContentAsDouble();
+                                                            tbl.RecordLocal.Dscnt = reader.ReadContentAsDouble();
                                                             break;
                                                         case XmlAttr.DtBegDscnt:
-                                                            tbl.RecordLocal.DtBegDscnt = m_XmlReader.ReadContentAsLong();
+                                                            tbl.RecordLocal.DtBegDscnt = reader.ReadContentAsLong();
                                                             break;
                                                         case XmlAttr.DtEndDscnt:
-                                                            tbl.RecordLocal.DtEndDscnt = m_XmlReader.ReadContentAsLong();
+                                                            tbl.RecordLocal.DtEndDscnt = reader.ReadContentAsLong();
                                                             break;
                                                         case XmlAttr.DtEndNegcc:
-                                                            tbl.RecordLocal.DtEndNegcc = m_XmlReader.ReadContentAsLong();
+                                                            tbl.RecordLocal.DtEndNegcc = reader.ReadContentAsLong();
                                                             break;
                                                         default:
                                                             break;

@@ -87,8 +87,6 @@ namespace RALTAREL.Xml
                 m_status = 0;
                 Length = cntlen;
 
-                // The reader is stored in the field, so Parse keeps reading from this same reader
-                // through m_XmlReader even though it is also handed in as an argument.
                 m_XmlReader = XmlReader.Create(strm, SetXmlReaderSettings());
                 string err = string.Empty;
                 string rc = string.Empty;
@@ -218,9 +216,9 @@ namespace RALTAREL.Xml
                         while (reader.Read())
                         {
                             //node exterior a <db>
-                            if (m_XmlReader.NodeType == XmlNodeType.Element)
+                            if (reader.NodeType == XmlNodeType.Element)
                             {
-                                switch(m_XmlReader.Name)
+                                switch(reader.Name)
                                 {
                                     case XmlTag.Rec:
                                         if(nrRecs > 0)
@@ -230,7 +228,7 @@ namespace RALTAREL.Xml
                                             SetProgBarValue((int)((++count) * fmult), null);
                                         }
                                         //parse nodes...
-                                        using (XmlReader subReader = m_XmlReader.ReadSubtree())
+                                        using (XmlReader subReader = reader.ReadSubtree())
                                         {
                                             while (subReader.Read())
                                             {
