@@ -134,6 +134,26 @@ public class PDAServerNETTests : IDisposable
     }
 
     [Fact]
+    public void SendOnlineQryStoresTheQueries()
+    {
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"1\"><rec QryID=\"10101\"><Name>4096_05_Aux</Name>" +
+            "<Lables>Entidade:;Data inicio:;Data fim:</Lables><Qry>&lt;![CDATA[SELECT Count(*) FROM DF_Dado]]&gt;</Qry></rec></root>";
+        Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendOnlineQry", sent));
+
+        using (SqlCeDatabase db = new SqlCeDatabase(PDARegistry.DBPathFull))
+        {
+            db.OpenConnection();
+            using (RemoteQry qry = new RemoteQry(db))
+            {
+                RemoteQryRec rec = qry.GetRecByID(10101);
+                Assert.Equal("4096_05_Aux", rec.Nome);
+                Assert.Equal(3, rec.NrArgs);
+                Assert.Equal("SELECT Count(*) FROM DF_Dado", rec.Qry);
+            }
+        }
+    }
+
+    [Fact]
     public void SetConfigThenGetConfigReturnsTheValuesSet()
     {
         string cfg = "<root><Config><Connection Porto=\"8085\" PortoLocal=\"9100\" IP=\"127.0.0.1\" Utilizador=\"vend1\" Senha=\"s1\"/>" +

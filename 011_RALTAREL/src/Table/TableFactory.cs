@@ -69,6 +69,8 @@ namespace RALTAREL.Table
 					success = CreateTable(new DocLanAgr(m_db));
 				if(success)
 					success = CreateTable(new DocObs(m_db));
+				if(success)
+					success = CreateTable(new RemoteQry(m_db));
 			}
 			catch
 			{
