@@ -62,18 +62,18 @@ public class PDAServerNETTests : IDisposable
 
     /// <summary>
     /// Writes the request line and headers, then the body as a later segment (the server reads
-    /// the headers with one Receive and the body after), and reads until the server closes.
+    /// the headers with one Receive and the body after) or in the same write, and reads until the server closes.
     /// </summary>
-    internal static string Request(int port, string verb, string path, string body)
+    internal static string Request(int port, string verb, string path, string body, bool oneWrite = false)
     {
         using (TcpClient client = new TcpClient("127.0.0.1", port))
         {
             NetworkStream s = client.GetStream();
             s.ReadTimeout = 20000;
-            byte[] b = Cp1252.GetBytes(string.Format("{0} {1} HTTP/1.1\r\nContent-Length: {2}\r\n\r\n",
-                verb, path, body == null ? 0 : Cp1252.GetByteCount(body)));
+            byte[] b = Cp1252.GetBytes(string.Format("{0} {1} HTTP/1.1\r\nContent-Length: {2}\r\n\r\n{3}",
+                verb, path, body == null ? 0 : Cp1252.GetByteCount(body), oneWrite ? body : null));
             s.Write(b, 0, b.Length);
-            if (body != null)
+            if (body != null && !oneWrite)
             {
                 Thread.Sleep(300);
                 b = Cp1252.GetBytes(body);
@@ -151,6 +151,13 @@ public class PDAServerNETTests : IDisposable
                 Assert.Equal("SELECT Count(*) FROM DF_Dado", rec.Qry);
             }
         }
+    }
+
+    [Fact]
+    public void PostWithHeadersAndBodyInOneWriteIsAnswered()
+    {
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"1\"><TAB><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB></root>";
+        Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendMPag", sent, true));
     }
 
     [Fact]

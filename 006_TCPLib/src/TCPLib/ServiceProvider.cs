@@ -73,19 +73,20 @@ namespace TCPLib
                     state.EndConnection();
                     return;
                 }
-                //Limpa o buffer antes de processar o request, visto que todas as funções recebem  o buffer totalmente penduradas
-                m_msg.Remove(0, m_msg.Length);
+                //Retira os headers do buffer; o conteúdo que veio com eles conta para o Content-Length
+                int fimHeaders = m_msg.ToString().IndexOf(CRLF + CRLF);
+                m_msg.Remove(0, fimHeaders < 0 ? m_msg.Length : fimHeaders + 4);
 
                 bytes = new byte[65000];
 
                 //Se veio conteúdo processa agora
 
-                if(m_contentLen != 0 || state.m_Socket.Available != 0)
+                if(m_contentLen > m_msg.Length || state.m_Socket.Available != 0)
                 {
                     //Se for pedido o envio por bloco não coloca tudo na stream do respectivo cliente, por causa da memória, que se esgota logo
                     if (XServices.GetRequest(m_request) != ServerCmd.SendAppUpdateBin)
                     {
-                        int totalRec = 0;
+                        int totalRec = m_msg.Length;
                         do
                         {
                             bytesRec = state.m_Socket.Receive(bytes);
@@ -885,6 +886,11 @@ namespace TCPLib
 
 
 
+                //Os bytes que vieram com os headers são o início do ficheiro
+                wr.Write(Encoding.GetEncoding(state.m_CodePage).GetBytes(buffer));
+                recTot = buffer.Length;
+
+                if (recTot < len)
                 do
                 {
                     //Lê os bytes
