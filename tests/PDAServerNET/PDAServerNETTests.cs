@@ -62,18 +62,18 @@ public class PDAServerNETTests : IDisposable
 
     /// <summary>
     /// Writes the request line and headers, then the body as a later segment (the server reads
-    /// the headers with one Receive and the body after), and reads until the server closes.
+    /// the headers with one Receive and the body after) or in the same write, and reads until the server closes.
     /// </summary>
-    internal static string Request(int port, string verb, string path, string body)
+    internal static string Request(int port, string verb, string path, string body, bool oneWrite = false)
     {
         using (TcpClient client = new TcpClient("127.0.0.1", port))
         {
             NetworkStream s = client.GetStream();
             s.ReadTimeout = 20000;
-            byte[] b = Cp1252.GetBytes(string.Format("{0} {1} HTTP/1.1\r\nContent-Length: {2}\r\n\r\n",
-                verb, path, body == null ? 0 : Cp1252.GetByteCount(body)));
+            byte[] b = Cp1252.GetBytes(string.Format("{0} {1} HTTP/1.1\r\nContent-Length: {2}\r\n\r\n{3}",
+                verb, path, body == null ? 0 : Cp1252.GetByteCount(body), oneWrite ? body : null));
             s.Write(b, 0, b.Length);
-            if (body != null)
+            if (body != null && !oneWrite)
             {
                 Thread.Sleep(300);
                 b = Cp1252.GetBytes(body);
@@ -111,15 +111,53 @@ public class PDAServerNETTests : IDisposable
     [Fact]
     public void SendAllCfgTablesThenGetAllCfgTablesReturnsEveryTableSent()
     {
-        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrTabelas=\"2\">" +
+        using (SqlCeDatabase db = new SqlCeDatabase(PDARegistry.DBPathFull))
+        {
+            db.OpenConnection();
+            using (Terceiro terc = new Terceiro(db)) { terc.Record = terc.CreateRecord(); terc.RecordLocal.AI_Terc = 7; Assert.True(terc.Insert()); }
+            using (Art art = new Art(db)) { art.Record = art.CreateRecord(); art.RecordLocal.AI_Art = 9; art.RecordLocal.CodArt = "A9"; Assert.True(art.Insert()); }
+        }
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrTabelas=\"4\">" +
             "<TAB NrRecs=\"1\" TableName=\"M.Pagamento\"><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB>" +
+            "<TAB NrRecs=\"1\" TableName=\"M.Desconto\"><rec TpCli=\"1\" TpArt=\"2\" Prct=\"5.5\" Val=\"0\"/></TAB>" +
+            "<TAB NrRecs=\"1\" TableName=\"Negociações C/A\"><rec ID_Terc=\"7\" ID_Art=\"9\" PVenda=\"1.25\" DtPVenda=\"0\" Dscnt=\"10\"" +
+            " DtBegDscnt=\"0\" DtEndDscnt=\"0\" DtEndNegcc=\"0\"/></TAB>" +
             "<TAB NrRecs=\"1\" TableName=\"Documentos de Contabilidade\"><rec TpDocPoc=\"1025\" Design=\"Recibo\" Flags=\"1\"/></TAB></root>";
         Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendAllCfgTables", sent));
 
         string reply = Request(m_port, "GET", "PDAListner/GetAllCfgTables", null);
-        Assert.Contains("<root NrTabelas=\"2\">", reply);
+        Assert.Contains("<root NrTabelas=\"4\">", reply);
+        Assert.Contains("TableName=\"M.Desconto\"><rec TpCli=\"1\" TpArt=\"2\" Prct=\"5.5\" Val=\"0\" /></TAB>", reply);
+        Assert.Contains("<rec ID_Art=\"9\" ID_Terc=\"7\" PVenda=\"1.25\" DtPVenda=\"0\" Dscnt=\"10\"", reply);
         Assert.Contains("<TAB NrRecs=\"1\" TableName=\"M.Pagamento\"><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB>", reply);
         Assert.Contains("TableName=\"Documentos de Contabilidade\"><rec TpDocPoc=\"1025\" Design=\"Recibo\" Flags=\"1\"", reply);
+    }
+
+    [Fact]
+    public void SendOnlineQryStoresTheQueries()
+    {
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"1\"><rec QryID=\"10101\"><Name>4096_05_Aux</Name>" +
+            "<Lables>Entidade:;Data inicio:;Data fim:</Lables><Qry>&lt;![CDATA[SELECT Count(*) FROM DF_Dado]]&gt;</Qry></rec></root>";
+        Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendOnlineQry", sent));
+
+        using (SqlCeDatabase db = new SqlCeDatabase(PDARegistry.DBPathFull))
+        {
+            db.OpenConnection();
+            using (RemoteQry qry = new RemoteQry(db))
+            {
+                RemoteQryRec rec = qry.GetRecByID(10101);
+                Assert.Equal("4096_05_Aux", rec.Nome);
+                Assert.Equal(3, rec.NrArgs);
+                Assert.Equal("SELECT Count(*) FROM DF_Dado", rec.Qry);
+            }
+        }
+    }
+
+    [Fact]
+    public void PostWithHeadersAndBodyInOneWriteIsAnswered()
+    {
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"1\"><TAB><rec cod=\"2\" TpCodCC=\"1025\">Multibanco</rec></TAB></root>";
+        Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendMPag", sent, true));
     }
 
     [Fact]
