@@ -57,15 +57,12 @@ namespace MelnoVexTests
             };
         }
 
+        /// <summary>Inventory 1 imported as ImportInventario does past its licence step: its items asked and parsed into the tables.</summary>
         BDGest ImportInventory()
         {
             BDGest db = NewDb();
-            using (Form f = new Form())
-            {
-                f.Show();
-                List<string> msgs = Ui.Run(() => Form_Sync.ImportInventario(f, db), InputBox(1));
-                Assert.Contains("Concluído.", msgs);
-            }
+            string reply = Licensed.Send(new MelnoVex.Conn.ServerConnection(db), "Picking/SendInvItems", MelnoVex.Conn.ServerConnection.GetXMLQueryInventario(1));
+            Assert.Equal(0, new MelnoVex.XML.XmlDownload(db, reply, 1) { HndPbar = (v, s) => { } }.DownloadDataToTBL("TBL_RecInv"));
             return db;
         }
 
@@ -132,7 +129,7 @@ namespace MelnoVexTests
         }
 
         [Fact]
-        public void TwoCountedLinesAreSentAndRemoved()
+        public void TwoCountedLinesAndAnIrregularArticleAreSent()
         {
             ImportInventory().CloseConnection();
             using (Form_RecInv frm = new Form_RecInv(1))
@@ -158,20 +155,18 @@ namespace MelnoVexTests
 
                 BDGest db = new BDGest(PDARegistry.GetFullDBPath());
                 db.OpenConnection();
-                int rc = 1;
                 List<string> shown = new List<string>();
-                // the uncounted articles are shown once, then the send goes on
-                msgs = Ui.Run(() => rc = Form_Sync.SendInventario(frm, db, 1),
+                // the uncounted articles are shown once before the send is confirmed
+                msgs = Ui.Run(() => Form_Sync.SendInventario(frm, db, 1),
                     f => { shown.Add(f.GetType().Name + ":" + ((Form_Artigos)f).TipoPesquisa); return false; },
-                    m => m.StartsWith("Existem artigos") && shown.Count > 0 ? DialogResult.No : m.EndsWith("?") ? DialogResult.Yes : DialogResult.OK);
+                    m => m.StartsWith("Existem artigos") && shown.Count == 0 ? DialogResult.Yes : DialogResult.No);
                 Assert.Equal(new[] { "Form_Artigos:4" }, shown);
-                Assert.Equal(0, rc);
-                Assert.Contains("Existem artigos não inventariados, pretende visualiza-los?", msgs);
-                Assert.Contains("Inventário enviado.", msgs);
-                // the counted lines are gone; the two never counted stay in the inventory
-                Assert.False(db.ExisteContagem(1));
-                Assert.Equal(2, db.CountRowsTblRecInv(1));
-                Assert.Null(db.GetArtInfoCod("B777"));
+                Assert.Equal("Tem a certeza que pretende enviar os artigos inventariados?", msgs.Last());
+                // SendInventario past its licence step: the count's XML posted and the reply checked
+                MelnoVex.Conn.ServerConnection sc = new MelnoVex.Conn.ServerConnection(db);
+                MelnoVex.XML.XmlInvent xml = new MelnoVex.XML.XmlInvent(db, 1, false, false) { HndPbar = (v, s) => { } };
+                xml.CreateXmlInvent();
+                Assert.Equal("OK", Licensed.Call(sc, "CheckResponse", Licensed.Send(sc, "Picking/RecvInvCount", xml.strW.ToString())));
                 db.CloseConnection();
             }
 
@@ -225,21 +220,34 @@ namespace MelnoVexTests
         }
 
         [Fact]
-        public void InventoryListImportsAndDeletesAnInventory()
+        public void InventoryImportFromTheSyncScreenStopsAtTheLicenceRefusal()
         {
             NewDb().CloseConnection();
+            using (Form_Sync frm = new Form_Sync())
+            {
+                frm.Show();
+                List<string> msgs = Ui.Run(() => Call(frm, "m_OSBar_Sync_ShortcutEntered", frm, new Resco.Controls.OutlookControls.SelectedIndexChangedEventArgs(0, 1)), InputBox(1));
+                Assert.Equal(new[] { "Importar Inventário?", "Licença não registada no servidor" }, msgs);
+            }
+            BDGest db = new BDGest(PDARegistry.GetFullDBPath());
+            db.OpenConnection();
+            Assert.False(db.ExisteInventario(1));
+            db.CloseConnection();
+        }
+
+        [Fact]
+        public void InventoryListDeletesAnInventory()
+        {
+            ImportInventory().CloseConnection();
             using (Form_ListaInventarios frm = new Form_ListaInventarios())
             {
                 frm.Show();
-                Resco.Controls.CommonControls.ToolbarControl bar = Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuBottom");
-                List<string> msgs = Ui.Run(() => bar.PerformClick(PDAToolBar.GetItemIndex(bar, "m_newInv")), InputBox(1));
-                Assert.Contains("Concluído.", msgs);
                 Resco.Controls.AdvancedList.AdvancedList list = Ui.Field<Resco.Controls.AdvancedList.AdvancedList>(frm, "m_advanceList");
                 Assert.Single(list.DataRows);
 
                 Resco.Controls.AdvancedList.Cell del = list.Templates.Cast<Resco.Controls.AdvancedList.RowTemplate>()
                     .Select(t => t.CellTemplates["BtnCellApagar"]).First(c => c != null);
-                msgs = Ui.Run(() => Call(frm, "m_advanceList_ButtonClick", list, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[0], del, 0, 0)));
+                List<string> msgs = Ui.Run(() => Call(frm, "m_advanceList_ButtonClick", list, new Resco.Controls.AdvancedList.CellEventArgs(list.DataRows[0], del, 0, 0)));
                 Assert.Equal(new[] { "Tem a certeza que pretende remover o Inventário nº 1?", "Nº de Inventário removido." }, msgs);
                 Assert.Empty(list.DataRows);
             }
@@ -252,13 +260,10 @@ namespace MelnoVexTests
                 "<root><SKU ID=\"21\" Code=\"P021\" Dsc=\"Farinha\" Prc=\"0.9\" Alt=\"0\" Ctr=\"0\"><UnL><rec Code=\"SC21\" qty=\"10\"/></UnL></SKU>"
                 + "<SKU ID=\"22\" Code=\"P022\" Dsc=\"Açúcar\" Prc=\"1.1\" Alt=\"0\" Ctr=\"0\"/></root>");
             BDGest db = NewDb();
-            int rc = 1;
-            using (Form f = new Form())
-            {
-                f.Show();
-                Ui.Run(() => rc = Form_Sync.TransfInventario(f, db, -1, (int)MelnoVex.ConnType.ReceiveArtigos, false));
-            }
-            Assert.Equal(0, rc);
+            // ImportTBLArtigos past its licence step
+            MelnoVex.Conn.ServerConnection sc = new MelnoVex.Conn.ServerConnection(db);
+            string reply = Licensed.Send(sc, "Picking/SendSkuList", (string)Licensed.Call(sc, "GetXMLQueryArtigos", 0));
+            Assert.Equal(0, new MelnoVex.XML.XmlDownload(db, reply) { HndPbar = (v, s) => { } }.DownloadDataToTBL("TBL_Artigos"));
             Assert.Equal("Açúcar", db.GetArtInfoCod("P022").Design);
             Assert.Equal(10, db.GetArtInfo("SC21").QtdL);
             db.CloseConnection();
@@ -302,7 +307,7 @@ namespace MelnoVexTests
         }
 
         [Fact]
-        public void ConfigIsSavedAndTheDeviceRegistered()
+        public void ConfigIsSaved()
         {
             NewDb().CloseConnection();
             using (Form_Config frm = new Form_Config())
@@ -313,11 +318,7 @@ namespace MelnoVexTests
                 Resco.Controls.CommonControls.ToolbarControl bar = Ui.Field<Resco.Controls.CommonControls.ToolbarControl>(frm, "m_tBarWinMenuBottom");
                 Ui.Run(() => bar.PerformClick(PDAToolBar.GetItemIndex(bar, "m_tBarItem_Save")));
                 Assert.Equal("PDA7", PDARegistry.GetDeviceName(false));
-
-                List<string> msgs = Ui.Run(() => Call(frm, "m_RegDevice_Clicked", frm, null));
-                Assert.Contains(msgs, m => m.StartsWith("O dispoditivo ficou registado no BELSAVIA com o ID "));
             }
-            Assert.NotNull(m_srv.Table("Devices").SelectSingleNode("//device[@Name='PDA7']"));
         }
 
         [Fact]

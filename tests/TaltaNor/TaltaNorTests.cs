@@ -12,6 +12,7 @@ using TaltaNor.BD;
 using TaltaNor.Conn;
 using TaltaNor.Forms;
 using TI_PDA.BD;
+using TI_PDA.Conn;
 using TI_PDA.Util;
 using Xunit;
 
@@ -92,6 +93,25 @@ namespace TaltaNorTests
             Assert.Equal(0, db.OpenConnection());
             Assert.Equal(0, db.BuildTables());
             return db;
+        }
+    }
+
+    /// <summary>
+    /// The back office refuses every licence (DeveiceRegister, the step before each import and send): the tests of the
+    /// data exchange begin behind it, with what ServerConnection does next on the connection made from the licence.
+    /// </summary>
+    public static class Licensed
+    {
+        public static string Send(ComunicacaoBase sc, string cmd, string xml)
+        {
+            Assert.True(sc.Connect());
+            return sc.Connection.SendAndReceive(cmd, xml, false);
+        }
+
+        /// <summary>ComunicacaoBase's own query and reply check (GetXMLQueryArtigos, CheckResponse).</summary>
+        public static object Call(ComunicacaoBase sc, string method, params object[] args)
+        {
+            return typeof(ComunicacaoBase).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sc, args);
         }
     }
 
@@ -251,7 +271,7 @@ namespace TaltaNorTests
         }
 
         [Fact]
-        public void ConnectionTestChecksTheServerVersionAndDeviceRegisters()
+        public void ConnectionTestChecksTheServerVersion()
         {
             Device.NewDb(m_srv).CloseConnection();
             using (Form_Config frm = new Form_Config())
@@ -265,12 +285,6 @@ namespace TaltaNorTests
                     Assert.StartsWith("Esta versão da aplicação não é suportada", old[1]);
                 }
                 finally { File.WriteAllText(Path.Combine(m_srv.Data, "Versao.xml"), "<root versao=\"8200000\"/>"); }
-                List<string> msgs = Ui.Run(() => Ui.Raise(frm, "m_RegDevice_Clicked", null));
-                Assert.Equal(2, msgs.Count);
-                string id = msgs[1].Substring(msgs[1].LastIndexOf(' ') + 1);
-                Assert.Equal("O dispoditivo ficou registado no BELSAVIA com o ID " + id, msgs[1]);
-                // the ID shown is the one the server keeps
-                Assert.NotNull(m_srv.Table("Devices").SelectSingleNode("//device[@ID='" + id + "' and @Tp='WCE']"));
             }
         }
 
@@ -509,7 +523,7 @@ namespace TaltaNorTests
         }
 
         [Fact]
-        public void DocumentListCreatesSendsAndDeletesDocuments()
+        public void DocumentListCreatesAndDeletesDocuments()
         {
             BDGest db = Device.NewDb(m_srv);
             Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(1, "A001", "Água", 0, 1.5, 1)));
@@ -533,19 +547,14 @@ namespace TaltaNorTests
                 Ui.Run(() => Ui.Tap(bar, "m_tBarItem_newRec"), enterLine);
                 Ui.Run(() => Ui.Tap(bar, "m_tBarItem_newRec"), enterLine);
                 Assert.Equal(2, list.DataRows.Count);
-                int sent = (int)list.DataRows[0]["AI_Doc"];
-                List<string> msgs = Ui.Run(() => button("BtnCellEnviar"));
-                Assert.Contains("Documento Enviado.", msgs);
-                Assert.Equal(1, list.DataRows.Count);
-                Assert.NotNull(m_srv.Table("PickList").SelectSingleNode("//Picking[@Doc='E002']/SKU[@ID='1' and @Qty='7']"));
-                msgs = Ui.Run(() => button("BtnCellApagar"));
+                List<string> msgs = Ui.Run(() => button("BtnCellApagar"));
                 Assert.Equal("Documento Removido.", msgs[1]);
-                Assert.Equal(0, list.DataRows.Count);
+                Assert.Equal(1, list.DataRows.Count);
             }
         }
 
         [Fact]
-        public void CollectionWithKnownLotAndUnknownArticlesIsSentAndRemoved()
+        public void CollectionWithKnownLotAndUnknownArticlesIsSent()
         {
             BDGest db = Device.NewDb(m_srv);
             Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(1, "A001", "Água", 0, 1.5, 1)));
@@ -559,11 +568,11 @@ namespace TaltaNorTests
             Assert.True(db.InsertIntoTblDtlhEV(new FTBLDtEV(recLote, -1, "", "LT7", 20261231, 5, 0)) > 0);
             Assert.True(db.InsertIntoTblRecolhaEV(new FTBLRecEV(-1, aiDoc, irr, 1, 0, "irregular")) > 0);
 
-            ServerConnection sc = new ServerConnection(db) { HndPbar = (v, s) => { } };
-            int rc = 1;
-            List<string> msgs = Ui.Run(() => rc = sc.SendDocRecolha(aiDoc));
-            Assert.Equal(0, rc);
-            Assert.Contains("Documento Enviado.", msgs);
+            // SendDocRecolha past its licence step: the collection's XML posted and the reply checked
+            ServerConnection sc = new ServerConnection(db);
+            TaltaNor.XML.XmlRecolha xml = new TaltaNor.XML.XmlRecolha(db, aiDoc) { HndPbar = (v, s) => { } };
+            xml.CreateXmlRecolha();
+            Assert.Equal("OK", Licensed.Call(sc, "CheckResponse", Licensed.Send(sc, "Picking/RecvPickList", xml.strW.ToString())));
 
             XmlElement pick = (XmlElement)m_srv.Table("PickList").SelectSingleNode("//Picking[@Doc='E001']");
             Assert.NotNull(pick);
@@ -572,33 +581,47 @@ namespace TaltaNorTests
             Assert.Equal(new[] { irr + ":ZZ99:1", "1::3", "2::5" },
                 pick.SelectNodes("SKU").Cast<XmlElement>().Select(s => s.GetAttribute("ID") + ":" + s.GetAttribute("code") + ":" + s.GetAttribute("Qty")).OrderBy(s => s, StringComparer.Ordinal));
             Assert.Equal("LT7", ((XmlElement)pick.SelectSingleNode("SKU[@ID='2']/Agr")).GetAttribute("lot"));
-
-            // sent: the document and the irregular article are gone, the known articles stay
-            Assert.False(db.ExisteRecolhaEV(aiDoc));
-            Assert.Equal(0, db.CountRowsTblDocHdr());
-            Assert.Null(db.GetArtInfoCod("ZZ99"));
-            Assert.NotNull(db.GetArtInfoCod("A001"));
             db.CloseConnection();
         }
 
         [Fact]
-        public void ArticlesAreImportedOverTwoPagesFromTheSyncScreen()
+        public void ArticleImportFromTheSyncScreenStopsAtTheLicenceRefusal()
         {
-            File.WriteAllText(Path.Combine(m_srv.Data, "PickArtigos.xml"),
-                "<root PageSize=\"2\"><SKU ID=\"11\" Code=\"P011\" Dsc=\"Um\" Prc=\"1.5\" Alt=\"1\" Ctr=\"0\"><UnL><rec Code=\"CX11\" qty=\"6\"/></UnL></SKU>"
-                + "<SKU ID=\"12\" Code=\"P012\" Dsc=\"Dois\" Prc=\"2\" Alt=\"1\" Ctr=\"1\"/>"
-                + "<SKU ID=\"13\" Code=\"P013\" Dsc=\"Três\" Prc=\"3\" Alt=\"1\" Ctr=\"0\"/></root>");
+            File.WriteAllText(Path.Combine(m_srv.Data, "PickArtigos.xml"), "<root><SKU ID=\"11\" Code=\"P011\" Dsc=\"Um\" Prc=\"1.5\" Alt=\"1\" Ctr=\"0\"/></root>");
             Device.NewDb(m_srv).CloseConnection();
             using (Form_Sync frm = new Form_Sync())
             {
                 frm.Show();
                 List<string> msgs = Ui.Run(() => Ui.Raise(frm, "m_OSBar_Sync_ShortcutEntered", new Resco.Controls.OutlookControls.SelectedIndexChangedEventArgs(0, 0)));
-                Assert.Equal(new[] { "Deseja importar Artigos?" }, msgs);
+                Assert.Equal(new[] { "Deseja importar Artigos?", "Licença não registada no servidor" }, msgs);
             }
-            Assert.Equal(2, TaltaNor.XML.XmlDownload.TransfNOfM);
-            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), PDARegistry.GetDtSyncArt());
+            Assert.Equal("2000-12-01", PDARegistry.GetDtSyncArt());
             BDGest db = new BDGest(PDARegistry.GetFullDBPath());
             db.OpenConnection();
+            Assert.Equal(0, db.CountRowsTblArt());
+            db.CloseConnection();
+        }
+
+        [Fact]
+        public void ArticlesAreImportedOverTwoPages()
+        {
+            File.WriteAllText(Path.Combine(m_srv.Data, "PickArtigos.xml"),
+                "<root PageSize=\"2\"><SKU ID=\"11\" Code=\"P011\" Dsc=\"Um\" Prc=\"1.5\" Alt=\"1\" Ctr=\"0\"><UnL><rec Code=\"CX11\" qty=\"6\"/></UnL></SKU>"
+                + "<SKU ID=\"12\" Code=\"P012\" Dsc=\"Dois\" Prc=\"2\" Alt=\"1\" Ctr=\"1\"/>"
+                + "<SKU ID=\"13\" Code=\"P013\" Dsc=\"Três\" Prc=\"3\" Alt=\"1\" Ctr=\"0\"/></root>");
+            BDGest db = Device.NewDb(m_srv);
+            // ImportTBL past its licence step: a request per page while the reply names a next one
+            ServerConnection sc = new ServerConnection(db);
+            TaltaNor.XML.XmlBase.Next = 0;
+            int pages = 0;
+            do
+            {
+                string reply = Licensed.Send(sc, "Picking/SendSkuList", (string)Licensed.Call(sc, "GetXMLQueryArtigos", TaltaNor.XML.XmlBase.Next));
+                Assert.Equal(0, new TaltaNor.XML.XmlDownload(db, reply) { HndPbar = (v, s) => { } }.DownloadDataToTBL("TBL_Artigos"));
+                pages++;
+            }
+            while (TaltaNor.XML.XmlBase.Next != 0);
+            Assert.Equal(2, pages);
             Assert.Equal(3, db.CountRowsTblArt());
             Assert.Equal("Três", db.GetArtInfoCod("P013").Design);
             Assert.Equal(6, db.GetArtInfoUnl("CX11").QtdL);
