@@ -1,3 +1,4 @@
+extern alias DraneTia007;
 using System;
 using System.IO;
 using System.Reflection;
@@ -5,6 +6,7 @@ using DraneTia.Forms;
 using QUAVADEX.BD;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Conn;
+using QUAVADEX.Xml;
 using TI_PDA.BD.TBL;
 using Xunit;
 
@@ -30,6 +32,20 @@ namespace Enterprise.Tests.DraneTia
         /// <summary> Program.CurrUser (internal): the user whose access the imports read </summary>
         static readonly FieldInfo CurrUser = typeof(global::DraneTia.Program).GetField("CurrUser", BindingFlags.Static | BindingFlags.NonPublic);
 
+        /// <summary>
+        /// The sample data brought in as on a licensed device: the device configuration (GetMobileDevCfgs, read as
+        /// Form_Sync.DeveiceRegister reads it once the licence registration, refused here, has passed) and every table after it.
+        /// </summary>
+        public void ImportSampleData(Form_Sync sync)
+        {
+            var http = sync.InitServer();
+            var reg = new DraneTia007::QUAVADEX.Xml.XmlDeviceRegister { DevID = TI_PDA.Util.Device.GetIUD("123456") };
+            Assert.True(http.Connect(), http.GetLastError());
+            string res = http.SendAndReceive(XmlServices.Cmd(TI_PDA.Xml.CmdRequest.SalesGetMobileDevCfgs), reg.GetXML().ToString(), false);
+            Assert.Equal(0, reg.ParseXMLCfg(new System.Text.StringBuilder(res)));
+            Assert.True(0 == sync.ImportTabelas(http, t => t != Form_Sync.Tabela.TpDoc), sync.AutoSyncMsg.ToString());
+        }
+
         public string Data(string table)
         {
             string f = Path.Combine(Folder, table + ".xml");
@@ -44,7 +60,8 @@ namespace Enterprise.Tests.DraneTia
     }
 
     /// <summary>
-    /// DraneTia's sync jobs through Form_Sync and BackOfficeWorker against the back-office stand-in.
+    /// DraneTia's sync jobs through Form_Sync and BackOfficeWorker against the back-office stand-in, beginning behind the
+    /// licence registration, which the stand-in refuses (one test shows the refusal).
     /// </summary>
     [Collection("DraneTia")]
     public class SyncTests
@@ -91,7 +108,7 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void SyncShortcutImportsEveryTableFromTheBackOffice()
+        public void SampleDataImportedBehindTheLicenceCheckFillsEveryTable()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             using (SyncServer bo = new SyncServer())
@@ -99,7 +116,7 @@ namespace Enterprise.Tests.DraneTia
             {
                 global::DraneTia.Program.Config.ListCli.NrList2Sync = "1";
                 global::DraneTia.Program.Config.CC.PrefConta = "211";
-                Assert.True(0 == sync.ImportTabelas(sync.InitServer(), delegate { return true; }), sync.AutoSyncMsg.ToString());
+                bo.ImportSampleData(sync);
 
                 BD_Base db = env.Db;
                 Assert.Equal("Fatura", db.ExecuteScalar<string>("SELECT Design FROM TBL_TpDoc WHERE TpDoc=4097"));
@@ -230,15 +247,20 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void DeviceRegisteredAndConnectionTestedGiveTheServerVersion()
+        public void ConnectionTestPassesAndRegisterDeviceShowsTheLicenceRefusal()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             using (SyncServer bo = new SyncServer())
-            using (Form_Sync sync = NewSync())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            using (Form_Config frm = new Form_Config())
             {
-                Assert.Equal(8200000L, sync.GetVersaoBelsaVia());
-                Assert.True(0 == sync.DeveiceRegister(), sync.AutoSyncMsg.ToString());
-                Assert.Contains("<device ID=\"" + TI_PDA.Util.Device.GetIUD("123456") + "\"", bo.Data("Devices"));
+                frm.Show();
+                DraneTiaTests.Call(frm, "m_BtnTestConn_Clicked", null, null);
+                DraneTiaTests.Call(frm, "m_RegDevice_Clicked", null, null);
+                frm.Close();
+                Assert.Equal(new[] { "Conexão OK", "Licença não registada no servidor" }, boxes.Texts);
+                // the device's configuration (document types) is not read
+                Assert.Equal(0, Count(env.Db, "TBL_TpDoc"));
             }
         }
 
