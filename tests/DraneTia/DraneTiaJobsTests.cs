@@ -191,7 +191,7 @@ namespace Enterprise.Tests.DraneTia
         }
 
         /// <summary> Presses a button of the screen's bottom bar </summary>
-        static void Bottom(Form f, string item)
+        internal static void Bottom(Form f, string item)
         {
             Type bar = typeof(Form_Base).GetNestedType("TBarBottom", System.Reflection.BindingFlags.NonPublic);
             Field<Resco.Controls.CommonControls.ToolbarControl>(f, "m_tBarWinMenuBottom").SelectedIndex = (int)Enum.Parse(bar, item);
@@ -321,7 +321,7 @@ namespace Enterprise.Tests.DraneTia
 
         /// <summary> Types into the grid's active row at a column, as the user does, and leaves the cell for the next column </summary>
         /// <summary> Shows a document's lines tab with its new (last) line active, as the user starts a line </summary>
-        static Resco.Controls.SmartGrid.SmartGrid NewLine(Form_DocLan frm)
+        internal static Resco.Controls.SmartGrid.SmartGrid NewLine(Form_DocLan frm)
         {
             frm.Show();
             Field<Resco.Controls.CommonControls.TabControl>(frm, "m_tbP").SelectedIndex = 2;
@@ -330,7 +330,7 @@ namespace Enterprise.Tests.DraneTia
             return sg;
         }
 
-        static void TypeCell(Form frm, string column, string text, string next)
+        internal static void TypeCell(Form frm, string column, string text, string next)
         {
             Resco.Controls.SmartGrid.SmartGrid sg = Field<Resco.Controls.SmartGrid.SmartGrid>(frm, "m_sg");
             Resco.Controls.SmartGrid.Column col = Field<Resco.Controls.SmartGrid.Column>(frm, column);

@@ -131,6 +131,52 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void SampleDataTakesAnInvoiceOfTwoLinesAndAManualReceiptSettlingIt()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = System.Windows.Forms.DialogResult.Yes })
+            {
+                using (Form_Sync sync = NewSync())
+                    bo.ImportSampleData(sync);
+                long aiTerc = env.Db.ExecuteScalar<long>("SELECT AI_Terc FROM TBL_Terc WHERE NrCli=1");
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    foreach (string[] l in new[] { new[] { "A001", "2" }, new[] { "B001", "3" } })
+                    {
+                        DraneTiaJobsTests.NewLine(frm);
+                        DraneTiaJobsTests.TypeCell(frm, "c_codart", l[0], "c_qtd");
+                        DraneTiaJobsTests.TypeCell(frm, "c_qtd", l[1], "c_End");
+                    }
+                    frm.Close();
+                }
+                const string fat = "SELECT {0} FROM TBL_CtaLan WHERE TpDocPoc=1025 AND NrDoc=1";
+                // 2 x 1.35 (the customer's negotiated price) + 23% and 3 x 0.95 + 6%, each line with its notice of negative stock
+                Assert.Equal(2, boxes.Texts.Count);
+                Assert.Equal(6.342m, env.Db.ExecuteScalar<decimal>(string.Format(fat, "SaldoDoc")));
+
+                // a new receipt of the customer: the invoice picked among its open documents
+                boxes.OnDialog = f =>
+                {
+                    DraneTiaJobsTests.Bottom(f, "iLeft");
+                    Resco.Controls.SmartGrid.SmartGrid sg = DraneTiaTests.Field<Resco.Controls.SmartGrid.SmartGrid>(f, "m_sg");
+                    int row = 0;
+                    while ((string)sg.Rows[row][(int)Form_DocCCLan.EColIndex.TpDocPoc] != DocumPoc.Decode(1025, 1)) row++;
+                    DraneTiaTests.Call(f, "m_sg_CellClick", sg, new Resco.Controls.SmartGrid.CellEventArgs(sg.Cells[row, (int)Form_DocCCLan.EColIndex.DocSaldado]));
+                    DraneTiaJobsTests.Bottom(f, "iLeft");
+                };
+                using (Form_DocCC_List list = new Form_DocCC_List(QUAVADEX.Forms.Form_Base.Ctx.None, aiTerc, B001, "Recibos", false))
+                {
+                    list.Show();
+                    DraneTiaTests.Call(list, "InsertLan");
+                    list.Close();
+                }
+                Assert.Equal(0m, env.Db.ExecuteScalar<decimal>(string.Format(fat, "SaldoDoc")));
+                Assert.Equal((short)1, env.Db.ExecuteScalar<short>(string.Format(fat, "DocSaldado")));
+            }
+        }
+
+        [Fact]
         public void InvoiceSentIsFoundInTheBackOfficeAndKeptAsSent()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
