@@ -1,3 +1,4 @@
+extern alias DraneTia007;
 using System;
 using System.IO;
 using System.Reflection;
@@ -5,6 +6,7 @@ using DraneTia.Forms;
 using QUAVADEX.BD;
 using QUAVADEX.BD.TBL;
 using QUAVADEX.Conn;
+using QUAVADEX.Xml;
 using TI_PDA.BD.TBL;
 using Xunit;
 
@@ -30,6 +32,20 @@ namespace Enterprise.Tests.DraneTia
         /// <summary> Program.CurrUser (internal): the user whose access the imports read </summary>
         static readonly FieldInfo CurrUser = typeof(global::DraneTia.Program).GetField("CurrUser", BindingFlags.Static | BindingFlags.NonPublic);
 
+        /// <summary>
+        /// The sample data brought in as on a licensed device: the device configuration (GetMobileDevCfgs, read as
+        /// Form_Sync.DeveiceRegister reads it once the licence registration, refused here, has passed) and every table after it.
+        /// </summary>
+        public void ImportSampleData(Form_Sync sync)
+        {
+            var http = sync.InitServer();
+            var reg = new DraneTia007::QUAVADEX.Xml.XmlDeviceRegister { DevID = TI_PDA.Util.Device.GetIUD("123456") };
+            Assert.True(http.Connect(), http.GetLastError());
+            string res = http.SendAndReceive(XmlServices.Cmd(TI_PDA.Xml.CmdRequest.SalesGetMobileDevCfgs), reg.GetXML().ToString(), false);
+            Assert.Equal(0, reg.ParseXMLCfg(new System.Text.StringBuilder(res)));
+            Assert.True(0 == sync.ImportTabelas(http, t => t != Form_Sync.Tabela.TpDoc), sync.AutoSyncMsg.ToString());
+        }
+
         public string Data(string table)
         {
             string f = Path.Combine(Folder, table + ".xml");
@@ -44,7 +60,8 @@ namespace Enterprise.Tests.DraneTia
     }
 
     /// <summary>
-    /// DraneTia's sync jobs through Form_Sync and BackOfficeWorker against the back-office stand-in.
+    /// DraneTia's sync jobs through Form_Sync and BackOfficeWorker against the back-office stand-in, beginning behind the
+    /// licence registration, which the stand-in refuses (one test shows the refusal).
     /// </summary>
     [Collection("DraneTia")]
     public class SyncTests
@@ -91,7 +108,7 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void SyncShortcutImportsEveryTableFromTheBackOffice()
+        public void SampleDataImportedBehindTheLicenceCheckFillsEveryTable()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             using (SyncServer bo = new SyncServer())
@@ -99,7 +116,7 @@ namespace Enterprise.Tests.DraneTia
             {
                 global::DraneTia.Program.Config.ListCli.NrList2Sync = "1";
                 global::DraneTia.Program.Config.CC.PrefConta = "211";
-                Assert.True(0 == sync.ImportTabelas(sync.InitServer(), delegate { return true; }), sync.AutoSyncMsg.ToString());
+                bo.ImportSampleData(sync);
 
                 BD_Base db = env.Db;
                 Assert.Equal("Fatura", db.ExecuteScalar<string>("SELECT Design FROM TBL_TpDoc WHERE TpDoc=4097"));
@@ -110,6 +127,52 @@ namespace Enterprise.Tests.DraneTia
                     "TBL_CtaLan", "TBL_CDU", "TBL_EnumDiversos", "TBL_TipoSituacao", "TBL_FormulaMovimentacaoArtigo", "TBL_RemoteQry" })
                     Assert.True(Count(db, t) > 0, t);
                 Assert.Equal("SELECT ID, qty FROM Stock WHERE ID={0}", db.ExecuteScalar<string>("SELECT Qry FROM TBL_RemoteQry"));
+            }
+        }
+
+        [Fact]
+        public void SampleDataTakesAnInvoiceOfTwoLinesAndAManualReceiptSettlingIt()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = System.Windows.Forms.DialogResult.Yes })
+            {
+                using (Form_Sync sync = NewSync())
+                    bo.ImportSampleData(sync);
+                long aiTerc = env.Db.ExecuteScalar<long>("SELECT AI_Terc FROM TBL_Terc WHERE NrCli=1");
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    foreach (string[] l in new[] { new[] { "A001", "2" }, new[] { "B001", "3" } })
+                    {
+                        DraneTiaJobsTests.NewLine(frm);
+                        DraneTiaJobsTests.TypeCell(frm, "c_codart", l[0], "c_qtd");
+                        DraneTiaJobsTests.TypeCell(frm, "c_qtd", l[1], "c_End");
+                    }
+                    frm.Close();
+                }
+                const string fat = "SELECT {0} FROM TBL_CtaLan WHERE TpDocPoc=1025 AND NrDoc=1";
+                // 2 x 1.35 (the customer's negotiated price) + 23% and 3 x 0.95 + 6%, each line with its notice of negative stock
+                Assert.Equal(2, boxes.Texts.Count);
+                Assert.Equal(6.342m, env.Db.ExecuteScalar<decimal>(string.Format(fat, "SaldoDoc")));
+
+                // a new receipt of the customer: the invoice picked among its open documents
+                boxes.OnDialog = f =>
+                {
+                    DraneTiaJobsTests.Bottom(f, "iLeft");
+                    Resco.Controls.SmartGrid.SmartGrid sg = DraneTiaTests.Field<Resco.Controls.SmartGrid.SmartGrid>(f, "m_sg");
+                    int row = 0;
+                    while ((string)sg.Rows[row][(int)Form_DocCCLan.EColIndex.TpDocPoc] != DocumPoc.Decode(1025, 1)) row++;
+                    DraneTiaTests.Call(f, "m_sg_CellClick", sg, new Resco.Controls.SmartGrid.CellEventArgs(sg.Cells[row, (int)Form_DocCCLan.EColIndex.DocSaldado]));
+                    DraneTiaJobsTests.Bottom(f, "iLeft");
+                };
+                using (Form_DocCC_List list = new Form_DocCC_List(QUAVADEX.Forms.Form_Base.Ctx.None, aiTerc, B001, "Recibos", false))
+                {
+                    list.Show();
+                    DraneTiaTests.Call(list, "InsertLan");
+                    list.Close();
+                }
+                Assert.Equal(0m, env.Db.ExecuteScalar<decimal>(string.Format(fat, "SaldoDoc")));
+                Assert.Equal((short)1, env.Db.ExecuteScalar<short>(string.Format(fat, "DocSaldado")));
             }
         }
 
@@ -230,15 +293,20 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void DeviceRegisteredAndConnectionTestedGiveTheServerVersion()
+        public void ConnectionTestPassesAndRegisterDeviceShowsTheLicenceRefusal()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             using (SyncServer bo = new SyncServer())
-            using (Form_Sync sync = NewSync())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            using (Form_Config frm = new Form_Config())
             {
-                Assert.Equal(8200000L, sync.GetVersaoBelsaVia());
-                Assert.True(0 == sync.DeveiceRegister(), sync.AutoSyncMsg.ToString());
-                Assert.Contains("<device ID=\"" + TI_PDA.Util.Device.GetIUD("123456") + "\"", bo.Data("Devices"));
+                frm.Show();
+                DraneTiaTests.Call(frm, "m_BtnTestConn_Clicked", null, null);
+                DraneTiaTests.Call(frm, "m_RegDevice_Clicked", null, null);
+                frm.Close();
+                Assert.Equal(new[] { "Conexão OK", "Licença não registada no servidor" }, boxes.Texts);
+                // the device's configuration (document types) is not read
+                Assert.Equal(0, Count(env.Db, "TBL_TpDoc"));
             }
         }
 
