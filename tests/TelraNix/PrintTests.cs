@@ -4,8 +4,12 @@ using System.Text;
 using TelraNix;
 using Xunit;
 
-public class PrintTests
+public class PrintTests : IDisposable
 {
+    readonly string m_Def = Path.GetTempFileName();
+
+    public void Dispose() { File.Delete(m_Def); }
+
     // Stock list data source with two articles.
     class Stock : PrintListagemArtigos
     {
@@ -25,11 +29,10 @@ public class PrintTests
         public override bool NextLineDetalhe() { return false; }
     }
 
-    static string Def(string text)
+    string Def(string text)
     {
-        string f = Path.GetTempFileName();
-        File.WriteAllText(f, text, Encoding.GetEncoding(1252));
-        return f;
+        File.WriteAllText(m_Def, text, Encoding.GetEncoding(1252));
+        return m_Def;
     }
 
     [Fact]
