@@ -36,6 +36,8 @@ internal sealed class Ui : IDisposable
     public readonly Dictionary<Type, Action<Form>> Dialogs = new Dictionary<Type, Action<Form>>();
     readonly HashSet<Form> m_done = new HashSet<Form>();
     readonly Timer m_timer = new Timer { Interval = 50 };
+    static readonly List<string> s_dirs = new List<string>();
+    Exception m_failed;
 
     public Ui()
     {
@@ -55,7 +57,14 @@ internal sealed class Ui : IDisposable
                 else if (Dialogs.ContainsKey(f.GetType()) && f.Visible && m_done.Add(f))
                 {
                     Action<Form> h = Dialogs[f.GetType()];
-                    f.BeginInvoke((Action)(() => h(f)));
+                    // A handler that fails or leaves its form open fails the test, and the form is closed: left open, it
+                    // would hold the test forever.
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        try { h(f); } catch (Exception e) { m_failed = m_failed ?? e; }
+                        if (!f.IsDisposed)
+                            f.BeginInvoke((Action)(() => { if (f.Visible && f.DialogResult == DialogResult.None) { m_failed = m_failed ?? new Exception(f.Name + " left open"); f.Close(); } }));
+                    }));
                 }
             }
         };
@@ -66,13 +75,24 @@ internal sealed class Ui : IDisposable
     {
         m_timer.Stop();
         m_timer.Dispose();
+        foreach (string dir in s_dirs)
+            Directory.Delete(dir, true);
+        s_dirs.Clear();
+        if (m_failed != null)
+            throw new Exception("dialog handler failed", m_failed);
     }
 
-    /// <summary>A fresh, empty database folder as the program's DB path.</summary>
+    /// <summary>
+    /// What Program.Main runs before Form_Main, then a fresh, empty database folder as the program's DB path (removed when
+    /// the test's Ui is disposed).
+    /// </summary>
     public static string NewDbFolder()
     {
+        PDARegistry.InitRegistryConfig();
+        RALTAREL.Msg.MsgBox.SetDefaultButtonLabelsPT();
         string dir = Path.Combine(Path.GetTempPath(), "quavadex_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
+        s_dirs.Add(dir);
         PDARegistry.DBPath = dir;
         return dir;
     }
@@ -218,9 +238,8 @@ public class QuavadexStartTests
     {
         using (Ui ui = new Ui())
         {
+            string dir = Ui.NewDbFolder();
             PDARegistry.DBPath = "";
-            string dir = Path.Combine(Path.GetTempPath(), "quavadex_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
             ui.Dialogs[typeof(Form_InputDatabasePath)] = f => { Ui.Type(f, "m_iInput", dir); Ui.Press(f, 0); };
             using (Form_Main main = new Form_Main(IntPtr.Zero))
             {
