@@ -54,7 +54,7 @@ public class QuavadexDetailTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");
+            QuavadexSyncTests.Import(main, "Artigos");
             int n = 0, unl = -1, agr = -1;
             ui.Dialogs[typeof(Form_ListTableData)] = f =>
             {
@@ -124,8 +124,8 @@ public class QuavadexDetailTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");
-            QuavadexSyncTests.TapSync("MotivoReg");
+            QuavadexSyncTests.Import(main, "Artigos");
+            QuavadexSyncTests.Import(main, "MotivoReg");
             CtrlSCutBarDocumentos bar = QuavadexDocumentTests.DocType(main, "S006", false, t => t.SetGerarLanIrregulares(true));
             double forced = -1, annulled = -1;
             ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
@@ -169,9 +169,9 @@ public class QuavadexDetailTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");
-            QuavadexSyncTests.TapSync("Terceiros");
-            QuavadexSyncTests.TapSync("MotivoReg");
+            QuavadexSyncTests.Import(main, "Artigos");
+            QuavadexSyncTests.Import(main, "Terceiros");
+            QuavadexSyncTests.Import(main, "MotivoReg");
             CtrlSCutBarDocumentos bar = QuavadexDocumentTests.DocType(main, "C003");
             ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
             QuavadexDocumentTests.Header(ui, ai => { });

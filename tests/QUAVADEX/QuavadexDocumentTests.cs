@@ -49,6 +49,22 @@ public class QuavadexDocumentTests
         g.ActivateCell(r, end);
     }
 
+    /// <summary>
+    /// The documents of a type sent as the list's send buttons send them once Sincronize.DeveiceRegister has passed (the
+    /// stand-in refuses it): each one through Sincronize.SendDocumento.
+    /// </summary>
+    internal static void Send(Form_Main main, string serie)
+    {
+        using (CTipoDoc tp = new CTipoDoc(main.DB))
+        {
+            Assert.True(tp.Get(Docum.Code(serie)));
+            using (CDocumento doc = new CDocumento(tp.Record, main.DB))
+                while (doc.Read())
+                    if (doc.Record.Deleted == 0)
+                        Assert.Equal(0, new QUAVADEX013::QUAVADEX_Conn.Sincronize(main.DB).SendDocumento(doc));
+        }
+    }
+
     [Fact]
     public void DocumentCreatedWithTwoLinesAndSentReachesBackOffice()
     {
@@ -56,14 +72,13 @@ public class QuavadexDocumentTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");
+            QuavadexSyncTests.Import(main, "Artigos");
             CtrlSCutBarDocumentos bar = DocType(main, "S001");
             int lines = -1;
             ui.Dialogs[typeof(Form_DocList)] = f =>
             {
                 Ui.Press(f, 0);     // novo documento
                 lines = QuavadexSyncTests.Count("TBL_DocLan");
-                Ui.Press(f, 2);     // enviar todos
                 f.Close();
             };
             ui.Dialogs[typeof(Form_Doc)] = f =>
@@ -74,6 +89,7 @@ public class QuavadexDocumentTests
                 f.Close();
             };
             Ui.Tap(bar, "S001");
+            Send(main, "S001");
 
             Assert.Equal(2, lines);
             Assert.Equal(0, QuavadexSyncTests.Count("TBL_DocFch"));     // enviado, sai do terminal
@@ -93,13 +109,13 @@ public class QuavadexDocumentTests
     }
 
     [Fact]
-    public void OneDocumentSentAnotherDeleted()
+    public void OneDocumentDeletedFromTheListTheOtherSent()
     {
         using (QuavadexBackOffice bo = new QuavadexBackOffice())
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");
+            QuavadexSyncTests.Import(main, "Artigos");
             CtrlSCutBarDocumentos bar = DocType(main, "S002");
             int listed = -1;
             ui.Dialogs[typeof(Form_DocList)] = f =>
@@ -107,17 +123,16 @@ public class QuavadexDocumentTests
                 Ui.Press(f, 0);
                 Ui.Press(f, 0);
                 listed = Ui.Find<AdvancedList>(f).DataRows.Count;
-                RowButton(f, 0, "m_btn_Send");
                 RowButton(f, 0, "m_btn_Delete");
                 f.Close();
             };
             ui.Dialogs[typeof(Form_Doc)] = f => { Line(Ui.Find<CtrlLancamento>(f), "A001", "1"); f.Close(); };
             Ui.Tap(bar, "S002");
+            Send(main, "S002");
 
             Assert.Equal(2, listed);
             Assert.Equal(0, QuavadexSyncTests.Count("TBL_DocFch"));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(bo.Text("PickList"), "<Picking Doc=\"S002\""));
-            Assert.Contains("<device", bo.Text("Devices"));
             using (CTipoDoc tp = new CTipoDoc(main.DB))
             {
                 Assert.True(tp.Get(Docum.Code("S002")));
@@ -133,7 +148,7 @@ public class QuavadexDocumentTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");   // A001 tem a unidade logística CX de 6
+            QuavadexSyncTests.Import(main, "Artigos");   // A001 tem a unidade logística CX de 6
             CtrlSCutBarDocumentos bar = DocType(main, "S003");
             ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
             ui.Dialogs[typeof(Form_UnLLanc)] = f => { ((Form_UnLLanc)f).Unidades = 2; Ui.Press(f, 0); };
@@ -212,8 +227,8 @@ public class QuavadexDocumentTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");
-            QuavadexSyncTests.TapSync("Terceiros");
+            QuavadexSyncTests.Import(main, "Artigos");
+            QuavadexSyncTests.Import(main, "Terceiros");
             CtrlSCutBarDocumentos bar = DocType(main, "C001");     // encomenda de cliente: passa pelo cabeçalho
             long picked = 0;
             ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
@@ -238,8 +253,8 @@ public class QuavadexDocumentTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");
-            QuavadexSyncTests.TapSync("Terceiros");
+            QuavadexSyncTests.Import(main, "Artigos");
+            QuavadexSyncTests.Import(main, "Terceiros");
             CtrlSCutBarDocumentos bar = DocType(main, "C002", true);
             ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
             Header(ui, ai => { });

@@ -31,7 +31,7 @@ public class QuavadexListTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync(import);
+            QuavadexSyncTests.Import(main, import);
             int rows = -1;
             ui.Dialogs[typeof(Form_ListTableData)] = f => { rows = Ui.Find<AdvancedList>(f).DataRows.Count; f.Close(); };
             Ui.Tap(Bar(main, tab), shortcut);
@@ -47,7 +47,7 @@ public class QuavadexListTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            QuavadexSyncTests.TapSync("Artigos");
+            QuavadexSyncTests.Import(main, "Artigos");
             int rows = -1;
             ui.Dialogs[typeof(Form_ListTableData)] = f =>
             {

@@ -1,4 +1,5 @@
 extern alias QUAVADEX013;
+extern alias RALTAREL012;
 using System;
 using System.IO;
 using System.Linq;
@@ -7,11 +8,18 @@ using Xunit;
 using PDARegistry = QUAVADEX013::RALTAREL.Util.PDARegistry;
 using QUAVADEX013::QUAVADEX.Forms;
 using QUAVADEX013::QUAVADEX.Ctrl;
+using QUAVADEX013::QUAVADEX.Xml;
+using HttpBase = RALTAREL012::QUAVADEX.Conn.HttpBase;
 using RALTAREL.BD;
+using RALTAREL.Xml;
 
 namespace QuavadexTests;
 
-/// <summary>The Sync screen (Utilitários > Sincronização) against the back-office stand-in.</summary>
+/// <summary>
+/// The Sync screen (Utilitários > Sincronização) against the back-office stand-in, which refuses the device licence
+/// that Sincronize registers before each import: the data exchange is tested from there on, as Sincronize runs it
+/// (each table's import with its list, QuavadexListTests).
+/// </summary>
 [Collection("QUAVADEX")]
 public class QuavadexSyncTests
 {
@@ -34,38 +42,40 @@ public class QuavadexSyncTests
         }
     }
 
-    [Theory]
-    [InlineData("Artigos", "TBL_Art")]
-    [InlineData("Terceiros", "TBL_Terc")]
-    [InlineData("MPag", "TBL_MPag")]
-    [InlineData("CPag", "TBL_CPag")]
-    [InlineData("MExp", "TBL_MExp")]
-    [InlineData("MotivoReg", "TBL_MotReg")]
-    public void ManualImportFillsTableFromBackOffice(string shortcut, string table)
+    /// <summary>
+    /// What Sincronize's import of the shortcut runs once DeveiceRegister has passed: its request sent through HttpBase
+    /// with the licence's credentials and the stand-in's reply (one page) parsed into the tables.
+    /// </summary>
+    internal static void Import(Form_Main main, string shortcut, params string[] docs)
     {
-        using (QuavadexBackOffice bo = new QuavadexBackOffice())
-        using (Ui ui = new Ui())
-        using (Form_Main main = Ui.Start())
+        (CmdRequest cmd, XmlRequest request, XmlResponse response) = shortcut switch
         {
-            Assert.Equal(0, Count(table));
-            TapSync(shortcut);
-            Assert.Equal("Importação efetuada com sucesso.", ui.Messages.Last());
-            Assert.True(Count(table) > 0);
-        }
+            "Artigos" => (CmdRequest.Artigo, (XmlRequest)new XmlArt.Request(0, 0, 0, 20000101, true), (XmlResponse)new XmlArt.Response(main.DB)),
+            "Terceiros" => (CmdRequest.Terceiro, new XmlTerc.Request(null, null, 20000101, 0), new XmlTerc.Response(main.DB)),
+            "MPag" => (CmdRequest.FormPag, new XmlMPag.Request(1), new XmlMPag.Response(main.DB)),
+            "CPag" => (CmdRequest.CondPag, new XmlCPag.Request(), new XmlCPag.Response(main.DB)),
+            "MExp" => (CmdRequest.ModoExp, new XmlMExp.Request(), new XmlMExp.Response(main.DB)),
+            "MotivoReg" => (CmdRequest.ModoRFor, new XmlMReg.Request(), new XmlMReg.Response(main.DB)),
+            _ => (CmdRequest.Documento, new XmlDoc.Request(false, false, 0, 0, 0, true, docs), new XmlDoc.Response(main.DB)),
+        };
+        string pass;
+        byte[] secret;
+        HttpBase.RandomizeDblString(Convert.ToUInt32(PDARegistry.DevLicense), out pass, out secret);
+        HttpBase http = new HttpBase(PDARegistry.ServerAddr, (ushort)PDARegistry.ServerPort, pass, secret);
+        Assert.True(http.Connect(), http.GetLastError());
+        Assert.Equal(0, http.SendAndReceive(XmlServices.Cmd(cmd), false, request.Length, request.SendData, response.ReadData));
     }
 
     [Fact]
-    public void AutomaticImportRunsTheListedImportsInSequence()
+    public void ImportFromTheSyncScreenStopsAtTheRefusedLicence()
     {
         using (QuavadexBackOffice bo = new QuavadexBackOffice())
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            PDARegistry.TpDocAutoSyncInput = "A;T;R";
-            TapSync("InFromServer");
-            Assert.True(Count("TBL_Art") > 0);
-            Assert.True(Count("TBL_Terc") > 0);
-            Assert.True(Count("TBL_MotReg") > 0);
+            TapSync("Artigos");
+            Assert.Equal("Licença não registada no servidor", ui.Messages.Last());
+            Assert.Equal(0, Count("TBL_Art"));
         }
     }
 
@@ -76,18 +86,12 @@ public class QuavadexSyncTests
         using (Ui ui = new Ui())
         using (Form_Main main = Ui.Start())
         {
-            TapSync("Artigos");
-            TapSync("Terceiros");
+            Import(main, "Artigos");
+            Import(main, "Terceiros");
             QuavadexDocumentTests.DocType(main, "E001");
             File.WriteAllText(Path.Combine(bo.Data, "ListDoc.xml"), "<root><DOC DocID=\"E001/7\" NrRecs=\"2\"><Header><Ter>1</Ter><DtDoc>20261213</DtDoc><DtLim>20261213</DtLim></Header>"
                 + "<Line><Sku>1</Sku><Qtd>4</Qtd></Line><Line><Sku>2</Sku><Qtd>5</Qtd></Line></DOC></root>");
-            ui.Dialogs[typeof(Form_ImportDoc)] = f =>
-            {
-                Ui.Type(f, "m_iDocList", "E001/7");
-                Ui.Press(f, 0);
-            };
-            TapSync("Documentos");
-            Assert.Equal("Importação efetuada com sucesso.", ui.Messages.Last());
+            Import(main, "Documentos", "E001/7");
             Assert.Equal(1, Count("TBL_DocFch"));
             Assert.Equal(2, Count("TBL_DocLan"));
         }

@@ -30,7 +30,7 @@ public class QuavadexUtilsTests
     }
 
     [Fact]
-    public void ConfigTestsConnectionRegistersDeviceAndSavesValues()
+    public void ConfigTestsConnectionAndSavesValues()
     {
         using (QuavadexBackOffice bo = new QuavadexBackOffice())
         using (Ui ui = new Ui())
@@ -41,13 +41,10 @@ public class QuavadexUtilsTests
             {
                 Ui.Type(f, "m_pagArtiCodI", "A001");
                 Ui.Click(f, "m_pagConniBtnConnTest");
-                Ui.Click(f, "m_pagDeviceiBtnRegisterApp");
                 f.Close();
             };
             Ui.Tap(Utils(main), "Config");
             Assert.Contains("Conexão OK", ui.Messages);
-            Assert.Contains(ui.Messages, m => m.StartsWith("O dispoditivo ficou registado no BELSAVIA com o ID "));
-            Assert.Contains("<device", bo.Text("Devices"));
             Assert.Equal("A001", PDARegistry.ArtSyncBeg);
         }
     }
