@@ -123,7 +123,7 @@ namespace Resco.Controls.DetailView
         protected virtual string FormatValue(object v)
         {
             if (v == null || v is DBNull) return "";
-            if (!string.IsNullOrEmpty(DisplayFormat) && v is IFormattable) return ((IFormattable)v).ToString(DisplayFormat, null);
+            if (!string.IsNullOrEmpty(DisplayFormat) && v is IFormattable) return string.Format(DisplayFormat, v);
             return v.ToString();
         }
 
@@ -324,8 +324,20 @@ namespace Resco.Controls.DetailView
         public RescoComboBoxStyle DropDownStyle { get; set; } = RescoComboBoxStyle.DropDownList;
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
-        public BindingContext BindingContext { get; set; }
-        public object DataSource { get { return m_dataSource; } set { m_dataSource = value; m_strings = null; Fill(); } }
+        /// <summary>The source's binding manager is at the selected item, as a bound list control's (the callers read Current).</summary>
+        public BindingContext BindingContext { get; } = new BindingContext();
+        public object DataSource
+        {
+            get { return m_dataSource; }
+            set
+            {
+                m_dataSource = value; m_strings = null;
+                // Records the caller adds to the source later (a blank first entry) are listed too.
+                var bl = value as IBindingList;
+                if (bl != null) bl.ListChanged += (s, e) => { if (s == m_dataSource) Fill(); };
+                Fill();
+            }
+        }
         public string[] StringData { get { return m_strings; } set { m_strings = value; m_dataSource = null; Fill(); } }
         public ArrayList Items { get; } = new ArrayList();
 
@@ -353,6 +365,7 @@ namespace Resco.Controls.DetailView
                 if (value >= Items.Count) value = Items.Count - 1;
                 m_index = value;
                 SetValue(m_index < 0 ? null : Prop(Items[m_index], ValueMember), false);
+                Follow();
             }
         }
         public object SelectedItem { get { return m_index < 0 ? null : Items[m_index]; } set { SelectedIndex = Items.IndexOf(value); } }
@@ -365,6 +378,7 @@ namespace Resco.Controls.DetailView
                 m_index = -1;
                 for (int i = 0; i < Items.Count; i++) if (Same(Prop(Items[i], ValueMember), value) || Equals(Items[i], value)) { m_index = i; break; }
                 SetValue(value, false);
+                Follow();
             }
         }
         public override string Text
@@ -372,6 +386,7 @@ namespace Resco.Controls.DetailView
             get { return m_index < 0 ? FormatValue(m_value) : Convert.ToString(Prop(Items[m_index], DisplayMember)); }
             set { int i = -1; for (int k = 0; k < Items.Count; k++) if (Convert.ToString(Prop(Items[k], DisplayMember)) == value) i = k; if (i >= 0) SelectedIndex = i; else base.Text = value; }
         }
+        void Follow() { if (m_index >= 0 && m_dataSource != null) BindingContext[m_dataSource].Position = m_index; }
         void Bind(ComboBox cb)
         {
             cb.Items.Clear();
@@ -381,7 +396,7 @@ namespace Resco.Controls.DetailView
         {
             m_cb = new ComboBox { DropDownStyle = DropDownStyle == RescoComboBoxStyle.DropDown ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList };
             Bind(m_cb);
-            m_cb.SelectedIndexChanged += (s, e) => { if (m_cb.SelectedIndex == m_index) return; m_index = m_cb.SelectedIndex; SetValue(m_index < 0 ? null : Prop(Items[m_index], ValueMember), true); };
+            m_cb.SelectedIndexChanged += (s, e) => { if (m_cb.SelectedIndex == m_index) return; m_index = m_cb.SelectedIndex; SetValue(m_index < 0 ? null : Prop(Items[m_index], ValueMember), true); Follow(); };
             return m_cb;
         }
         protected override void ShowValue(Control editor)

@@ -233,6 +233,30 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void DocumentTypeEditedOnItsScreenIsSavedWithTheAccountMovementPicked()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                MasterData(env.Db);
+                // an automatic movement: the ones a series can take
+                env.Db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (1025, 'Faturas', 2);");
+                using (Form_TpDoc_Edit frm = new Form_TpDoc_Edit())
+                {
+                    frm.LoadData(V001);
+                    frm.Show();
+                    Type(Field<ItemTextBox>(frm, "m_iDesign"), "Fatura nova");
+                    Field<ComboBox>(Field<ItemComboBox>(frm, "m_iCBoxTpDocPoc"), "m_cb").SelectedIndex = 1;
+                    Bottom(frm, "iRight");
+                    frm.Close();
+                }
+                Assert.Equal(new[] { "Documento actualizado com sucesso." }, boxes.Texts);
+                Assert.Equal("Fatura nova", env.Db.ExecuteScalar<string>("SELECT Design FROM TBL_TpDoc WHERE TpDoc=4097"));
+                Assert.Equal(1025L, env.Db.ExecuteScalar<long>("SELECT TpDocPoc FROM TBL_TpDoc WHERE TpDoc=4097"));
+            }
+        }
+
+        [Fact]
         public void CustomerHistoryAndArticlesSoldListTheInvoice()
         {
             var rows = new System.Collections.Generic.Dictionary<string, int>();
@@ -390,6 +414,25 @@ namespace Enterprise.Tests.DraneTia
                 }
                 Assert.Empty(boxes.Texts);
                 Assert.Equal(3m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_DocLan WHERE UniB=2.5"));
+            }
+        }
+
+        [Fact]
+        public void InvoiceHeaderShowsItsTotalAsAFigure()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                long aiTerc = MasterData(env.Db);
+                long aiDoc;
+                using (DocHdr hdr = new DocHdr(env.Db))
+                    aiDoc = Invoice(env.Db, hdr, aiTerc).AI_Doc;
+                using (Form_DocLan frm = new Form_DocLan(V001, aiDoc, 0, aiTerc))
+                {
+                    frm.Show();
+                    Assert.Equal(24.60m.ToString("0.00") + "€", Field<Item>(frm, "m_dvHiTotDoc").Text);
+                    frm.Close();
+                }
             }
         }
 
