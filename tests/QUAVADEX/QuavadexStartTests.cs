@@ -214,6 +214,23 @@ public class QuavadexStartTests
     }
 
     [Fact]
+    public void DatabaseFolderDialogShowsOkInWhiteOnItsBlackBottomBar()
+    {
+        using (Form_InputDatabasePath dlg = new Form_InputDatabasePath())
+        {
+            Control bar = Ui.Field<Control>(dlg, "m_tBarWinMenuBottom");
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(bar.Width, bar.Height))
+            {
+                bar.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bar.Width, bar.Height));
+                // the left item "OK", 100 px wide
+                int[] px = Enumerable.Range(0, 100 * bar.Height).Select(i => bmp.GetPixel(i % 100, i / 100).ToArgb()).ToArray();
+                Assert.Contains(System.Drawing.Color.Black.ToArgb(), px);
+                Assert.Contains(System.Drawing.Color.White.ToArgb(), px);
+            }
+        }
+    }
+
+    [Fact]
     public void WithNoDatabasePathTheStartAsksForIt()
     {
         using (Ui ui = new Ui())
