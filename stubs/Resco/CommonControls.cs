@@ -39,8 +39,9 @@ namespace Resco.Controls.CommonControls
         internal int Width(ToolbarControl t)
         {
             if (CustomSize.Width > 0) return CustomSize.Width;
-            if (ImageDefault != null && !StretchImage) return ImageDefault.Width + 4;
-            return Math.Max(t.Height, string.IsNullOrEmpty(Text) ? 0 : TextRenderer.MeasureText(Text, Font ?? t.Font).Width + 6);
+            int text = string.IsNullOrEmpty(Text) ? 0 : TextRenderer.MeasureText(Text, Font ?? t.Font).Width + 6;
+            if (ImageDefault != null && !StretchImage) return Math.Max(ImageDefault.Width + 4, text);
+            return Math.Max(t.Height, text);
         }
     }
 
@@ -123,7 +124,7 @@ namespace Resco.Controls.CommonControls
                 }
                 if (!string.IsNullOrEmpty(t.Text))
                     TextRenderer.DrawText(g, t.Text, t.Font ?? Font, r, t.Enabled ? t.ForeColor : SystemColors.GrayText,
-                        TextFormatFlags.HorizontalCenter | (img == null ? TextFormatFlags.VerticalCenter : TextFormatFlags.Bottom) | TextFormatFlags.WordBreak);
+                        TextFormatFlags.HorizontalCenter | (t.ImageDefault == null ? TextFormatFlags.VerticalCenter : TextFormatFlags.Bottom) | TextFormatFlags.WordBreak);
             }
         }
 

@@ -135,7 +135,7 @@ namespace Resco.Controls.OutlookControls
         {
             int w = Math.Max(20, Math.Min(g.ShortcutsWidth, ClientSize.Width));
             int cols = Math.Max(1, ClientSize.Width / w);
-            int h = (g.ShortcutsImageList != null ? g.ShortcutsImageList.ImageSize.Height : 0) + 20;
+            int h = (g.ShortcutsImageList != null ? g.ShortcutsImageList.ImageSize.Height : 0) + 2 * (g.ShortcutsFont ?? Font).Height + 4;
             int top = (m_selected + 1) * GroupHeight;
             return new Rectangle((k % cols) * w, top + (k / cols) * h, w, h);
         }
@@ -149,7 +149,7 @@ namespace Resco.Controls.OutlookControls
                 Group g = Groups[i];
                 Rectangle r = HeaderRect(i);
                 using (var b = new SolidBrush(i == m_selected ? SelGroupsBackColor : GroupsBackColor)) gr.FillRectangle(b, r);
-                TextRenderer.DrawText(gr, g.Text, GroupsFont ?? Font, r, GroupsForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
+                if (r.Height > 0) TextRenderer.DrawText(gr, g.Text, GroupsFont ?? Font, r, GroupsForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
                 if (i != m_selected) continue;
                 Rectangle area = new Rectangle(0, r.Bottom, ClientSize.Width, HeaderRect(i + 1).Top - r.Bottom);
                 if (i == Groups.Count - 1) area.Height = ClientSize.Height - r.Bottom;
