@@ -13,11 +13,11 @@ public class AutoPvTests : IDisposable
 {
     const string Declaration = "<?xml version=\"1.0\" encoding=\"windows-1252\"?>";
     readonly SqlCeDatabase m_db;
+    readonly string m_dir = Path.Combine(Path.GetTempPath(), "autopvlib_" + Guid.NewGuid().ToString("N"));
 
     public AutoPvTests()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "autopvlib_" + Guid.NewGuid().ToString("N"));
-        m_db = new SqlCeDatabase(Path.Combine(dir, "BelsaVia_AutoPv.SDF"));
+        m_db = new SqlCeDatabase(Path.Combine(m_dir, "BelsaVia_AutoPv.SDF"));
         Assert.True(m_db.CreateDB());
         m_db.OpenConnection();
     }
@@ -25,6 +25,7 @@ public class AutoPvTests : IDisposable
     public void Dispose()
     {
         m_db.Dispose();
+        try { Directory.Delete(m_dir, true); } catch (IOException) { }
     }
 
     [Fact]

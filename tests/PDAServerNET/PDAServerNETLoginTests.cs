@@ -22,7 +22,7 @@ public class PDAServerNETLoginTests
         string boData = Path.Combine(Path.GetTempPath(), "bo_" + Guid.NewGuid().ToString("N"));
         new Thread(() => BackOffice.Program.Main(new[] { "127.0.0.1", boPort.ToString(), boData })) { IsBackground = true }.Start();
 
-        PDAServerNETTests.NewDatabase();
+        string dbDir = PDAServerNETTests.NewDatabase();
         using (SqlCeDatabase db = new SqlCeDatabase(PDARegistry.DBPathFull))
         {
             db.OpenConnection();
@@ -50,6 +50,8 @@ public class PDAServerNETLoginTests
         finally
         {
             PDARegistry.SrvAutoStart = false;
+            foreach (string d in new[] { boData, dbDir })
+                try { Directory.Delete(d, true); } catch (IOException) { }
         }
     }
 }

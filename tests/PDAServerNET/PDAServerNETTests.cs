@@ -34,6 +34,7 @@ public class PDAServerNETTests : IDisposable
     public void Dispose()
     {
         m_server.Stop();
+        try { Directory.Delete(m_dir, true); } catch (IOException) { }
     }
 
     /// <summary>An empty PreAutovenda database with the Config table and RALTAREL's tables.</summary>
