@@ -257,6 +257,8 @@ public class QuavadexStartTests
         {
             string dir = Ui.NewDbFolder();
             PDARegistry.DBPath = "";
+            ui.Dialogs[typeof(Form_InputDatabasePath)] = f => Ui.Press(f, 2); // Cancelar: the program ends
+            using (Form_Main main = new Form_Main(IntPtr.Zero)) { main.Show(); Application.DoEvents(); Assert.True(main.IsDisposed); }
             ui.Dialogs[typeof(Form_InputDatabasePath)] = f => { Ui.Type(f, "m_iInput", dir); Ui.Press(f, 0); };
             using (Form_Main main = new Form_Main(IntPtr.Zero))
             {

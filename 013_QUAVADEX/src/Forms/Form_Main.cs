@@ -85,7 +85,8 @@ namespace QUAVADEX.Forms
 
             if (!HasValidKey() || !OpenDatabase())
             {
-                this.Close();
+                // Close() dentro de Load deixaria Application.Run com a janela já destruída
+                BeginInvoke(new MethodInvoker(Close));
             }
         }
 
