@@ -43,8 +43,8 @@ public class QuavadexSyncTests
     }
 
     /// <summary>
-    /// What Sincronize's import of the shortcut runs once DeveiceRegister has passed: its request sent through HttpBase
-    /// with the licence's credentials and the stand-in's reply (one page) parsed into the tables.
+    /// What Sincronize's import of the shortcut runs once DeveiceRegister has passed: its request sent on Sincronize's
+    /// connection and the stand-in's reply (one page) parsed into the tables.
     /// </summary>
     internal static void Import(Form_Main main, string shortcut, params string[] docs)
     {
@@ -58,11 +58,10 @@ public class QuavadexSyncTests
             "MotivoReg" => (CmdRequest.ModoRFor, new XmlMReg.Request(), new XmlMReg.Response(main.DB)),
             _ => (CmdRequest.Documento, new XmlDoc.Request(false, false, 0, 0, 0, true, docs), new XmlDoc.Response(main.DB)),
         };
-        string pass;
-        byte[] secret;
-        HttpBase.RandomizeDblString(Convert.ToUInt32(PDARegistry.DevLicense), out pass, out secret);
-        HttpBase http = new HttpBase(PDARegistry.ServerAddr, (ushort)PDARegistry.ServerPort, pass, secret);
-        Assert.True(http.Connect(), http.GetLastError());
+        // Sincronize's own connection, made from the licence as its imports use it
+        QUAVADEX013::QUAVADEX_Conn.Sincronize sync = new QUAVADEX013::QUAVADEX_Conn.Sincronize(main.DB);
+        HttpBase http = (HttpBase)typeof(QUAVADEX013::QUAVADEX_Conn.Sincronize).GetField("m_http", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(sync);
+        Assert.True(sync.Connect(), http.GetLastError());
         Assert.Equal(0, http.SendAndReceive(XmlServices.Cmd(cmd), false, request.Length, request.SendData, response.ReadData));
     }
 
