@@ -88,7 +88,7 @@ namespace Obbetia
             /// wrote into the caller-sized buffer.
             /// </summary>
             [System.Runtime.InteropServices.DllImport("PrinterLib.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-            public static extern int PRNDecodeBarcode(ref int dwDataLen, char[] szBarcodeData);
+            public static extern int PRNDecodeBarcode(ref int dwDataLen, [In, Out] char[] szBarcodeData);
 
             [System.Runtime.InteropServices.DllImport("PrinterLib.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
             public static extern int PRNGetBarcodeType(ref int pdwBarcodeType);
@@ -269,7 +269,7 @@ namespace Obbetia
                 }
 
                 //char->stringの変換処理
-                szBarcodeData = new string(data);
+                szBarcodeData = (ret == Def.PRN_NORMAL && len >= 0 && len <= data.Length) ? new string(data, 0, len) : new string(data);
 
                 return ret;
             }
