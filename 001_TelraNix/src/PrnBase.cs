@@ -30,7 +30,7 @@ namespace TelraNix
 
 			try
 			{
-				regKey1 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\VelroRex\\PrintCE\\"+ this.m_PRN_SUBKEYNAME);
+				regKey1 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\VelroRex\\PrintCE\\"+ this.m_PRN_SUBKEYNAME);
 
 				// Each value is cast to Int32, so it must be stored as a DWORD. A missing value
 				// reads as 0.
@@ -70,8 +70,8 @@ namespace TelraNix
 			Microsoft.Win32.RegistryKey regKey2 = null;
 			try
 			{
-				regKey2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\VelroRex\\PrintCE", true);
-				regKey1 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\VelroRex\\PrintCE\\"+ this.m_PRN_SUBKEYNAME, true);
+				regKey2 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\VelroRex\\PrintCE");
+				regKey1 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\VelroRex\\PrintCE\\"+ this.m_PRN_SUBKEYNAME);
 				
 				regKey1.SetValue("ColorMode", info.Color_Mode);
 				regKey1.SetValue("DraftMode", info.Draft_Mode ? 1 : 0);   
