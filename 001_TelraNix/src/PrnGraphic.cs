@@ -60,6 +60,8 @@ namespace TelraNix
             // A width of zero means the picture's own width; the height always comes from the
             // picture.
             result = DrawPicture(path, x, m_Y, w == 0 ? width : w, height, keep_aspect);
+            if (result)
+                m_Y += height;
             return result;
         }
 
