@@ -364,7 +364,16 @@ namespace RALTAREL.DB
 
             // Invokes internal anonymous method
             // to start a nested transaction block
-            bool result = method.Invoke();
+            bool result;
+            try
+            {
+                result = method.Invoke();
+            }
+            catch
+            {
+                EndTransaction(false);
+                throw;
+            }
 
             // Ends transaction by identifying the depth counter
             // and committing or rolling back the transaction.
