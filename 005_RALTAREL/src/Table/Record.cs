@@ -420,7 +420,7 @@ namespace RALTAREL.Table
 
             // The value is parsed from its text with the invariant culture, so a stored string
             // "12.50" gives 12.50m.
-            return decimal.Parse(m_values[i].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            return decimal.Parse(Convert.ToString(m_values[i], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -434,7 +434,7 @@ namespace RALTAREL.Table
                 return 0;
             }
 
-            return Double.Parse(m_values[i].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            return Double.Parse(Convert.ToString(m_values[i], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -457,7 +457,7 @@ namespace RALTAREL.Table
                 return 0;
             }
 
-            return float.Parse(m_values[i].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            return float.Parse(Convert.ToString(m_values[i], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
