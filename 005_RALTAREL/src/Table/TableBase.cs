@@ -102,8 +102,8 @@ namespace RALTAREL.Table
         {
             int num = this.m_db.ExecNonQuery(stmt, new DbParameter[0]);
             this.SetDbStatus();
-            // Unlike AddColum, which accepts 0, success here needs a positive count.
-            return (num > 0);
+            // An index statement affects no rows (0 or -1), so only the failure code counts as failure.
+            return (num != (int)DbStatus.EXCEPTION);
         }
 
         public abstract bool AddIndex(string idxname, bool unique, ColumnSortModeEnum order, params string[] indexedcolumn);
