@@ -133,7 +133,11 @@ namespace TCPLib
                     catch { }
                     // The provider is notified before its socket is shut down; a provider
                     // exception does not stop the remaining connections being closed.
-                    conn.m_Socket.Shutdown(SocketShutdown.Both);
+                    try
+                    {
+                        conn.m_Socket.Shutdown(SocketShutdown.Both);
+                    }
+                    catch { }
                     conn.m_Socket.Close();
                 }
                 // closed all connections
@@ -202,6 +206,17 @@ namespace TCPLib
             }
             catch (Exception)
             {
+                lock (this)
+                {
+                    try
+                    {
+                        if (m_Listener != null)
+                        {
+                            m_Listener.BeginAccept(m_ConnectionReady, null);
+                        }
+                    }
+                    catch { }
+                }
             }
         }
 
