@@ -73,6 +73,7 @@ namespace DraneTia.Ctrl
             if (aiCli == 0)
             {
                 m_Context = Ctx.New;
+                m_MTerc = new TBLTerc.RecordEx();
                 // Items must be enabled for the mode before the values are filled in.
                 this.EnableItems();
 
