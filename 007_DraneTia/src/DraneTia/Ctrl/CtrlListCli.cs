@@ -987,7 +987,7 @@ namespace DraneTia.Ctrl
             mDocTpPoc.Load(DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc);
 
             //Verificar se existe a DLL responsável por tratar o acesso ao GPS do CE
-            IntPtr h = TI_PDA.Util.Native.LoadLibrary("gpsapi.dll.dll");
+            IntPtr h = TI_PDA.Util.Native.LoadLibrary("gpsapi.dll");
             if (IntPtr.Zero == h)
             {
                 hasGpsAPI = false;
