@@ -257,7 +257,7 @@ namespace DraneTia.Forms
                         return;
                     }
 
-                    sb.AppendFormat("AND {0}={1}", "DtVal", m_tb_Filter.Text);
+                    sb.AppendFormat("AND {0}={1} ", "DtVal", m_tb_Filter.Text);
                     
                     SetCellSelection(0, "C_DtVal", m_tb_Filter.Text);
                     SetCellSelection(1, "C_DtVal", m_tb_Filter.Text);
