@@ -89,6 +89,7 @@ namespace DraneTia.Forms
             m_LoteCtrl.Clicked += new ItemEventHandler(CheckBox_Clicked);
             m_DtValCtrl.Clicked += new ItemEventHandler(CheckBox_Clicked);
             m_QtdACtrl.Clicked += new ItemEventHandler(CheckBox_Clicked);
+            m_TpDscntCtrl.Clicked += new ItemEventHandler(CheckBox_Clicked);
             m_TpArtigo.Clicked += new ItemEventHandler(CheckBox_Clicked);
             m_NegccAC.Clicked += new ItemEventHandler(CheckBox_Clicked);
             m_Grupo0.Clicked += new ItemEventHandler(m_Grupo_Clicked);
@@ -354,7 +355,10 @@ namespace DraneTia.Forms
                     {
                         case Ctx.New:
                             if ((artInfo = m_artDB.Create()) == null)
+                            {
                                 MsgBox.Err(m_artDB.ErrMsg);
+                                break;
+                            }
                             SetData(artInfo);
                             if ((artInfo = m_artDB.Insert(true)) == null)
                             {
@@ -377,7 +381,10 @@ namespace DraneTia.Forms
                             Trace.Assert(m_AI_Art != 0, "[Form_Terc_Edit.Edit] O ID do artigo não pode ser 0.");
 
                             if ((artInfo = m_artDB.Get(m_AI_Art)) == null)
+                            {
                                 MsgBox.Err(m_artDB.ErrMsg);
+                                break;
+                            }
 
                             SetData(artInfo);
                             if ((m_artDB.Update()) == null)
