@@ -294,7 +294,7 @@ namespace DraneTia.Forms
 			m_FlgPv6W_IVA.Checked = Program.Config.Company.PvWithIVA(6);
 			m_FlgPv7W_IVA.Checked = Program.Config.Company.PvWithIVA(7);
 			m_FlgPv8W_IVA.Checked = Program.Config.Company.PvWithIVA(8);
-			m_FlgPv8W_IVA.Checked = Program.Config.Company.PvWithIVA(9);
+			m_FlgPv9W_IVA.Checked = Program.Config.Company.PvWithIVA(9);
 
 			//Browse keyConfiguration.
 			m_NewKeyConf.Text = string.Empty;
