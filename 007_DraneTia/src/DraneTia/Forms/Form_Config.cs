@@ -250,7 +250,7 @@ namespace DraneTia.Forms
             {
                 // Any key released on the new-shortcut row marks that row as changed, even a lone
                 // Ctrl or Shift that is then ignored.
-                if (m_dtV.SelectedItem.Index == m_NewKeyConf.Index)
+                if (m_dtV.SelectedItem != null && m_dtV.SelectedItem.Index == m_NewKeyConf.Index)
                 {
                     m_item_chang[m_NewKeyConf.Index] = true;
                     // A bare Ctrl or Shift release is skipped so the stored shortcut keeps the
