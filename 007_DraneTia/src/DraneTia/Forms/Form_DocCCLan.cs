@@ -905,10 +905,10 @@ namespace DraneTia.Forms
                     switch ((QUAVADEX.Forms.Form_Base.TBarBottom)m_tBarWinMenuBottom.SelectedIndex)
                     {
                         case QUAVADEX.Forms.Form_Base.TBarBottom.iLeft:
-                            m_multpicagens = false;
                             // Commit is true only when linking returned 0. The form closes either
                             // way.
                             Commit = DoRelateDocuments() == 0;
+                            m_multpicagens = false;
                             Close();
                             break;
                         case QUAVADEX.Forms.Form_Base.TBarBottom.iKB:
@@ -963,7 +963,14 @@ namespace DraneTia.Forms
                 // then refreshed from Update and the linked documents are reloaded.
                 m_ctx = Ctx.Edit;
                 LoadView();
-                m_LanRecord = m_DocLan.Update();
+                TBLCtaLan.Record rec = m_DocLan.Update();
+                if (rec == null)
+                {
+                    MsgBox.Err("Erro ao actualizar o lançamento.");
+                    res = -1;
+                    return;
+                }
+                m_LanRecord = rec;
                 m_dvHdr.DataSource = m_LanRecord;
                 LoadDocsRelacionados();
             });
@@ -1342,6 +1349,7 @@ namespace DraneTia.Forms
                         }
                         m_ctx = Ctx.Edit;
                         BindDataLan();
+                        LoadView();
                         break;
                 }
                 
