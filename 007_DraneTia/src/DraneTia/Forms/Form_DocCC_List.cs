@@ -272,13 +272,13 @@ namespace DraneTia.Forms
 
             switch (selectedType)
             {
-                // Left and right items act only when m_ctx is Edit; in other contexts the
-                // selection does nothing here. Other items go to the base handler.
+                // Left items act when m_ctx is Edit or New; right items act in Edit, New or View.
+                // In other contexts the selection does nothing here. Other items go to the base handler.
                 case TBarBottom.iLeft:
-                    switch (this.m_ctx) { case Ctx.Edit: InsertLan(); break; } break;
+                    switch (this.m_ctx) { case Ctx.Edit: case Ctx.New: InsertLan(); break; } break;
 
                 case TBarBottom.iRight:
-                    switch (this.m_ctx) { case Ctx.Edit: SendAllFacturas(); break; } break;
+                    switch (this.m_ctx) { case Ctx.Edit: case Ctx.New: case Ctx.View: SendAllFacturas(); break; } break;
 
                 default:
                     //executa accoes do padre
