@@ -86,7 +86,7 @@ namespace DraneTia.Forms
         TBLTpDoc.Record m_TpDocRecord;
 
         /// <summary>
-        /// Index 2 is unused here; the values must match the positions in the list's Templates
+        /// The values must match the positions in the list's Templates
         /// collection.
         /// </summary>
         enum TemplateIndex
@@ -94,7 +94,7 @@ namespace DraneTia.Forms
             None = -1,
             Normal = 0,
             Selected = 1,
-            SelectedPick = 3
+            SelectedPick = 2
         }
 
         protected override void Dispose(bool disposing)
@@ -668,7 +668,7 @@ namespace DraneTia.Forms
             m_iKB.ImageDefault = null;
             m_iKB.ImagePressed = null;
 
-            // Template indexes follow the order of the Templates collection; SelectedPick is 3, so
+            // Template indexes follow the order of the Templates collection; SelectedPick is 2, so
             // the pick template must sit at that position.
             m_advL.TemplateIndex = (int)TemplateIndex.Normal;
             if (m_ctx == Ctx.Pick)
