@@ -106,7 +106,7 @@ namespace DraneTia.Forms
 				return;
 			if (m_isRegularizacao)
 			{
-				if (m_sg.ActiveColumnIndex == c_qtd.Index && m_LanRecord.Qtd < 0)
+				if (m_sg.ActiveColumnIndex == c_qtd.Index && m_LanRecord != null && m_LanRecord.Qtd < 0)
 				{
 					Forms.TextBox tb = m_sg.EditingTextBox;
 					tb.SelectionStart++;
@@ -307,13 +307,13 @@ namespace DraneTia.Forms
                 decimal lastQtd = m_Lan.GetLastQtd(m_LanRecord.AI_Lan);
                 decimal lastQtdBonus = m_Lan.GetLastQtdBonus(m_LanRecord.AI_Lan);
                 stk = stk - (lastQtd + lastQtdBonus) * m_qmf;
-                stk = stk + (m_LanRecord.Qtd + m_LanRecord.QtdBonus) * m_qmf;
+                stk = stk + (qtd + qtdBonus) * m_qmf;
 
                 // The check blocks only forward movement (to a higher column). Moving back lets
                 // the user correct the quantity.
                 if (stk < 0 && e.OldActiveColumnIndex < e.NewActiveColumnIndex)
                 {
-                  MsgBox.Info(string.Format("O artigo {0}, com a presente quantidade de saída {1} e saldo disponível {2} ficará com saldo negativo.", m_Lan.ArtRecord.CodArt, m_LanRecord.Qtd + m_LanRecord.QtdBonus, m_Lan.ArtRecord.Qtd));
+                  MsgBox.Info(string.Format("O artigo {0}, com a presente quantidade de saída {1} e saldo disponível {2} ficará com saldo negativo.", m_Lan.ArtRecord.CodArt, qtd + qtdBonus, m_Lan.ArtRecord.Qtd));
                   e.Cancel = true;
                   return;
                 }
@@ -321,7 +321,7 @@ namespace DraneTia.Forms
               else
               {
                 decimal stk = m_Lan.ArtRecord.Qtd;
-                stk = stk + (m_LanRecord.Qtd + m_LanRecord.QtdBonus) * m_qmf;
+                stk = stk + (qtd + qtdBonus) * m_qmf;
                 if (stk < 0 && e.OldActiveColumnIndex < e.NewActiveColumnIndex)
                 {
                   MsgBox.Info(string.Format("O artigo {0}, com a presente quantidade de saída {1} e saldo disponível {2} ficará com saldo negativo.", m_Lan.ArtRecord.CodArt, qtd + qtdBonus, m_Lan.ArtRecord.Qtd));
