@@ -204,7 +204,7 @@ namespace DraneTia.Forms
             retVal[11] = typeof(decimal);
 
             retVal[12] = typeof(decimal);
-            retVal[12] = typeof(decimal);
+            retVal[13] = typeof(decimal);
 
             retVal[14] = typeof(short);
 
@@ -817,8 +817,14 @@ namespace DraneTia.Forms
 
                                 // The header is re-read after deletion so the gross total label
                                 // reflects the recalculated document.
-                                m_HeaderRecord = m_Header.Update();
-                                SetTotBrutoLbl(m_HeaderRecord.TotDoc);
+                                QUAVADEX.BD.TBL.TBLDocHdr.Record tmpRecord = m_Header.Update();
+                                if (tmpRecord != null)
+                                {
+                                    m_HeaderRecord = tmpRecord;
+                                    SetTotBrutoLbl(m_HeaderRecord.TotDoc);
+                                }
+                                else
+                                    MsgBox.Err(m_Header.ErrMsg);
                             }
                             else
                                 MsgBox.Err(m_Lan.ErrMsg);
