@@ -276,8 +276,11 @@ namespace DraneTia.Forms
                             }
                         }
                     }
-                    // This line runs even when the party record was not found. It depends on terc
-                    // not being null at this point.
+                    if (terc == null)
+                    {
+                        return;
+                    }
+                    // This line only runs when the party record was found.
                     string hidrno = (m_isDocEntrada ? terc.NrFor : terc.NrCli).ToString();
                     // Branch 0 is left off, so the text round-trips through the parse in
                     // m_dvHiTerc_LostFocus.
