@@ -62,10 +62,12 @@ namespace DraneTia.Forms {
                                 case EnumCamposCDU.DtFab:
                                 case EnumCamposCDU.DtVal:
                                     // dtValidade must be an eight-digit yyyyMMdd number, e.g.
-                                    // 20250131 becomes "2025-01-31"; a zero or other shorter value
-                                    // makes ParseExact throw and aborts the remaining fields.
+                                    // 20250131 becomes "2025-01-31"; a zero leaves the field to the
+                                    // type default below, and any other shorter value makes
+                                    // ParseExact throw and aborts the remaining fields.
                                     // Manufacture and expiry fields both receive this same date.
-                                    localObsRecord.Obs = DateTime.ParseExact(dtValidade.ToString(), "yyyyMMdd", new CultureInfo("pt-PT")).ToString("yyyy-MM-dd");
+                                    if (dtValidade > 0)
+                                        localObsRecord.Obs = DateTime.ParseExact(dtValidade.ToString(), "yyyyMMdd", new CultureInfo("pt-PT")).ToString("yyyy-MM-dd");
                                     break;
                             }
                             // Fields whose source value is null or empty, and fields of any other
