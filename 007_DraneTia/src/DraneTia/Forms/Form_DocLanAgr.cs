@@ -615,7 +615,7 @@ namespace DraneTia.Forms
                     // Leaving the serial number column on the entry row creates the record from
                     // the typed serial. If creation fails, the message is shown and the cursor
                     // stays put.
-                    if ((m_MCtrl == TBLArt.FlgMainCtrl.None) && (e.NewActiveRowIndex == m_sg.Rows.Count - 1))
+                    if ((m_MCtrl == TBLArt.FlgMainCtrl.NrSerie) && (e.NewActiveRowIndex == m_sg.Rows.Count - 1))
                     {
 
                         if ((m_LanAgrRecord = m_LanAgr.Create(r["NrSerie"])) == null)
@@ -1257,6 +1257,7 @@ namespace DraneTia.Forms
                 // blocked by the document type's access flags.
                 bool isNotEmpty = (m_sg.ActiveRowIndex != -1) && (m_sg.ActiveRowIndex != m_sg.Rows.Count - 1);
                 m_cmnuL_ChangeLan.Enabled = isNotEmpty && (!TBLTpDoc.NaoPodeModificarLancamentos(m_FlagAccess));
+                m_cmnuL_DeleteLan.Enabled = isNotEmpty && (!TBLTpDoc.NaoPodeModificarLancamentos(m_FlagAccess));
                 // Batch search is offered only on the entry row, in the main control column.
                 m_cmnuL_FindAgr.Enabled = (m_sg.ActiveRowIndex == m_sg.Rows.Count - 1) && (m_sg.ActiveColumnIndex == m_FirstEditableColumn);
             }
