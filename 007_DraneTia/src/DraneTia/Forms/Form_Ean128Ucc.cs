@@ -163,9 +163,9 @@ namespace DraneTia.Forms
                 }
             }
 
-            // Builds the string from the whole buffer, not just the iMaxLen2 characters that were
-            // written, so unused trailing characters stay in the text.
-            string symbol128 = new string(aFNC102);
+            // Builds the string from only the iMaxLen2 characters that were written, so unused
+            // trailing characters are left out of the text.
+            string symbol128 = new string(aFNC102, 0, iMaxLen2);
             txt_code.Text = symbol128;
         }
 
