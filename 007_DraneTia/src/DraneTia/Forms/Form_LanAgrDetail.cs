@@ -377,7 +377,7 @@ namespace DraneTia.Forms
       this.m_QtdA.Visible = HasQtdA && !HasNrSerie;
       this.m_Lote.Visible = m_Lan.ArtRecord.HasLoteFlag() && !(fGCtrl == TBLArt.FlgMainCtrl.Lote);
       this.m_DtVal.Visible = m_Lan.ArtRecord.HasDtValFlag() && !(fGCtrl == TBLArt.FlgMainCtrl.DtVal);
-      this.m_CheckBoxBonus.Visible = HasNrSerie && TBLTpDoc.NaoPodeAtribuirBonus(m_FlagAccess);
+      this.m_CheckBoxBonus.Visible = HasNrSerie && !TBLTpDoc.NaoPodeAtribuirBonus(m_FlagAccess);
       //Faz com que o Checkbox.bonus passe na mesma linha quando tem StkBI activo
       if (HasNrSerie)
         this.m_Sep2.LabelWidth = 0;
