@@ -77,11 +77,12 @@ namespace DraneTia.Forms
             // item that is then disabled.
             m_iQtdMult.SetFocus();
 
-            // Read-only mode disables every item, including OK and Cancel, so the dialog cannot be
-            // closed through its own buttons.
+            // Read-only mode disables every item except Cancel, so the dialog can still be closed
+            // through its own buttons.
             if (m_Context == Form_Base.Ctx.ReadOnly)
                 for (int i = 0; i < m_dv.Items.Count; i++)
-                    m_dv.Items[i].Enabled = false;
+                    if (m_dv.Items[i] != m_BtnCancel)
+                        m_dv.Items[i].Enabled = false;
         }
 
         /// <summary>
