@@ -2115,6 +2115,13 @@ namespace DraneTia.Forms
         protected override void Dispose(bool disposing)
         {
 
+            if (disposing)
+            {
+
+                Quit();
+
+            }
+
             if (disposing && (components != null))
             {
 
