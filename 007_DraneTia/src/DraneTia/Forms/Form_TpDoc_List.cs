@@ -624,7 +624,7 @@ namespace DraneTia.Forms
                 }
 
                 string scannedLine = "";
-                objReader = new StreamReader(FileConfig);
+                objReader = new StreamReader(FileConfig, System.Text.Encoding.Default);
 
                 // Import uses its own connection instead of m_db, and disposes it when the import
                 // finishes.
