@@ -233,8 +233,8 @@ namespace DraneTia.Forms
                 case Context.LigNCredito:
                     #region  -- Verificar Tp.Doc. E Nr.Doc
                    // post: verifica se n e nullo 
-                    if (string.IsNullOrEmpty(this.m_dviTpDoc.Value.ToString()) 
-                        || string.IsNullOrEmpty(this.m_dviNrDoc.Value.ToString()))
+                    if (string.IsNullOrEmpty(Convert.ToString(this.m_dviTpDoc.Value)) 
+                        || string.IsNullOrEmpty(Convert.ToString(this.m_dviNrDoc.Value)))
                         return;
 
                     this.TpDoc = (string)this.m_dviTpDoc.Value;
@@ -242,7 +242,9 @@ namespace DraneTia.Forms
 
                     // The upper-cased text is written back so the user sees the exact value that
                     // was validated.
+                    this.m_dviTpDoc.Changed -= m_dviTpDoc_Changed;
                     this.m_dviTpDoc.Value = this.TpDoc;
+                    this.m_dviTpDoc.Changed += m_dviTpDoc_Changed;
 
                     // A series is 'V' followed by three digits, for example "v012" becomes "V012".
                     // Because the check runs after ToUpper, a lower-case 'v' is accepted.
