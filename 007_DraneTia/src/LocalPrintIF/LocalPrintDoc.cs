@@ -258,7 +258,7 @@ namespace LocalPrintIF
                         doRecord.Label = string.IsNullOrEmpty(cduRecord.Descricao) ? string.Empty : cduRecord.Descricao;
                         if (cduRecord.Tabela != 0)
                         {
-                            enumRecord = m_DocCampoTipoLista.Get(new object[] { doRecord.Tabela, doRecord.Linha });
+                            enumRecord = m_DocCampoTipoLista.Get(new object[] { cduRecord.Tabela, doRecord.Linha });
                             if (enumRecord != null)
                             {
                                 doRecord.Obs = string.IsNullOrEmpty(enumRecord.Descricao) ? string.Empty : enumRecord.Descricao;
