@@ -138,6 +138,7 @@ namespace LocalPrintIF
                  m_dochdr.IsAnulado()))
             {
                 this.TotGeral = 0;
+                this.TotLiqui = 0;
                 this.TotBruto = 0;
                 this.TotDesconts = 0;
                 this.TotIVA = 0;
