@@ -57,7 +57,7 @@ namespace LocalPrintIF {
         case ListagemMovDiario.ResumoVenda:
           {
             if (m_ListArtigos == null)
-              m_ListArtigos = new LocalPrintListagemArtigos(m_db);
+              m_ListArtigos = new LocalPrintListagemArtigos(m_db, m_dateBeg, m_dateEnd);
 
             m_ListArtigos.Terminate();
             // Unlike the other cases, the mode is set before Init, so Init runs with the Vendas
