@@ -126,11 +126,12 @@ namespace LocalPrintIF
 
             m_DocPocT.Load(DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc);
 
-            // With no document types HasDoc is false and every line method returns false, so the
-            // entry cursor is never created.
+            // With no document types HasDoc is false and every line method returns false; the
+            // entry cursor is still created so that SetMode can load it.
             if ((m_DocPocRecord = m_DocPocT.First()) == null)
             {
                 HasDoc = false;
+                m_DocCtaLan = new DocCtaLan(m_db, DocCtaLan.Contex.User);
                 return;
             }
 
