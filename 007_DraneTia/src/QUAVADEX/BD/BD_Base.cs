@@ -18,6 +18,7 @@ namespace QUAVADEX.BD
         private SqlCeConnection m_conn;
         private ConnStr m_conStr;
         private SqlCeTransaction m_trans;
+        private bool m_endFailed;
 
         public BD_Base(string conPath)
         {
@@ -180,6 +181,7 @@ namespace QUAVADEX.BD
         }
         public void EndTransaction(bool commit)
         {
+            m_endFailed = false;
             try
             {
                 if (m_trans != null)
@@ -198,28 +200,30 @@ namespace QUAVADEX.BD
             {
                 // A failed commit or rollback is shown to the user and not rethrown; the
                 // transaction is still discarded in finally.
+                m_endFailed = true;
                 MsgBox.Err(ex.Message);
             }
             finally
             {
                 if (m_trans != null)
                 {
+                    Cmd.Transaction = null;
                     m_trans.Dispose();
                     m_trans = null;
                 }
             }
         }
         /// <summary>
-        /// Commits only when method returns true; an exception from method skips EndTransaction and
-        /// leaves the transaction open on Cmd.
+        /// Commits only when method returns true; an exception from method rolls the transaction
+        /// back and is rethrown.
         /// </summary>
         public bool TransactionScope(TransactionMethod method)
         {
             bool ret = false;
             BeginTransaction();
-            ret = method();
-            EndTransaction(ret);
-            return ret;
+            try { ret = method(); }
+            finally { EndTransaction(ret); }
+            return ret && !m_endFailed;
         }
         //
         // Parâmetros
