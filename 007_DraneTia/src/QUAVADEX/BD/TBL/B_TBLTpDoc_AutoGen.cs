@@ -219,12 +219,12 @@ public DocTpDoc ( BD_Base db ) : base ( db, "TBL_TpDoc" ) {}
 		/// <returns>True ou False</returns>
         public static bool PermiteAssDigital(char serie)
         {
-            // Series R (summary) has no case here. It falls into the default branch, which asserts
-            // and returns false.
+            // Series R (summary) does not permit a digital signature and returns false.
             switch (serie)
             {
                 case SERIE_C:
                 case SERIE_F:
+                case SERIE_R:
                     return false;
                 case SERIE_E:
                 case SERIE_S:
