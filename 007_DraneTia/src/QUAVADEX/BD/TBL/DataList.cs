@@ -73,6 +73,16 @@ namespace QUAVADEX.BD.TBL {
 		}
 
 		/// <summary>
+		/// <para>This Constructor Inits a data table with an auto-increment column for use with <seealso cref="BD_Base"/> database</para>
+		/// </summary>
+		/// <param name="tblname"><para> the table name in db</para></param>
+		/// <param name="pk"><para> the primary key index of the table, used to seek records in db</para></param>
+		/// <param name="ai"><para> the auto-increment column of the table, assigned by the database</para></param>
+		public DataList(string tblname, string pk, string ai) : this(tblname, pk) {
+			AI = ai;
+		}
+
+		/// <summary>
 		/// Loads the table using the default query <seealso cref="BD_Base.ExecReader(String)"/>
 		/// </summary>
 		public virtual void Load() {
