@@ -228,9 +228,8 @@ namespace QUAVADEX.BD.TBL
         //
         public bool Delete(int qmf, params object[] value)
         {
-            // The int is passed where a DeleteMode is expected; it only compiles if DeleteMode
-            // converts from int.
-            return (Get_Ex(value) != null) ? Delete(qmf) : false;
+            // The int is cast to DeleteMode so that the call reaches the DeleteMode overload.
+            return (Get_Ex(value) != null) ? Delete((DeleteMode)qmf) : false;
         }
 
         //--------------------------------------------------------------------------------
