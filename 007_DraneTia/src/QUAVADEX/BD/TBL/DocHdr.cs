@@ -330,10 +330,10 @@ namespace QUAVADEX.BD.TBL
 				return false;
 			}
 			DateTime now = DateTime.Now;
-			// Dates are compared as yyyyMMdd integers, so the difference is not a day count across
-			// month or year boundaries. For example, 20240301 - 20240228 = 73, not 2.
+			// The stored yyyyMMdd date is converted to a calendar date, so the difference is a
+			// real day count across month and year boundaries.
 			long num = (long) now.Year * 10000L + (long) now.Month * 100L + (long) now.Day;
-			long val1 = num - this.m_Record.DtDocum;
+			long val1 = (long) (now.Date - DateTime.ParseExact(this.m_Record.DtDocum.ToString(), "yyyyMMdd", (IFormatProvider) new CultureInfo("pt-PT"))).TotalDays;
 			// In day mode, a document is purged once it is old enough or once the history holds
 			// more documents than the limit. In count mode only the count applies. If neither mode
 			// is set, nothing is deleted and the method still returns true.
@@ -379,7 +379,11 @@ namespace QUAVADEX.BD.TBL
 		{
 			using (DocLan docLan = new DocLan(this.m_db, this, this.m_Record, this.m_TercRecord))
 			{
-				docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc);
+				object[] start = new object[1]
+					{
+						(object) this.m_Record.AI_Doc
+					};
+				docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start, start);
 				if (docLan.First() == null)
 					return;
 				for (TBLDocLan.Record recordEx = docLan.First(); recordEx != null; recordEx = docLan.Next())
@@ -897,30 +901,30 @@ namespace QUAVADEX.BD.TBL
 			                        return false;
 			                    }
 			                    
-                                // These resets run on this.m_db, not on the transaction connection
-                                // db, so they fall outside the transaction scope above.
-                                int num1 = this.m_db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_Art", (object) "Qtd"));
+                                // These resets run on the transaction connection db, so they fall
+                                // inside the transaction scope above.
+                                int num1 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_Art", (object) "Qtd"));
 			                    if (num1 < 0)
 			                    {
 			                        this.ErrMsg = "Erro ao actualizar os artigos.";
 			                        return false;
 			                    }
 			                    
-                                int num2 = this.m_db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_Art", (object) "QtdLog"));
+                                int num2 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_Art", (object) "QtdLog"));
 			                    if (num2 < 0)
 			                    {
 			                        this.ErrMsg = "Erro ao actualizar os artigos.";
 			                        return false;
 			                    }
 			                    
-                                int num3 = this.m_db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_StkAgr", (object) "Qtd"));
+                                int num3 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_StkAgr", (object) "Qtd"));
 			                    if (num3 < 0)
 			                    {
 			                        this.ErrMsg = "Erro ao actualizar as agragações dos artigos.";
 			                        return false;
 			                    }
 			                    
-                                int num4 = this.m_db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_StkAgr", (object) "QtdLog"));
+                                int num4 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_StkAgr", (object) "QtdLog"));
 			                    if (num4 < 0)
 			                    {
 			                        this.ErrMsg = "Erro ao actualizar as agragações dos artigos.";
@@ -1447,7 +1451,7 @@ namespace QUAVADEX.BD.TBL
 			// decimals, so a total of 12.5 becomes "12.50". The previous signature follows the
 			// last semicolon; for the first document of a series it is left out and the string
 			// ends with the semicolon.
-			stringBuilder.AppendFormat("{0};{1};{2};{3:0.00};", (object) DocDate, (object) SystemEntryDate.GetDateTimeFormats('s')[0], (object) InvoiceNo, (object) GrossTotal);
+			stringBuilder.AppendFormat((IFormatProvider) CultureInfo.InvariantCulture, "{0};{1};{2};{3:0.00};", (object) DocDate, (object) SystemEntryDate.GetDateTimeFormats('s')[0], (object) InvoiceNo, (object) GrossTotal);
 			if (!string.IsNullOrEmpty(LastHash))
 				stringBuilder.Append(LastHash);
 			return stringBuilder.ToString();
