@@ -245,6 +245,7 @@ namespace QUAVADEX.BD.TBL
             f.ExtensiveType = string.Format("{0} SMALLINT NOT NULL DEFAULT '0'", f.Name);
             Fields[27] = f;
             f = new Field("CodMovAuto", "TBL_ArtCodMovAuto", SqlDbType.NVarChar);
+            f.Size = MAXLEN_CODART;
             f.ExtensiveType = string.Format("{0} NVARCHAR({1})", f.Name, f.Size);
             Fields[28] = f;
             f = new Field("MultQtdOferta", "TBL_ArtMultQtdOferta", SqlDbType.Decimal);
@@ -506,7 +507,7 @@ namespace QUAVADEX.BD.TBL
                 }
                 else
                 {
-                    Fields[(int)ECol.Img].Value = value.GetBuffer();
+                    Fields[(int)ECol.Img].Value = value.ToArray();
                 }                
             }
         }
@@ -1737,9 +1738,9 @@ namespace QUAVADEX.BD.TBL
                     if (o != DBNull.Value) return new System.IO.MemoryStream((byte[])o);
                     else return null;
                 }
-                // A null stream stores null in the record. Otherwise the stream's whole internal
-                // buffer is stored.
-                set { m_r.SetValue((int)ECol.Img, value == null ? null : value.GetBuffer()); }
+                // A null stream stores null in the record. Otherwise the stream's contents are
+                // stored.
+                set { m_r.SetValue((int)ECol.Img, value == null ? null : value.ToArray()); }
             }
             public decimal QtdMed0
             {
