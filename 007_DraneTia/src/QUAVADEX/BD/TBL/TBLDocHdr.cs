@@ -689,7 +689,7 @@ namespace QUAVADEX.BD.TBL
             }
 
             // Scales by 100 before storing, so 12.5 is stored as 1250.
-            set { Fields[(int)ECol.Descnt].Value = value * 100; }
+            set { Fields[(int)ECol.Descnt].Value = (short)(value * 100); }
         }
 
         public decimal Descnt1
@@ -700,7 +700,7 @@ namespace QUAVADEX.BD.TBL
                 return (desconto >= 100) ? desconto * .01M : desconto * 1M;
             }
 
-            set { Fields[(int)ECol.Descnt1].Value = value * 100; }
+            set { Fields[(int)ECol.Descnt1].Value = (short)(value * 100); }
         }
 
         /// <summary>
@@ -841,19 +841,20 @@ namespace QUAVADEX.BD.TBL
         }
 
         /// <summary>
-        /// The getter returns the stored field value cast to MemoryStream. The setter stores a byte
-        /// array taken from the stream's buffer, or DBNull when given null.
+        /// The getter wraps the stored bytes in a new MemoryStream, or returns null for DBNull. The
+        /// setter stores a byte array with the stream's contents, or DBNull when given null.
         /// </summary>
         public MemoryStream SignatureImage
         {
             get
             {
-                return (MemoryStream)Fields[(int)ECol.SignatureImage].Value;
+                return (Fields[(int)ECol.SignatureImage].Value == DBNull.Value) ? null
+                    : new MemoryStream((byte[])Fields[(int)ECol.SignatureImage].Value);
             }
             set
             {
                 if (value == null) Fields[(int)ECol.SignatureImage].Value = DBNull.Value;
-                else Fields[(int)ECol.SignatureImage].Value = value.GetBuffer();
+                else Fields[(int)ECol.SignatureImage].Value = value.ToArray();
             }
         }
 
@@ -1583,9 +1584,8 @@ namespace QUAVADEX.BD.TBL
                 }
                 set
                 {
-                    // Stores the whole internal buffer of the stream, including any unused
-                    // capacity beyond Length.
-                    m_r.SetValue((int)ECol.SignatureImage, (value == null) ? null : value.GetBuffer());
+                    // Stores the contents of the stream, up to its Length.
+                    m_r.SetValue((int)ECol.SignatureImage, (value == null) ? null : value.ToArray());
                 }
             }
 
