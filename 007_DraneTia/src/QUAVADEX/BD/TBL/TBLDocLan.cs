@@ -1126,6 +1126,13 @@ namespace QUAVADEX.BD.TBL
             UniB = 0;
             UniL = 0;
             Descnt = 0;
+            Descnt1 = 0;
+            Descnt2 = 0;
+            Descnt3 = 0;
+            Descnt4 = 0;
+            Descnt5 = 0;
+            Descnt6 = 0;
+            Descnt7 = 0;
             TxIVA = 0;
             Obs = string.Empty;
             MovStock = (byte)DocLan.ECampoMovStock.COM_MOVIMENTO;
