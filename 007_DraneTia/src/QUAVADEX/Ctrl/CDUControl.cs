@@ -298,7 +298,7 @@ namespace QUAVADEX.Ctrl
                 else if (itens[i] is ItemNumeric)
                 {
                     if (!string.IsNullOrEmpty(m_lstDocObs[i].Obs))
-                        itens[i].Value = System.Convert.ToInt16(m_lstDocObs[i].Obs);
+                        itens[i].Value = System.Convert.ToInt32(m_lstDocObs[i].Obs);
                 }
                 else if (itens[i] is ItemDateTime)
                 {
