@@ -198,7 +198,8 @@ namespace QUAVADEX.Ctrl
                     {
                         m_context = ctx;
                         // Edit delegates to SetDefaultDefinition so derived grids restore their
-                        // own per-column modes; Enabled is not turned back on here after Desable.
+                        // own per-column modes; Enabled is turned back on after Desable.
+                        this.Enabled = true;
                         this.SetDefaultDefinition();
                         break;
                     }
@@ -691,17 +692,17 @@ namespace QUAVADEX.Ctrl
 
                         if ((cell != null) && (!cell.Row.IsHeader) && (cell.IsInEditMode) && (cell.Column.CellEdit == CellEditType.TextBox))
                         {
-                            // Decimal and Single accept a signed decimal mask; integer types and
-                            // Double get digits only.
+                            // Decimal, Single and Double accept a signed decimal mask; integer
+                            // types get digits only.
                             Type type = m_ColType[cell.ColumnIndex];
 
                             if ((type == typeof(System.Decimal)) ||
-                                (type == typeof(System.Single)))
+                                (type == typeof(System.Single)) ||
+                                (type == typeof(System.Double)))
                                 EditingTextBox.MaskNegAndPosDoubleNumbersEx(e);
                             else if ((type == typeof(System.Int32)) ||
                                       (type == typeof(System.Int64)) ||
                                       (type == typeof(System.Int16)) ||
-                                      (type == typeof(System.Double)) ||
                                       (type == typeof(System.UInt32)) ||
                                       (type == typeof(System.UInt64)) ||
                                       (type == typeof(System.UInt16)))
