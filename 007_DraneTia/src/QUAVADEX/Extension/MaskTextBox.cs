@@ -242,6 +242,13 @@ namespace QUAVADEX.Extension
                     return false;
             }
         }
+        private static bool IsLeapDay(string yyyy, int mm, int dd)
+        {
+            if (mm != 2 || dd != 29)
+                return false;
+            int y = Convert.ToInt32(yyyy);
+            return y % 4 == 0 && (y % 100 != 0 || y % 400 == 0);
+        }
         public static void MaskDate(this TextBox tb, KeyPressEventArgs e)
         {
             if (tb.ReadOnly)
@@ -364,7 +371,7 @@ namespace QUAVADEX.Extension
                         if (valores[1].Length == 2)
                         {
                             int valor = Convert.ToInt32(valores[2][0].ToString() + (e.KeyChar).ToString());
-                            if (!CheckDayOfMonth(Convert.ToInt32(valores[1]), valor)) //mm
+                            if (!CheckDayOfMonth(Convert.ToInt32(valores[1]), valor) && !IsLeapDay(valores[0], Convert.ToInt32(valores[1]), valor)) //mm
                             {
                                 e.Handled = true;
                                 return;
@@ -488,7 +495,7 @@ namespace QUAVADEX.Extension
                         if (valores[1].Length == 2)
                         {
                             int valor = Convert.ToInt32(valores[2][0].ToString() + (e.KeyChar).ToString());
-                            if (!CheckDayOfMonth(Convert.ToInt32(valores[1]), valor)) //mm
+                            if (!CheckDayOfMonth(Convert.ToInt32(valores[1]), valor) && !IsLeapDay(valores[0], Convert.ToInt32(valores[1]), valor)) //mm
                             {
                                 e.Handled = true;
                                 return;
