@@ -15,6 +15,11 @@ namespace QUAVADEX.Xml
     {
 
 
+        private static string XmlEsc(string s)
+        {
+            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "&apos;").Replace("\"", "&quot;");
+        }
+
         #region Transferência de artigos
 
         /// <summary>
@@ -73,11 +78,11 @@ namespace QUAVADEX.Xml
                 m_Xml.AppendFormat("<{0} ", RootTag);
                 if (!String.IsNullOrEmpty(m_SkuBeg))
                 {
-                    m_Xml.AppendFormat("SkuBeg={0} ", m_SkuBeg);
+                    m_Xml.AppendFormat("SkuBeg='{0}' ", XmlEsc(m_SkuBeg));
                 }
                 if (!String.IsNullOrEmpty(m_SkuEnd))
                 {
-                    m_Xml.AppendFormat("SkuEnd={0} ", m_SkuEnd);
+                    m_Xml.AppendFormat("SkuEnd='{0}' ", XmlEsc(m_SkuEnd));
                 }
                 // NrRecs carries MaxRec, the page size the server is asked for, 5000 by default.
                 // SkuMain is sent as T or F.
@@ -976,11 +981,11 @@ namespace QUAVADEX.Xml
                 m_Xml.AppendFormat("<{0} ", RootTag);
                 if (!String.IsNullOrEmpty(m_SkuBeg))
                 {
-                    m_Xml.AppendFormat("SkuBeg={0} ", m_SkuBeg);
+                    m_Xml.AppendFormat("SkuBeg='{0}' ", XmlEsc(m_SkuBeg));
                 }
                 if (!String.IsNullOrEmpty(m_SkuEnd))
                 {
-                    m_Xml.AppendFormat("SkuEnd={0} ", m_SkuEnd);
+                    m_Xml.AppendFormat("SkuEnd='{0}' ", XmlEsc(m_SkuEnd));
                 }
                 // Same normalisation and attributes as the catalogue request, but without
                 // Description, after or WarehouseOffline.
