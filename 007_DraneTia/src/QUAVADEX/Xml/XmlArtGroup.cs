@@ -176,8 +176,13 @@ namespace QUAVADEX.Xml
                                         // the group, so the outer loop continues with the next
                                         // sibling.
                                         grpnode = m_XmlReader.ReadSubtree();
-                                        ParseGroup(grpnode, tb);
+                                        int grprc = ParseGroup(grpnode, tb);
                                         grpnode.Close();
+                                        if (grprc < 0)
+                                        {
+                                            OnFinnaly();
+                                            return -1;
+                                        }
                                     }// End for LN16 == {XmlTag.Group} Attributes
                                     break;
                                 default: break;
