@@ -150,9 +150,9 @@ namespace QUAVADEX.Xml
             // 0,0 is treated as "no fix", so a real position at exactly 0,0 is never sent.
             if (Lat != 0 || Long != 0)
             {
-                // ToString uses the device culture, so the decimal separator may be a comma.
-                node.SetAttribute("Lat", this.Lat.ToString());
-                node.SetAttribute("Long", this.Long.ToString());
+                // ToString uses the invariant culture, so the decimal separator is a point.
+                node.SetAttribute("Lat", this.Lat.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                node.SetAttribute("Long", this.Long.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             if (Op != 0)
             {
@@ -395,6 +395,7 @@ namespace QUAVADEX.Xml
                             if (nodUser.NodeType == XmlNodeType.Element && nodUser.HasChildNodes)
                             {
                                 TU = new TBLUsers.RecordEx(false);
+                                flags = 0;
                                 foreach (XmlNode nod in nodUser.ChildNodes)
                                 {
                                     if (nod.NodeType == XmlNodeType.Element && nod.HasChildNodes)
@@ -442,13 +443,10 @@ namespace QUAVADEX.Xml
                                                 TU.SetAccessTU_BtnBD(Pass);
                                                 break;
                                             case "Hash":
-                                                // The SyncPswd bit is read from TU.Access, not from
-                                                // the Acessos flags value, and only those flags pass
-                                                // through the setters above. The bit therefore
-                                                // reflects whatever Access holds at this point, so
-                                                // the order of the User, Acessos and Hash children
-                                                // decides what is tested here.
-                                                AcessosAlt = BitManipulation.GetBit((ulong)TU.Access, (ushort)eUserAccess.SyncPswd);
+                                                // The SyncPswd bit is read from the Acessos flags
+                                                // value received for this user. If Hash comes before
+                                                // Acessos, the flags are still 0 here.
+                                                AcessosAlt = BitManipulation.GetBit(flags, (ushort)eUserAccess.SyncPswd);
                                                 TU.Pwd = Security.UsrCrypto.StringHexaToBinary(nod.InnerText);
                                                 // Only when the SyncPswd bit is clear and a user
                                                 // with this ID existed before the wipe is the stored
@@ -474,11 +472,15 @@ namespace QUAVADEX.Xml
                                         }
                                         else
                                         {
-                                            // Only the name and access are copied onto an existing
-                                            // row; the password set above is stored only when a
-                                            // new row is inserted.
+                                            // The name and access are copied onto an existing
+                                            // row; the password is copied when the Hash child is
+                                            // the one just read.
                                             R.UsrName = TU.UsrName;
                                             R.Access = TU.Access;
+                                            if (nod.Name == "Hash")
+                                            {
+                                                R.Pwd = TU.Pwd;
+                                            }
                                             writer.Update();
                                         }
                                     }
