@@ -317,6 +317,8 @@ namespace QUAVADEX.Xml
                                                     ErrMsg = dc.ErrMsg;
                                                     return -1;
                                                 }
+                                                if (null != CtLan)
+                                                    ++totwr;
                                             }
                                             else
                                             {//existe, actualiza
@@ -330,6 +332,7 @@ namespace QUAVADEX.Xml
                                                     ErrMsg = "AI_Terceiro=" + RExCtaLan.AI_Terc.ToString() + "; DocID=" + DocTpDocPoc.Code((uint)RExCtaLan.TpDocPoc, (int)RExCtaLan.NrDoc) + ";  (" + dc.ErrMsg + ")";
                                                     return -1;
                                                 }
+                                                ++totwr;
                                             }
                                         }//!m_XmlReader.HasAttributes
                                         break;
@@ -340,10 +343,9 @@ namespace QUAVADEX.Xml
 				
 				FmClose();
 				
-				// totwr is never incremented, so this compares 0 with the announced count. It is
-				// true only when the count attribute was missing, and then an import that did
-				// write rows still returns -1.
-				if (totwr == nrMasterRecs)
+				// totwr counts the rows inserted or updated; when none was written the import
+				// returns -1.
+				if (totwr == 0)
 				{
 					ErrMsg = "Não foi importado nehum lançamento.Todos os lançamentos já existiam no PDA.";
 					return -1;
