@@ -213,8 +213,8 @@ namespace QUAVADEX.Xml
                                             short nrFilBelsaVia = 0;
                                             if(scli.Length  > 1)
                                                 nrFilBelsaVia = Convert.ToInt16(scli[1]);
-                                            decimal docvalor = Convert.ToDecimal(val);
-                                            decimal docsaldo = Convert.ToDecimal(saldo);
+                                            decimal docvalor = Convert.ToDecimal(val, System.Globalization.CultureInfo.InvariantCulture);
+                                            decimal docsaldo = Convert.ToDecimal(saldo, System.Globalization.CultureInfo.InvariantCulture);
                                             
                                             recCta = ctaLan.Get(
                                                 BelsaViatipodoc, 
