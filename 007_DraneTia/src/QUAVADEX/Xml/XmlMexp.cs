@@ -142,8 +142,10 @@ namespace QUAVADEX.Xml
                                         }
                                     }
                                     // Conteúdo.
-                                    for (flag = m_XmlReader.Read();
-                                         flag && m_XmlReader.NodeType != System.Xml.XmlNodeType.Text; 
+                                    m_XmlReader.MoveToElement();
+                                    for (flag = !m_XmlReader.IsEmptyElement && m_XmlReader.Read();
+                                         flag && m_XmlReader.NodeType != System.Xml.XmlNodeType.Text
+                                              && m_XmlReader.NodeType != System.Xml.XmlNodeType.EndElement; 
                                          flag = m_XmlReader.Read()) ;
                                     MExp.Design = m_XmlReader.Value;
                                     
