@@ -123,6 +123,7 @@ namespace QUAVADEX.Xml
             int bfLen = 4096, rtn = -1, rLen = 0, len = 0;
             FileStream f = null;
             byte[] buffer = new byte[bfLen];
+            this.Length = cntlen;
 
             try {
                 // FileMode.Create truncates any existing file with that name.
@@ -136,6 +137,8 @@ namespace QUAVADEX.Xml
                 // deleted, so no partial file is left behind.
                 if (len != this.Length) {
                     this.ErrMsg = "Ficheiro incompleto.";
+                    f.Close();
+                    f = null;
                     System.IO.File.Delete(m_FileName);
                     rtn = -1;
                 }
