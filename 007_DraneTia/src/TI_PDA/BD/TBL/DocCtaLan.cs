@@ -614,8 +614,8 @@ namespace TI_PDA.BD.TBL
                 rec = obj.First();
                 while (rec != null)
                 {
-                    // After a successful deletion the cursor is reset to First, then advanced by
-                    // Next below, so the first remaining row is skipped on that pass. A failed
+                    // After a successful deletion the cursor is reset to First and the loop resumes
+                    // from that row without advancing. A failed
                     // DeleteFactura simply moves on, so unsendable rows do not stop the loop.
                     if (obj.DeleteFactura())
                     {
@@ -626,6 +626,7 @@ namespace TI_PDA.BD.TBL
                             // the caller finishes. nr only counts successful deletions.
                             progress.SetValue(Math.Min((++nr * 100) / progress.Count, 99));
                         }
+                        continue;
                     }
                     rec = obj.Next();
                 }
@@ -867,21 +868,21 @@ namespace TI_PDA.BD.TBL
         {
             if (IsCredito())
             {
-                string sD = string.Format("SELECT SUM({1}) AS N FROM {0} WHERE {2}={3} AND ({4}={5} OR {6}={3}) AND {7} BETWEEN {8} AND {9};",
+                string sD = string.Format("SELECT SUM({1}) AS N FROM {0} WHERE {2}={3} AND ({4}={5} OR {6}={10}) AND {7} BETWEEN {8} AND {9};",
                             TBLCtaLan.NAME,
                             TBLCtaLan.ValLctReg,
                             TBLCtaLan.AI_Terc, m_Record.AI_Terc,
                             TBLCtaLan.AI_Reg, m_Record.AI_Lct,
                             TBLCtaLan.AI_Lct,
-                            TBLCtaLan.TpDocPoc, 1025, 2023);
+                            TBLCtaLan.TpDocPoc, 1025, 2023, m_Record.AI_Reg);
 
-                string sC = string.Format("SELECT SUM({1}) AS N FROM {0} WHERE {2}={3} AND ({4}={5} OR {6}={3}) AND {7} BETWEEN {8} AND {9};",
+                string sC = string.Format("SELECT SUM({1}) AS N FROM {0} WHERE {2}={3} AND ({4}={5} OR {6}={10}) AND {7} BETWEEN {8} AND {9};",
                             TBLCtaLan.NAME,
                             TBLCtaLan.ValLctReg,
                             TBLCtaLan.AI_Terc, m_Record.AI_Terc,
                             TBLCtaLan.AI_Reg, m_Record.AI_Lct,
                             TBLCtaLan.AI_Lct,
-                            TBLCtaLan.TpDocPoc, 2049, 3047);
+                            TBLCtaLan.TpDocPoc, 2049, 3047, m_Record.AI_Reg);
 
                 decimal dd = m_db.ExecuteScalar<decimal>(sD);
                 decimal cc = m_db.ExecuteScalar<decimal>(sC);
@@ -1122,7 +1123,7 @@ namespace TI_PDA.BD.TBL
                     m_Record.DocSaldado = 0;
                 }
                 Update();
-                rec1.SaldoDoc = Math.Abs(rec1.SaldoDoc) + Math.Abs(regularizado);
+                rec1.SaldoDoc = Math.Abs(rec1.SaldoDoc) - Math.Abs(regularizado);
                 if (rec1.SaldoDoc == 0)
                 {
                     rec1.DocSaldado = 1;
@@ -1157,8 +1158,8 @@ namespace TI_PDA.BD.TBL
                     }
                     saldoDoOutroDoc = rec1.SaldoDoc;
                     anotherdoc.Update();
-                    // Unlike the other branches, this entry's balance is reduced rather than
-                    // increased by the returned amount.
+                    // As for the entry pointed at in the branch above, this entry's balance is
+                    // reduced rather than increased by the returned amount.
                     m_Record.SaldoDoc = Math.Abs(m_Record.SaldoDoc) - Math.Abs(regularizado);
                     if (m_Record.SaldoDoc == 0)
                     {
