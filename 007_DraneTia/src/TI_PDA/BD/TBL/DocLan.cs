@@ -122,7 +122,7 @@ namespace TI_PDA.BD.TBL
 
         /// <summary>
         /// Setting true is ignored when the document type does not move stock. Both the current and
-        /// the new record buffers are then flagged, even when the value set is false.
+        /// the new record buffers are then set to match the value.
         /// </summary>
         public bool MovStock
         {
@@ -133,8 +133,8 @@ namespace TI_PDA.BD.TBL
                     return;
 
                 m_movStock = value;
-                m_Record.MovStock = 1;
-                m_NewRecord.MovStock = 1;
+                m_Record.MovStock = (value) ? (byte)1 : (byte)0;
+                m_NewRecord.MovStock = (value) ? (byte)1 : (byte)0;
             }
         }
         
@@ -854,6 +854,7 @@ namespace TI_PDA.BD.TBL
                         }
                     }
                 }
+                retVal = true;
             }
 
             this.SetMovStock(false);
