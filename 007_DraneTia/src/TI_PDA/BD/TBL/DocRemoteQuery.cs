@@ -6,11 +6,11 @@ namespace TI_PDA.BD.TBL
     public class DocRemoteQuery : DocBase
     {
         /// <summary>
-        /// The base is opened on "TBL_DocObs", while the records are wrapped as
+        /// The base is opened on "TBL_RemoteQry", and the records are wrapped as
         /// TBLRemoteQry.Record; the two must share a field layout.
         /// </summary>
         public DocRemoteQuery(BD_Base db)
-            : base(db, "TBL_DocObs")
+            : base(db, "TBL_RemoteQry")
         { }
         TBLRemoteQry.Record m_NewRecord;
         TBLRemoteQry.Record m_Record;
