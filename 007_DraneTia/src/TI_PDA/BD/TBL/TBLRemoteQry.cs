@@ -46,7 +46,7 @@ namespace TI_PDA.BD.TBL
     public enum ERR : short
     {
       /// <summary>
-      /// ERR_MSG has no case for MAXLEN_ARGSNAME and throws ArgumentException for it.
+      /// ERR_MSG returns a message for each of these codes.
       /// </summary>
       MAXLEN_QUERY,
       MAXLEN_ARGSNAME,
@@ -58,6 +58,7 @@ namespace TI_PDA.BD.TBL
       switch (code)
       {
         case ERR.MAXLEN_QUERY: return "O tamanho máximo da query é " + TBLRemoteQry.MAXLEN_QUERY;
+        case ERR.MAXLEN_ARGSNAME: return "O tamanho máximo dos nomes dos argumentos é " + TBLRemoteQry.MAXLEN_ARGSNAME;
         case ERR.MAXLEN_DESIGN: return "O tamanho máximo da designação é " + TBLRemoteQry.MAXLEN_DESIGN;
         case ERR.MAXLEN_SVC: return "O tamanho máximo da string serviço é " + TBLRemoteQry.MAXLEN_SVC;
         default: throw new ArgumentException("Código de erro indefinido.");
