@@ -1445,7 +1445,7 @@ namespace TI_PDA.BD.TBL
                         // from this list.
                         ArrayList docsSQL;
                         docsSQL = new ArrayList();
-                        string q = "SELECT SAFTTpDoc FROM TBL_TpDoc";
+                        string q = "SELECT SAFTTpDoc FROM TBL_TpDoc ORDER BY TpDoc";
                         using (SqlCeDataReader rdr = m_db.ExecReader(q))
                         {
                             while (rdr.Read())
@@ -1487,8 +1487,8 @@ namespace TI_PDA.BD.TBL
                                 int nRecord = 0;
                                 // Walks the reloaded rows in primary-key order and indexes docsSQL
                                 // by position, so this relies on the earlier SELECT having
-                                // returned rows in that same order; the SELECT has no ORDER BY, so
-                                // a different order would give a row another row's SAF-T code.
+                                // returned rows in that same order; the SELECT orders by TpDoc so
+                                // that each row gets its own SAF-T code.
                                 for (
                                     r = doc.First(),
                                     nRecord = 0;
