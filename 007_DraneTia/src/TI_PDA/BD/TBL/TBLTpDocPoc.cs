@@ -134,6 +134,7 @@ namespace TI_PDA.BD.TBL
       Flags = (short)0;
       UltNr = (long)0;
       FormDef = string.Empty;
+      NrVias = (short)0;
     }
 
     #region properties
