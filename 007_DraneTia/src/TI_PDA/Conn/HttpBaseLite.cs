@@ -120,7 +120,7 @@ namespace TI_PDA.Conn
                 request.Method = "POST";
                 request.ProtocolVersion = System.Net.HttpVersion.Version11;
                 request.ContentType = "text/xml";
-                request.ContentLength = xmlrequest.Length;
+                request.ContentLength = Encoding.Default.GetBytes(xmlrequest).Length;
                 if (request.ServicePoint != null)
                     request.ServicePoint.Expect100Continue = false;
 
