@@ -200,7 +200,10 @@ namespace TI_PDA.Xml
                         // Find text position
                         while (CDUNode.NodeType != XmlNodeType.Text)
                         {
-                            CDUNode.Read();
+                            if (!CDUNode.Read())
+                            {
+                                break;
+                            }
                         }
                     };
 
