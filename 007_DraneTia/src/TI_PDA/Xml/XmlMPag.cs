@@ -214,9 +214,12 @@ namespace TI_PDA.Xml
                                     }
 
 
-                                    while (m_XmlReader.Read() && m_XmlReader.NodeType != XmlNodeType.Text) ;
+                                    m_XmlReader.MoveToElement();
+                                    if (!m_XmlReader.IsEmptyElement)
+                                        while (m_XmlReader.Read() && m_XmlReader.NodeType != XmlNodeType.Text
+                                            && m_XmlReader.NodeType != XmlNodeType.EndElement) ;
                                     // The description is the first text node after the attributes.
-                                    // If rec has no text, this read runs on past the element.
+                                    // If rec has no text, the read stops at the end of the element.
                                     MPag.Design = m_XmlReader.Value;
 
                                     // Update first and insert only when no row was updated. A rec
