@@ -186,7 +186,10 @@ namespace TI_PDA.Xml
                 {
                     do
                     {
-                        m_XmlReader.Read();
+                        if (!m_XmlReader.Read())
+                        {
+                            break;
+                        }
                     }
                     while (m_XmlReader.Name != RootTag);
                     // An empty response or a root with a different name ends the transfer with -1
