@@ -98,9 +98,9 @@ namespace MelnoVex.Forms
         /// </summary>
         private void Form_GridLotes_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // With the insertion row counted as the last row, a count of one or less means no
-            // counted records remain.
-            if(m_TIsg.Rows.Count - 1 <= 0) m_existeAgr = false;
+            // Outside consult mode the insertion row is the last row and is not counted; if no
+            // other row remains, no counted records remain.
+            if((m_ModoConsulta ? m_TIsg.Rows.Count : m_TIsg.Rows.Count - 1) <= 0) m_existeAgr = false;
         }
         /// <summary>
         /// criar as colunas da grelha
