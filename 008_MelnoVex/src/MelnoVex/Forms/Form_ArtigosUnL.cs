@@ -186,6 +186,7 @@ namespace MelnoVex.Forms
         private bool LoadDataView()
         {
             DataTable dvItemsList = m_db.LoadDataFromDB(TI_PDA.BD.Queries.SELECT_Queries.GetTBL_UnL(m_Ai_Art), "TBL_UnL");
+            if (dvItemsList == null) return false;
             // Sorts by CodUnL with no filter, so the arrow keys walk the units in code order.
             m_dv = new DataView(dvItemsList, "", "CodUnL" , DataViewRowState.CurrentRows);
             m_advanceList.DataSource = m_dv;
