@@ -531,7 +531,7 @@ namespace MelnoVex.Forms
       this.m_porto.Label = "Porto:";
       this.m_porto.LabelFont = new Font("Tahoma", 8f, FontStyle.Bold);
       this.m_porto.LabelWidth = 120;
-      this.m_porto.Maximum = new Decimal(new int[4]{ 10000, 0, 0, 0});
+      this.m_porto.Maximum = new Decimal(new int[4]{ 65535, 0, 0, 0});
       this.m_porto.Name = "m_porto";
       this.m_porto.NoneText = "";
       this.m_porto.UpDownAlign = Resco.Controls.NumericUpDown.UpDownAlignment.Right;
