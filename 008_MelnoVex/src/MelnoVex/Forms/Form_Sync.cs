@@ -120,9 +120,18 @@ namespace MelnoVex.Forms
             if (string.IsNullOrEmpty(nrinv))
                 return;
 
-            // Non-numeric input or a value above 32767 throws here, and this call is not inside
-            // the try below.
-            short nr_inv = Convert.ToInt16(nrinv);
+            // Non-numeric input or a value above 32767 throws here; the message is shown and
+            // nothing is imported.
+            short nr_inv;
+            try
+            {
+                nr_inv = Convert.ToInt16(nrinv);
+            }
+            catch (Exception ex)
+            {
+                ShowMsgBox.Show(ex.Message);
+                return;
+            }
             // Zero or negative numbers return without a message.
             if (nr_inv <= 0)
                 return;
