@@ -108,8 +108,8 @@ namespace MelnoVex.XML
 			switch (tblName)
 			{
 				case "TBL_Artigos":      // informar que está a carregar artigos
-					ProcessArtToInsert("TBL_Artigos", m_XmlReader);        
-					return 0;
+					r = ProcessArtToInsert("TBL_Artigos", m_XmlReader);        
+					return r;
 
 				case "TBL_RecInv":
 					{
@@ -146,6 +146,12 @@ namespace MelnoVex.XML
 									}
 									if (document != null)
 										document.Close();
+									if (r != 0)
+									{
+										m_XmlReader.Close();
+										PbarEndMsg();
+										return r;
+									}
 
 									// Stops reading after the first INV element; anything after it
 									// is ignored.
@@ -369,6 +375,8 @@ namespace MelnoVex.XML
 						// SKU line rolls back the whole inventory.
 						SqlCeTransaction trans = m_db.Con.BeginTransaction();       // tudo ou nada!!
 						m_db.SqlCmd.Transaction = trans;
+						try
+						{
 
 						bool doIt = sku.Read();
 						while (doIt)
@@ -404,6 +412,17 @@ namespace MelnoVex.XML
 
 						trans.Commit();     // efectuar os commits necessários
 						HndPbar.Invoke((int)100, null);
+						}
+						catch
+						{
+							trans.Rollback();
+							throw;
+						}
+						finally
+						{
+							m_db.SqlCmd.Transaction = null;
+							trans.Dispose();
+						}
 					}
 					break;
 			}
