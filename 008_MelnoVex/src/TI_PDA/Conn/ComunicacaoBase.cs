@@ -294,8 +294,8 @@ namespace TI_PDA.Conn
             TI_PDA.Util.PDARegistry.IsUsingSKUMain(),
             next
             ));
-            if (string.IsNullOrEmpty(begSKU) == false) strB.AppendFormat("SkuBeg={0} ", begSKU);
-            if (string.IsNullOrEmpty(endSKU) == false) strB.AppendFormat("SkuEnd={0} ", endSKU);
+            if (string.IsNullOrEmpty(begSKU) == false) strB.AppendFormat("SkuBeg='{0}' ", begSKU);
+            if (string.IsNullOrEmpty(endSKU) == false) strB.AppendFormat("SkuEnd='{0}' ", endSKU);
             strB.Append("/>");
             return strB.ToString();
         }
