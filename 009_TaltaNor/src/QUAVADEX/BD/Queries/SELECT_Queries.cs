@@ -248,7 +248,7 @@ namespace TI_PDA.BD.Queries
         internal static string ExisteUnL(string codUnL, bool param)
         {
             return param ?
-                String.Format("SELECT TOP (1) {0} FROM {1} WHERE {0}='@p';",
+                String.Format("SELECT TOP (1) {0} FROM {1} WHERE {0}=@p;",
                     Consts.Columns.TBL_UnL.CodUnL,
                     Consts.Tables.TBL_UnL,
                     codUnL)
@@ -350,7 +350,7 @@ namespace TI_PDA.BD.Queries
         /// <returns>string</returns>
         internal static String ExisteEsteArtigoNoutrosDocs(int aiDoc, int aiArt)
         {
-            return String.Format("SELECT TOP (1) {2} FROM {0} WHERE {1}={3} AND {2}<>{4}",
+            return String.Format("SELECT TOP (1) {2} FROM {0} WHERE {1}<>{3} AND {2}={4}",
                 Consts.Tables.TBL_RecEV,
                 Consts.Columns.TBL_RecEV.AI_Doc,
                 Consts.Columns.TBL_RecEV.AI_Art,
