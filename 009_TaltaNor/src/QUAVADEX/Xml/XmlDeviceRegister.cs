@@ -2,6 +2,7 @@ using System;
 using QUAVADEX.Xml;
 using System.Text;
 using System.Xml;
+using System.Globalization;
 using TI_PDA.Util;
 using RALTAREL.Util;
 
@@ -62,11 +63,11 @@ namespace QUAVADEX.Xml
             }
 
             // Location is omitted only when both values are exactly zero. Lat 0 with a non-zero
-            // Long is still sent. ToString uses the current culture's decimal separator.
+            // Long is still sent. ToString uses the invariant culture's decimal separator.
             if (Lat != 0 || Long != 0)
             {
-                xerootnode1.SetAttribute("Lat", Lat.ToString());
-                xerootnode1.SetAttribute("Long", Long.ToString());
+                xerootnode1.SetAttribute("Lat", Lat.ToString(CultureInfo.InvariantCulture));
+                xerootnode1.SetAttribute("Long", Long.ToString(CultureInfo.InvariantCulture));
             }
 
             if (Op != 0)
