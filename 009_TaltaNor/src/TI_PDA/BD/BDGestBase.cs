@@ -175,6 +175,7 @@ namespace TI_PDA.BD
             if (m_trans == null)
             {
                 m_trans = m_con.BeginTransaction();
+                m_cmd.Transaction = (SqlCeTransaction)m_trans;
             }
         }
 
@@ -212,6 +213,7 @@ namespace TI_PDA.BD
                     // instance holding a finished transaction.
                     DbTransaction tmp = m_trans;
                     m_trans = null;
+                    m_cmd.Transaction = null;
                     tmp.Dispose();
                 }
             }
@@ -887,7 +889,7 @@ namespace TI_PDA.BD
                 String.Format("{0} SMALLINT NOT NULL", RecInvFlds.NrLinha),
                 String.Format("{0} DECIMAL(9,3) NOT NULL DEFAULT '0'", RecInvFlds.Exist),
                 String.Format("{0} INT NOT NULL DEFAULT '0'", RecInvFlds.ExistAlt),
-                String.Format("{0} DECIMAL({1},{2}) NOT NULL DEFAULT '3'", RecInvFlds.Qtd, 9, 3, MyUtil.GetDefaultNumber()),
+                String.Format("{0} DECIMAL({1},{2}) NOT NULL DEFAULT '{3}'", RecInvFlds.Qtd, 9, 3, MyUtil.GetDefaultNumber()),
                 String.Format("{0} INT NOT NULL DEFAULT '0'", RecInvFlds.QtdAlt),
                 String.Format("{0} NVARCHAR({1})", RecInvFlds.Obs, 32),
                 String.Format("FOREIGN KEY({0}) REFERENCES {1} ON DELETE CASCADE ON UPDATE CASCADE", RecInvFlds.AI_Art, "TBL_Artigos"),
@@ -1317,6 +1319,7 @@ namespace TI_PDA.BD
                 {
                     if (!dr.Read())
                     {
+                        dr.Close();
                         FTBLArt art = GetArtInfoCod(codArt);
 
                         if (art != null)
