@@ -231,9 +231,9 @@ namespace TI_PDA.Conn
                 + "<root warehouse='{0}' Price='{1}' Description='{2}' after='{3}' SkuMain='{4}' Next='{5}' ", 
                 PDARegistry.GetArmSyncArt(false), PDARegistry.GetPrcSyncArt(false), PDARegistry.GetDscSyncArt(false), PDARegistry.GetDtSyncArt(false), PDARegistry.IsUsingSKUMain(), next));
             if (!String.IsNullOrEmpty(skuBeg))
-                sb.AppendFormat("SkuBeg={0} ", skuBeg);
+                sb.AppendFormat("SkuBeg='{0}' ", skuBeg);
             if (!String.IsNullOrEmpty(skuEnd))
-                sb.AppendFormat("SkuEnd={0} ", skuEnd);
+                sb.AppendFormat("SkuEnd='{0}' ", skuEnd);
             sb.Append("/>");
             return sb.ToString();
         }
