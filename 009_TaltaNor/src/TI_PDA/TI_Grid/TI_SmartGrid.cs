@@ -452,6 +452,12 @@ namespace TI_PDA.TI_Grid
                 // ActivateCell has just set both change flags, so all flags are cleared again here
                 // for the next key.
                 m_RowChanged = m_ColChanged = m_BeginCellEdit = m_EndCellEdit = false;
+                // A row edit that has ended does not carry over to the row now active.
+                if (m_EndLineEdit)
+                {
+                    m_BeginLineEdit = m_EndLineEdit = false;
+                    m_OldRowData = null;
+                }
             }            
         }
 
