@@ -443,16 +443,16 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                 {
                     case '.' :
                         double dafaultValue0 = 0.0;
-                        // "N" follows the current culture and adds group separators. The code
-                        // below expects '.' as the decimal point.
-                        tb.Text = dafaultValue0.ToString("N"+decimals);
+                        // "F" with the invariant culture gives '.' as the decimal point and no
+                        // group separators, as the code below expects.
+                        tb.Text = dafaultValue0.ToString("F"+decimals, System.Globalization.CultureInfo.InvariantCulture);
                         tb.SelectionStart = 2;
 		                tb.SelectionLength = decimals;
                         e.Handled = true;
                         return;
                     case '-' :
                         double dafaultValue1 = 0.0;
-                        tb.Text = dafaultValue1.ToString("N" + decimals);
+                        tb.Text = dafaultValue1.ToString("F" + decimals, System.Globalization.CultureInfo.InvariantCulture);
                         tb.SelectionStart = 0;
                         tb.SelectionLength = 1;
                         return;
@@ -477,7 +477,7 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                 try {
                     double value = 0.0;
                     value = System.Convert.ToDouble(tb.Text);
-                    tb.Text = value.ToString("N" + decimals);
+                    tb.Text = value.ToString("F" + decimals, System.Globalization.CultureInfo.InvariantCulture);
 
                     separatorindex = tb.Text.IndexOf('.');
 
@@ -592,14 +592,14 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                 {
                     case '.':
                         double dafaultValue0 = 0.0;
-                        tb.Text = dafaultValue0.ToString("N" + decimals);
+                        tb.Text = dafaultValue0.ToString("F" + decimals, System.Globalization.CultureInfo.InvariantCulture);
                         tb.SelectionStart = 2;
                         tb.SelectionLength = decimals;
                         e.Handled = true;
                         return;
                     case '-':
                         double dafaultValue1 = 0.0;
-                        tb.Text = dafaultValue1.ToString("N" + decimals);
+                        tb.Text = dafaultValue1.ToString("F" + decimals, System.Globalization.CultureInfo.InvariantCulture);
                         tb.SelectionStart = 0;
                         tb.SelectionLength = 1;
                         return;
@@ -624,7 +624,7 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                 {
                     double value = 0.0;
                     value = System.Convert.ToDouble(tb.Text);
-                    tb.Text = value.ToString("N" + decimals);
+                    tb.Text = value.ToString("F" + decimals, System.Globalization.CultureInfo.InvariantCulture);
 
                     separatorindex = tb.Text.IndexOf('.');
 
