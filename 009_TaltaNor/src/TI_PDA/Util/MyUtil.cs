@@ -96,9 +96,8 @@ namespace TI_PDA.Util
         public static double GetDefaultNumber(double n, short nCasasDecimais)
         {
             // Rounds through text. For example, 2.34567 with 3 decimals becomes "2.346" and then
-            // 2.346. The string is produced with the current culture and read back with the en-US
-            // format.
-            return convert.ToDouble(n.ToString("N" + nCasasDecimais));
+            // 2.346. The string is produced and read back with the current culture.
+            return Convert.ToDouble(n.ToString("N" + nCasasDecimais));
         }
 
         public static double GetDefaultNumber()
