@@ -30,7 +30,7 @@ namespace TI_PDA.Util
         public const string m_DeviceName = "DeviceName";
         public const string m_WritrLOG = "WritrLOG";
         public const string m_TercBeg = "TercBeg";
-        public const string m_TercEnd = "TercBeg";
+        public const string m_TercEnd = "TercEnd";
         public const string m_ListDocRec = "Lista_Doc_Rec";
         public const string m_ListDocInv = "Lista_Doc_Inv";
         public const string m_ListDocVnd = "Lista_Doc_Vnd";
