@@ -234,7 +234,7 @@ namespace TaltaNor.BD
 
             SqlCeParameter[] ps = { new SqlCeParameter("@Qtd", itemRec.Qtd),
                                     new SqlCeParameter("@QtdAlt", itemRec.QtdAlt),
-                                    new SqlCeParameter("@Obs", itemRec.Obs)
+                                    new SqlCeParameter("@Obs", (object)itemRec.Obs ?? DBNull.Value)
                                   };
 
             string [] upds = new string[]{"Qtd=@Qtd","QtdAlt=@QtdAlt","Obs=@Obs"};
