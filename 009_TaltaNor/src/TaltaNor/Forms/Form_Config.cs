@@ -830,7 +830,7 @@ namespace TaltaNor.Forms
             this.m_porto.LabelFont = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
             this.m_porto.LabelWidth = 120;
             this.m_porto.Maximum = new decimal(new int[] {
-                10000,
+                65535,
                 0,
                 0,
                 0});
