@@ -111,9 +111,9 @@ namespace TaltaNor.Forms
         {
             string designBtn = this.m_shortCutBar_Rec.Groups[e.GroupIndex].Shortcuts[e.ShortcutIndex].Text;
 
-            // The shortcut text must be at least four characters, or Substring throws. Only the
+            // The shortcut text is never empty, as empty names are skipped. Only the
             // first character is used.
-            string b = designBtn.Substring(0, 4);
+            string b = designBtn.Substring(0, 1);
 
             // The match is case-sensitive. C, V, F, S and E open the editor with the full text.
             // Anything else shows the InvalidDoc error.
