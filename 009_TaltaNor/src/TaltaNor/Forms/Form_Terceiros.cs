@@ -151,9 +151,9 @@ namespace TaltaNor.Forms
         /// </summary>
         public bool TercSelected
         {
-            // True only when the name and both numbers are set. A row with NrCli or NrFor equal to
-            // 0 gives false even after it was picked.
-            get { return this.m_NomeTer != "" && this.m_nrTerCli != 0 && this.m_nrTerFor != 0; }
+            // True when the name and at least one of the numbers are set, so a partner that is
+            // only a client or only a supplier counts as picked.
+            get { return this.m_NomeTer != "" && (this.m_nrTerCli != 0 || this.m_nrTerFor != 0); }
         }
 
         /// <summary>
