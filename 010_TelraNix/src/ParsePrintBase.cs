@@ -136,11 +136,11 @@ namespace TelraNix
             int tmpValue1; // index ']'
 
             // Each pass removes or replaces the leftmost tag, so the loop ends when no "[" is
-            // left; a "[" with no "]" after it would never end.
+            // left or when a "[" has no "]" after it.
             while (beginIndex > -1)
             {
                 if ((beginIndex = line.IndexOf(L)) != -1)
-                    if ((endIndex = line.IndexOf(R)) != -1)
+                    if ((endIndex = line.IndexOf(R, beginIndex)) != -1)
                     {
                         Tag = line.Substring(beginIndex, endIndex - beginIndex + 1);
                         format = Tag;
@@ -240,6 +240,7 @@ namespace TelraNix
                         }
                         else { throw new ArgumentOutOfRangeException("Impressão abortada! Variável desconhecida definida no formulário: " + Tag); }
                     }
+                    else { break; }
             }
         }
 
@@ -408,7 +409,7 @@ namespace TelraNix
                         string tmpStr = "";
 
                         int padLen = (vlen - slen) / 2;
-                        tmpStr = tmpStr.PadRight(padLen);
+                        tmpStr = tmpStr.PadRight(vlen - slen - padLen);
                         sV = sV.PadLeft(slen + padLen);
                         sV = sV + tmpStr;
                     }break;
