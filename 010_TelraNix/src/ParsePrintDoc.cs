@@ -1187,12 +1187,12 @@ namespace TelraNix
                     if (lenData < vlen)
                     {
                         string sWork = "";
-                        // Odd leftover space goes to the left. For example, vlen 10 and length 5
-                        // give lenPad 2, so the value is padded on the left to 7 characters and 2
-                        // spaces are appended, for 9 characters in all. The result can therefore
-                        // be one character short of vlen.
+                        // Odd leftover space goes to the right. For example, vlen 10 and length 5
+                        // give lenPad 2, so the value is padded on the left to 7 characters and 3
+                        // spaces are appended, for 10 characters in all. The result is always
+                        // exactly vlen long.
                         int lenPad = (vlen - lenData) / 2;
-                        sWork = sWork.PadRight(lenPad);
+                        sWork = sWork.PadRight(vlen - lenData - lenPad);
                         // Ajusta o conteúdo à esquerda
                         sV = sV.PadLeft(lenData + lenPad);
                         // Completa do lado direito
