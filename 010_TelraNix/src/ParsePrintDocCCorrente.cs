@@ -102,9 +102,8 @@ namespace TelraNix
                     break;
                 case VARDEF.D2:
                     dType = DType.C;
-                    // The null guard tests DtLan, not DtLim. A null DtLim therefore reaches
-                    // AlignData as null.
-                    cVal = m_pdoc.CCDoc == null || m_pdoc.CCDoc.DtLan == null ? String.Empty : m_pdoc.CCDoc.DtLim;
+                    // The null guard tests DtLim, so a missing due date prints as empty text.
+                    cVal = m_pdoc.CCDoc == null || m_pdoc.CCDoc.DtLim == null ? String.Empty : m_pdoc.CCDoc.DtLim;
                     break;
                 case VARDEF.NF:
                     dType = DType.I;
@@ -182,9 +181,9 @@ namespace TelraNix
                     break;
                 case VARDEF.C1:
                     dType = DType.I;
-                    // TerRec is read here without a null check, so a missing TerRec throws.
+                    // A missing TerRec gives zero, like the other TerRec fields.
                     // IsCliente picks whether the client or the supplier number is printed.
-                    iVal = m_pdoc.IsCliente() ? m_pdoc.TerRec.NrCli : m_pdoc.TerRec.NrFor;
+                    iVal = m_pdoc.TerRec == null ? 0 : (m_pdoc.IsCliente() ? m_pdoc.TerRec.NrCli : m_pdoc.TerRec.NrFor);
                     break;
                 case VARDEF.C2:
                     dType = DType.C;
