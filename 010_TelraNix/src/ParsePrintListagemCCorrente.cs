@@ -85,8 +85,8 @@ namespace TelraNix
                     break;
                 case VARDEF.D2:
                     dType = DType.C;
-                    // The guard tests DtLan, not DtLim, as in the document parser.
-                    cVal = m_pdoc.CCDoc == null || m_pdoc.CCDoc.DtLan == null ? String.Empty : m_pdoc.CCDoc.DtLim;
+                    // The guard tests DtLim, the field that is read.
+                    cVal = m_pdoc.CCDoc == null || m_pdoc.CCDoc.DtLim == null ? String.Empty : m_pdoc.CCDoc.DtLim;
                     break;
                 case VARDEF.NF:
                     dType = DType.I;
@@ -122,9 +122,8 @@ namespace TelraNix
                     break;
                 case VARDEF.C1:
                     dType = DType.I;
-                    // Terceiro is read here without a null check, so a missing party throws on the
-                    // number field.
-                    iVal = m_pdoc.IsCliente() ? m_pdoc.Terceiro.NrCli : m_pdoc.Terceiro.NrFor;
+                    // A missing party gives zero for the number field.
+                    iVal = m_pdoc.Terceiro == null ? 0 : (m_pdoc.IsCliente() ? m_pdoc.Terceiro.NrCli : m_pdoc.Terceiro.NrFor);
                     break;
                 case VARDEF.C2:
                     dType = DType.C;
