@@ -175,7 +175,7 @@ namespace TelraNix
                     // With no Terceiro, the number stays 0. Otherwise, the number field is chosen
                     // by IsCliente().
                     if(m_pdoc.Terceiro != null) 
-                        iV = m_pdoc.IsCliente() ? m_pdoc.Terceiro.NrFor : m_pdoc.Terceiro.NrCli;
+                        iV = m_pdoc.IsCliente() ? m_pdoc.Terceiro.NrCli : m_pdoc.Terceiro.NrFor;
                     break;
                 case VARDEF.C2: //nome do Cliente/Fornecedor
                     dtype=DType.C;
@@ -664,7 +664,7 @@ namespace TelraNix
                         // The gap is halved with integer division. For example, vlen 10 and "abcd"
                         // (ll 4) give pos 3, so the result is "   abcd   ".
                         int pos = ((int) (vlen - ll)/2);
-                        s0 = s0.PadRight(pos);
+                        s0 = s0.PadRight(vlen - ll - pos);
                         sV = sV.PadLeft(ll + pos);
                         sV += s0;
                     }
