@@ -392,7 +392,7 @@ namespace TelraNix
 							l = 0;
 							if (m_pdoc.m_ListFatura != null && m_pdoc.m_ListFatura.Terceiro != null)
 								l = m_pdoc.m_ListFatura.IsCliente() ?
-									m_pdoc.m_ListFatura.Terceiro.NrFor : m_pdoc.m_ListFatura.Terceiro.NrCli;
+									m_pdoc.m_ListFatura.Terceiro.NrCli : m_pdoc.m_ListFatura.Terceiro.NrFor;
 							break;
 						case VARDEF.TG:
 							dataType = DType.D;
@@ -542,10 +542,10 @@ namespace TelraNix
 					{
 						// Trata alinhamento central
 						string s = "";
-						// The odd leftover space is dropped. For example, "abc" in a width of 10
-						// gives 3 + 3 + 3 = 9 characters.
+						// The odd leftover space goes to the right. For example, "abc" in a width
+						// of 10 gives 3 + 3 + 4 = 10 characters.
 						int ladd = (vlen - l) / 2;
-						s = s.PadRight(ladd);
+						s = s.PadRight(vlen - l - ladd);
 						sV = sV.PadLeft(l + ladd);
 						sV += s;
 					}
