@@ -1235,23 +1235,33 @@ namespace RALTAREL.Conn
         // Skips the declaration and any other nodes until the root element is reached. If there is
         // no root element, or it has no versao attribute, -1 is returned with no message.
         System.Xml.XmlReader xml = System.Xml.XmlReader.Create(new StringReader(sb.ToString()));
-        // ciclo para ler e saltar a primeira linha <?xml version="1.0" encoding="utf-8" ?>
-        while (xml.Read() && (xml.NodeType != XmlNodeType.Element || xml.Name != "root")) ;
-
-        if (xml.Name == "root" && xml.HasAttributes && xml.MoveToAttribute("versao"))
+        try
         {
-          try
+          // ciclo para ler e saltar a primeira linha <?xml version="1.0" encoding="utf-8" ?>
+          while (xml.Read() && (xml.NodeType != XmlNodeType.Element || xml.Name != "root")) ;
+
+          if (xml.Name == "root" && xml.HasAttributes && xml.MoveToAttribute("versao"))
           {
-            retorno = xml.ReadContentAsLong();
-          }
-          catch
-          {
-            // A versao value that does not parse as a long is reported by showing the whole
-            // response text, and -1 is returned.
-            ShowErr(sb.ToString());
+            try
+            {
+              retorno = xml.ReadContentAsLong();
+            }
+            catch
+            {
+              // A versao value that does not parse as a long is reported by showing the whole
+              // response text, and -1 is returned.
+              ShowErr(sb.ToString());
+            }
           }
         }
-        xml.Close();
+        catch (XmlException)
+        {
+          ShowErr(sb.ToString());
+        }
+        finally
+        {
+          xml.Close();
+        }
       }
       else
       {
