@@ -287,25 +287,25 @@ namespace RALTAREL.Docum
 						switch (num)
 						{
 						case 0:
-							RecordLocal.IvaIncid0 = double.Parse(dbDataReader[1].ToString(), CultureInfo.InvariantCulture);
+							RecordLocal.IvaIncid0 = double.Parse(Convert.ToString(dbDataReader[1], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 							break;
 						case 1:
-							RecordLocal.IvaIncid1 = double.Parse(dbDataReader[1].ToString(), CultureInfo.InvariantCulture);
+							RecordLocal.IvaIncid1 = double.Parse(Convert.ToString(dbDataReader[1], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 							break;
 						case 2:
-							RecordLocal.IvaIncid2 = double.Parse(dbDataReader[1].ToString(), CultureInfo.InvariantCulture);
+							RecordLocal.IvaIncid2 = double.Parse(Convert.ToString(dbDataReader[1], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 							break;
 						case 3:
-							RecordLocal.IvaIncid3 = double.Parse(dbDataReader[1].ToString(), CultureInfo.InvariantCulture);
+							RecordLocal.IvaIncid3 = double.Parse(Convert.ToString(dbDataReader[1], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 							break;
 						case 4:
-							RecordLocal.IvaIncid4 = double.Parse(dbDataReader[1].ToString(), CultureInfo.InvariantCulture);
+							RecordLocal.IvaIncid4 = double.Parse(Convert.ToString(dbDataReader[1], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 							break;
 						}
 					}
 					if (!dbDataReader.IsDBNull(2))
 					{
-						RecordLocal.TotBruto += double.Parse(dbDataReader[2].ToString(), CultureInfo.InvariantCulture);
+						RecordLocal.TotBruto += double.Parse(Convert.ToString(dbDataReader[2], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 					}
 					num++;
 				}
@@ -768,9 +768,9 @@ namespace RALTAREL.Docum
 			StringBuilder stringBuilder = new StringBuilder();
 			// The format is DocDate;entry date-time in sortable 's' form;SAFT InvoiceNo;total with
 			// two decimals;previous hash. For example "2024-01-05;2024-01-05T10:30:00;FT
-			// A/12;123.40;" followed by LastHash. The total uses the current culture, so the
-			// decimal separator follows the device culture.
-			stringBuilder.AppendFormat("{0};{1};{2} {3};{4:0.00};", DocDate, SystemEntryDate.GetDateTimeFormats('s')[0], SAFT, InvoiceNo, GrossTotal);
+			// A/12;123.40;" followed by LastHash. The total uses the invariant culture, so the
+			// decimal separator is always a dot.
+			stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0};{1};{2} {3};{4:0.00};", DocDate, SystemEntryDate.GetDateTimeFormats('s')[0], SAFT, InvoiceNo, GrossTotal);
 			if (!string.IsNullOrEmpty(LastHash))
 			{
 				stringBuilder.Append(LastHash);
