@@ -376,10 +376,10 @@ namespace RALTAREL.Docum
 				ArtRec r = null;
 				bool flag2 = false;
 				r = (ArtRec)cArtigo.RecordLocal.Clone();
-				// Stock is adjusted only when Qtd changed. The old movement is removed and the new
+				// Stock is adjusted only when Qtd or QtdBonus changed. The old movement is removed and the new
 				// one is applied. On an exit document, going from Qtd 5 to Qtd 8 with no bonus
 				// moves stock by -3.
-				if (docLanRec.Qtd != rec_ByID.Qtd)
+				if (docLanRec.Qtd != rec_ByID.Qtd || docLanRec.QtdBonus != rec_ByID.QtdBonus)
 				{
 					flag2 = true;
 					cArtigo.RecordLocal.Qtd -= (rec_ByID.Qtd + rec_ByID.QtdBonus) * m_qmf;
@@ -408,6 +408,7 @@ namespace RALTAREL.Docum
 		{
 			bool success = false;
 			int num = 0;
+			double qtdMovida = 0.0;
 			bool gerarLanIrregulares = false;
 			if (m_HndDocumento != null)
 			{
@@ -438,6 +439,7 @@ namespace RALTAREL.Docum
 								break;
 							}
 							docLanRec = RecordLocal;
+							qtdMovida += RecordLocal.Qtd + RecordLocal.QtdBonus;
 							num++;
 							if (item.Value.HasTransfDe())
 							{
@@ -471,11 +473,15 @@ namespace RALTAREL.Docum
 			if (success && RecordLocal.MovStock)
 			{
 				CArtigo hndCArtigo = GetHndCArtigo();
+				if (num == 0)
+				{
+					qtdMovida = RecordLocal.Qtd + RecordLocal.QtdBonus;
+				}
 				ArtRec artRec = null;
 				if (hndCArtigo != null && hndCArtigo.Record != null)
 				{
 					artRec = (ArtRec)((ICloneable)hndCArtigo.Record).Clone();
-					hndCArtigo.RecordLocal.Qtd += (RecordLocal.Qtd + RecordLocal.QtdBonus) * m_qmf;
+					hndCArtigo.RecordLocal.Qtd += qtdMovida * m_qmf;
 					if (!hndCArtigo.Update())
 					{
 						m_status = -10000;
@@ -483,7 +489,7 @@ namespace RALTAREL.Docum
 					}
 					if (m_qmf == -1.0 && hndCArtigo.RecordLocal.Qtd < 0.0 && m_OnNegativeStockControl != null)
 					{
-						m_OnNegativeStockControl($"Com o presente movimento {RecordLocal.Qtd + RecordLocal.QtdBonus:0.###} o saldo disponível {artRec.Qtd:0.###} fica negativo {hndCArtigo.RecordLocal.Qtd:0.###}.");
+						m_OnNegativeStockControl($"Com o presente movimento {qtdMovida:0.###} o saldo disponível {artRec.Qtd:0.###} fica negativo {hndCArtigo.RecordLocal.Qtd:0.###}.");
 					}
 				}
 			}
