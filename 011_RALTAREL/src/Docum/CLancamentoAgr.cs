@@ -137,8 +137,8 @@ namespace RALTAREL.Docum
                     (m_HndCArtigoAgr.RecordLocal == null)
                 ||  ((m_HndCArtigoAgr.RecordLocal.AI_Art != RecordLocal.AI_Agr)))
                 {
-                    // The lookup key passed here is RecordLocal.AI_Lan.
-                    m_HndCArtigoAgr.Record = m_HndCArtigoAgr.GetRec_ByID(RecordLocal.AI_Lan); //procura o artigo
+                    // The lookup key passed here is RecordLocal.AI_Agr.
+                    m_HndCArtigoAgr.Record = m_HndCArtigoAgr.GetRec_ByID(RecordLocal.AI_Agr); //procura o artigo
 
                     if (null == m_HndCArtigoAgr.Record)
                     {
