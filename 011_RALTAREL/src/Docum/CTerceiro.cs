@@ -73,10 +73,10 @@ namespace RALTAREL.Docum
             if (m_HndTipoSituacao == null)
                 m_HndTipoSituacao = new TipoSituacaoCli(m_db);
 
-            // The record is re-read only when the customer has a non-zero Situacao, the handle
-            // already holds a record, and that record's TipoSituacao differs. A zero Situacao
+            // The record is read only when the customer has a non-zero Situacao and the handle
+            // holds no record or one whose TipoSituacao differs. A zero Situacao
             // leaves whatever record the handle last held.
-            if (RecordLocal != null && RecordLocal.Situacao != 0 && m_HndTipoSituacao != null && m_HndTipoSituacao.RecordLocal != null && m_HndTipoSituacao.RecordLocal.TipoSituacao != RecordLocal.Situacao)
+            if (RecordLocal != null && RecordLocal.Situacao != 0 && m_HndTipoSituacao != null && (m_HndTipoSituacao.RecordLocal == null || m_HndTipoSituacao.RecordLocal.TipoSituacao != RecordLocal.Situacao))
                  m_HndTipoSituacao.RecordLocal = m_HndTipoSituacao.GetRec(RecordLocal.Situacao);
             
             // The returned instance is owned by this object and is disposed in Dispose, so callers
@@ -96,9 +96,9 @@ namespace RALTAREL.Docum
             if (m_HndCPag == null)
                 m_HndCPag = new CPag(m_db);
 
-            // GetRec runs only when the customer's CPag is non-zero and differs from the cached
-            // record's CPag, so repeated calls for the same customer do not hit the database.
-            if (RecordLocal != null && RecordLocal.CPag != 0 && m_HndCPag != null && m_HndCPag.RecordLocal != null && m_HndCPag.RecordLocal.CPag != RecordLocal.CPag)
+            // GetRec runs only when the customer's CPag is non-zero and no record is cached or it
+            // differs from the cached record's CPag, so repeated calls for the same customer do not hit the database.
+            if (RecordLocal != null && RecordLocal.CPag != 0 && m_HndCPag != null && (m_HndCPag.RecordLocal == null || m_HndCPag.RecordLocal.CPag != RecordLocal.CPag))
                 m_HndCPag.RecordLocal = m_HndCPag.GetRec(RecordLocal.CPag);
                 
             return m_HndCPag;
