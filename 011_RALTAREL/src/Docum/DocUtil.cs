@@ -60,7 +60,7 @@ namespace RALTAREL.Docum
                                 sb.Append("FlagAcesso:" + rec.FlagAcesso);
                                 sb.Append("\r\n");
                                 //escreve no ficheiro
-                                fs.Write(Encoding.Default.GetBytes(sb.ToString()), 0, sb.Length);
+                                fs.Write(Encoding.Default.GetBytes(sb.ToString()), 0, Encoding.Default.GetByteCount(sb.ToString()));
                                 recs++;
                             }
                         }
@@ -99,7 +99,7 @@ namespace RALTAREL.Docum
                 {
                     string line = string.Empty;
                     DocTipoRec rec = null;
-                    file = new StreamReader(filename);
+                    file = new StreamReader(filename, Encoding.Default);
                     using (CDocTipo ctb = new CDocTipo(db))
                     {
                         while ((line = file.ReadLine()) != null)
@@ -230,7 +230,7 @@ namespace RALTAREL.Docum
                                 sb.Append("FormDef:" + rec.FormName);
                                 sb.Append("\r\n");
                                 //escreve no ficheiro
-                                fs.Write(Encoding.Default.GetBytes(sb.ToString()), 0, sb.Length);
+                                fs.Write(Encoding.Default.GetBytes(sb.ToString()), 0, Encoding.Default.GetByteCount(sb.ToString()));
                                 recs++;
                             }
                         }
@@ -267,7 +267,7 @@ namespace RALTAREL.Docum
                 {
                     string line = string.Empty;
                     DocTipoPocRec rec = null;
-                    file = new StreamReader(filename);
+                    file = new StreamReader(filename, Encoding.Default);
                     using (CDocTipoPoc ctb = new CDocTipoPoc(db))
                     {
                         while ((line = file.ReadLine()) != null)
