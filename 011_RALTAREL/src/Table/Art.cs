@@ -793,10 +793,9 @@ namespace RALTAREL.Table
                 //get param and parse ai_art do artigo to be use in SELECT on cmd
                 var param = m_db.CreateParameter("@p");
 
-                // The sum is taken from this table filtered by AI_Art, the primary key, so it
-                // covers at most one row.
+                // The sum is taken over the article's agreement rows, filtered by AI_Art.
                 cmd = m_db.GetCommand(
-                    string.Format("SELECT SUM([{2}]) Qtd FROM [{0}] WHERE [{1}]=@p;", NAME, Columns.Name.AI_Art, Columns.Name.Qtd),
+                    string.Format("SELECT SUM([{2}]) Qtd FROM [{0}] WHERE [{1}]=@p;", "TBL_StkAgr", Columns.Name.AI_Art, Columns.Name.Qtd),
                     new[] { param });
 
                 AddCommand(CmdListName.countQtdAgr.ToString(), cmd);
