@@ -521,7 +521,7 @@ namespace RALTAREL.Table
         public string GetAss(long tpdoc, long nrdoc)
         {
             DocFchRec drecord = GetRec_ByTpdoc(tpdoc, nrdoc, false);
-            return drecord.DigSign;
+            return drecord == null ? null : drecord.DigSign;
         }
 
         /// <summary>
@@ -564,8 +564,7 @@ namespace RALTAREL.Table
 
         #region PROTECTED ABSTRACT METHODS
         /// <summary>
-        /// Builds the range query for the key set by SetKey. Only the primary key is handled here;
-        /// any other key leaves the WHERE clause empty.
+        /// Builds the range query for the key set by SetKey. Each key gives its own WHERE clause.
         /// </summary>
         protected override StringBuilder BuildRecordSetQry()
         {
@@ -597,9 +596,42 @@ namespace RALTAREL.Table
                         }
                     }
                     break;
+                case DocFch.Columns.KeyEnum.IX_AI_Doc_Deleted:
+                    AppendRange(sb, DocFch.Columns.Name.AI_Doc);
+                    break;
+                case DocFch.Columns.KeyEnum.IX_DtDoc_Deleted:
+                    AppendRange(sb, DocFch.Columns.Name.DtDocum);
+                    break;
+                case DocFch.Columns.KeyEnum.IX_AI_Terc_Deleted:
+                    AppendRange(sb, DocFch.Columns.Name.AI_Terc);
+                    break;
+                case DocFch.Columns.KeyEnum.IX_Deleted:
+                    sb.AppendFormat(" [{0}]={1}", DocFch.Columns.Name.Deleted,
+                        Convert.ToInt16(((object[])m_keyValBeg)[0]));
+                    break;
+                case DocFch.Columns.KeyEnum.IX_DocTipoNrDocDeleted:
+                    {
+                        object[] beg = (object[])m_keyValBeg;
+                        object[] end = (object[])m_keyValEnd;
+                        sb.AppendFormat(" ([{0}]>{2} OR ([{0}]={2} AND [{1}]>={3})) AND ([{0}]<{4} OR ([{0}]={4} AND [{1}]<={5})) AND [{6}]={7}",
+                            DocFch.Columns.Name.DocTipo, DocFch.Columns.Name.NrDoc,
+                            Convert.ToInt64(beg[0]), Convert.ToInt64(beg[1]),
+                            Convert.ToInt64(end[0]), Convert.ToInt64(end[1]),
+                            DocFch.Columns.Name.Deleted, Convert.ToInt16(beg[2]));
+                    }
+                    break;
             }
             sb.Append(";");
             return sb;
+        }
+
+        private void AppendRange(StringBuilder sb, string column)
+        {
+            object[] beg = (object[])m_keyValBeg;
+            object[] end = (object[])m_keyValEnd;
+            sb.AppendFormat(" [{0}] BETWEEN {1} AND {2} AND [{3}]={4}", column,
+                Convert.ToInt64(beg[0]), Convert.ToInt64(end[0]),
+                DocFch.Columns.Name.Deleted, Convert.ToInt16(beg[1]));
         }
         #endregion
 
