@@ -94,8 +94,8 @@ namespace RALTAREL.Table
                     m_QtdBonus = obj == DBNull.Value ? 0 : double.Parse(obj.ToString());
 					break;
                 case DocLanAgr.Columns.Number.QtdReg:
-					// Goes through the property so the regularised quantity is capped at what is
-					// open; Qtd must be loaded first for the cap to use the right quantity.
+					// Goes through the property so the regularised quantity is capped at the
+					// quantity; Qtd must be loaded first for the cap to use the right quantity.
 					this.QtdReg = obj == DBNull.Value ? 0 : double.Parse(obj.ToString());
 					break;
                 case DocLanAgr.Columns.Number.QtdAReg:
@@ -190,13 +190,13 @@ namespace RALTAREL.Table
 		/// </summary>
 		public double QtdReg
 		{
-			// Never more than the open quantity at the time it is set.
+			// Never more than the quantity at the time it is set.
 			get { return m_QtdReg; }
 			set
 			{
-				// Caps at the current open amount: with Qtd 10 and QtdReg 4, setting 8 stores 6.
-				if (value > QtdEmAberto)
-					value = QtdEmAberto;
+				// Caps at the quantity: with Qtd 10, setting 12 stores 10.
+				if (value > Math.Abs(Qtd))
+					value = Math.Abs(Qtd);
 				OnPropertyChanged("QtdReg", ref m_QtdReg, ref value);
                 m_values[(int)DocLanAgr.Columns.Number.QtdReg] = value;
 			}
@@ -210,8 +210,8 @@ namespace RALTAREL.Table
 			set
 			{
 				// Same cap as QtdReg, on the gross quantity.
-				if (value > QtdAEmAberto)
-                    value = QtdAEmAberto;
+				if (value > Math.Abs(m_QtdA))
+                    value = Math.Abs(m_QtdA);
 				OnPropertyChanged("QtdAReg", ref m_QtdAReg, ref value);
                 m_values[(int)DocLanAgr.Columns.Number.QtdAReg] = value;
 			}
