@@ -114,7 +114,7 @@ namespace RALTAREL.Table
                     this.UniL = (obj == System.DBNull.Value ? 0 : Convert.ToDouble(obj.ToString()));
                     break;
                 case DocLan.Columns.Number.Descnt:
-                    this.Descnt = obj == System.DBNull.Value ? (short)0 : Int16.Parse(obj.ToString());
+                    m_Descnt = obj == System.DBNull.Value ? (short)0 : Int16.Parse(obj.ToString());
                     break;
                 case DocLan.Columns.Number.TxIVA:
                     this.TxIVA = obj == System.DBNull.Value ? (short)0 : Int16.Parse(obj.ToString());
@@ -427,10 +427,10 @@ namespace RALTAREL.Table
             set
             {
                 value = Numbers.Round(value, Numbers.NrDecimaisEnum.Qtd);
-                // A settled amount above Qtd is replaced by the open quantity: Qtd 10, QtdReg 4,
-                // new 12 gives 6, not 12.
+                // A settled amount above Qtd is capped at Qtd: Qtd 10, QtdReg 4,
+                // new 12 gives 10, not 12.
                 if (value > m_Qtd)
-                    value = this.QtdEmAberto;
+                    value = m_Qtd;
 
                 OnPropertyChanged("QtdReg", ref m_QtdReg, ref value);
                 m_values[(int)DocLan.Columns.Number.QtdReg] = value;
@@ -447,9 +447,9 @@ namespace RALTAREL.Table
             get { return m_QtdAReg; }
             set
             {
-                // Same cap as QtdReg, in whole units: QtdA 5, QtdAReg 2, new 7 gives 3.
+                // Same cap as QtdReg, in whole units: QtdA 5, QtdAReg 2, new 7 gives 5.
                 if (value > m_QtdA)
-                    value = this.QtdAEmAberto;
+                    value = m_QtdA;
 
                 OnPropertyChanged("QtdAReg", ref m_QtdAReg, ref value);
                 m_values[(int)DocLan.Columns.Number.QtdAReg] = value;
