@@ -94,9 +94,8 @@ namespace RALTAREL.Table
             {
                 case RemoteQry.Columns.KeyEnum.PK_ID:
                     beg = Convert.ToInt64(((object[])m_keyValBeg)[0]);
-                    // Both bounds are read from m_keyValBeg, so the BETWEEN branch is never
-                    // reached and only the start key is used.
-                    end = Convert.ToInt64(((object[])m_keyValBeg)[0]);
+                    // The end bound is read from m_keyValEnd, so a range uses the BETWEEN branch.
+                    end = Convert.ToInt64(((object[])m_keyValEnd)[0]);
                     if (beg == end)
                     {
                         // The key value is written straight into the SQL text; it is a long, so
