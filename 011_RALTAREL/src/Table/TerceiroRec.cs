@@ -134,7 +134,7 @@ namespace RALTAREL.Table {
                     m_MExp = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.Descnt:
-                    this.Descnt = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
+                    m_Descnt = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.Obs:
                     m_Obs = ((object)obj) == System.DBNull.Value ? null : (string)obj;
