@@ -210,6 +210,12 @@ namespace RALTAREL.Util
             return false;
         }
 
+        private static bool IsLeapYear(string yyyy)
+        {
+            int y;
+            return int.TryParse(yyyy, out y) && ((y % 4 == 0 && y % 100 != 0) || y % 400 == 0);
+        }
+
         /// <summary>
         /// Edits a yyyy-MM-dd text in overwrite mode: each accepted digit replaces the
         /// one-character selection at the caret. Positions 0 to 3 are the year, 4 and 7 the dashes,
@@ -327,7 +333,7 @@ namespace RALTAREL.Util
                     {
                         dd = Convert.ToInt32(Dates[2][0].ToString() + e.KeyChar.ToString());
 
-                        if (!CheckDayOfMonth(Convert.ToInt32(Dates[1]), dd))
+                        if (!CheckDayOfMonth(Convert.ToInt32(Dates[1]), dd) && !(Convert.ToInt32(Dates[1]) == 2 && dd == 29 && IsLeapYear(Dates[0])))
                         {
                             e.Handled = true;
                             return;
