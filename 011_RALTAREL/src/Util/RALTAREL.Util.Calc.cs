@@ -19,7 +19,7 @@ namespace RALTAREL.Util
             if (prct < 1)
                 prct *= 100;
             prct *= 100;
-            return (short) prct;
+            return (short) Math.Round(prct);
         }
 
         /// <summary>
