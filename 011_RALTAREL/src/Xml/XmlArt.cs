@@ -79,7 +79,7 @@ namespace RALTAREL.Xml
                 m_Xml.Append(Declaration);
                 m_Xml.AppendFormat("<{0} ", RootTag);
                 if (!string.IsNullOrEmpty(m_SkuBeg)) m_Xml.AppendFormat("SkuBeg='{0}' ", m_SkuBeg);
-                if (!string.IsNullOrEmpty(m_SkuEnd)) m_Xml.AppendFormat("SkuSkuEnd='{0}' ", m_SkuEnd);
+                if (!string.IsNullOrEmpty(m_SkuEnd)) m_Xml.AppendFormat("SkuEnd='{0}' ", m_SkuEnd);
                 // These attributes are always sent; SkuMain goes out as 'T' or 'F'.
                 m_Xml.AppendFormat("Warehouse='{0}' Description='{1}' Price='{2}' after='{3}' SkuMain='{4}' ", m_Warehouse, m_Description, m_Price, m_After, (m_SkuMain?"T":"F"));
                 // Next is 0 on the first request, so the attribute is omitted; Parse stores the
