@@ -72,23 +72,24 @@ namespace RALTAREL.Xml
             // XML in step with the fields.
             m_Xml.Remove(0, m_Xml.Length);
             m_Xml.Append(Declaration);
-            m_Xml.AppendFormat("<{0} DocID=",RootTag);
+            m_Xml.AppendFormat("<{0} DocID='",RootTag);
             
-            // Ids are joined with ';'; e.g. "A001/5" and "B002/7" give DocID=A001/5;B002/7.
+            // Ids are joined with ';'; e.g. "A001/5" and "B002/7" give DocID='A001/5;B002/7'.
             for (i = 0; i < m_DocID.Length; i++)
             {
                if (i != 0)
                   m_Xml.Append(";");
                m_Xml.Append(m_DocID[i]);
             }
+            m_Xml.Append("'");
 
             if (m_TerList)
-               m_Xml.AppendFormat(" TerList={0}", "T");
+               m_Xml.AppendFormat(" TerList='{0}'", "T");
 
             // Warehouse, Description, Price and SkuMain are sent only with SkuList; otherwise
             // their values do not reach the message.
             if (m_SkuList)
-               m_Xml.AppendFormat(" SkuList={0} Warehouse={1} Description={2} Price={3} SkuMain={4}", 
+               m_Xml.AppendFormat(" SkuList='{0}' Warehouse='{1}' Description='{2}' Price='{3}' SkuMain='{4}'", 
                   "T",m_Warehouse,m_Description,m_Price,m_SkuMain ? "T" : "F");
 
             m_Xml.Append("/>");
@@ -1725,11 +1726,11 @@ namespace RALTAREL.Xml
                               break;
 
                         case XmlTag.Lan_Qtd:
-                              lan.RecordLocal.Qtd = double.Parse(LanNode.ReadString());
+                              lan.RecordLocal.Qtd = double.Parse(LanNode.ReadString(), Numbers.nfi);
                               break;
 
                         case XmlTag.Lan_QtdReg:
-                              lan.RecordLocal.QtdReg = double.Parse(LanNode.ReadString());
+                              lan.RecordLocal.QtdReg = double.Parse(LanNode.ReadString(), Numbers.nfi);
                               break;
 
                         case XmlTag.Lan_QtdAReg:
@@ -1749,11 +1750,11 @@ namespace RALTAREL.Xml
                               break;
 
                         case XmlTag.Lan_UniB:
-                              lan.RecordLocal.UniB = double.Parse(LanNode.ReadString());
+                              lan.RecordLocal.UniB = double.Parse(LanNode.ReadString(), Numbers.nfi);
                               break;
 
                         case XmlTag.Lan_UniL:
-                              lan.RecordLocal.UniL = double.Parse(LanNode.ReadString());
+                              lan.RecordLocal.UniL = double.Parse(LanNode.ReadString(), Numbers.nfi);
                               break;
 
                         case XmlTag.Lan_Dsc:
