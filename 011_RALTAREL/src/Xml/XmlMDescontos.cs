@@ -162,9 +162,9 @@ namespace RALTAREL.Xml
         }
         finally
         {
-          // Ends the transaction with true on every path, including after an error or an early
-          // return, so rows written before the failure are kept.
-          m_db.EndTransaction(true);
+          // Commits only when no database or parse error occurred; otherwise the rows written
+          // before the failure are discarded.
+          m_db.EndTransaction(m_status != (int)XmlStatus.EXCEPTION);
         }
         return m_status;
       }
