@@ -161,6 +161,7 @@ namespace RALTAREL.Xml
         protected int Write2File(System.IO.Stream strm, int cntlen)
         {
             m_status = 0;
+            Length = cntlen;
             int size = 4096;
             int nr = 0;
             int tot = 0;
@@ -175,8 +176,8 @@ namespace RALTAREL.Xml
                     tot += nr;
                 }
 
-                // Length is set only by the Write2DataBase and Check paths. It is 0 when this path
-                // runs directly, so any non-empty file then counts as incomplete.
+                // Length is set from cntlen at the start of this path, so a total that differs
+                // from the expected byte count counts as incomplete.
                 if (tot != this.Length)
                 {
                     // The file is closed before deletion, and stm is set to null so the finally
