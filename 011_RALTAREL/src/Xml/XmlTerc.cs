@@ -184,9 +184,9 @@ namespace RALTAREL.Xml
                         m_status = -9998;
 
                     //Verifica se não tem registos
-                    if (true == m_XmlReader.IsEmptyElement)
+                    if (true == m_XmlReader.IsEmptyElement && string.IsNullOrEmpty(m_XmlReader.GetAttribute("rc")))
                     {
-                        // An empty root element means no records were sent, which is not an error.
+                        // An empty root element without rc means no records were sent, which is not an error.
                         m_status = 3;
                           
                     }else
@@ -311,12 +311,12 @@ namespace RALTAREL.Xml
                                                             break;
 
                                                         case XmlAttr.TpCli:
-                                                            // This reads from the outer reader, not reader2.
-                                                            terc.RecordLocal.TpCli = (short)reader.ReadContentAsInt();
+                                                            // This reads from the subtree reader, reader2.
+                                                            terc.RecordLocal.TpCli = (short)reader2.ReadContentAsInt();
                                                             break;
 
                                                         case XmlAttr.Flags:
-                                                            terc.RecordLocal.Flags = (short)reader.ReadContentAsInt();
+                                                            terc.RecordLocal.Flags = (short)reader2.ReadContentAsInt();
                                                             break;
                                                     }
 
@@ -371,7 +371,7 @@ namespace RALTAREL.Xml
                                                                 break;
 
                                                             case XmlTag.DscC:
-                                                                terc.RecordLocal.DescntEx = Double.Parse(reader2.ReadString());
+                                                                terc.RecordLocal.DescntEx = Double.Parse(reader2.ReadString(), Numbers.nfi);
                                                                 break;
 
                                                             case XmlTag.CPag:
