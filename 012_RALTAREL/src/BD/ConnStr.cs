@@ -210,7 +210,7 @@ namespace RALTAREL.BD
                             break;
                         case DbOpenMode.SHAREDREAD: strbuilder.Append("Shared Read");
                             break;
-                        case DbOpenMode.READ_WRITE: strbuilder.Append("Read/Write");
+                        case DbOpenMode.READ_WRITE: strbuilder.Append("Read Write");
                             break;
                     }
                 }
