@@ -83,8 +83,8 @@ namespace RALTAREL.BD
 			// cria e adiciona os parametros que vão ser utilizados
 			if (parameters != null&&parameters.Length >0)	
 			{
-				// If adding parameters fails, the command is disposed and still returned, and the
-				// error is only visible through GetLastErrorCode (-10000) and GetLastError.
+				// If adding parameters fails, the command is disposed and the exception is rethrown;
+				// the error is also recorded for GetLastErrorCode (-10000) and GetLastError.
 				try
 				{
 					command.Parameters.AddRange(parameters);
@@ -95,6 +95,7 @@ namespace RALTAREL.BD
 						command.Dispose();
 					m_status = -10000;
 					m_lastExceptionMessage = excp.Message;
+					throw;
 				}
 			}
 			return command;
@@ -311,7 +312,16 @@ namespace RALTAREL.BD
 			this.BeginTransaction();
 
 			// The delegate's return value decides the outcome: true commits, false rolls back.
-			bool result = method.Invoke();// call method
+			bool result;
+			try
+			{
+				result = method.Invoke();// call method
+			}
+			catch
+			{
+				this.EndTransaction(false);
+				throw;
+			}
 			this.EndTransaction(result); // terminate transaction scope.
 			
 			return result;
