@@ -63,9 +63,9 @@ namespace RALTAREL.BD.TBL
         {
             set
             {
-                // Capped at the open quantity computed from the QtdReg held before this set.
+                // Capped at the absolute total quantity, whatever QtdReg held before this set.
                 // Example: Qtd 10 and QtdReg 0, setting 12 stores 10.
-                if (value > QtdEmAberto) value = QtdEmAberto;
+                if (value > Math.Abs(m_Qtd)) value = Math.Abs(m_Qtd);
                 OnPropertyChanged<double>("QtdReg", ref m_QtdReg, ref value); 
             }
             get { return m_QtdReg; }
@@ -79,7 +79,7 @@ namespace RALTAREL.BD.TBL
             {
                 // Same cap for the alternative quantity. Example: QtdA 4 and QtdAReg 0, setting 6
                 // stores 4.
-                if (value > QtdAEmAberto) value = QtdAEmAberto;
+                if (value > Math.Abs(m_QtdA)) value = Math.Abs(m_QtdA);
                 OnPropertyChanged<long>("QtdAReg", ref m_QtdAReg, ref value);
             }
             get { return m_QtdAReg; }
