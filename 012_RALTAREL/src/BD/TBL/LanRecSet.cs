@@ -39,9 +39,9 @@ namespace RALTAREL.BD.TBL
         public virtual void SetKeyAILan(long ailanI, long ailanF)
         {
             System.Data.SqlServerCe.ResultSetOptions opt = ResultSetOptions.Scrollable | ResultSetOptions.Sensitive | ResultSetOptions.Updatable;
-            // Uses the index name PK_TBL_DocFch, while Delete opens TBL_DocLan through
+            // Uses the index name PK_TBL_DocLan, the same index Delete opens TBL_DocLan through
             // PK_TBL_DocLan.
-            this.SetKey("PK_TBL_DocFch", new object[] { ailanI }, new object[] { ailanF }, opt);
+            this.SetKey("PK_TBL_DocLan", new object[] { ailanI }, new object[] { ailanF }, opt);
         }
 
         public virtual void SetKeyAIDoc(long aidocI, long aidocF)
@@ -223,11 +223,11 @@ namespace RALTAREL.BD.TBL
                                 // otherwise the quantity is removed, and the line is deleted only
                                 // once it has no quantity left.
                                 if (set.Record.HasRegForcadaTotal())
-                                    set.Delete(0);
+                                    ret = set.Delete(0);
                                 else
                                 {
-                                    set.ApagarRegularizacao(newrecord.Qtd);
-                                    if (!set.Record.HasQtd())
+                                    ret = set.ApagarRegularizacao(newrecord.Qtd);
+                                    if (ret && !set.Record.HasQtd())
                                         ret = set.Delete(0);
                                 }
                             }
