@@ -339,6 +339,7 @@ namespace RALTAREL.BD.TBL
             }
             catch (Exception ex)
             {
+                ret = false;
                 m_record = default(T);
                 m_status = -10000;
                 m_lastExceptionMessage = ex.Message;
