@@ -229,12 +229,21 @@ namespace RALTAREL.BD.TBL
 
             bool res = this.ID == value.ID &&
                 this.UsrName == value.UsrName &&
-                this.Pwd == value.Pwd &&
+                BytesEqual(this.Pwd, value.Pwd) &&
                 this.DtExpire == value.DtExpire &&
                 this.Access == value.Access &&
                 this.OptInitial == value.OptInitial;
 
             return res;
+        }
+
+        private static bool BytesEqual(byte[] a, byte[] b)
+        {
+            if (a == b) return true;
+            if (a == null || b == null || a.Length != b.Length) return false;
+            for (int i = 0; i < a.Length; i++)
+                if (a[i] != b[i]) return false;
+            return true;
         }
 
         #endregion
