@@ -250,11 +250,12 @@ namespace RALTAREL.Docum
         }
         public bool HasLancamentoDeConferenciaPendente()
         {
-             // Returns false when no reconciliation is configured. Otherwise the list must already
-             // be built, through Conf or ReloadConfList.
+             // Returns false when no reconciliation is configured. Otherwise the list is built
+             // from the current record when it is not built yet.
              bool hasRegPendente = ConferirLancamentos();
              if (hasRegPendente)
              {
+                 if (m_ConfList == null) this.ReloadConfList();
                  hasRegPendente = false;
                  for (bool ok = m_ConfList.First(); ok == true; ok = m_ConfList.Next())
                  {
