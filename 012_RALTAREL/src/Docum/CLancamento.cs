@@ -484,6 +484,10 @@ namespace RALTAREL.Docum
                         if ((ok = base.Insert()))
                         {
                             numnewlancs++;
+                            if (this.m_record.MovimentaStock())
+                            {
+                                this.UpdateStockInserted();
+                            }
                             // Reloads the check list so the pending line just matched is found by
                             // key, then adds the quantities just inserted to it.
                             this.m_HndDocumento.ReloadConfList();
@@ -532,18 +536,8 @@ namespace RALTAREL.Docum
 
 
             // updata stock
-            if (ok && this.m_record.MovimentaStock()) {
-                CArtigo sartigo=GetHndCArtigo();
-                ArtRec sartrec = null;
-                if (sartigo != null && sartigo.Record != null) {
-                    sartrec=(ArtRec)sartigo.Record.Clone();
-                    sartigo.Record.Qtd += this.m_record.Qtd * this.m_qmf;
-                    sartigo.Record.Qtd += this.m_record.QtdBonus * this.m_qmf;
-                    sartigo.Update();
-                    if (m_qmf < 0 && sartrec.Qtd < 0 && m_OnNegativeStockControl!= null) {
-                        m_OnNegativeStockControl(string.Format("Com o presente movimento {0:0.###} o saldo disponível {1:0.###} fica negativo {2:0.###}.", this.m_record.Qtd+this.m_record.QtdBonus, sartrec.Qtd, sartigo.Record.Qtd));
-                    }
-                }
+            if (ok && numnewlancs == 0 && this.m_record.MovimentaStock()) {
+                this.UpdateStockInserted();
             }
 
             // Raised only when more than one line came out of a single insert.
@@ -552,6 +546,21 @@ namespace RALTAREL.Docum
                 m_OnNewAutoLancAdded();
             }
             return ok;
+        }
+
+        private void UpdateStockInserted()
+        {
+            CArtigo sartigo=GetHndCArtigo();
+            ArtRec sartrec = null;
+            if (sartigo != null && sartigo.Record != null) {
+                sartrec=(ArtRec)sartigo.Record.Clone();
+                sartigo.Record.Qtd += this.m_record.Qtd * this.m_qmf;
+                sartigo.Record.Qtd += this.m_record.QtdBonus * this.m_qmf;
+                sartigo.Update();
+                if (m_qmf < 0 && sartrec.Qtd < 0 && m_OnNegativeStockControl!= null) {
+                    m_OnNegativeStockControl(string.Format("Com o presente movimento {0:0.###} o saldo disponível {1:0.###} fica negativo {2:0.###}.", this.m_record.Qtd+this.m_record.QtdBonus, sartrec.Qtd, sartigo.Record.Qtd));
+                }
+            }
         }
 
         public SortedList<long, LanRec> GetListaNaoRegularizados(bool ofcurrentRecord)
