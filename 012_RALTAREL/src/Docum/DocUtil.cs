@@ -23,7 +23,7 @@ namespace RALTAREL.Docum
         /// </summary>
         public int ExportListaDocTipo( string filename, DBObj db )
         {
-            int nLinhas = -1;            
+            int nLinhas = 0;            
             FileStream fs = null;
             StringBuilder sb = new StringBuilder();
             try 
@@ -57,7 +57,8 @@ namespace RALTAREL.Docum
 
                         // Each row goes straight to the stream. The finally block flushes and
                         // closes the stream even when a later row throws.
-                        fs.Write( ASCIIEncoding.Default.GetBytes(sb.ToString()), 0, sb.Length );
+                        byte[] bytes = ASCIIEncoding.Default.GetBytes(sb.ToString());
+                        fs.Write( bytes, 0, bytes.Length );
                         nLinhas++;
 
                         res = ctipodoc.Next();
@@ -87,14 +88,14 @@ namespace RALTAREL.Docum
         /// </summary>
         public int ImportListaDocTipo( string filename, DBObj db )
         {
-            int nLinhas = -1;
+            int nLinhas = 0;
             TextReader tr = null;
             string[] sLinhas = null, sKeyValue = null;
             try
             {
                 if (File.Exists(filename) == false)
                 {
-                    return nLinhas;
+                    return -1;
                 }
                 
                 string stemp = string.Empty;
@@ -114,7 +115,7 @@ namespace RALTAREL.Docum
                         {
                             // A column without ':' has no sKeyValue[1], so it throws and the whole
                             // import returns -1. This includes an empty trailing column.
-                            sKeyValue = sCol.Split( ':' );
+                            sKeyValue = sCol.Split( new char[] { ':' }, 2 );
                             switch (sKeyValue[0])
                             {
                                 case "TpDoc":           
