@@ -206,6 +206,8 @@ namespace QUAVADEX.Conn
             }
             catch (WebException we)
             {
+                if (we.Response != null)
+                    we.Response.Close();
                 // HTTP error statuses mean the login was refused, so the message points at the
                 // setting that matches the chosen hash algorithm.
                 if ((we.Status == WebExceptionStatus.ProtocolError) || (we.Status == WebExceptionStatus.ServerProtocolViolation))
@@ -388,6 +390,8 @@ namespace QUAVADEX.Conn
             }
             catch (WebException we)
             {
+                if (we.Response != null)
+                    we.Response.Close();
                 if ((we.Status == WebExceptionStatus.ProtocolError) || (we.Status == WebExceptionStatus.ServerProtocolViolation))
                 {
                     if ((this.HashAlgorithm == eLoginAlg.BelsaVia) || (this.HashAlgorithm == eLoginAlg.BelsaViaSHA1PRE))
@@ -472,9 +476,9 @@ namespace QUAVADEX.Conn
             
             this.m_XmlResponse = "";
             this.m_XmlRequest = xml;
-            // Content-Length is taken from xml.Length in characters, while SendXml writes bytes in
-            // Encoding.Default; the two match only when each character becomes one byte.
-            if (this.InOut(cmd, KAlive, xml.Length, new SendXmlHnd(SendXml), new RecvXmlHnd(RecvXml)) == 0)
+            // Content-Length is the byte count of xml in Encoding.Default, the same encoding
+            // SendXml writes with.
+            if (this.InOut(cmd, KAlive, Encoding.Default.GetByteCount(xml), new SendXmlHnd(SendXml), new RecvXmlHnd(RecvXml)) == 0)
                 return this.m_XmlResponse;
 
             return "";
