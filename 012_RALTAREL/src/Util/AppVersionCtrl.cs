@@ -38,12 +38,12 @@ namespace RALTAREL.Util
         public void GetVersion(long fullversion, ref int major, ref int minor,
            ref int revision, ref int build)
         {
-            // Only one leading zero is added. For example, 1020304 becomes "01020304", which gives
+            // Leading zeros are added up to eight characters. For example, 1020304 becomes "01020304", which gives
             // 1, 2, 3 and 4.
             string value = fullversion.ToString();
             if (value.Length < 8)
             {
-                value = value.Insert(0, "0");
+                value = value.PadLeft(8, '0');
             }
             // Each part is two digits taken from a string of at least eight characters. Any digits
             // after the eighth are ignored.
