@@ -327,8 +327,8 @@ namespace RALTAREL.Xml
 
                 if (m_Xml != null)
                 {
-                    // This is a count of characters, not of the bytes sent.
-                    return m_Xml.Length;
+                    // The byte count in Encoding.Default, the encoding SendData writes with.
+                    return System.Text.Encoding.Default.GetByteCount(m_Xml.ToString());
                 }
 
                 return 0;
