@@ -230,8 +230,15 @@ namespace QUAVADEX.Ctrl
                             pbr.Close();    return;
                         }
 
-                        int nMovSent = sincro.SendDocumento(docObj);
-                        pbr.Close();
+                        int nMovSent;
+                        try
+                        {
+                            nMovSent = sincro.SendDocumento(docObj);
+                        }
+                        finally
+                        {
+                            pbr.Close();
+                        }
                         
                         this.Refresh();
 
