@@ -172,7 +172,7 @@ namespace QUAVADEX.Ctrl
 					m_LoteMainCtrl.Checked = false;
 					return;
 				}
-				m_ArtRecord.SetLoteMainCtrl(true);
+				m_ArtRecord.SetLoteMainCtrl(check);
 			}
 			if (e.Index == m_DtValMainCtrl.Index)
 			{
