@@ -681,6 +681,11 @@ namespace QUAVADEX.Ctrl
             if (motreg != null)
             {
                 LanRec rec = GetSelectedRow();
+                if (rec == null)
+                {
+                    MsgBox.Info("Seleccione um lançamento.");
+                    return;
+                }
                 bool res = m_lan.Get(rec.AI_Doc, rec.AI_Lan, rec.MovStock);
                 if (res)
                 {
@@ -700,6 +705,11 @@ namespace QUAVADEX.Ctrl
         public void ViewInfoLancamento()
         {
             LanRec rec = GetSelectedRow();
+            if (rec == null)
+            {
+                MsgBox.Info("Seleccione um lançamento.");
+                return;
+            }
             bool res = m_lan.Get(rec.AI_Doc, rec.AI_Lan, rec.MovStock);
             if (!res)
             {
@@ -718,6 +728,11 @@ namespace QUAVADEX.Ctrl
         public void ViewDetailLancamento()
         {
             LanRec rec = GetSelectedRow();
+            if (rec == null)
+            {
+                MsgBox.Info("Seleccione um lançamento.");
+                return;
+            }
             // Lines used in a document transfer cannot be edited.
             if (rec.TransfDe > 0)
             {
@@ -756,6 +771,11 @@ namespace QUAVADEX.Ctrl
         public void AnularRegularizacaoForcada()
         {
             LanRec rec = GetSelectedRow();
+            if (rec == null)
+            {
+                MsgBox.Info("Seleccione um lançamento.");
+                return;
+            }
             bool res = m_lan.Get(rec.AI_Doc, rec.AI_Lan, rec.MovStock);
             if (res)
             {
