@@ -189,6 +189,7 @@ namespace QUAVADEX.Ctrl
                                 LanRecEx recIgnorado = null;
 
                                 lanTmpForce.MotRegF = 1;
+                                lanTmpForce.Regulariza = true;
                                 lanTmpForce.Pendente = false; 
 
                                 recIgnorado = (LanRecEx)lanTmpForce.Clone();
