@@ -172,6 +172,7 @@ namespace QUAVADEX.Ctrl
                         // The group tests are not exclusive. The last one that matches wins, so a
                         // type flagged for several groups lands in the latest of E, S, V, F, C.
                         tipoDoc = ctTipoDoc.Record.TpDocEx;
+                        grpId = -1;
                         //---
                         if (ctTipoDoc.Record.IsDocEntrada())
                         {
@@ -195,7 +196,8 @@ namespace QUAVADEX.Ctrl
                         }
                         // The shortcut Name carries the bare code used for the lookup on entry,
                         // while the label shows the code, " - ", then Design.
-                        AddShortCut(grpId, tipoDoc, tipoDoc + " - " + ctTipoDoc.Record.Design, 4, true);
+                        if (grpId >= 0)
+                            AddShortCut(grpId, tipoDoc, tipoDoc + " - " + ctTipoDoc.Record.Design, 4, true);
                     }
                     //--
                     if (this.m_SCutBar.Groups[(int)GroupIdx.E].Shortcuts.Count > 0)
