@@ -63,7 +63,7 @@ namespace QUAVADEX.Ctrl
 			}
 
 			//BASE DE DADOS CORRETTA
-			if (!DatabaseUtil.ChkeckDataBase())
+			if ((m_SCutBar.Groups[e.GroupIndex].Shortcuts[e.ShortcutIndex].Name != SCutIdxGroupU.Config.ToString()) && !DatabaseUtil.ChkeckDataBase())
 			{
 				MsgBox.Err(DatabaseUtil.ErrMsg);
 				return;
