@@ -174,7 +174,7 @@ namespace QUAVADEX.Ctrl
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            if (this.KeyNavigationEx && !e.Handled && !this.SelectedCell.IsInEditMode)
+            if (this.KeyNavigationEx && !e.Handled && (this.SelectedCell == null || !this.SelectedCell.IsInEditMode))
             {
                 bool bSet = false;
                 int i;
@@ -237,7 +237,7 @@ namespace QUAVADEX.Ctrl
                 if (bSet)
                 {
                     Resco.Controls.SmartGrid.Cell c = this.SelectedCell;
-                    if(c.Column.CellEdit == Resco.Controls.SmartGrid.CellEditType.DropDown || c.Column.CellEdit == Resco.Controls.SmartGrid.CellEditType.CheckBox)
+                    if(c != null && (c.Column.CellEdit == Resco.Controls.SmartGrid.CellEditType.DropDown || c.Column.CellEdit == Resco.Controls.SmartGrid.CellEditType.CheckBox))
                     {
                         if (c.Column.EditMode == Resco.Controls.SmartGrid.EditMode.Single)
                         {
