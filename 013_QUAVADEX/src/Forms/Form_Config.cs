@@ -396,8 +396,8 @@ namespace QUAVADEX.Forms
                 val = (i == null || i.Value == null);
                 if (li.Key == m_pagArtiLastSyncDate.Index)
                 {
-                    DateTime dt = (DateTime)m_pagArtiLastSyncDate.Value;
-                    PDARegistry.ArtSyncLastDate = (UInt64)(Date.ToLong(dt.Year, dt.Month, dt.Day));
+                    DateTime dt = (val ? DateTime.MinValue : (DateTime)m_pagArtiLastSyncDate.Value);
+                    PDARegistry.ArtSyncLastDate = (val ? (UInt64)0 : (UInt64)(Date.ToLong(dt.Year, dt.Month, dt.Day)));
                 }
                 else if (li.Key == m_pagArtiArm.Index)                                    
                     PDARegistry.ArtSyncArmazem = (val ? (UInt32)0 : UInt32.Parse(m_pagArtiArm.Value.ToString()));                
@@ -413,8 +413,8 @@ namespace QUAVADEX.Forms
                     PDARegistry.ArtSyncEnd = (val ? string.Empty : m_pagArtiCodF.Text);
                 else if (li.Key == m_pagTerciLastSyncDate.Index)
                 {
-                    DateTime dt = (DateTime)m_pagTerciLastSyncDate.Value;
-                    PDARegistry.TercSyncLastDate = (UInt64)(Date.ToLong(dt.Year, dt.Month, dt.Day));
+                    DateTime dt = (val ? DateTime.MinValue : (DateTime)m_pagTerciLastSyncDate.Value);
+                    PDARegistry.TercSyncLastDate = (val ? (UInt64)0 : (UInt64)(Date.ToLong(dt.Year, dt.Month, dt.Day)));
                 }
                 else if (li.Key == m_pagTerciSellerName.Index)                
                     PDARegistry.NomeVendedorCC = (val ? string.Empty : m_pagTerciSellerName.Text);                
