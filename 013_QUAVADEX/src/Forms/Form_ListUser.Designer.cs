@@ -50,7 +50,7 @@ namespace QUAVADEX.Forms {
 			this.m_advlist.ShowScrollbar = false;
 			this.m_advlist.Size = new System.Drawing.Size( 240, 320 );
 			this.m_advlist.TabIndex = 3;
-			this.m_advlist.TemplateIndex = 3;
+			this.m_advlist.TemplateIndex = 0;
 			this.m_advlist.Templates.Add( this.RowTemplate );
 			this.m_advlist.Templates.Add( this.SelectedRowTemplate );
 			this.m_advlist.TouchScrolling = true;
