@@ -489,6 +489,10 @@ namespace QUAVADEX.Xml
                     else
                     {
                         Artigos.Record = (ArtRec)rule.Clone();
+                        if (toBeDel)
+                        {
+                            return m_status;
+                        }
                         if (!Artigos.Insert())
                         {
                             m_status = -10000;
