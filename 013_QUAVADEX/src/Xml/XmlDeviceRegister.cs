@@ -64,8 +64,8 @@ namespace QUAVADEX.Xml
             // GPS Device
             if (Lat != 0 || Long != 0)
             {
-                device.SetAttribute("Lat", Lat.ToString());
-                device.SetAttribute("Long", Long.ToString());
+                device.SetAttribute("Lat", Lat.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                device.SetAttribute("Long", Long.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
 
             if (Op != 0)
