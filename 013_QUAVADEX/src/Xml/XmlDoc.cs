@@ -58,7 +58,7 @@ namespace QUAVADEX.Xml
                 // change would append a second root element.
                 m_Xml.Remove(0, m_Xml.Length);
                 m_Xml.Append(Declaration);
-                m_Xml.AppendFormat("<{0} DocID=",RootTag);
+                m_Xml.AppendFormat("<{0} DocID='",RootTag);
                 // The separator goes only between items: {"E952/100351","E901/20035"} gives
                 // E952/100351;E901/20035, and a single ID gets no ';'.
                 for (int cnt = 0; cnt < m_DocID.Length; cnt++)
@@ -69,6 +69,7 @@ namespace QUAVADEX.Xml
                 
                 }
 
+                m_Xml.Append("'");
                 if (m_LanPendente)
                     m_Xml.AppendFormat(" LanP='T'");
                
@@ -971,7 +972,7 @@ namespace QUAVADEX.Xml
                     if (m_lan.Record.Descnt > 0)
                     {
                         m_XmlWriter.WriteStartElement(XmlTag.Lan_DscLinha);
-                        m_XmlWriter.WriteString(m_lan.Record.UniB.ToString());
+                        m_XmlWriter.WriteString(m_lan.Record.Descnt.ToString());
                         m_XmlWriter.WriteEndElement();
                     }
 
@@ -1574,12 +1575,12 @@ namespace QUAVADEX.Xml
                             break;
                         case XmlTag.Lan_Qtd:
                             String qtdstr = LanNode.ReadString();
-                            // Double.Parse here uses the device culture, whereas outgoing numbers
-                            // are formatted with Numbers.nfi.
-                            plan.Record.Qtd = Double.Parse(qtdstr);
+                            // Double.Parse here uses Numbers.nfi, the same format as outgoing
+                            // numbers.
+                            plan.Record.Qtd = Double.Parse(qtdstr, Numbers.nfi);
                             break;
                         case XmlTag.Lan_QtdReg:
-                            plan.Record.QtdReg = Double.Parse(LanNode.ReadString());
+                            plan.Record.QtdReg = Double.Parse(LanNode.ReadString(), Numbers.nfi);
                             break;
                         case XmlTag.Lan_QtdAReg:
                             plan.Record.QtdAReg = long.Parse(LanNode.ReadString());
@@ -1594,12 +1595,12 @@ namespace QUAVADEX.Xml
                             plan.Record.QtdA = long.Parse(LanNode.ReadString());
                             break;
                         case XmlTag.Lan_UniB:
-                            plan.Record.UniB = Double.Parse(LanNode.ReadString());
+                            plan.Record.UniB = Double.Parse(LanNode.ReadString(), Numbers.nfi);
                             break;
 
                         case XmlTag.Lan_UniL:
 
-                            plan.Record.UniL = Double.Parse(LanNode.ReadString());
+                            plan.Record.UniL = Double.Parse(LanNode.ReadString(), Numbers.nfi);
                             break;
 
                         case XmlTag.Lan_Dsc:
