@@ -153,9 +153,11 @@ namespace QUAVADEX.Xml
                     }
 
                     if (m_XmlReader.Name != RootTag) m_status = ERROR_BAD_REPLY;
-                    // A self-closing root element is the reply that has nothing to update, and
-                    // GetErrorPT gives it its own message.
-                    if (m_XmlReader.IsEmptyElement)
+                    // A self-closing root element without rc or err is the reply that has nothing
+                    // to update, and GetErrorPT gives it its own message.
+                    if (m_XmlReader.IsEmptyElement
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("rc"))
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("err")))
                     {
                         return (m_status = XmlResponse.EMPTY_RESPONSE);
                     }
@@ -304,9 +306,9 @@ namespace QUAVADEX.Xml
                                                         // makes Int64.Parse throw.
                                                         case XmlTag.Lat: t_terceiro.Record.Latd = Int64.Parse(reader.ReadString()); break;
                                                         case XmlTag.Lgt: t_terceiro.Record.Long = Int64.Parse(reader.ReadString()); break;
-                                                        // double.Parse uses the device's current culture for
-                                                        // the decimal separator.
-                                                        case XmlTag.DscC: t_terceiro.Record.Descnt = double.Parse(reader.ReadString()); break;
+                                                        // double.Parse uses the invariant culture for the
+                                                        // decimal separator.
+                                                        case XmlTag.DscC: t_terceiro.Record.Descnt = double.Parse(reader.ReadString(), System.Globalization.CultureInfo.InvariantCulture); break;
                                                         case XmlTag.CPag: t_terceiro.Record.CPag = Int16.Parse(reader.ReadString()); break;
                                                         case XmlTag.MExp: t_terceiro.Record.MExp = Int16.Parse(reader.ReadString()); break;
                                                         case XmlTag.Obs: t_terceiro.Record.Obs = reader.ReadString(); break;
