@@ -545,6 +545,8 @@ namespace RALTAREL.Xml
 
             m_status = Constants.OK;
 
+            Length = cntlen;
+
             // The stream is read in 4096-byte blocks until Read returns 0.
             int bytesToRead = 4096;
 
@@ -578,6 +580,8 @@ namespace RALTAREL.Xml
 
                     // A short or long copy removes the file so that no partial response is left
                     // behind.
+                    fsO.Close();
+                    fsO = null;
                     System.IO.File.Delete(m_FileName);
 
                     m_status = Constants.INCOMPLETE;
