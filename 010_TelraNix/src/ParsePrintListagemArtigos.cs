@@ -196,7 +196,7 @@ namespace TelraNix
                         string tmpStr = "";
 
                         int padLen = (vlen - slen) / 2;
-                        tmpStr = tmpStr.PadRight(padLen);
+                        tmpStr = tmpStr.PadRight(vlen - slen - padLen);
                         sV = sV.PadLeft(slen + padLen);
                         sV = sV + tmpStr;
                     }
