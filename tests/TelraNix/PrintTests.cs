@@ -29,6 +29,19 @@ public class PrintTests : IDisposable
         public override bool NextLineDetalhe() { return false; }
     }
 
+    // Current-account document with no third-party record.
+    class CCDocument : PrintDocCCorrente
+    {
+        public CCDocument() : base(1, 5) { CCDoc = new PrintRecordCCorrente { NrDoc = 5 }; }
+        public override bool IsCliente() { return true; }
+        public override bool IsCredito() { return false; }
+        public override void Init() { }
+        public override void Terminate() { }
+        public override bool FirstLine() { return true; }
+        public override bool PrevLine() { return false; }
+        public override bool NextLine() { return false; }
+    }
+
     string Def(string text)
     {
         File.WriteAllText(m_Def, text, Encoding.GetEncoding(1252));
@@ -82,5 +95,39 @@ public class PrintTests : IDisposable
         var parser = new ParsePrintListagemArtigos<Stock>(def, new Stock(), Encoding.GetEncoding(1252), new PrnAscii());
         var e = Assert.Throws<ArgumentOutOfRangeException>(() => parser.DoJob(1));
         Assert.Contains("Variável desconhecida definida no formulário: [XX  ]", e.Message);
+    }
+
+    [Fact]
+    public void DocumentWithoutThirdPartyPrintsZeroAsItsNumber()
+    {
+        string def = Def("DOC [NF ] CLI [C1 ] [C2   ]\r\n[[FIM\r\n");
+        PrnAscii prn = new PrnAscii();
+        prn.Open();
+        prn.SetInitSequence(false);
+        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
+        int port;
+        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        Assert.Equal(0, new ParsePrintDocCCorrente<CCDocument>(def, new CCDocument(), Encoding.GetEncoding(1252), prn).DoJob(1));
+        prn.Close();
+
+        Assert.Equal(Encoding.ASCII.GetBytes("DOC     5 CLI     0        \r\n\r\n"), File.ReadAllBytes("out.prn"));
+    }
+
+    [Fact]
+    public void LineWithAnOpenBracketOnlyIsPrinted()
+    {
+        string def = Def("STOCK [VA       ] [\r\n[[FIM\r\n");
+        PrnAscii prn = new PrnAscii();
+        prn.Open();
+        prn.SetInitSequence(false);
+        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
+        int port;
+        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        var job = System.Threading.Tasks.Task.Run(() => new ParsePrintListagemArtigos<Stock>(def, new Stock(), Encoding.GetEncoding(1252), prn).DoJob(1));
+        Assert.True(job.Wait(10000), "A impressão não terminou.");
+        Assert.Equal(0, job.Result);
+        prn.Close();
+
+        Assert.Equal(Encoding.ASCII.GetBytes("STOCK Original    [\r\n\r\n"), File.ReadAllBytes("out.prn"));
     }
 }
