@@ -42,6 +42,27 @@ public class PrintTests : IDisposable
         public override bool NextLine() { return false; }
     }
 
+    // Document list holding one customer document.
+    class CustomerDocs : PrintListagemDocs
+    {
+        public CustomerDocs() : base(0, 0, TpListDoc.Todos) { Terceiro = new PrintTercRecord { NrCli = 7, NrFor = 0 }; }
+        public override void SetTpListagem(TpListDoc tpListDoc) { m_TipoListagem = tpListDoc; }
+        public override bool IsCliente() { return true; }
+        public override string ListDocsE { get; protected set; }
+        public override decimal TotalDesconto() { return 0; }
+        public override decimal TotalIVAIncidente() { return 0; }
+        public override decimal TotalIVAValor() { return 0; }
+        public override decimal TotalTotalBruto() { return 0; }
+        public override decimal TotalTotalDoc() { return 0; }
+        public override decimal TotalTotalLiquido() { return 0; }
+        public override bool IsEndSerie() { return false; }
+        public override void Init() { }
+        public override void Terminate() { }
+        public override bool FirstLine() { return true; }
+        public override bool PrevLine() { return false; }
+        public override bool NextLine() { return false; }
+    }
+
     string Def(string text)
     {
         File.WriteAllText(m_Def, text, Encoding.GetEncoding(1252));
@@ -129,5 +150,21 @@ public class PrintTests : IDisposable
         prn.Close();
 
         Assert.Equal(Encoding.ASCII.GetBytes("STOCK Original    [\r\n\r\n"), File.ReadAllBytes("out.prn"));
+    }
+
+    [Fact]
+    public void CustomerDocumentListsTheCustomerNumber()
+    {
+        string def = Def("CLI [C1 ]\r\n[[FIM\r\n");
+        PrnAscii prn = new PrnAscii();
+        prn.Open();
+        prn.SetInitSequence(false);
+        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
+        int port;
+        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        Assert.Equal(0, new ParsePrintListagemDocs<CustomerDocs>(def, new CustomerDocs(), Encoding.GetEncoding(1252), prn).DoJob(1));
+        prn.Close();
+
+        Assert.Equal(Encoding.ASCII.GetBytes("CLI     7\r\n\r\n"), File.ReadAllBytes("out.prn"));
     }
 }
