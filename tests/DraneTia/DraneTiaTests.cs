@@ -99,6 +99,30 @@ namespace Enterprise.Tests.DraneTia
             }
         }
 
+        [Fact]
+        public void NewCardOpenedAfterACustomerSavesANewCustomerWithoutHisData()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                long aiTerc = MasterData(env.Db);
+                env.Db.ExecNonQuery("UPDATE TBL_Terc SET Morada='Rua Direita 1';");
+                using (Form_Terceiros_Edit card = new Form_Terceiros_Edit())
+                {
+                    card.Show();
+                    CtrlFichaCli ficha = Field<CtrlFichaCli>(card, "m_CtrlFichaCli");
+                    ficha.LoadData(aiTerc, Form_Base.Ctx.Edit);
+                    ficha.LoadData();
+                    Assert.Equal("", Field<Resco.Controls.DetailView.ItemTextBox>(ficha, "m_iName").Text);
+                    Field<Resco.Controls.DetailView.ItemTextBox>(ficha, "m_iName").Text = "Padaria Central";
+                    Assert.True(ficha.Gravar());
+                    card.Close();
+                }
+                Assert.Equal(2, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_Terc"));
+                Assert.Equal(1, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_Terc WHERE Morada='Rua Direita 1'"));
+                Assert.Equal("Cliente", env.Db.ExecuteScalar<string>("SELECT Nome FROM TBL_Terc WHERE AI_Terc=" + aiTerc));
+            }
+        }
+
         internal const long V001 = 4097;
 
         /// <summary> Invoice type V001, a customer and articles A1 (2.50) and B2 (10.00), 100 in stock, 23% VAT </summary>
