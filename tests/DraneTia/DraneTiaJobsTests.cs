@@ -233,6 +233,28 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void DiscountByValueTickedOnTheArticleCardIsSaved()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser())
+            {
+                MasterData(env.Db);
+                long aiArt = env.Db.ExecuteScalar<long>("SELECT AI_Art FROM TBL_Art WHERE CodArt='A1'");
+                using (Form_Art_Edit frm = new Form_Art_Edit())
+                {
+                    frm.LoadData(aiArt, Form_Base.Ctx.Edit);
+                    frm.Show();
+                    Type(Field<ItemCheckBox>(frm, "m_TpDscntCtrl"), true);
+                    Bottom(frm, "iRight");
+                    frm.Close();
+                }
+                Assert.Contains("Artigo actualizado com sucesso.", boxes.Texts);
+                // bit 4 of the flags: discount by value
+                Assert.Equal(16, env.Db.ExecuteScalar<short>("SELECT Flags FROM TBL_Art WHERE CodArt='A1'") & 16);
+            }
+        }
+
+        [Fact]
         public void DocumentTypeEditedOnItsScreenIsSavedWithTheAccountMovementPicked()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
