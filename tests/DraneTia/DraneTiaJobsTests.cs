@@ -440,6 +440,28 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void QuantityAboveTheStockTypedInTheGridIsRefused()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (MsgBoxCloser boxes = new MsgBoxCloser { Answer = DialogResult.Yes })
+            {
+                long aiTerc = MasterData(env.Db);
+                // stock may not go negative (bit 7)
+                env.Db.ExecNonQuery("UPDATE TBL_TpDoc SET Flags=128;");
+                using (Form_DocLan frm = new Form_DocLan(V001, 0, 0, aiTerc))
+                {
+                    NewLine(frm);
+                    TypeCell(frm, "c_codart", "A1", "c_qtd");
+                    TypeCell(frm, "c_qtd", "500", "c_End");
+                    frm.Close();
+                }
+                Assert.Contains(boxes.Texts, s => s.Contains("ficará com saldo negativo"));
+                Assert.Equal(0, env.Db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan WHERE Qtd=500"));
+                Assert.Equal(100m, env.Db.ExecuteScalar<decimal>("SELECT Qtd FROM TBL_Art WHERE CodArt='A1'"));
+            }
+        }
+
+        [Fact]
         public void InvoiceHeaderShowsItsTotalAsAFigure()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
