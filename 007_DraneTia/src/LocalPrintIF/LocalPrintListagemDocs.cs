@@ -222,7 +222,7 @@ namespace LocalPrintIF
                         if (rec.Tabela != 0)
                         {
                             recEnum = null;
-                            recEnum = m_DocCampoTipoLista.Get(new object[] { rec2.Tabela, rec2.Linha });
+                            recEnum = m_DocCampoTipoLista.Get(new object[] { rec.Tabela, rec2.Linha });
                             if (recEnum != null)
                             {
                                 rec2.Obs = string.IsNullOrEmpty(recEnum.Descricao) ? string.Empty: recEnum.Descricao;
