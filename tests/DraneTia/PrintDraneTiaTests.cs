@@ -288,6 +288,25 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void CashSheetPrintsWithNoCurrentAccountTypes()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                global::DraneTia.Program.Config.Terc.NrVnd = 3;
+                global::DraneTia.Program.Config.Terc.NomeVnd = "Rui";
+                Assert.Equal(Bytes(
+                "FOLHA DE CAIXA " + "2026-12-13  " + "\r\n" +
+                "Vendedor: " + "    3" + " " + "Rui                 " + "\r\n" +
+                "Tipo   Designação           Valor     Saldo" + "\r\n" +
+                "Pendentes" + "\r\n" +
+                N(0m, 38) + " " + N(0m, 10) + "\r\n" +
+                "Regularizados" + "\r\n" +
+                N(0m, 38) + " " + N(0m, 10) + "\r\n" +
+                "" + "\r\n"), Run(env.Db, "CAIXA", p => p.PrintCCorrenteFolhaCaixa(DIA)));
+            }
+        }
+
+        [Fact]
         public void AvailableStockIsListed()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
