@@ -272,6 +272,29 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void InvoiceDeletedAsSentLeavesTheOtherInvoicesLines()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                BD_Base db = env.Db;
+                long aiTerc = MasterData(db);
+                long aiSent, aiOther;
+                using (DocHdr hdr = new DocHdr(db))
+                    aiSent = Invoice(db, hdr, aiTerc).AI_Doc;
+                using (DocHdr hdr = new DocHdr(db))
+                    aiOther = Invoice(db, hdr, aiTerc).AI_Doc;
+                using (DocHdr hdr = new DocHdr(db))
+                {
+                    hdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc, new object[] { aiSent }, new object[] { aiSent });
+                    Assert.NotNull(hdr.First());
+                    Assert.True(hdr.Delete(DocBase.DeleteMode.ByDocSended), hdr.ErrMsg);
+                }
+                Assert.Equal(0, db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan WHERE MovStock=1 AND AI_Doc=" + aiSent));
+                Assert.Equal(2, db.ExecuteScalar<int>("SELECT COUNT(*) FROM TBL_DocLan WHERE MovStock=1 AND AI_Doc=" + aiOther));
+            }
+        }
+
+        [Fact]
         public void ArticleOnADocumentLineIsNotDeleted()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
