@@ -1736,10 +1736,8 @@ namespace QUAVADEX.Xml
                 {
                     do
                     {
-                        m_XmlReader.Read();
+                        if (!m_XmlReader.Read()) break;
                     } while (m_XmlReader.Name != RootTag);
-                    // The do-while above exits only when the reader's name equals the root tag, so
-                    // this branch is reached only in that state.
                     if (m_XmlReader.Name != RootTag)
                     {
                         ErrMsg = "Raiz de documento inexistente.";
@@ -2798,7 +2796,7 @@ namespace QUAVADEX.Xml
                 {
                     do
                     {
-                        m_XmlReader.Read();
+                        if (!m_XmlReader.Read()) break;
 
                     } while (m_XmlReader.Name != RootTag);
                     if (m_XmlReader.Name != RootTag)
@@ -3013,7 +3011,7 @@ namespace QUAVADEX.Xml
                 {
                     do
                     {
-                        m_XmlReader.Read();
+                        if (!m_XmlReader.Read()) break;
 
                     } while (m_XmlReader.Name != RootTag);
                     if (m_XmlReader.Name != RootTag)
