@@ -414,6 +414,40 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void ReceiptLinkedToAnotherReceiptAndUnlinkedGivesBothTheirBalancesBack()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                BD_Base db = env.Db;
+                db.ExecNonQuery("INSERT INTO TBL_TpDocPoc (TpDocPoc, Design, Flags) VALUES (2049, 'Recibos', 0);");
+                long aiTerc = MasterData(db);
+                long aiA, aiB;
+                using (DocCtaLan cc = new DocCtaLan(db, DocCtaLan.Contex.User))
+                {
+                    cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan);
+                    NewEntry(cc, 2049, aiTerc, 24.60m);
+                    aiA = cc.Insert().AI_Lct;
+                    NewEntry(cc, 2049, aiTerc, 10m);
+                    aiB = cc.Insert().AI_Lct;
+                    decimal rest = 0;
+                    // receipt A is settled into receipt B: A points at B, whose balance grows by A's
+                    Assert.Equal(0, cc.RelacionaDocumento(aiA, ref rest, false));
+                }
+                Assert.Equal(34.60m, Math.Abs(db.ExecuteScalar<decimal>("SELECT SaldoDoc FROM TBL_CtaLan WHERE AI_Lct=" + aiB)));
+                using (DocCtaLan cc = new DocCtaLan(db, DocCtaLan.Contex.User))
+                {
+                    object[] key = new object[] { aiA };
+                    cc.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan, key, key);
+                    Assert.NotNull(cc.First());
+                    decimal rest = 0;
+                    Assert.Equal(0, cc.DesrelacionaDocumento(aiB, ref rest, false));
+                }
+                Assert.Equal(24.60m, Math.Abs(db.ExecuteScalar<decimal>("SELECT SaldoDoc FROM TBL_CtaLan WHERE AI_Lct=" + aiA)));
+                Assert.Equal(10m, Math.Abs(db.ExecuteScalar<decimal>("SELECT SaldoDoc FROM TBL_CtaLan WHERE AI_Lct=" + aiB)));
+            }
+        }
+
+        [Fact]
         public void AdminAddsAUserWhoseNewPasswordReplacesTheOld()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
