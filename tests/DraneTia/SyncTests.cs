@@ -324,6 +324,38 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void FieldWithoutDescriptionIsImportedWithTheNextOne()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                File.WriteAllText(Path.Combine(bo.Folder, "CDU.xml"), "<root>" +
+                    "<rec Tp=\"1\" Nr=\"1\" cdu=\"1\" AI=\"1\" Obrig=\"N\" TpDados=\"0\" Tabela=\"0\"/>" +
+                    "<rec Tp=\"1\" Nr=\"1\" cdu=\"2\" AI=\"2\" Obrig=\"N\" TpDados=\"0\" Tabela=\"0\">Observação</rec></root>");
+                Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.CDU), sync.AutoSyncMsg.ToString());
+                Assert.Equal(2, Count(env.Db, "TBL_CDU"));
+                Assert.Equal("Observação", env.Db.ExecuteScalar<string>("SELECT Descricao FROM TBL_CDU WHERE NrCampo=2"));
+            }
+        }
+
+        [Fact]
+        public void PaymentMethodWithoutDescriptionLeavesTheNextOneItsOwn()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                File.WriteAllText(Path.Combine(bo.Folder, "MPag.xml"), "<root><TAB>" +
+                    "<rec cod=\"1\" TpCodCC=\"0\"></rec><rec cod=\"2\" TpCodCC=\"0\">Multibanco</rec></TAB></root>");
+                Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.MPag), sync.AutoSyncMsg.ToString());
+                Assert.Equal(2, Count(env.Db, "TBL_MPag"));
+                Assert.Equal("", env.Db.ExecuteScalar<string>("SELECT Design FROM TBL_MPag WHERE MPag=1"));
+                Assert.Equal("Multibanco", env.Db.ExecuteScalar<string>("SELECT Design FROM TBL_MPag WHERE MPag=2"));
+            }
+        }
+
+        [Fact]
         public void OnlineQueryShowsTheBackOfficeRows()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
