@@ -83,7 +83,7 @@ namespace MelnoVex.Forms
             double qtdUnid = 0;
             double totUnid = 0;
 
-            // If parsing fails, the field that failed keeps 0 and the confirmation still follows.
+            // If parsing fails, the confirmation stops and focus returns to the packages field.
             try
             {
                 if (!string.IsNullOrEmpty(m_tBox_NrEmbCpl.Text))
@@ -93,7 +93,9 @@ namespace MelnoVex.Forms
             }
             catch
             {
+                ShowMsgBox.Show("Valor inválido!");
                 m_tBox_NrEmbCpl.SetFocus();
+                return;
             }
 
             string strToAdd = "";
