@@ -2128,7 +2128,7 @@ namespace DraneTia.Forms
 			this.m_Port.LabelFont = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
 			this.m_Port.LabelWidth = 64;
 			this.m_Port.Maximum = new decimal(new int[] {
-            10000,
+            65535,
             0,
             0,
             0});
