@@ -249,8 +249,8 @@ namespace DraneTia.Forms
                     bOk = false;
                     OnItemError(this.m_iDbPath);
                 }
-                // Port and warehouse use zero to mean not entered; the designer caps both at
-                // 10000.
+                // Port and warehouse use zero to mean not entered; the designer caps the port at
+                // 65535 and the warehouse at 10000.
                 Decimal srvport = Convert.ToDecimal(this.m_iSrvPort.Value);
                 if (srvport == 0)
                 {
@@ -398,7 +398,7 @@ namespace DraneTia.Forms
             this.m_iSrvPort.LabelAlignment = System.Windows.Forms.HorizontalAlignment.Left;
             this.m_iSrvPort.LabelFont = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
             this.m_iSrvPort.LabelWidth = 65;
-            this.m_iSrvPort.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
+            this.m_iSrvPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
             this.m_iSrvPort.Name = "m_iSrvPort";
             this.m_iSrvPort.NoneText = "";
             this.m_iSrvPort.NumericValue = new decimal(new int[] { 2607, 0, 0, 0 });
