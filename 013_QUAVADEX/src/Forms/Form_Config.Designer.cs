@@ -608,7 +608,7 @@ namespace QUAVADEX.Forms
             this.m_pagConniPort.LabelFont = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
             this.m_pagConniPort.LabelWidth = 65;
             this.m_pagConniPort.Maximum = new decimal(new int[] {
-            10000,
+            65535,
             0,
             0,
             0});
