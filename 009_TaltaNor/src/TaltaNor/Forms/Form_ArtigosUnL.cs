@@ -79,6 +79,9 @@ namespace TaltaNor.Forms {
 		// -----------------------------------------------------------
 		private bool LoadDataView() {
 			DataTable tblLocalUnL = m_db.LoadDataFromDB(SELECT_Queries.GetTBL_UnL(m_Ai_Art),"TBL_UnL");
+			if ( null == tblLocalUnL ) {
+				return false;
+			}
 			// An empty filter keeps all rows, sorted by unit code, and deleted rows are left out.
 			m_dv = m_dv = new DataView(tblLocalUnL, "", "CodUnL", System.Data.DataViewRowState.CurrentRows);
 		
