@@ -585,6 +585,25 @@ namespace TaltaNorTests
         }
 
         [Fact]
+        public void IrregularArticleIsFoundOnlyInTheOtherDocumentsThatUseIt()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            int shared = db.GetNewIrregularIdArt();
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(shared, "ZZ01", "Em dois documentos", 0, 0, 0)));
+            int own = db.GetNewIrregularIdArt();
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(own, "ZZ02", "Só no primeiro", 0, 0, 0)));
+            int doc1 = db.CreateDocHeader(Decode.DocumEx("E001"), null);
+            int doc2 = db.CreateDocHeader(Decode.DocumEx("E001"), null);
+            Assert.True(db.InsertIntoTblRecolhaEV(new FTBLRecEV(-1, doc1, shared, 1, 0, null)) > 0);
+            Assert.True(db.InsertIntoTblRecolhaEV(new FTBLRecEV(-1, doc1, own, 2, 0, null)) > 0);
+            Assert.True(db.InsertIntoTblRecolhaEV(new FTBLRecEV(-1, doc2, shared, 3, 0, null)) > 0);
+            // after doc1 is sent, only the article that no other document uses may be removed
+            Assert.True(db.ExisteEsteArtigoNoutrosDocs(doc1, shared));
+            Assert.False(db.ExisteEsteArtigoNoutrosDocs(doc1, own));
+            db.CloseConnection();
+        }
+
+        [Fact]
         public void ArticleImportFromTheSyncScreenStopsAtTheLicenceRefusal()
         {
             File.WriteAllText(Path.Combine(m_srv.Data, "PickArtigos.xml"), "<root><SKU ID=\"11\" Code=\"P011\" Dsc=\"Um\" Prc=\"1.5\" Alt=\"1\" Ctr=\"0\"/></root>");
