@@ -220,6 +220,20 @@ namespace MelnoVexTests
         }
 
         [Fact]
+        public void InventoryWithAnUnknownArticleIsCancelledAndNotReportedDone()
+        {
+            BDGest db = NewDb();
+            string reply = "<root rc=\"0\"><SKULIST NrRecs=\"1\"><SKU ID=\"1\" Code=\"A001\" Dsc=\"Água\" Prc=\"1.5\" Alt=\"0\" Ctr=\"0\"/></SKULIST>"
+                + "<INV><SKU ID=\"1\" bal=\"120\"/><SKU ID=\"9\" bal=\"5\"/></INV></root>";
+            int r = 0;
+            List<string> msgs = Ui.Run(() => r = new MelnoVex.XML.XmlDownload(db, reply, 1) { HndPbar = (v, s) => { } }.DownloadDataToTBL("TBL_RecInv"));
+            Assert.NotEmpty(msgs);
+            Assert.NotEqual(0, r);
+            Assert.Equal(0, db.CountRowsTblRecInv(1));
+            db.CloseConnection();
+        }
+
+        [Fact]
         public void InventoryImportFromTheSyncScreenStopsAtTheLicenceRefusal()
         {
             NewDb().CloseConnection();
