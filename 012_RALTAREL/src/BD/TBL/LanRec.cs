@@ -117,14 +117,14 @@ namespace RALTAREL.BD.TBL
             { 
                 return m_QtdReg; 
             } 
-            // A registered quantity above Qtd is replaced by the quantity currently open. Example:
-            // Qtd 10, QtdReg 4, setting 12 stores 6.
+            // A registered quantity above Qtd is capped at Qtd. Example:
+            // Qtd 10, QtdReg 4, setting 12 stores 10.
             set {
 
                 if (value > m_Qtd)
                 {
                     //nao pode registar mais do que tinha-  >não deveria ser consentido pelo sistema mas para ter uma mayor seguranca
-                    value = this.QtdEmAberto;
+                    value = m_Qtd;
                 }
 
                 OnPropertyChanged("QtdReg", ref m_QtdReg, ref value); 
@@ -141,11 +141,11 @@ namespace RALTAREL.BD.TBL
             set
             {
                 // Same clamp as QtdReg, on the whole-unit quantity. Example: QtdA 5, QtdAReg 2,
-                // setting 9 stores 3. Pendente is not recomputed here.
+                // setting 9 stores 5. Pendente is not recomputed here.
                 if (value > m_QtdA)
                 {
                     //nao pode registar mais do que tinha-  >não deveria ser consentido pelo sistema mas para ter uma mayor seguranca
-                        value = this.QtdAEmAberto;
+                        value = m_QtdA;
                 }
                 OnPropertyChanged("QtdAReg", ref m_QtdAReg, ref value);
             }
