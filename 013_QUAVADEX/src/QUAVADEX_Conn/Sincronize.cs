@@ -644,25 +644,33 @@ namespace QUAVADEX_Conn {
 			if (sxml != null)
 			{
 				System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new System.IO.StringReader(sxml));
-				while (reader.Read())
+				try
 				{
-					if (reader.NodeType == System.Xml.XmlNodeType.Element && reader.Name == "root")
-						break;
+					while (reader.Read())
+					{
+						if (reader.NodeType == System.Xml.XmlNodeType.Element && reader.Name == "root")
+							break;
+					}
+					// After the loop the reader sits either on root or at the end of input. A reply
+					// with no root or no versao attribute leaves the result at -1, which makes
+					// registration fail.
+					if (reader.Name == "root" && reader.HasAttributes && reader.MoveToAttribute("versao"))
+					{
+						try
+						{
+							ret = reader.ReadContentAsLong();
+						}
+						catch
+						{
+							// A versao that is not a whole number shows the raw reply and returns -1.
+							ShowErr(sxml.ToString());
+						}
+					}
 				}
-				// After the loop the reader sits either on root or at the end of input. A reply
-				// with no root or no versao attribute leaves the result at -1, which makes
-				// registration fail.
-				if (reader.Name == "root" && reader.HasAttributes && reader.MoveToAttribute("versao"))
+				catch (System.Xml.XmlException)
 				{
-					try
-					{
-						ret = reader.ReadContentAsLong();
-					}
-					catch
-					{
-						// A versao that is not a whole number shows the raw reply and returns -1.
-						ShowErr(sxml.ToString());
-					}
+					// A reply that is not XML shows the raw reply and returns -1.
+					ShowErr(sxml);
 				}
 				reader.Close();
 			}
