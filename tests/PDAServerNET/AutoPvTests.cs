@@ -107,4 +107,24 @@ public class AutoPvTests : IDisposable
             Assert.Equal("30 dias", cpag.GetRec(30).Design);
         }
     }
+
+    [Fact]
+    public void CustomerDiscountOfOnePercentReadBackAsOnePercent()
+    {
+        using (Terceiro terc = new Terceiro(m_db))
+        {
+            Assert.True(terc.Create());
+            terc.Record = terc.CreateRecord();
+            terc.RecordLocal.AI_Terc = 7;
+            terc.RecordLocal.NrCli = 7;
+            terc.RecordLocal.Nome = "Cliente";
+            terc.RecordLocal.Descnt = 1;
+            Assert.True(terc.Insert(), terc.GetLastStatusMessage());
+
+            terc.SetKeyID(7, 7);
+            Assert.True(terc.GetFirst());
+            Assert.Equal((short)100, terc.RecordLocal.Descnt);
+            Assert.Equal(1.0, terc.RecordLocal.DescntEx);
+        }
+    }
 }
