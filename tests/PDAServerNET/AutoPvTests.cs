@@ -127,4 +127,34 @@ public class AutoPvTests : IDisposable
             Assert.Equal(1.0, terc.RecordLocal.DescntEx);
         }
     }
+
+    [Fact]
+    public void ArticleWithAgrControlUpdatedToTheSumOfItsAgrRows()
+    {
+        using (Art art = new Art(m_db))
+        using (ArtAgr agr = new ArtAgr(m_db))
+        {
+            Assert.True(art.Create());
+            Assert.True(agr.Create());
+            art.Record = art.CreateRecord();
+            art.RecordLocal.AI_Art = 5;
+            art.RecordLocal.CodArt = "A5";
+            art.RecordLocal.Flags = 1;
+            Assert.True(art.Insert(), art.GetLastStatusMessage());
+            for (int i = 1; i <= 2; i++)
+            {
+                agr.Record = agr.CreateRecord();
+                agr.RecordLocal.AI_Agr = i;
+                agr.RecordLocal.AI_Art = 5;
+                agr.RecordLocal.Lote = "L" + i;
+                agr.RecordLocal.Qtd = i + 2;
+                Assert.True(agr.Insert(), agr.GetLastStatusMessage());
+            }
+
+            Assert.True(art.Update(), art.GetLastStatusMessage());
+            art.SetKeyID(5, 5);
+            Assert.True(art.GetFirst());
+            Assert.Equal(7.0, art.RecordLocal.Qtd);
+        }
+    }
 }
