@@ -255,7 +255,7 @@ namespace RALTAREL.DB
                             sb.Append("Read Only");
                             break;
                         case DbOpenMode.READ_WRITE:
-                            sb.Append("Read/Write");
+                            sb.Append("Read Write");
                             break;
                         case DbOpenMode.SHAREDREAD:
                             sb.Append("Shared Read");
