@@ -175,7 +175,7 @@ namespace TI_PDA.BD
                             sb.Append("Read Only");
                             break;
                         case Mode.READ_WRITE:
-                            sb.Append("Read/Write");
+                            sb.Append("Read Write");
                             break;
                         case Mode.SHAREDREAD:
                             sb.Append("Shared Read");
