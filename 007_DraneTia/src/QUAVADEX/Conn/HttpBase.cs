@@ -188,6 +188,7 @@ namespace QUAVADEX.Conn
             }
             catch (WebException ex)
             {
+                if (ex.Response != null) ex.Response.Close();
                 if (ex.Status == WebExceptionStatus.ProtocolError || ex.Status == WebExceptionStatus.KeepAliveFailure)
                 {
                     if (HashAlgorithm == eLoginAlg.BelsaVia || HashAlgorithm == eLoginAlg.BelsaViaSHA1PRE)
@@ -342,6 +343,7 @@ namespace QUAVADEX.Conn
             }
             catch (WebException ex) 
             {
+                if (ex.Response != null) ex.Response.Close();
                 if (ex.Status == WebExceptionStatus.ProtocolError || ex.Status == WebExceptionStatus.KeepAliveFailure)
                 {
                     if (HashAlgorithm == eLoginAlg.BelsaVia || HashAlgorithm == eLoginAlg.BelsaViaSHA1PRE)
