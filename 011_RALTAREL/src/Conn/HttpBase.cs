@@ -199,6 +199,7 @@ namespace RALTAREL.Conn {
                 bret = true;
             }
             catch (Exception exp) {
+                if (exp is WebException && ((WebException)exp).Response != null) ((WebException)exp).Response.Close();
                 m_status = (int)HttpStatus.EXCEPTION;
                 m_statusMessage = exp.Message;
             }
@@ -291,6 +292,7 @@ namespace RALTAREL.Conn {
 
             }
             catch (Exception exp) {
+                if (exp is WebException && ((WebException)exp).Response != null) ((WebException)exp).Response.Close();
                 m_status = (int)HttpStatus.EXCEPTION;
                 m_statusMessage = exp.Message;
             }
@@ -313,7 +315,7 @@ namespace RALTAREL.Conn {
         }
         public StringBuilder SendAndReceive(string cmd, StringBuilder xml, bool KAlive) {
             m_XmlRequest = xml;
-            if (SendAndReceive(cmd, KAlive, (int)xml.Length, SendXml, RecvXml) == 0) {
+            if (SendAndReceive(cmd, KAlive, Encoding.Default.GetByteCount(xml.ToString()), SendXml, RecvXml) == 0) {
                 return m_XmlResponse;
             }
             return null;
