@@ -20,7 +20,7 @@ namespace RALTAREL.Xml
         public override int Length
         {
             get {
-                if(m_Xml != null) { return m_Xml.Length; }
+                if(m_Xml != null) { return System.Text.Encoding.Default.GetByteCount(m_Xml.ToString()); }
                 return 0;
             }
         }
