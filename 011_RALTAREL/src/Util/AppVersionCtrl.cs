@@ -14,13 +14,12 @@ namespace RALTAREL.Util
         public void GetVersion(long fullversion, ref int major, ref int minor, ref int revision, ref int build)
         {
             string ver = fullversion.ToString();
-            // Only one leading zero is added, so a 7-digit value works. For example, 1020304
+            // Leading zeros are added up to eight characters. For example, 1020304
             // becomes "01020304", giving 1.2.3.4.
             if (ver.Length < 8)
             {
-                ver = ver.Insert(0, "0");
+                ver = ver.PadLeft(8, '0');
             }
-            // Inputs under 7 digits leave fewer than 8 characters, and Substring then throws.
             major = int.Parse(ver.Substring(0, 2));
             minor = int.Parse(ver.Substring(2, 2));
             revision = int.Parse(ver.Substring(4, 2));
