@@ -145,4 +145,108 @@ public class RaltarelTableTests : IDisposable
             Assert.Equal(3, n);
         }
     }
+
+    [Fact]
+    public void CheckedLineSplitOverItsPendingLineMovesStockWithBothParts()
+    {
+        TableFactory factory = new TableFactory(m_db) { Language = RALTAREL.Language.LANGUAGE.PT };
+        Assert.True(factory.Create(), factory.GetLastError());
+        Assert.True(factory.Update(), factory.GetLastError());
+
+        // An order whose lines stay pending, and an outgoing document checked against it.
+        TpDocRec enc = new TpDocRec { TpDoc = Docum.Code("C901"), Design = "Encomenda" };
+        enc.SetGerarLanIrregulares(true);
+        TpDocRec tp = new TpDocRec { TpDoc = Docum.Code("S902"), Design = "Saida" };
+        tp.SetMovStock(true);
+        using (CTipoDoc ct = new CTipoDoc(m_db, "PK_TBL_TpDoc", null, null))
+        {
+            foreach (TpDocRec t in new[] { enc, tp })
+            {
+                ct.Record = t;
+                Assert.True(ct.Insert(), ct.GetLastError());
+            }
+        }
+        long aiArt;
+        using (CArtigo art = new CArtigo(m_db))
+        {
+            art.Record = new ArtRec { AI_Art = 7, CodArt = "A7", Design = "Artigo 7", Qtd = 10 };
+            Assert.True(art.Insert(), art.GetLastError());
+            aiArt = art.Record.AI_Art;
+        }
+        using (CTerceiro ter = new CTerceiro(m_db))
+        {
+            ter.Record = new TerceiroRec { AI_Terc = 5, Nome = "Cliente" };
+            Assert.True(ter.Insert(), ter.GetLastError());
+        }
+
+        DocFchRec order;
+        using (CDocumento doc = new CDocumento(enc, m_db))
+        {
+            doc.Record = doc.CreateRecord();
+            doc.Record.AI_Terc = 5;
+            doc.Record.DtDocum = 20240115;
+            Assert.True(doc.Insert(), doc.GetLastError());
+            CLancamento lan = doc.GetHndCLancamento();
+            lan.Record = lan.CreateRecord();
+            lan.Record.AI_Art = aiArt;
+            lan.Record.Qtd = 5;
+            Assert.True(lan.Insert(), lan.GetLastError());
+            order = (DocFchRec)doc.Record.Clone();
+        }
+
+        using (CDocumento doc = new CDocumento(tp, m_db))
+        {
+            doc.Record = doc.CreateRecord();
+            doc.Record.AI_Terc = 5;
+            doc.Record.DtDocum = 20240116;
+            Assert.True(doc.Insert(), doc.GetLastError());
+            doc.Conf = new Conferencia(new System.Collections.Generic.List<DocFchRec> { order });
+
+            // 8 against 5 pending: the user agrees to split it into 5 on the order's line and 3 free.
+            CLancamento lan = doc.GetHndCLancamento();
+            lan.HndQuestion += q => true;
+            lan.Record = lan.CreateRecord();
+            lan.Record.AI_Art = aiArt;
+            lan.Record.Qtd = 8;
+            Assert.True(lan.Insert(), lan.GetLastError());
+            Assert.Equal(2, doc.CountLancamentos());
+        }
+
+        // Both parts leave the stock: 10 - (5 + 3).
+        using (CArtigo art = new CArtigo(m_db))
+        {
+            Assert.True(art.Get(aiArt));
+            Assert.Equal(2.0, art.Record.Qtd, 3);
+        }
+    }
+
+    [Fact]
+    public void DocumentTypesExportedAndImportedWhole()
+    {
+        Assert.True(new TpDoc(m_db).CreateTable());
+        using (CTipoDoc ct = new CTipoDoc(m_db))
+        {
+            ct.Record = new TpDocRec { TpDoc = Docum.Code("E001"), Design = "Guia: receção", FlagAcesso = 3 };
+            Assert.True(ct.Insert(), ct.GetLastError());
+        }
+        string file = Path.Combine(m_dir, "TpDoc.txt");
+        DocUtil util = new DocUtil();
+        Assert.Equal(1, util.ExportListaDocTipo(file, m_db));
+
+        // Read into another terminal's database: the type with its whole description and last field.
+        using (DBObj other = new DBObj(Path.Combine(m_dir, "Outro.sdf")))
+        {
+            Assert.True(other.CreateDB(), other.GetLastError());
+            other.OpenConnection();
+            Assert.True(new TpDoc(other).CreateTable());
+            Assert.Equal(1, util.ImportListaDocTipo(file, other));
+            using (CTipoDoc ct = new CTipoDoc(other))
+            {
+                Assert.True(ct.Get((long)Docum.Code("E001")));
+                Assert.Equal("Guia: receção", ct.Record.Design);
+                Assert.Equal(3, ct.Record.FlagAcesso);
+            }
+            other.CloseConnection();
+        }
+    }
 }
