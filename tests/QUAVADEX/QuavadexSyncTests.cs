@@ -95,4 +95,23 @@ public class QuavadexSyncTests
             Assert.Equal(2, Count("TBL_DocLan"));
         }
     }
+
+    [Fact]
+    public void DocumentImportedWithAccentedNoteSentBackWhole()
+    {
+        using (QuavadexBackOffice bo = new QuavadexBackOffice())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            Import(main, "Artigos");
+            Import(main, "Terceiros");
+            QuavadexDocumentTests.DocType(main, "E002");
+            File.WriteAllText(Path.Combine(bo.Data, "ListDoc.xml"), "<root><DOC DocID=\"E002/8\" NrRecs=\"1\"><Header><Ter>1</Ter><DtDoc>20261213</DtDoc><DtLim>20261213</DtLim><Obs>Entregar no armazém</Obs></Header>"
+                + "<Line><Sku>1</Sku><Qtd>4</Qtd></Line></DOC></root>");
+            Import(main, "Documentos", "E002/8");
+            // The note goes back in the request: its bytes, not its characters, make the declared length.
+            QuavadexDocumentTests.Send(main, "E002");
+            Assert.Contains("obs=\"Entregar no armazém\"", bo.Text("PickList"));
+        }
+    }
 }
