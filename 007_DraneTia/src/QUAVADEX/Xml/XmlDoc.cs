@@ -2365,11 +2365,11 @@ namespace QUAVADEX.Xml
                             // The VAT rate is received scaled by 100 and truncated by integer
                             // division. For example, 2300 becomes 23 and 2350 also becomes 23.
                             case XmlTag.Lan_TxIVA: LanRecord.TxIVA = (short)(Convert.ToInt16(LanNode.ReadString()) / 100); break;
-                            case XmlTag.Lan_Qtd: LanRecord.Qtd = Convert.ToDecimal(LanNode.ReadString()); break;
-                            case XmlTag.Lan_QtdBonus: LanRecord.QtdBonus = Convert.ToDecimal(LanNode.ReadString()); break;
+                            case XmlTag.Lan_Qtd: LanRecord.Qtd = convert.ToDecimal(LanNode.ReadString()); break;
+                            case XmlTag.Lan_QtdBonus: LanRecord.QtdBonus = convert.ToDecimal(LanNode.ReadString()); break;
                             case XmlTag.Lan_QtdA: LanRecord.QtdA = Convert.ToInt64(LanNode.ReadString()); break;
-                            case XmlTag.Lan_UniB: LanRecord.UniB = Convert.ToDecimal(LanNode.ReadString()); break;
-                            case XmlTag.Lan_UniL: LanRecord.UniL = Convert.ToDecimal(LanNode.ReadString()); break;
+                            case XmlTag.Lan_UniB: LanRecord.UniB = convert.ToDecimal(LanNode.ReadString()); break;
+                            case XmlTag.Lan_UniL: LanRecord.UniL = convert.ToDecimal(LanNode.ReadString()); break;
                             case XmlTag.Lan_Dsc0:
                                 // Discounts arrive as hundredths. For example, 1050 becomes 10.50.
                                 LanRecord.Descnt = Convert.ToDecimal(LanNode.ReadString()) / 100;
@@ -2466,8 +2466,7 @@ namespace QUAVADEX.Xml
                                                         try
                                                         {
                                                             // Detail quantities use the module's own decimal
-                                                            // conversion, while the line quantities above use
-                                                            // Convert.ToDecimal with the device culture.
+                                                            // conversion, as the line quantities above do.
                                                             q = QUAVADEX.Util.convert.ToDecimal(qtd);
                                                         }
                                                         catch { }
