@@ -114,4 +114,34 @@ public class QuavadexSyncTests
             Assert.Contains("obs=\"Entregar no armazém\"", bo.Text("PickList"));
         }
     }
-}
+
+    [Fact]
+    public void DocumentLinesWithPointDecimalsImportedOnAPortugueseDevice()
+    {
+        using (QuavadexBackOffice bo = new QuavadexBackOffice())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            Import(main, "Artigos");
+            Import(main, "Terceiros");
+            QuavadexDocumentTests.DocType(main, "E001");
+            File.WriteAllText(Path.Combine(bo.Data, "ListDoc.xml"), "<root><DOC DocID=\"E001/7\" NrRecs=\"1\"><Header><Ter>1</Ter><DtDoc>20261213</DtDoc><DtLim>20261213</DtLim></Header>"
+                + "<Line><Sku>1</Sku><Qtd>2.5</Qtd><UnBru>1.25</UnBru></Line></DOC></root>");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-PT");
+            try
+            {
+                Import(main, "Documentos", "E001/7");
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            using (DBObj db = new DBObj(PDARegistry.DBPathFull))
+            {
+                db.OpenConnection();
+                Assert.Equal(2.5, Convert.ToDouble(db.ExecScalar<object>("SELECT Qtd FROM TBL_DocLan")));
+                Assert.Equal(1.25, Convert.ToDouble(db.ExecScalar<object>("SELECT UniB FROM TBL_DocLan")));
+            }
+        }
+    }}
