@@ -144,4 +144,21 @@ public class QuavadexSyncTests
                 Assert.Equal(1.25, Convert.ToDouble(db.ExecScalar<object>("SELECT UniB FROM TBL_DocLan")));
             }
         }
-    }}
+    }
+
+    [Fact]
+    public void ArticleMarkedForDeletionNotInsertedWhenUnknown()
+    {
+        using (QuavadexBackOffice bo = new QuavadexBackOffice())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            File.WriteAllText(Path.Combine(bo.Data, "Artigos.xml"), "<root><SKULIST NrRecs=\"2\">"
+                + "<SKU ID=\"1\" code=\"A001\" Ctr=\"0\" IVA=\"23\" Prc=\"1.50\" TpArt=\"0\"><Dsc>Água</Dsc></SKU>"
+                + "<SKU ID=\"9\" code=\"Z009\" Ctr=\"0\" IVA=\"23\" Prc=\"2.00\" TpArt=\"0\" toDel=\"S\"><Dsc>Retirado</Dsc></SKU>"
+                + "</SKULIST></root>");
+            Import(main, "Artigos");
+            Assert.Equal(1, Count("TBL_Art"));
+        }
+    }
+}
