@@ -274,4 +274,31 @@ public class QuavadexDocumentTests
             }
         }
     }
+
+    [Fact]
+    public void LineDiscountSentAsTheDiscount()
+    {
+        using (QuavadexBackOffice bo = new QuavadexBackOffice())
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            QuavadexSyncTests.Import(main, "Artigos");
+            QuavadexSyncTests.Import(main, "Terceiros");
+            CtrlSCutBarDocumentos bar = DocType(main, "C003", false, t => t.SetPickWithRegEnc(true));
+            ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
+            Header(ui, ai => { });
+            ui.Dialogs[typeof(Form_Doc)] = f => { Line(Ui.Find<CtrlLancamento>(f), "A001", "2"); f.Close(); };
+            Ui.Tap(bar, "C003");
+            using (LanRecSet lans = new LanRecSet(main.DB, "IX_AI_Doc"))
+            {
+                Assert.True(lans.First(), string.Join(" | ", ui.Messages));
+                lans.Record.Descnt = 10;
+                Assert.True(lans.Update(), lans.GetLastError());
+            }
+            Send(main, "C003");
+
+            string sent = bo.Text("DocFch");
+            Assert.Contains("<Desc.Lin0>10</Desc.Lin0>", sent);
+        }
+    }
 }
