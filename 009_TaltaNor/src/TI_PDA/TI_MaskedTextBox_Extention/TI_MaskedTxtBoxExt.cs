@@ -114,7 +114,8 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                 case 12:
                     if (dd > 31) return false;
                     return true;
-                // February always accepts only days 1..28, because no year is passed in.
+                // February accepts only days 1..28 here, because no year is passed in; MaskDate lets 29
+                // through when the year typed is a leap year.
                 case 2:
                     if (dd > 28) return false;
                     return true;
@@ -272,7 +273,7 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                         char charDay = items[2][0];
                         int dayValue = System.Convert.ToInt32(charDay.ToString() + e.KeyChar.ToString());
 
-                        if (!CheckDayOfMonth(System.Convert.ToInt32(items[1]),dayValue))  { e.Handled = true; return; }
+                        if (!CheckDayOfMonth(System.Convert.ToInt32(items[1]),dayValue) && !(System.Convert.ToInt32(items[1]) == 2 && dayValue == 29 && DateTime.IsLeapYear(System.Convert.ToInt32(items[0]))))  { e.Handled = true; return; }
                         else { tb.SelectionLength = 1; return; }
                     }
                     break;
@@ -402,7 +403,7 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                         char charDay = items[2][0];
                         int dayValue = System.Convert.ToInt32(charDay.ToString() + e.KeyChar.ToString());
 
-                        if (!CheckDayOfMonth(System.Convert.ToInt32(items[1]),dayValue))  { e.Handled = true; return; }
+                        if (!CheckDayOfMonth(System.Convert.ToInt32(items[1]),dayValue) && !(System.Convert.ToInt32(items[1]) == 2 && dayValue == 29 && DateTime.IsLeapYear(System.Convert.ToInt32(items[0]))))  { e.Handled = true; return; }
                         else { tb.SelectionLength = 1; return; }
                     }
                     break;
