@@ -21,7 +21,7 @@ namespace DraneTia.Forms
 		{
 			//será eliminada a tecla configurada quando o foco está neste item
 			if (sender.GetType() == m_dtV.GetType() &&
-		((DetailView)m_dtV).SelectedItem.Index == m_NewKeyConf.Index)
+		((DetailView)m_dtV).SelectedItem != null && ((DetailView)m_dtV).SelectedItem.Index == m_NewKeyConf.Index)
 			{
 				// Pressing a key while the new browse key item is selected clears it, so the key
 				// can be set again. The type check skips key events from other senders.
