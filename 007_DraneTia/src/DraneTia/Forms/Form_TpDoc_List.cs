@@ -143,6 +143,7 @@ namespace DraneTia.Forms
             this.m_advList.Templates.Add(this.RowTemplate);
             this.m_advList.Templates.Add(this.SelectedRowTemplate);
             this.m_advList.TouchScrolling = true;
+            this.m_advList.ContextMenu = this.m_CMnu;
             this.m_advList.ButtonClick += new Resco.Controls.AdvancedList.ButtonEventHandler(this.m_advList_ButtonClick);
             this.m_advList.ValidateData += new Resco.Controls.AdvancedList.ValidateDataEventHandler(this.m_advList_ValidateData);
             this.m_advList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.m_advList_KeyDown);
