@@ -200,9 +200,11 @@ namespace TI_PDA.Xml
                         transfCompleted();
                         return -1;
                     }
-                    // A root element with no content means the server had no records for the
-                    // range. This is reported as an Empty response and counts as success.
-                    if (m_XmlReader.IsEmptyElement)
+                    // A root element with no content and no rc or err means the server had no
+                    // records for the range. This is reported as an Empty response and counts as success.
+                    if (m_XmlReader.IsEmptyElement
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("rc"))
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("err")))
                     {
                         ResponseCode = RespCode.Empty;
                         ResponseDescription = "0 clientes sincronizados.";
