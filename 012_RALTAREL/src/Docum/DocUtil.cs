@@ -100,7 +100,7 @@ namespace RALTAREL.Docum
                 
                 string stemp = string.Empty;
                 TpDocRec tprec = null;
-                tr = new StreamReader(filename);
+                tr = new StreamReader(filename, ASCIIEncoding.Default);
                 
                 using( CTipoDoc ctipodoc = new CTipoDoc(db) )
                 {
