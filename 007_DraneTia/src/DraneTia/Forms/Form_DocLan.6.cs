@@ -533,7 +533,7 @@ namespace DraneTia.Forms
                     {
                         if (!String.IsNullOrEmpty(m_HdrLstDocObs[i].Obs))
                         {
-                            items[i].Value = Convert.ToInt16(m_HdrLstDocObs[i].Obs);
+                            items[i].Value = Convert.ToInt32(m_HdrLstDocObs[i].Obs);
                         }
                     }
                     else if (items[i] is CtrlDV.ItemDateTime)
