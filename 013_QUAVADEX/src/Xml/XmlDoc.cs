@@ -1547,7 +1547,7 @@ namespace QUAVADEX.Xml
             private int ExecLan(System.Xml.XmlReader LanNode, CDocumento doc)
             {
 
-                CLancamento plan = doc.GetHndCLancamento();
+                CLancamento lan = doc.GetHndCLancamento();
 
                 while (LanNode.Read())
                 {
@@ -1559,7 +1559,7 @@ namespace QUAVADEX.Xml
                             long ai_art = long.Parse(LanNode.ReadString());
                             // Null means the article is not in the local table, so the line is
                             // rejected and the whole document is rolled back by Parse.
-                            if (plan.CreateRecord(ai_art) == null)
+                            if (lan.CreateRecord(ai_art) == null)
                             {
 
                                 m_status = EXCEPTIONINT;
@@ -1571,70 +1571,70 @@ namespace QUAVADEX.Xml
                         case XmlTag.Lan_TxIVA:
                             // The same /100 scaling as the discount: "2300" gives 23, and a half
                             // is rounded to even.
-                            plan.Record.TxIVA = Convert.ToInt16(Int32.Parse(LanNode.ReadString()) / 100D);
+                            lan.Record.TxIVA = Convert.ToInt16(Int32.Parse(LanNode.ReadString()) / 100D);
                             break;
                         case XmlTag.Lan_Qtd:
                             String qtdstr = LanNode.ReadString();
                             // Double.Parse here uses Numbers.nfi, the same format as outgoing
                             // numbers.
-                            plan.Record.Qtd = Double.Parse(qtdstr, Numbers.nfi);
+                            lan.Record.Qtd = Double.Parse(qtdstr, Numbers.nfi);
                             break;
                         case XmlTag.Lan_QtdReg:
-                            plan.Record.QtdReg = Double.Parse(LanNode.ReadString(), Numbers.nfi);
+                            lan.Record.QtdReg = Double.Parse(LanNode.ReadString(), Numbers.nfi);
                             break;
                         case XmlTag.Lan_QtdAReg:
-                            plan.Record.QtdAReg = long.Parse(LanNode.ReadString());
+                            lan.Record.QtdAReg = long.Parse(LanNode.ReadString());
                             break;
                         case XmlTag.Lan_NrLan:
-                            plan.Record.NrLan = long.Parse(LanNode.ReadString());
+                            lan.Record.NrLan = long.Parse(LanNode.ReadString());
                             break;
                         case XmlTag.Lan_MotReg:
-                            plan.Record.MotRegF = short.Parse(LanNode.ReadString());
+                            lan.Record.MotRegF = short.Parse(LanNode.ReadString());
                             break;
                         case XmlTag.Lan_QtdA:
-                            plan.Record.QtdA = long.Parse(LanNode.ReadString());
+                            lan.Record.QtdA = long.Parse(LanNode.ReadString());
                             break;
                         case XmlTag.Lan_UniB:
-                            plan.Record.UniB = Double.Parse(LanNode.ReadString(), Numbers.nfi);
+                            lan.Record.UniB = Double.Parse(LanNode.ReadString(), Numbers.nfi);
                             break;
 
                         case XmlTag.Lan_UniL:
 
-                            plan.Record.UniL = Double.Parse(LanNode.ReadString(), Numbers.nfi);
+                            lan.Record.UniL = Double.Parse(LanNode.ReadString(), Numbers.nfi);
                             break;
 
                         case XmlTag.Lan_Dsc:
-                            plan.Record.Descnt = Convert.ToInt16(Int32.Parse(LanNode.ReadString()) / 100D);
+                            lan.Record.Descnt = Convert.ToInt16(Int32.Parse(LanNode.ReadString()) / 100D);
                             break;
 
                         case XmlTag.Lan_Obs:
-                            plan.Record.Obs = LanNode.ReadString();
+                            lan.Record.Obs = LanNode.ReadString();
                             break;
                     }
                 }
 
                 // The parsed values are cloned before Get so they can be restored whatever Get
-                // loads into plan.Record. A hit on the article's AI updates that line, and a miss
+                // loads into lan.Record. A hit on the article's AI updates that line, and a miss
                 // inserts a new one.
-                LanRec tmpRec = (LanRec)plan.Record.Clone();
+                LanRec tmpRec = (LanRec)lan.Record.Clone();
 
-                if (plan.Get(tmpRec.AI_Art))
+                if (lan.Get(tmpRec.AI_Art))
                 {
-                    plan.Record = (LanRec)tmpRec.Clone();
-                    if (!plan.Update())
+                    lan.Record = (LanRec)tmpRec.Clone();
+                    if (!lan.Update())
                     {
                         m_status = EXCEPTIONINT;
-                        m_lastExceptionMessage = plan.GetLastError();
+                        m_lastExceptionMessage = lan.GetLastError();
                         return m_status;
                     }
                 }
                 else
                 {
-                    plan.Record = (LanRec)tmpRec.Clone();
-                    if (!plan.Insert())
+                    lan.Record = (LanRec)tmpRec.Clone();
+                    if (!lan.Insert())
                     {
                         m_status = EXCEPTIONINT;
-                        m_lastExceptionMessage = plan.GetLastError();
+                        m_lastExceptionMessage = lan.GetLastError();
                         return m_status;
                     }
                 }
