@@ -332,13 +332,13 @@ namespace DraneTia.Forms
         private bool IsMovAutomatica(BD_Base db)
         {
             //verificar se e mov aut, se for nao permite novo doc
-            using (DocTpDocPoc dturescs = new DocTpDocPoc(db))
+            using (DocTpDocPoc tpDocPoc = new DocTpDocPoc(db))
             {
                 object[] ids = new object[1] { m_TpDocPoc };
 
-                dturescs.Load(DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, ids, ids);
+                tpDocPoc.Load(DocBase.TIndex.TBLTpDocPoc_PK_TpDocPoc, ids, ids);
 
-                TBLTpDocPoc.Record t = dturescs.First();
+                TBLTpDocPoc.Record t = tpDocPoc.First();
 
                 // A missing type record counts as not automatic.
                 if (t == null)
@@ -346,7 +346,7 @@ namespace DraneTia.Forms
                     return false;
                 }
 
-                return dturescs.IsMovAutomatica();
+                return tpDocPoc.IsMovAutomatica();
 
             }
         }
