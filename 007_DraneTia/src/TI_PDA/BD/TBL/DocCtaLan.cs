@@ -479,7 +479,7 @@ namespace TI_PDA.BD.TBL
 
         public bool DeleteFactura()
         {
-            ArrayList downitre = new ArrayList();
+            ArrayList docsToDelete = new ArrayList();
             // Only documents already sent may be removed this way. Unsent documents still need to
             // reach the server.
             if (m_Record.DocEnviado != 1)
@@ -527,7 +527,7 @@ namespace TI_PDA.BD.TBL
                                 }
                                 // These documents are cascade-deleted only after the invoice
                                 // itself is gone, in the block below.
-                                downitre.Add(recx.AI_Lct);
+                                docsToDelete.Add(recx.AI_Lct);
                             }
                         }
                     }
@@ -560,13 +560,13 @@ namespace TI_PDA.BD.TBL
                     ErrMsg = "Erro ao eliminar afactura.";
                     return false;
                 }
-                if (downitre.Count > 0)
+                if (docsToDelete.Count > 0)
                 {
                     using (DocCtaLan dtmp = new DocCtaLan(m_db, Contex.Auto))
                     {
-                        for (int i = 0; i < downitre.Count; i++)
+                        for (int i = 0; i < docsToDelete.Count; i++)
                         {
-                            object[] key = new object[] { downitre[i] };
+                            object[] key = new object[] { docsToDelete[i] };
                             dtmp.Load(TIndex.TBLCtaLan_PK_AI_CtLan, key, key);  
                             TBLCtaLan.Record recx = dtmp.First();
                             if (recx != null)
