@@ -150,7 +150,7 @@ namespace QUAVADEX.Ctrl
 
             // Group B is selected before the database check, so the bar keeps a selection even
             // when the check fails and the method returns early.
-            m_SCutBar.SelectedIndex = (int)(int)GroupIdx.B;
+            m_SCutBar.SelectedIndex = (int)GroupIdx.B;
             m_SCutBar.Groups[(int)GroupIdx.A].Shortcuts.Clear();
             m_SCutBar.Groups[(int)GroupIdx.B].Shortcuts.Clear();
             m_SCutBar.Groups[(int)GroupIdx.C].Shortcuts.Clear();

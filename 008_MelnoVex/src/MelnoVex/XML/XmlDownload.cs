@@ -313,7 +313,7 @@ namespace MelnoVex.XML
 
 		private void PbarEndMsg()
 		{
-			HndPbar.Invoke((int)100, (string)"Concluído");
+			HndPbar.Invoke(100, "Concluído");
 		}
 
 		/*
@@ -332,7 +332,7 @@ namespace MelnoVex.XML
 						// Only an estimate, hence the "~" prefix, e.g. NrRecs 1000 and 3 transfers
 						// shows "~3000".
 						int numRecs = XmlBase.NrRecs * XmlBase.TransfNumber;     // total de registos a importar desta transferencia
-						HndPbar.Invoke((int)0, "~" + numRecs.ToString() + " artigos." +
+						HndPbar.Invoke(0, "~" + numRecs.ToString() + " artigos." +
                             "Transf " + XmlBase.TransfNOfM + "/" + XmlBase.TransfNumber);
 						bool doIt = sku.Read();
 						while (doIt)
@@ -346,7 +346,7 @@ namespace MelnoVex.XML
 										// Progress is the share of this transfer's NrRecs, e.g.
 										// 250 of 1000 gives 25; it is capped at 99 so 100 is only
 										// set after the loop.
-										HndPbar.Invoke((int)System.Math.Min(Convert.ToInt32((curr_idx * 100) / XmlBase.NrRecs), 99), null);
+										HndPbar.Invoke(System.Math.Min(Convert.ToInt32((curr_idx * 100) / XmlBase.NrRecs), 99), null);
 										curr_idx++;
 										break;
 
@@ -362,7 +362,7 @@ namespace MelnoVex.XML
 							doIt = sku.Read();
 						}
 					}
-					HndPbar.Invoke((int)100, null);
+					HndPbar.Invoke(100, null);
 					break;
 
 				case ("TBL_RecInv"):
@@ -370,7 +370,7 @@ namespace MelnoVex.XML
 						int ai_inv = 0;
 						int cur_i = 0;
 
-						HndPbar.Invoke((int)2, "A inserir inventário...");
+						HndPbar.Invoke(2, "A inserir inventário...");
 						// All inventory lines and aggregations go into one transaction; any failed
 						// SKU line rolls back the whole inventory.
 						SqlCeTransaction trans = m_db.Con.BeginTransaction();       // tudo ou nada!!
@@ -401,7 +401,7 @@ namespace MelnoVex.XML
 								}
 								// Progress compares nodes read with m_nrCharsXMLString and stops
 								// at 95 until the commit.
-								HndPbar.Invoke((int)System.Math.Min(Convert.ToInt32((100 * cur_i) / m_nrCharsXMLString), 95), null);
+								HndPbar.Invoke(System.Math.Min(Convert.ToInt32((100 * cur_i) / m_nrCharsXMLString), 95), null);
 							}
 							doIt = sku.Read();
 							cur_i++;
@@ -411,7 +411,7 @@ namespace MelnoVex.XML
                         m_db.RemoveArtWithFlagToDelete();
 
 						trans.Commit();     // efectuar os commits necessários
-						HndPbar.Invoke((int)100, null);
+						HndPbar.Invoke(100, null);
 						}
 						catch
 						{
@@ -455,7 +455,7 @@ namespace MelnoVex.XML
 								break;
 						}
 					}
-					HndPbar.Invoke((int)-1, "A inserir inventário...AI_ART= " + rec_inv.AI_Art);
+					HndPbar.Invoke(-1, "A inserir inventário...AI_ART= " + rec_inv.AI_Art);
 
                     // insert into TBL_RecInv - 2012.09.24
 					r = m_db.InsertIntoTblInv(rec_inv, !m_FlgActArt);
@@ -514,7 +514,7 @@ namespace MelnoVex.XML
 								break;
 						}
 					}
-					HndPbar.Invoke((int)-1, "A inserir Agregações...AI_Inv= " + dtRec_inv.AI_Inv);
+					HndPbar.Invoke(-1, "A inserir Agregações...AI_Inv= " + dtRec_inv.AI_Inv);
 					if (m_db.InsertIntoTblDtInv(dtRec_inv) != 0)
 					{
 						m_NrDt++;

@@ -337,7 +337,7 @@ namespace TI_PDA.BD
             }
             catch (Exception ex)
             {
-                ShowMsgBox.ShowErr((string)BDGest_Msgs.GetMsg(BDGest_MsgsCode.ConnectToBDE) + ex.Message);
+                ShowMsgBox.ShowErr(BDGest_Msgs.GetMsg(BDGest_MsgsCode.ConnectToBDE) + ex.Message);
                 return -1;
             }
 
@@ -672,7 +672,7 @@ namespace TI_PDA.BD
                     }
                     catch (Exception e)
                     {
-                        ShowMsgBox.ShowErr((string)e.Message);
+                        ShowMsgBox.ShowErr(e.Message);
                     }
                     finally
                     {
@@ -756,7 +756,7 @@ namespace TI_PDA.BD
                 }
                 catch (Exception e)
                 {
-                    ShowMsgBox.ShowErr((string)e.Message);
+                    ShowMsgBox.ShowErr(e.Message);
                 }
                 finally
                 {
@@ -790,7 +790,7 @@ namespace TI_PDA.BD
                 }
                 catch (Exception e)
                 {
-                    ShowMsgBox.ShowErr((string)e.Message);
+                    ShowMsgBox.ShowErr(e.Message);
                 }
                 finally
                 {
@@ -1213,7 +1213,7 @@ namespace TI_PDA.BD
                 }
                 catch (Exception e)
                 {
-                    ShowMsgBox.ShowErr((string)e.Message);
+                    ShowMsgBox.ShowErr(e.Message);
                 }
                 finally
                 {
@@ -1249,7 +1249,7 @@ namespace TI_PDA.BD
                 }
                 catch (Exception e)
                 {
-                    ShowMsgBox.ShowErr((string)e.Message);
+                    ShowMsgBox.ShowErr(e.Message);
                 }
                 finally
                 {
@@ -1284,7 +1284,7 @@ namespace TI_PDA.BD
                 }
                 catch (Exception e)
                 {
-                    ShowMsgBox.ShowErr((string)e.Message);
+                    ShowMsgBox.ShowErr(e.Message);
                 }
                 finally
                 {
@@ -1341,7 +1341,7 @@ namespace TI_PDA.BD
                 }
                 catch (Exception e)
                 {
-                    ShowMsgBox.ShowErr((string)e.Message);
+                    ShowMsgBox.ShowErr(e.Message);
                 }
                 finally
                 {
@@ -1378,7 +1378,7 @@ namespace TI_PDA.BD
                 }
                 catch (Exception e)
                 {
-                    ShowMsgBox.ShowErr((string)e.Message);
+                    ShowMsgBox.ShowErr(e.Message);
                 }
                 finally
                 {

@@ -54,7 +54,7 @@ namespace TI_PDA.BD.TBL
       }
       public int Position
       {
-        get { object o = m_r[(int)ECol.Position]; return (o != DBNull.Value) ? Convert.ToInt32(o) : (int)0; }
+        get { object o = m_r[(int)ECol.Position]; return (o != DBNull.Value) ? Convert.ToInt32(o) : 0; }
         set { m_r.SetValue((int)ECol.Position, value); }
       }
     }
@@ -183,7 +183,7 @@ namespace TI_PDA.BD.TBL
       // the key allows at most one row.
       int iCount = Convert.ToUInt16(cmd.ExecuteScalar());
 
-      if (iCount > (int)0)
+      if (iCount > 0)
         return this.Update(rec); // update
 
       // Inserir um novo registo            
