@@ -268,7 +268,7 @@ namespace DraneTia.Forms
             switch (m_aidoc)
             {
                 case 0: //Ecrã de criação de um novo doc
-                    m_tbP.SelectedIndex = 0;
+                    m_tbP.SelectedIndex = (int)TabIdx.Hdr;
                     m_dvHiDtDocum.Text = (DateTime.Now).ToString("yyyy-MM-dd");
                     // Only sales documents that are not orders get a due date, and it defaults to
                     // the document date.
@@ -283,7 +283,7 @@ namespace DraneTia.Forms
                     break;
                 default://Ecrã de um doc já criado
                     OpenDoc();
-                    m_tbP.SelectedIndex = 2;
+                    m_tbP.SelectedIndex = (int)TabIdx.Lan;
                     break;
             }
             m_tbP_Sign.Visible = m_SignScan;
@@ -348,7 +348,7 @@ namespace DraneTia.Forms
                     BindDataHdr();
                     BindDataTerc(m_HeaderRecord.AI_Terc);
                     BindDataLan();
-                    m_tbP.SelectedIndex = 2;
+                    m_tbP.SelectedIndex = (int)TabIdx.Lan;
                     m_sg.ScrollVFullPage = true;
                     LoadSignatureImage();
                     BindDataCDU();

@@ -61,7 +61,7 @@ namespace DraneTia.Forms
             {
               // If the header could not be created, go back to the document tab. The lines tab is
               // never left open without a header.
-              m_tbP.SelectedIndex = 0;
+              m_tbP.SelectedIndex = (int)TabIdx.Hdr;
               return;
             }
             // The icons are refreshed again because m_HeaderRecord is expected to be set once

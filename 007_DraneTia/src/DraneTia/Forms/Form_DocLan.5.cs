@@ -269,7 +269,7 @@ namespace DraneTia.Forms
                             }
                             else
                             {
-                                m_tbP.SelectedIndex = 2;
+                                m_tbP.SelectedIndex = (int)TabIdx.Lan;
                                 return false;
                             }
                         }

@@ -397,7 +397,7 @@ namespace DraneTia.Forms
                         SetTotBrutoLbl(m_HeaderRecord.TotDoc);
 
                         // Switches to the lines tab so the copied lines are visible.
-                        m_tbP.SelectedIndex = 2;
+                        m_tbP.SelectedIndex = (int)TabIdx.Lan;
                     }
                     else
                     {
