@@ -11,14 +11,14 @@ namespace TelraNix
         #region IPrinter Members
 
         public bool PrintLine(string txt) {
-            return PRNTextOut(0, txt) == 0;
+            return PRNTextOut(0, txt) == Def.PRN_NORMAL;
         }
 
 		public bool Open()
 		{
             int res = PRNOpen();
 			// The startup escape sequences are sent only after a successful open.
-			if (res == 0) {
+			if (res == Def.PRN_NORMAL) {
 				int width = -1;
 				PRNGetPaperWidth(ref width);
 				// A paper width of 1 is reset to 0 before printing starts.
@@ -28,7 +28,7 @@ namespace TelraNix
 				PRNTextOut(0, ((char)0x1B).ToString() + "F" + ((char)2).ToString());
 			}
             // A result of 3 also counts as open, although the setup sequences were then skipped.
-            return (res == 0 || res == 3);
+            return (res == Def.PRN_NORMAL || res == Def.PRN_ALREADY_OPEN);
 		}
 
 		public bool Close()
@@ -36,7 +36,7 @@ namespace TelraNix
             // This escape sequence goes out before the port closes, while it can still reach the
             // printer.
             PRNTextOut(0, ((char)0x1B).ToString() + "E");
-			return (PRNClose() == 0);
+			return (PRNClose() == Def.PRN_NORMAL);
 		}
 
         public bool Connect(System.IntPtr handle, bool silent, bool showinfo, out int port)
@@ -79,7 +79,7 @@ namespace TelraNix
         public bool PrintImage(string path, double x, double w, bool keep_aspect) {
             bool result = false;
             int res = PRNBMPOut(path);
-            result = (res == 0);
+            result = (res == Def.PRN_NORMAL);
             if (!result) {
                 // LastError reads the library's current error code at that moment.
                 System.Console.WriteLine(LastError);
