@@ -14,10 +14,10 @@ namespace TelraNix
 		private string m_K_CustomSizeY;
 		private string m_K_CustomSizeX;
 		
-		public PrnBase(PrinterGraphic.Printer prn, string prn_sunkeyname, string papersizeCustomX, string papersizeCustomY)
+		public PrnBase(PrinterGraphic.Printer prn, string prn_subkeyname, string papersizeCustomX, string papersizeCustomY)
 		{
 			this.m_Prn = prn;
-			this.m_PRN_SUBKEYNAME = prn_sunkeyname;
+			this.m_PRN_SUBKEYNAME = prn_subkeyname;
 			this.m_K_CustomSizeX = papersizeCustomX;
 			this.m_K_CustomSizeY = papersizeCustomY;
 		}
