@@ -68,7 +68,7 @@ namespace PDAServerNET
             {
                 AutoStart();
 
-                // The timer exists only when auto-start is on. Form1_Activated checks m_autoStart
+                // The timer exists only when auto-start is on. FormMain_Activated checks m_autoStart
                 // before touching it, so it never sees a null timer.
                 m_timer = new System.Windows.Forms.Timer();
                 // An unset refresh time reads as 0, which the timer refuses.
@@ -194,8 +194,8 @@ namespace PDAServerNET
             this.Controls.Add(this.m_btn_ligar);
             this.Name = "FormMain";
             this.Text = "Servidor Local";
-            this.Activated += new System.EventHandler(this.Form1_Activated);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+            this.Activated += new System.EventHandler(this.FormMain_Activated);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.FormMain_Closing);
             this.ResumeLayout(false);
         }
         #endregion
@@ -387,7 +387,7 @@ namespace PDAServerNET
             this.Close();
         }
 
-        private void Form1_Activated(object sender, EventArgs e)
+        private void FormMain_Activated(object sender, EventArgs e)
         {
             // m_bInitialized makes this happen on the first activation only.
             if (m_autoStart && !m_bInitialized)
@@ -437,7 +437,7 @@ namespace PDAServerNET
             }
         }
 
-        private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void FormMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             this.StopThread();
         }
