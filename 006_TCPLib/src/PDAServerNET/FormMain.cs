@@ -343,8 +343,8 @@ namespace PDAServerNET
                 uint localPort = (uint)conn.LocalServerPort;
                 m_progressBar.Value = 10;
 
-                HttpBase httpConn = new HttpBase((string)addr, (ushort)port);
-                if (httpConn.Connect((string)user, (string)password))
+                HttpBase httpConn = new HttpBase(addr, (ushort)port);
+                if (httpConn.Connect(user, password))
                 {
                     m_progressBar.Value = 50;
 

@@ -57,7 +57,7 @@ namespace TCPLib
             m_request = string.Empty;
             m_response = string.Empty;
 
-            byte[] bytes = new byte[65000];
+            byte[] bytes = new byte[ConnState.BUFFERSIZE];
 
             int bytesRec = state.m_Socket.Receive(bytes);
 
@@ -77,7 +77,7 @@ namespace TCPLib
                 int fimHeaders = m_msg.ToString().IndexOf(CRLF + CRLF);
                 m_msg.Remove(0, fimHeaders < 0 ? m_msg.Length : fimHeaders + 4);
 
-                bytes = new byte[65000];
+                bytes = new byte[ConnState.BUFFERSIZE];
 
                 //Se veio conteúdo processa agora
 
@@ -606,7 +606,7 @@ namespace TCPLib
                 while (bytesRec != 0 && !end)
                 {
                     
-                        byte[] bytes = new byte[65000];
+                        byte[] bytes = new byte[ConnState.BUFFERSIZE];
                         string temp;
 
                         bytesRec = state.m_Socket.Receive(bytes);
@@ -757,7 +757,7 @@ namespace TCPLib
 
                 while (bytesRec != 0 && !end)
                 {
-                    byte[] bytes = new byte[65000];
+                    byte[] bytes = new byte[ConnState.BUFFERSIZE];
                     string temp;
 
                     bytesRec = state.m_Socket.Receive(bytes);
@@ -877,7 +877,7 @@ namespace TCPLib
 
                 fs = File.Open(path, FileMode.Create, FileAccess.Write);
                 wr = new BinaryWriter(fs);
-                byte[] bytes = new byte[65000];
+                byte[] bytes = new byte[ConnState.BUFFERSIZE];
 
 
                  //Envia o OK agora para o cliente, antes de processar o resto
