@@ -627,7 +627,7 @@ namespace TCPLib
 
                             aux.Append(Encoding.GetEncoding(state.m_CodePage).GetString(bytes, 0, bytesRec));
 
-                            byte[] unCrypt = new byte[65000];
+                            byte[] unCrypt;
 
                             try
                             {
@@ -660,8 +660,8 @@ namespace TCPLib
                     m_response = "POST 400 Bad Request HTTP/1.1\r\n\r\n";
                     if (File.Exists(newFile))
                     {
-                        File.Delete(path.ToString());
-                        File.Move(newFile, path.ToString());
+                        File.Delete(path);
+                        File.Move(newFile, path);
                     }
                     return;
                 }
@@ -682,8 +682,8 @@ namespace TCPLib
 
                 if (File.Exists(newFile))
                 {
-                    File.Delete(path.ToString());
-                    File.Move(newFile, path.ToString());
+                    File.Delete(path);
+                    File.Move(newFile, path);
                 }
 
 
@@ -778,7 +778,7 @@ namespace TCPLib
 
                         aux.Append(Encoding.GetEncoding(state.m_CodePage).GetString(bytes, 0, bytesRec));
 
-                        byte[] unCrypt = new byte[65000];
+                        byte[] unCrypt;
 
                         try
                         {
