@@ -112,41 +112,41 @@ namespace TCPLib
             state.EndConnection();
         }
 
-        private bool ParseHeaders(System.Text.StringBuilder response)
+        private bool ParseHeaders(System.Text.StringBuilder request)
         {
             char[] splitter = { '\r', '\n' };
-            string[] tempar = response.ToString().Split(splitter);
+            string[] lines = request.ToString().Split(splitter);
 
-            if (tempar[0].StartsWith("POST"))
+            if (lines[0].StartsWith("POST"))
             {
-                int start = tempar[0].IndexOf("POST") + 5;
-                int end = tempar[0].IndexOf("HTTP") - 1;
-                m_request = tempar[0].Substring(start, end - start);
+                int start = lines[0].IndexOf("POST") + 5;
+                int end = lines[0].IndexOf("HTTP") - 1;
+                m_request = lines[0].Substring(start, end - start);
                 m_request.TrimStart();
 
              }
-            else if (tempar[0].StartsWith("GET"))
+            else if (lines[0].StartsWith("GET"))
             {
-               int start = tempar[0].IndexOf("GET") + 4;
-                int end = tempar[0].IndexOf("HTTP") - 1;
-                m_request = tempar[0].Substring(start, end - start);
+               int start = lines[0].IndexOf("GET") + 4;
+                int end = lines[0].IndexOf("HTTP") - 1;
+                m_request = lines[0].Substring(start, end - start);
                 m_request.TrimStart();
             }
   
 
             m_contentLen = 0;
-            for (int i = 0; i < tempar.Length; i++)
+            for (int i = 0; i < lines.Length; i++)
             {
-                if (tempar[i].Contains(CONTENT_LEN))
+                if (lines[i].Contains(CONTENT_LEN))
                 {
-                    int start = tempar[i].IndexOf(':') + 1;
-                    m_contentLen = int.Parse(tempar[i].Substring(start, tempar[i].Length - start).Trim());
+                    int start = lines[i].IndexOf(':') + 1;
+                    m_contentLen = int.Parse(lines[i].Substring(start, lines[i].Length - start).Trim());
 
                 }
-                else if (tempar[i].Contains(CHECKSUM))
+                else if (lines[i].Contains(CHECKSUM))
                 {
-                    int start = tempar[i].IndexOf(':') + 1;
-                    m_checksum = tempar[i].Substring(start, tempar[i].Length - start).Trim();
+                    int start = lines[i].IndexOf(':') + 1;
+                    m_checksum = lines[i].Substring(start, lines[i].Length - start).Trim();
 
                 }  
 
