@@ -12,7 +12,7 @@ namespace pt.belsavia.mobile.lib.Util
             // Only values with a magnitude under 100 are scaled, so 12 becomes 1200 while 1200
             // stays as it is; values over 327 would overflow a short, but under 100 the largest is
             // 9900.
-            prct = Math.Abs(prct) < 100 ? prct = (short)(prct * 100) : prct;
+            prct = Math.Abs(prct) < 100 ? (short)(prct * 100) : prct;
         }
 
         public static short ConvertToDbPrct(double prct)
