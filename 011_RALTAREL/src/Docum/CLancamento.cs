@@ -480,7 +480,7 @@ namespace RALTAREL.Docum
 				ArtRec artRec = null;
 				if (hndCArtigo != null && hndCArtigo.Record != null)
 				{
-					artRec = (ArtRec)((ICloneable)hndCArtigo.Record).Clone();
+					artRec = (ArtRec)hndCArtigo.Record.Clone();
 					hndCArtigo.RecordLocal.Qtd += qtdMovida * m_qmf;
 					if (!hndCArtigo.Update())
 					{

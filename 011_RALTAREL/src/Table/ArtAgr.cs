@@ -323,8 +323,8 @@ namespace RALTAREL.Table
                 case ArtAgr.Columns.KeyEnum.PK_AIAgr:
                     // Key values are object arrays with one element, as built by SetKeyID and
                     // SetKeyArt.
-                    iMin = Convert.ToInt64(((object[])m_keyValBeg)[0]);
-                    iMax = Convert.ToInt64(((object[])m_keyValEnd)[0]);
+                    iMin = Convert.ToInt64(m_keyValBeg[0]);
+                    iMax = Convert.ToInt64(m_keyValEnd[0]);
                     iTmp = 0;
                     if (iMin == iMax)
                     {
@@ -343,8 +343,8 @@ namespace RALTAREL.Table
                     break;
 
                 case ArtAgr.Columns.KeyEnum.IX_AI_Art:
-                    iMin = Convert.ToInt64(((object[])m_keyValBeg)[0]);
-                    iMax = Convert.ToInt64(((object[])m_keyValEnd)[0]);
+                    iMin = Convert.ToInt64(m_keyValBeg[0]);
+                    iMax = Convert.ToInt64(m_keyValEnd[0]);
                     iTmp = 0;
                     if (iMin == iMax)
                     {

@@ -60,8 +60,8 @@ namespace RALTAREL.Table
 			switch ((Columns.KeyEnum)m_keyEnum)
 			{
                 case Columns.KeyEnum.PK_CPag:
-                    short idB = Convert.ToInt16(((object[])m_keyValBeg)[0]);
-                    short idE = Convert.ToInt16(((object[])m_keyValEnd)[0]);
+                    short idB = Convert.ToInt16(m_keyValBeg[0]);
+                    short idE = Convert.ToInt16(m_keyValEnd[0]);
                     short id;
                     // Equal bounds give an equality test instead of a one-value BETWEEN.
                     if (idB == idE)

@@ -90,7 +90,7 @@ namespace RALTAREL.Table
             /// every row sharing a NrTabela, and NrCampo must be unique only within that list.
             /// </summary>
             public Columns()
-                : base(CamposTipoLista.NAME, (int)CamposTipoLista.MAX_COLUMNS)
+                : base(CamposTipoLista.NAME, MAX_COLUMNS)
             {
                 // Each column is stored at the slot given by its Number value, so the order in the
                 // Number enum must match the order used here and the record's value array.
@@ -173,10 +173,10 @@ namespace RALTAREL.Table
                     {
                         // Convert.ToInt16 and Convert.ToByte throw OverflowException when a stored
                         // bound falls outside the column's type.
-                        short lowerId = Convert.ToInt16(((Object[])m_keyValBeg)[0]);
-                        short higthestId = Convert.ToInt16(((Object[])m_keyValEnd)[0]);
-                        byte lowerIdbyte = Convert.ToByte(((Object[])m_keyValBeg)[1]);
-                        byte higthestIdbyte = Convert.ToByte(((Object[])m_keyValEnd)[1]);
+                        short lowerId = Convert.ToInt16(m_keyValBeg[0]);
+                        short higthestId = Convert.ToInt16(m_keyValEnd[0]);
+                        byte lowerIdbyte = Convert.ToByte(m_keyValBeg[1]);
+                        byte higthestIdbyte = Convert.ToByte(m_keyValEnd[1]);
                         short swap = 0;
                         // Equal bounds produce an equality test instead of a BETWEEN with the same
                         // value on both sides.

@@ -185,7 +185,7 @@ namespace RALTAREL.Table
         public const short MAXLEN_DADOS = 256;
         public const string NAME = "Config";
         public Config(IDatabase db)
-            : base(NAME, db, (IColumnColletion)new Columns())
+            : base(NAME, db, new Columns())
         {
         }
         #endregion
@@ -307,12 +307,12 @@ namespace RALTAREL.Table
             {
                 // The bounds are the object arrays stored by SetKeyID, holding three values in
                 // key-column order.
-                valB1 = System.Convert.ToInt64(((object[])m_keyValBeg)[0]);
-                valE1 = System.Convert.ToInt64(((object[])m_keyValEnd)[0]);
-                valB2 = System.Convert.ToInt64(((object[])m_keyValBeg)[1]);
-                valE2 = System.Convert.ToInt64(((object[])m_keyValEnd)[1]);
-                valB3 = System.Convert.ToInt64(((object[])m_keyValBeg)[2]);
-                valE3 = System.Convert.ToInt64(((object[])m_keyValEnd)[2]);
+                valB1 = System.Convert.ToInt64(m_keyValBeg[0]);
+                valE1 = System.Convert.ToInt64(m_keyValEnd[0]);
+                valB2 = System.Convert.ToInt64(m_keyValBeg[1]);
+                valE2 = System.Convert.ToInt64(m_keyValEnd[1]);
+                valB3 = System.Convert.ToInt64(m_keyValBeg[2]);
+                valE3 = System.Convert.ToInt64(m_keyValEnd[2]);
                 
                 //Ini
                 long temp = 0;
@@ -496,7 +496,7 @@ namespace RALTAREL.Table
                     Columns.Name.SubFamilia,
                     Columns.Name.Dados,
                     Columns.Name.Familia, (long)Config.EFamilia.Empresa);
-                using (DbDataReader DbRead = (DbDataReader)db.ExecReader(stmt))
+                using (DbDataReader DbRead = db.ExecReader(stmt))
                 {
                     string strValue = null;
                     while (DbRead.Read())
@@ -800,7 +800,7 @@ namespace RALTAREL.Table
                     Columns.Name.SubFamilia,
                     Columns.Name.Dados,
                     Columns.Name.Familia, (long)Config.EFamilia.Terceiro);
-                using (DbDataReader DbRead = (DbDataReader)db.ExecReader(stmt))
+                using (DbDataReader DbRead = db.ExecReader(stmt))
                 {
                     string strValue = null;
                     while (DbRead.Read())
@@ -1019,7 +1019,7 @@ namespace RALTAREL.Table
                     Columns.Name.SubFamilia,
                     Columns.Name.Dados,
                     Columns.Name.Familia, (long)Config.EFamilia.Artigo);
-                using (DbDataReader DbRead = (DbDataReader)db.ExecReader(stmt))
+                using (DbDataReader DbRead = db.ExecReader(stmt))
                 {
                     string strValue = null;
                     while (DbRead.Read())
@@ -1196,7 +1196,7 @@ namespace RALTAREL.Table
                     Columns.Name.SubFamilia,
                     Columns.Name.Dados,
                     Columns.Name.Familia, (long)Config.EFamilia.Documento);
-                using (DbDataReader DbRead = (DbDataReader)db.ExecReader(stmt))
+                using (DbDataReader DbRead = db.ExecReader(stmt))
                 {
                     string strValue = null;
                     while (DbRead.Read())
@@ -1332,7 +1332,7 @@ namespace RALTAREL.Table
                     Columns.Name.SubFamilia,
                     Columns.Name.Dados,
                     Columns.Name.Familia, (long)Config.EFamilia.CCorrente);
-                using (DbDataReader DbRead = (DbDataReader)db.ExecReader(stmt))
+                using (DbDataReader DbRead = db.ExecReader(stmt))
                 {
                     string strValue = null;
                     while (DbRead.Read())
@@ -1433,7 +1433,7 @@ namespace RALTAREL.Table
                     Columns.Name.SubFamilia,
                     Columns.Name.Dados,
                     Columns.Name.Familia, (long)Config.EFamilia.Connection);
-                using (DbDataReader DbRead = (DbDataReader)db.ExecReader(stmt))
+                using (DbDataReader DbRead = db.ExecReader(stmt))
                 {
                     string strValue = null;
                     while (DbRead.Read())

@@ -574,8 +574,8 @@ namespace RALTAREL.Table
             {
                 case DocFch.Columns.KeyEnum.PK_AIDoc:
                     {
-                        long bkKey = Convert.ToInt64(((object[])m_keyValBeg)[0]);
-                        long ekKey = Convert.ToInt64(((object[])m_keyValEnd)[0]);
+                        long bkKey = Convert.ToInt64(m_keyValBeg[0]);
+                        long ekKey = Convert.ToInt64(m_keyValEnd[0]);
                         long aiterc = 0;
                         // A single id becomes an equality test, and a range becomes BETWEEN.
                         if (bkKey == ekKey)
@@ -607,12 +607,12 @@ namespace RALTAREL.Table
                     break;
                 case DocFch.Columns.KeyEnum.IX_Deleted:
                     sb.AppendFormat(" [{0}]={1}", DocFch.Columns.Name.Deleted,
-                        Convert.ToInt16(((object[])m_keyValBeg)[0]));
+                        Convert.ToInt16(m_keyValBeg[0]));
                     break;
                 case DocFch.Columns.KeyEnum.IX_DocTipoNrDocDeleted:
                     {
-                        object[] beg = (object[])m_keyValBeg;
-                        object[] end = (object[])m_keyValEnd;
+                        object[] beg = m_keyValBeg;
+                        object[] end = m_keyValEnd;
                         sb.AppendFormat(" ([{0}]>{2} OR ([{0}]={2} AND [{1}]>={3})) AND ([{0}]<{4} OR ([{0}]={4} AND [{1}]<={5})) AND [{6}]={7}",
                             DocFch.Columns.Name.DocTipo, DocFch.Columns.Name.NrDoc,
                             Convert.ToInt64(beg[0]), Convert.ToInt64(beg[1]),
@@ -627,8 +627,8 @@ namespace RALTAREL.Table
 
         private void AppendRange(StringBuilder sb, string column)
         {
-            object[] beg = (object[])m_keyValBeg;
-            object[] end = (object[])m_keyValEnd;
+            object[] beg = m_keyValBeg;
+            object[] end = m_keyValEnd;
             sb.AppendFormat(" [{0}] BETWEEN {1} AND {2} AND [{3}]={4}", column,
                 Convert.ToInt64(beg[0]), Convert.ToInt64(end[0]),
                 DocFch.Columns.Name.Deleted, Convert.ToInt16(beg[1]));

@@ -199,10 +199,10 @@ namespace RALTAREL.Table
                 case Columns.KeyEnum.PK_AILanAIAgr:
                     // Begin and end values are converted with Convert.ToInt64, so they may be
                     // boxed as any numeric type.
-                    long aib = Convert.ToInt64(((object[])m_keyValBeg)[0]);
-                    long aie = Convert.ToInt64(((object[])m_keyValEnd)[0]);
-                    long idb = Convert.ToInt64(((object[])m_keyValBeg)[1]);
-                    long ide = Convert.ToInt64(((object[])m_keyValEnd)[1]);
+                    long aib = Convert.ToInt64(m_keyValBeg[0]);
+                    long aie = Convert.ToInt64(m_keyValEnd[0]);
+                    long idb = Convert.ToInt64(m_keyValBeg[1]);
+                    long ide = Convert.ToInt64(m_keyValEnd[1]);
                     long temp = 0;
 
                     // An equal pair filters on one value; otherwise the range is used. For

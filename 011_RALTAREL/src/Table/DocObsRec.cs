@@ -140,7 +140,7 @@ namespace RALTAREL.Table
         {
             // The copy goes through the IRecord constructor, so the clone is built by the base
             // Record copy logic.
-            DocObsRec rec = new DocObsRec(this as IRecord);
+            DocObsRec rec = new DocObsRec(this);
             return rec;
         }
 

@@ -116,7 +116,7 @@ namespace RALTAREL.Table
             }
 
             public Columns()
-                : base(DocTipo.NAME, (int)DocTipo.MAX_COLUMNS)
+                : base(DocTipo.NAME, MAX_COLUMNS)
             {
                 // TpDoc holds the coded document type as a BIGINT. The string overload of GetRec
                 // converts it with Docum.Code before the lookup.
@@ -298,8 +298,8 @@ namespace RALTAREL.Table
             {
                 case Columns.KeyEnum.PK_DocTipo:
                     {
-                        Int64 lowerId = Convert.ToInt64(((Object[])m_keyValBeg)[0]);
-                        Int64 higthestId = Convert.ToInt64(((Object[])m_keyValEnd)[0]);
+                        Int64 lowerId = Convert.ToInt64(m_keyValBeg[0]);
+                        Int64 higthestId = Convert.ToInt64(m_keyValEnd[0]);
                         Int64 swap = 0;
                         if (lowerId == higthestId)
                         {

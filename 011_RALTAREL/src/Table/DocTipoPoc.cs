@@ -308,8 +308,8 @@ namespace RALTAREL.Table
 
             if (eKey == DocTipoPoc.Columns.KeyEnum.PK_DocTipoPoc)
             {
-                iMin = Convert.ToInt64(((object[])m_keyValBeg)[0]);
-                iMax = Convert.ToInt64(((object[])m_keyValEnd)[0]);
+                iMin = Convert.ToInt64(m_keyValBeg[0]);
+                iMax = Convert.ToInt64(m_keyValEnd[0]);
                 iTmp = 0;
                 if (iMin == iMax)
                 {

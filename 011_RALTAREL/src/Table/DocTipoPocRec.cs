@@ -59,7 +59,7 @@ namespace RALTAREL.Table
 			switch ((DocTipoPoc.Columns.Number)i)
 			{
 				case RALTAREL.Table.DocTipoPoc.Columns.Number.DocTipoPoc:
-					m_DocTipoPoc     = (obj==DBNull.Value ? (long)0 : Int64.Parse(obj.ToString()));
+					m_DocTipoPoc     = (obj==DBNull.Value ? 0 : Int64.Parse(obj.ToString()));
 					break;
 				case RALTAREL.Table.DocTipoPoc.Columns.Number.Design:
 					m_Design      = (obj==DBNull.Value ? null : (String)obj);
@@ -68,7 +68,7 @@ namespace RALTAREL.Table
 					m_Flags       = (obj==DBNull.Value ? (short)0 : Int16.Parse(obj.ToString()));
 					break;
 				case RALTAREL.Table.DocTipoPoc.Columns.Number.LastNr:
-					m_LastNr      = (obj==DBNull.Value ? (long)0 : Int64.Parse(obj.ToString()));
+					m_LastNr      = (obj==DBNull.Value ? 0 : Int64.Parse(obj.ToString()));
 					break;
 				case RALTAREL.Table.DocTipoPoc.Columns.Number.FormName:
 					m_FormName    = (obj==DBNull.Value ? null : (String)obj);
@@ -167,8 +167,8 @@ namespace RALTAREL.Table
 		/// Flags is cast to ushort, so only the low 16 bits exist: bit 0 imports from BelsaVia, bit
 		/// 1 is automatic movement.
 		/// </summary>
-		public bool IsMovAutomatica() { return BitManipulation.GetBit((ushort)m_Flags, (ushort)1); }
-		public bool ImportaDoBelsaVia() { return BitManipulation.GetBit((ushort)m_Flags, (ushort)0); }
+		public bool IsMovAutomatica() { return BitManipulation.GetBit((ushort)m_Flags, 1); }
+		public bool ImportaDoBelsaVia() { return BitManipulation.GetBit((ushort)m_Flags, 0); }
 		public bool IsDebito() { return DocumPoc.IsDebito((uint)m_DocTipoPoc); }
 		public bool IsCredito() { return DocumPoc.IsCredito((uint)m_DocTipoPoc); }
 		public bool IsCli() { return DocumPoc.IsCli((uint)m_DocTipoPoc); }
@@ -182,14 +182,14 @@ namespace RALTAREL.Table
 		public void SetMovAutomatica(bool on)
 		{
 			ushort flags = (ushort)m_Flags;
-			BitManipulation.SetBit(ref flags, (ushort)1, on);
+			BitManipulation.SetBit(ref flags, 1, on);
 			SetValue((int)RALTAREL.Table.DocTipoPoc.Columns.Number.Flags, (short)flags);
 		}
 
 		public void SetImportaDoBelsaVia(bool on)
 		{
 			ushort flags = (ushort)m_Flags;
-			BitManipulation.SetBit(ref flags, (ushort)0, on);
+			BitManipulation.SetBit(ref flags, 0, on);
 			SetValue((int)RALTAREL.Table.DocTipoPoc.Columns.Number.Flags, (short)flags);
 		}
 	}

@@ -83,7 +83,7 @@ namespace RALTAREL.Table
 			switch ((DocTipo.Columns.Number)i)
 			{
 			case RALTAREL.Table.DocTipo.Columns.Number.DocTipo:
-				m_DocTipo     = (obj==DBNull.Value ? (long) 0 : Int64.Parse(obj.ToString()));
+				m_DocTipo     = (obj==DBNull.Value ? 0 : Int64.Parse(obj.ToString()));
 				break;
 			case RALTAREL.Table.DocTipo.Columns.Number.Design:
 				m_Design      = (obj==DBNull.Value ? null : (String)obj);
@@ -92,7 +92,7 @@ namespace RALTAREL.Table
 				m_NrVias      = (obj==DBNull.Value ? (short) 0 : Int16.Parse(obj.ToString()));
 				break;
 			case RALTAREL.Table.DocTipo.Columns.Number.Flags:
-				m_Flags       = (obj==DBNull.Value ? (long) 0 : Int64.Parse(obj.ToString()));
+				m_Flags       = (obj==DBNull.Value ? 0 : Int64.Parse(obj.ToString()));
 				break;
 			case RALTAREL.Table.DocTipo.Columns.Number.LastSig:
 				m_LastSig     = (obj==DBNull.Value ? null : (String)obj);
@@ -101,10 +101,10 @@ namespace RALTAREL.Table
 				m_SAFTT       = (obj==DBNull.Value ? null : (String)obj);
 				break;
 			case RALTAREL.Table.DocTipo.Columns.Number.LastNr:
-				m_LastNr      = (obj==DBNull.Value ? (long) 0 : Int64.Parse(obj.ToString()));
+				m_LastNr      = (obj==DBNull.Value ? 0 : Int64.Parse(obj.ToString()));
 				break;
 			case RALTAREL.Table.DocTipo.Columns.Number.LastDate:
-				m_LastDate    = (obj==DBNull.Value ? (long) 0 : Int64.Parse(obj.ToString()));
+				m_LastDate    = (obj==DBNull.Value ? 0 : Int64.Parse(obj.ToString()));
 				break;
 			case RALTAREL.Table.DocTipo.Columns.Number.VerSign:
 				m_VerSign     = (obj==DBNull.Value ? (short) 0 : Int16.Parse(obj.ToString()));
@@ -113,13 +113,13 @@ namespace RALTAREL.Table
 				m_FormName    = (obj==DBNull.Value ? null : (String)obj);
 				break;
 			case RALTAREL.Table.DocTipo.Columns.Number.DocTipoPoc:
-				m_DocTipoPoc      = (obj==DBNull.Value ? (long) 0 : Int64.Parse(obj.ToString()));
+				m_DocTipoPoc      = (obj==DBNull.Value ? 0 : Int64.Parse(obj.ToString()));
 				break;
         	case RALTAREL.Table.DocTipo.Columns.Number.NrTabCDUDoc:
             	m_NrTabCDUDoc      = (obj==DBNull.Value ? (byte) 0 : byte.Parse(obj.ToString()));
                	break;
 			case RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso:
-				m_FlagAcesso       = (obj==DBNull.Value ? (long) 0 : Int64.Parse(obj.ToString()));
+				m_FlagAcesso       = (obj==DBNull.Value ? 0 : Int64.Parse(obj.ToString()));
 	           	break;
 			}
 		}
@@ -338,19 +338,19 @@ namespace RALTAREL.Table
 		/// price, 4 regularisation, 6 tax, 7 inverted negative stock, 8 irregular entries, 9 stock
 		/// movement. Bit 5 is not read here.
 		/// </summary>
-		public bool IsDocRegularizacao() { return BitManipulation.GetBit((ulong)m_Flags, (ushort)4); }
-		public bool IsDocCertificado() { return BitManipulation.GetBit((ulong)m_Flags, (ushort)0); }
-		public bool SuportHandDigitalSign() { return BitManipulation.GetBit((ulong)m_Flags, (ushort)1); }
-		public bool PaymentRequired() { return BitManipulation.GetBit((ulong)m_Flags, (ushort)2); }
-      public bool NotSendPriceToBelsaVia() { return BitManipulation.GetBit((ulong)m_Flags, (ushort)3); }
-      public bool GerarLanIrregulares() { return BitManipulation.GetBit((ulong)m_Flags, (ushort)8); }
-      public bool MovStock() { return BitManipulation.GetBit((ulong)m_Flags, (ushort)9); }
+		public bool IsDocRegularizacao() { return BitManipulation.GetBit((ulong)m_Flags, 4); }
+		public bool IsDocCertificado() { return BitManipulation.GetBit((ulong)m_Flags, 0); }
+		public bool SuportHandDigitalSign() { return BitManipulation.GetBit((ulong)m_Flags, 1); }
+		public bool PaymentRequired() { return BitManipulation.GetBit((ulong)m_Flags, 2); }
+      public bool NotSendPriceToBelsaVia() { return BitManipulation.GetBit((ulong)m_Flags, 3); }
+      public bool GerarLanIrregulares() { return BitManipulation.GetBit((ulong)m_Flags, 8); }
+      public bool MovStock() { return BitManipulation.GetBit((ulong)m_Flags, 9); }
       /// <summary>
       /// Bit 7 is stored inverted: a clear bit means negative stock is allowed, so a record with
       /// Flags 0 allows it by default.
       /// </summary>
-      public bool MovStockNeg() { return !BitManipulation.GetBit((ulong)m_Flags, (ushort)7); }
-      public bool ProcessaImposto() { return BitManipulation.GetBit((ulong)m_Flags, (ushort)6); }
+      public bool MovStockNeg() { return !BitManipulation.GetBit((ulong)m_Flags, 7); }
+      public bool ProcessaImposto() { return BitManipulation.GetBit((ulong)m_Flags, 6); }
 
 		/// <summary>
 		/// Each setter works on a copy and writes through SetValue, so the change reaches both the
@@ -359,49 +359,49 @@ namespace RALTAREL.Table
 		public void SetDocRegularizacao(bool on)
 		{
 			ulong flags = (ulong)m_Flags;
-			BitManipulation.SetBit(ref flags, (ushort)4, on);
+			BitManipulation.SetBit(ref flags, 4, on);
 			SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
 		}
 
 		public void SetDocCertificado(bool on)
 		{
 			ulong flags = (ulong)m_Flags;
-			BitManipulation.SetBit(ref flags, (ushort)0, on);
+			BitManipulation.SetBit(ref flags, 0, on);
 			SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
 		}
 
 		public void SetSuportHandDigitalSign(bool on)
 		{
 			ulong flags = (ulong)m_Flags;
-			BitManipulation.SetBit(ref flags, (ushort)1, on);
+			BitManipulation.SetBit(ref flags, 1, on);
 			SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
 		}
 
 		public void SetPaymentRequired(bool on)
 		{
 			ulong flags = (ulong)m_Flags;
-			BitManipulation.SetBit(ref flags, (ushort)2, on);
+			BitManipulation.SetBit(ref flags, 2, on);
 			SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
 		}
 
       public void SetNotSendPriceToBelsaVia(bool on)
       {
          ulong flags = (ulong)m_Flags;
-         BitManipulation.SetBit(ref flags, (ushort)3, on);
+         BitManipulation.SetBit(ref flags, 3, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
       }
 
       public void SetMovStock(bool on)
       {
          ulong flags = (ulong)m_Flags;
-         BitManipulation.SetBit(ref flags, (ushort)9, on);
+         BitManipulation.SetBit(ref flags, 9, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
       }
 
       public void SetGerarLanIrregulares(bool on)
       {
          ulong flags = (ulong)m_Flags;
-         BitManipulation.SetBit(ref flags, (ushort)8, on);
+         BitManipulation.SetBit(ref flags, 8, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
       }
 
@@ -412,104 +412,104 @@ namespace RALTAREL.Table
       public void SetMovStockNeg(bool on)
       {
          ulong flags = (ulong)m_Flags;
-         BitManipulation.SetBit(ref flags, (ushort)7, !on);
+         BitManipulation.SetBit(ref flags, 7, !on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
       }
 
       public void SetProcessaImposto(bool on)
       {
          ulong flags = (ulong)m_Flags;
-         BitManipulation.SetBit(ref flags, (ushort)6, on);
+         BitManipulation.SetBit(ref flags, 6, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.Flags, (long)flags);
       }
 
 		// FlagAcesso
-      public bool PodeAssinarDocumento() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)10); }
-      public bool PodeAtribuirBonus() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)6); }
-      public bool PodeCriarDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)0); }
-      public bool PodeDestruirDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)1); }
-      public bool PodeExportarDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)4); }
-      public bool PodeImportarDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)5); }
-      public bool PodeImprimirDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)3); }
-      public bool PodeInserirNovasLinhas() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)2); }
-      public bool PodeModificarDescontoSugerido() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)9); }
-      public bool PodeModificarLancamentos() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)7); }
-      public bool PodeModificarPrecoSugerido() { return BitManipulation.GetBit((ulong)m_FlagAcesso, (ushort)8); }
+      public bool PodeAssinarDocumento() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 10); }
+      public bool PodeAtribuirBonus() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 6); }
+      public bool PodeCriarDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 0); }
+      public bool PodeDestruirDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 1); }
+      public bool PodeExportarDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 4); }
+      public bool PodeImportarDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 5); }
+      public bool PodeImprimirDoc() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 3); }
+      public bool PodeInserirNovasLinhas() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 2); }
+      public bool PodeModificarDescontoSugerido() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 9); }
+      public bool PodeModificarLancamentos() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 7); }
+      public bool PodeModificarPrecoSugerido() { return BitManipulation.GetBit((ulong)m_FlagAcesso, 8); }
 
       public void SetPodeAssinarDocumento(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)10, on);
+         BitManipulation.SetBit(ref flagAcesso, 10, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
 
       public void SetPodeAtribuirBonus(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)6, on);
+         BitManipulation.SetBit(ref flagAcesso, 6, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
 
       public void SetPodeCriarDoc(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)0, on);
+         BitManipulation.SetBit(ref flagAcesso, 0, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
       
       public void SetPodeDestruirDoc(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)1, on);
+         BitManipulation.SetBit(ref flagAcesso, 1, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
       
       public void SetPodeExportarDoc(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)4, on);
+         BitManipulation.SetBit(ref flagAcesso, 4, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
       
       public void SetPodeImportarDoc(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)5, on);
+         BitManipulation.SetBit(ref flagAcesso, 5, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
       
       public void SetPodeImprimirDoc(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)3, on);
+         BitManipulation.SetBit(ref flagAcesso, 3, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
 
       public void SetPodeInserirNovasLinhas(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)2, on);
+         BitManipulation.SetBit(ref flagAcesso, 2, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
 
       public void SetPodeModificarDescontoSugerido(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)9, on);
+         BitManipulation.SetBit(ref flagAcesso, 9, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
       
       public void SetPodeModificarLancamentos(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)7, on);
+         BitManipulation.SetBit(ref flagAcesso, 7, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
       
       public void SetPodeModificarPrecoSugerido(bool on)
       {
          ulong flagAcesso = (ulong)m_FlagAcesso;
-         BitManipulation.SetBit(ref flagAcesso, (ushort)8, on);
+         BitManipulation.SetBit(ref flagAcesso, 8, on);
          SetValue((int)RALTAREL.Table.DocTipo.Columns.Number.FlagAcesso, (long)flagAcesso);
       }
 	}

@@ -67,10 +67,10 @@ namespace RALTAREL.Table
 					m_TpArt = (obj == DBNull.Value) ? (Int16)0 : Int16.Parse(obj.ToString());
 					break;
 				case (int)MDescontos.Columns.Number.Prct:
-					m_Prct = (obj == DBNull.Value) ? (Double)0 : Double.Parse(obj.ToString());
+					m_Prct = (obj == DBNull.Value) ? 0 : Double.Parse(obj.ToString());
 					break;
 				case (int)MDescontos.Columns.Number.Val:
-					m_Val = (obj == DBNull.Value) ? (Double)0 : Double.Parse(obj.ToString());
+					m_Val = (obj == DBNull.Value) ? 0 : Double.Parse(obj.ToString());
 					break;
 			}
 		}

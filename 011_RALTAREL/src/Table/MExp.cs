@@ -61,8 +61,8 @@ namespace RALTAREL.Table
 		public void SetKeyID(Int16 idB, Int16 idE)
 		{
 			// The table has a single key, so the range is one value at each end.
-			object[] beg = { (Int16)idB };
-			object[] end = { (Int16)idE };
+			object[] beg = { idB };
+			object[] end = { idE };
 			SetKey((int)Columns.KeyEnum.PK_MExp, beg, end);
 		}
 		#endregion Methods

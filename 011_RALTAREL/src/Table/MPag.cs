@@ -87,7 +87,7 @@ namespace RALTAREL.Table
             }
 
             public Columns()
-                : base(MPag.NAME, (int)MPag.MAX_COLUMNS)
+                : base(MPag.NAME, MAX_COLUMNS)
             {
                 // MPag is both the primary key and a SMALLINT, which is why the methods that read
                 // it take a short.
@@ -165,8 +165,8 @@ namespace RALTAREL.Table
                 case Columns.KeyEnum.PK_MPag:
                     {
                         // A stored bound outside the short range makes Convert.ToInt16 throw.
-                        short lowerId = Convert.ToInt16(((Object[])m_keyValBeg)[0]);
-                        short higthestId = Convert.ToInt16(((Object[])m_keyValEnd)[0]);
+                        short lowerId = Convert.ToInt16(m_keyValBeg[0]);
+                        short higthestId = Convert.ToInt16(m_keyValEnd[0]);
                         short swap = 0;
                         if (lowerId == higthestId)
                         {

@@ -53,7 +53,7 @@ namespace RALTAREL.Table
         }
         public override object Clone()
         {
-            return new MRegFRec( (IRecord)this );
+            return new MRegFRec(this);
         }
         public Int16 MRegF
         {

@@ -56,10 +56,10 @@ namespace RALTAREL.Table
 			switch ((Columns.KeyEnum)m_keyEnum)
 			{
                 case Columns.KeyEnum.PK_ID:
-                    long aitercB = Convert.ToInt64(((object[])m_keyValBeg)[0]);
-                    long aitercE = Convert.ToInt64(((object[])m_keyValEnd)[0]);
-                    long aiartB = Convert.ToInt64(((object[])m_keyValBeg)[1]);
-                    long aiartE = Convert.ToInt64(((object[])m_keyValEnd)[1]);
+                    long aitercB = Convert.ToInt64(m_keyValBeg[0]);
+                    long aitercE = Convert.ToInt64(m_keyValEnd[0]);
+                    long aiartB = Convert.ToInt64(m_keyValBeg[1]);
+                    long aiartE = Convert.ToInt64(m_keyValEnd[1]);
                     long id;
                     // Equal bounds give an equality test; otherwise the bounds are ordered for
                     // BETWEEN.

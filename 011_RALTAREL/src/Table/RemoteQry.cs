@@ -93,9 +93,9 @@ namespace RALTAREL.Table
             switch ((RemoteQry.Columns.KeyEnum)m_keyEnum)
             {
                 case RemoteQry.Columns.KeyEnum.PK_ID:
-                    beg = Convert.ToInt64(((object[])m_keyValBeg)[0]);
+                    beg = Convert.ToInt64(m_keyValBeg[0]);
                     // The end bound is read from m_keyValEnd, so a range uses the BETWEEN branch.
-                    end = Convert.ToInt64(((object[])m_keyValEnd)[0]);
+                    end = Convert.ToInt64(m_keyValEnd[0]);
                     if (beg == end)
                     {
                         // The key value is written straight into the SQL text; it is a long, so

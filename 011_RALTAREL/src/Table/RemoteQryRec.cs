@@ -79,11 +79,11 @@ namespace RALTAREL.Table
             switch ((RemoteQry.Columns.Number)i)
             {
                 case RemoteQry.Columns.Number.IDQry:
-                    m_IDQry = obj == System.DBNull.Value ? 0 : (long)Int64.Parse(obj.ToString());
+                    m_IDQry = obj == System.DBNull.Value ? 0 : Int64.Parse(obj.ToString());
                     break;
 
                 case RemoteQry.Columns.Number.NrArgs:
-                    m_NrArgs = obj == System.DBNull.Value ? (short)0 : (short)Int16.Parse(obj.ToString());
+                    m_NrArgs = obj == System.DBNull.Value ? (short)0 : Int16.Parse(obj.ToString());
                     break;
 
                 case RemoteQry.Columns.Number.Nome:

@@ -430,7 +430,7 @@ namespace RALTAREL.Table
             }
 
             // The description is looked up in the current culture's language.
-            string sStatus = ((TerStatus)code).GetDescription((int)m_culture.LCID);
+            string sStatus = ((TerStatus)code).GetDescription(m_culture.LCID);
             if (!string.IsNullOrEmpty(sStatus))
                 return sStatus;
 
@@ -455,8 +455,8 @@ namespace RALTAREL.Table
                 //se ID
                 case Columns.KeyEnum.PK_AITerc:
                     //atribui os valores à variáveis
-                    long valBeg = Convert.ToInt64(((Object[])m_keyValBeg)[0]);
-                    long valEnd = Convert.ToInt64(((Object[])m_keyValEnd)[0]);
+                    long valBeg = Convert.ToInt64(m_keyValBeg[0]);
+                    long valEnd = Convert.ToInt64(m_keyValEnd[0]);
                     long auxIn = 0;
 
                     //se valores são iguais
@@ -483,8 +483,8 @@ namespace RALTAREL.Table
                 //se NIF
                 case Columns.KeyEnum.IX_NIF:
                     //atribui os valores à variáveis
-                    string nifB = (((Object[])m_keyValBeg)[0]).ToString().Replace("'", "''");
-                    string nifE = (((Object[])m_keyValEnd)[0]).ToString().Replace("'", "''");
+                    string nifB = (m_keyValBeg[0]).ToString().Replace("'", "''");
+                    string nifE = (m_keyValEnd[0]).ToString().Replace("'", "''");
                     string nifAux = string.Empty;
 
                     //se valores são iguais
@@ -511,21 +511,21 @@ namespace RALTAREL.Table
                 case Columns.KeyEnum.IX_NrCliNrFil:
                 case Columns.KeyEnum.IX_NrForNrFil:
                     //atribui os valores à variáveis
-                    long nrB = Convert.ToInt64(((Object[])m_keyValBeg)[0]);
-                    long nrE = Convert.ToInt64(((Object[])m_keyValEnd)[0]);
-                    short nrFilB = Convert.ToInt16(((Object[])m_keyValBeg)[1]);
-                    short nrFilE = Convert.ToInt16(((Object[])m_keyValEnd)[1]);
+                    long nrB = Convert.ToInt64(m_keyValBeg[0]);
+                    long nrE = Convert.ToInt64(m_keyValEnd[0]);
+                    short nrFilB = Convert.ToInt16(m_keyValBeg[1]);
+                    short nrFilE = Convert.ToInt16(m_keyValEnd[1]);
                     long nrAux = 0;
                     string sNameKeyCli = string.Empty;
 
                     //atribui os valores melhor conforme a key seja Cli ou For
-                    if ((int)m_keyEnum == (int)Columns.KeyEnum.IX_NrCliNrFil)
+                    if (m_keyEnum == (int)Columns.KeyEnum.IX_NrCliNrFil)
                     {
                         //key cliente
                         sNameKeyCli = Columns.Name.NrCli;
                     }
                     else
-                        if ((int)m_keyEnum == (int)Columns.KeyEnum.IX_NrForNrFil)
+                        if (m_keyEnum == (int)Columns.KeyEnum.IX_NrForNrFil)
                         {
                             //key fornecedor
                             sNameKeyCli = Columns.Name.NrFor;
@@ -613,7 +613,7 @@ namespace RALTAREL.Table
         {
             // Commands are cached per name. The first call builds the command and later calls
             // reuse it.
-            DbCommand cmd = (DbCommand)GetCommand(CmdListName.selAITerc.ToString());
+            DbCommand cmd = GetCommand(CmdListName.selAITerc.ToString());
             if (null == cmd)
             {
                 // Column 0 is AI_Terc, so its parameter binds the primary key.
@@ -634,7 +634,7 @@ namespace RALTAREL.Table
 		/// </summary>
 		protected DbCommand GetCmdSelectNrCliNrFil(long nrcli, short nrfil)
 		{
-			DbCommand cmd = (DbCommand)GetCommand(CmdListName.selNrCliNrFil.ToString());
+			DbCommand cmd = GetCommand(CmdListName.selNrCliNrFil.ToString());
             if (null == cmd)
             {
                 DbParameter nrcliParam = GetDbParameter((int)Columns.Number.NrCli);
@@ -656,7 +656,7 @@ namespace RALTAREL.Table
         /// </summary>
         protected DbCommand GetCmdSelectNrForNrFil(long nrfor, short nrfil)
         {
-            DbCommand cmd = (DbCommand)GetCommand(CmdListName.selNrFornNrFil.ToString());
+            DbCommand cmd = GetCommand(CmdListName.selNrFornNrFil.ToString());
             if (null == cmd)
             {
                 DbParameter nrforParam = GetDbParameter((int)Columns.Number.NrFor);
@@ -679,7 +679,7 @@ namespace RALTAREL.Table
         /// </summary>
         protected DbCommand GetCmdSelectNIF(string nif)
         {
-            DbCommand cmd = (DbCommand)GetCommand(CmdListName.selNIF.ToString());
+            DbCommand cmd = GetCommand(CmdListName.selNIF.ToString());
             if (null == cmd)
             {
                 DbParameter nifParam = GetDbParameter((int)Columns.Number.NIF);

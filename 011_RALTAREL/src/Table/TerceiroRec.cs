@@ -84,76 +84,76 @@ namespace RALTAREL.Table {
                 obj = System.DBNull.Value;
             switch ((Terceiro.Columns.Number)i) {
                 case Terceiro.Columns.Number.AI_Terc:
-                    m_AI_Terc = ((object)obj) == System.DBNull.Value ? (long)0 : long.Parse(obj.ToString());
+                    m_AI_Terc = obj == System.DBNull.Value ? 0 : long.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.NrCli:
-                    m_NrCli = ((object)obj) == System.DBNull.Value ? (long)0 : long.Parse(obj.ToString());
+                    m_NrCli = obj == System.DBNull.Value ? 0 : long.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.NrFor:
-                    m_NrFor = ((object)obj) == System.DBNull.Value ? (long)0 : long.Parse(obj.ToString());
+                    m_NrFor = obj == System.DBNull.Value ? 0 : long.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.NrFil:
-                    m_NrFil = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
+                    m_NrFil = obj == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     break;
 
                 case Terceiro.Columns.Number.Nome:
-                    m_Nome = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_Nome = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.Morada:
-                    m_Morada = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_Morada = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.Localid:
-                    m_Localid = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_Localid = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.CPostal:
-                    m_CPostal = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_CPostal = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.NIF:
-                    m_NIF = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_NIF = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.Telef:
-                    m_Telef = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_Telef = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.Telem:
-                    m_Telem = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_Telem = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.Email:
-                    m_Email = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_Email = obj == System.DBNull.Value ? null : (string)obj;
                     break;
 
                 case Terceiro.Columns.Number.Latd:
-                    m_Latd = (((object)obj) == System.DBNull.Value) ? (long)0 : long.Parse(obj.ToString());
+                    m_Latd = (obj == System.DBNull.Value) ? 0 : long.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.Long:
-                    m_Long = (((object)obj) == System.DBNull.Value) ? (long)0 : long.Parse(obj.ToString());
+                    m_Long = (obj == System.DBNull.Value) ? 0 : long.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.CPag:
-                    m_CPag = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
+                    m_CPag = obj == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.MExp:
-                    m_MExp = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
+                    m_MExp = obj == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.Descnt:
-                    m_Descnt = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
+                    m_Descnt = obj == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.Obs:
-                    m_Obs = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_Obs = obj == System.DBNull.Value ? null : (string)obj;
                     break;
 
                 case Terceiro.Columns.Number.TpCli:
-                    m_TpCli = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
+                    m_TpCli = obj == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.Flags:
-                    m_Flags = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
+                    m_Flags = obj == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     break;
                 case Terceiro.Columns.Number.CliIsencIVA:
-                    m_CliIsencIVA = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_CliIsencIVA = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.ForIsencIVA:
-                    m_ForIsencIVA = ((object)obj) == System.DBNull.Value ? null : (string)obj;
+                    m_ForIsencIVA = obj == System.DBNull.Value ? null : (string)obj;
                     break;
                 case Terceiro.Columns.Number.Situacao:
-                    m_Situacao = ((object)obj) == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
+                    m_Situacao = obj == System.DBNull.Value ? (short)0 : short.Parse(obj.ToString());
                     
                     break;
                 default:
@@ -408,11 +408,11 @@ namespace RALTAREL.Table {
             }
         }
         public bool CtrlCCFilial() {
-            return BitManipulation.GetBit((ushort)m_Flags, (ushort)0); 
+            return BitManipulation.GetBit((ushort)m_Flags, 0); 
         }
         public void SetCtrlCCFilial(bool onoff) {
             ushort uflags = (ushort)m_Flags;
-            BitManipulation.SetBit(ref uflags, (ushort)0, onoff);
+            BitManipulation.SetBit(ref uflags, 0, onoff);
             SetValue((int)Terceiro.Columns.Number.Flags, (short)uflags);
         }
         public bool ClienteIsentoDeIVA() {

@@ -209,8 +209,8 @@ namespace RALTAREL.Table
                 case Columns.KeyEnum.PK_TipoSituacao:
                     // The bounds must fit in a short; larger values make Convert.ToInt16 throw an
                     // OverflowException.
-                    int b = Convert.ToInt16(((object[])m_keyValBeg)[0]);
-                    int e = Convert.ToInt16(((object[])m_keyValEnd)[0]);
+                    int b = Convert.ToInt16(m_keyValBeg[0]);
+                    int e = Convert.ToInt16(m_keyValEnd[0]);
                     int temp = 0;
 
                     if (b == e)

@@ -184,8 +184,8 @@ namespace RALTAREL.Table
             {
                 case UnL.Columns.KeyEnum.IX_AI_Art:
                     {
-                        long beg = Convert.ToInt64((m_keyValBeg as object[])[0]);
-                        long end = Convert.ToInt64((m_keyValEnd as object[])[0]);
+                        long beg = Convert.ToInt64(m_keyValBeg[0]);
+                        long end = Convert.ToInt64(m_keyValEnd[0]);
                         long t = 0;
 
                         if (beg == end)
@@ -208,8 +208,8 @@ namespace RALTAREL.Table
                     {
                         // Single quotes are doubled so that a code such as A'B stays inside the
                         // string literal.
-                        string beg = (m_keyValBeg as object[])[0].ToString().Replace("'", "''");
-                        string end = (m_keyValEnd as object[])[0].ToString().Replace("'", "''");
+                        string beg = m_keyValBeg[0].ToString().Replace("'", "''");
+                        string end = m_keyValEnd[0].ToString().Replace("'", "''");
                         string t = string.Empty;
 
                         if (beg == end)

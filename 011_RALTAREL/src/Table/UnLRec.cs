@@ -25,7 +25,7 @@ namespace RALTAREL.Table
         /// Construtor.
         /// </summary>
         public UnLRec()
-            : base((IColumnColletion)new UnL.Columns())
+            : base(new UnL.Columns())
         {
         }
 
@@ -101,7 +101,7 @@ namespace RALTAREL.Table
         {
             // The cast picks the constructor that takes an IRecord, not the one that takes a
             // column collection.
-            return new UnLRec((IRecord)this);
+            return new UnLRec(this);
         }
 
         #region Properties

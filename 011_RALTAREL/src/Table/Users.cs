@@ -135,8 +135,8 @@ namespace RALTAREL.Table
             {
                 case Columns.KeyEnum.PK_ID:
                     {
-                        Int64 valBeg = Convert.ToInt64((m_keyValBeg as object[])[0]);
-                        Int64 valEnd = Convert.ToInt64((m_keyValEnd as object[])[0]);
+                        Int64 valBeg = Convert.ToInt64(m_keyValBeg[0]);
+                        Int64 valEnd = Convert.ToInt64(m_keyValEnd[0]);
 
                         var tmp = (Int64)0;
 
@@ -160,8 +160,8 @@ namespace RALTAREL.Table
                     }
                 case Columns.KeyEnum.IX_UsrName:
                     {
-                        string valBeg = (m_keyValBeg as object[])[0].ToString();
-                        string valEnd = (m_keyValEnd as object[])[0].ToString();
+                        string valBeg = m_keyValBeg[0].ToString();
+                        string valEnd = m_keyValEnd[0].ToString();
                         string tmp = string.Empty;
 
                         if (valBeg == valEnd)

@@ -1425,17 +1425,17 @@ namespace RALTAREL.Util
                                             case PDARegistry.VN_DECIMALS_PRICE:
                                                 sData = xr.GetAttribute(PDARegistry.VN_DECIMALS_PRICE);
                                                 if (!String.IsNullOrEmpty(sData))
-                                                    config.m_Empresa.DecPrec = (Int16)Convert.ToInt16(sData);
+                                                    config.m_Empresa.DecPrec = Convert.ToInt16(sData);
                                                 break;
                                             case PDARegistry.VN_DECIMALS_VALUE:
                                                 sData = xr.GetAttribute(PDARegistry.VN_DECIMALS_VALUE);
                                                 if (!String.IsNullOrEmpty(sData))
-                                                    config.m_Empresa.DecVal = (Int16)Convert.ToInt16(sData);
+                                                    config.m_Empresa.DecVal = Convert.ToInt16(sData);
                                                 break;
                                             case PDARegistry.VN_DECIMALS_QTD:
                                                 sData = xr.GetAttribute(PDARegistry.VN_DECIMALS_QTD);
                                                 if (!String.IsNullOrEmpty(sData))
-                                                    config.m_Empresa.DecQtd = (Int16)Convert.ToInt16(sData);
+                                                    config.m_Empresa.DecQtd = Convert.ToInt16(sData);
                                                 break;
                                             case PDARegistry.VN_FLG_ACCDAILYSTOCK:
                                                 sData = xr.GetAttribute(PDARegistry.VN_FLG_ACCDAILYSTOCK);

@@ -316,7 +316,7 @@ namespace RALTAREL.Xml
                             int totrecs = Convert.ToInt32(totrcs);
                             if (totrecs > nrRecs)
                             {
-                                TransfNumber = (int)Math.Ceiling((double)totrecs / (double)nrRecs);
+                                TransfNumber = (int)Math.Ceiling(totrecs / (double)nrRecs);
                             }
                         }
                     }

@@ -879,7 +879,7 @@ namespace RALTAREL.Xml
                      ushort flags = (ushort)reader.GetInt16(3);
 
                      // N/SERIE  (Flag 5)
-                     if (BitManipulation.GetBit(flags, (ushort)4)) {
+                     if (BitManipulation.GetBit(flags, 4)) {
                         // Bits count from zero, so bit 4 is the flag numbered 5 above; bits 5 and
                         // 6 below are flags 6 and 7.
                         m_XmlWriter.WriteStartElement(XmlTag.Art_CtrlNrSerie);
@@ -889,7 +889,7 @@ namespace RALTAREL.Xml
                      }
 
                      // LOTE (Flag 6)
-                     if (BitManipulation.GetBit(flags, (ushort)5)) {
+                     if (BitManipulation.GetBit(flags, 5)) {
                         m_XmlWriter.WriteStartElement(XmlTag.Art_CtrlLote);
                         m_XmlWriter.WriteString("1");
                         m_XmlWriter.WriteEndElement();
@@ -897,7 +897,7 @@ namespace RALTAREL.Xml
                      }
 
                      // DATA DE VALIDADE (Flag 7)
-                     if (BitManipulation.GetBit(flags, (ushort)6)) {
+                     if (BitManipulation.GetBit(flags, 6)) {
                         m_XmlWriter.WriteStartElement(XmlTag.Art_CtrlDtVal);
                         m_XmlWriter.WriteString("1");
                         m_XmlWriter.WriteEndElement();

@@ -248,7 +248,7 @@ namespace RALTAREL.Xml
                                                                     {
                                                                         // Throws on a non-numeric QryID, which aborts the
                                                                         // whole batch through the outer catch.
-                                                                        tmpT.RecordLocal.IDQry = (long)subReader.ReadContentAsLong();
+                                                                        tmpT.RecordLocal.IDQry = subReader.ReadContentAsLong();
                                                                     }
                                                                 }              
                                                             }
