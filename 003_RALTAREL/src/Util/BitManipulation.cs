@@ -136,7 +136,7 @@ namespace RALTAREL.Util
         /// <param name="BitField">Bit field to read from</param>
         /// <param name="Pos">0-based bit position. 0 is least-significant.</param>
         /// <returns>Returns one bit from a 16-bit integer (ushort)</returns>
-        public static bool GetBit(ushort BitField, ushort Pos) { return ((ushort)(BitField & ((ushort)1 << Pos)) > 0); }
+        public static bool GetBit(ushort BitField, ushort Pos) { return ((ushort)(BitField & (1 << Pos)) > 0); }
 
         /// <summary>
         /// Returns one bit from an 8-bit integer (byte)
@@ -144,6 +144,6 @@ namespace RALTAREL.Util
         /// <param name="BitField">Bit field to read from</param>
         /// <param name="Pos">0-based bit position. 0 is least-significant.</param>
         /// <returns>Returns one bit from an 8-bit integer (byte)</returns>
-        public static bool GetBit(byte BitField, ushort Pos) { return ((byte)(BitField & ((byte)1 << Pos)) > 0); }
+        public static bool GetBit(byte BitField, ushort Pos) { return ((byte)(BitField & (1 << Pos)) > 0); }
     }
 }

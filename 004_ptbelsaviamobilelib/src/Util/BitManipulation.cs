@@ -23,9 +23,9 @@ namespace pt.belsavia.mobile.lib.Util
             // acts as position 0 and sets bit 0 instead of failing.
             ulong mask = ((ulong)1 << Pos);
             if (On)
-                BitField = (ulong)(BitField | mask);
+                BitField = BitField | mask;
             else
-                BitField = (ulong)(BitField & ~mask);
+                BitField = BitField & ~mask;
         }
 
         /// <summary>
@@ -40,9 +40,9 @@ namespace pt.belsavia.mobile.lib.Util
             // wraps to bit 0.
             uint mask = ((uint)1 << Pos);
             if (On)
-                BitField = (uint)(BitField | mask);
+                BitField = BitField | mask;
             else
-                BitField = (uint)(BitField & ~mask);
+                BitField = BitField & ~mask;
         }
 
         /// <summary>
@@ -55,11 +55,11 @@ namespace pt.belsavia.mobile.lib.Util
         {
             // The shift is done in int and then narrowed, so positions 16 to 31 give a mask of
             // zero and the call leaves the field unchanged.
-            ushort mask = (ushort)((ushort)1 << Pos);
+            ushort mask = (ushort)(1 << Pos);
             if (On)
-                BitField = (ushort)((ushort)BitField | mask);
+                BitField = (ushort)(BitField | mask);
             else
-                BitField = (ushort)((ushort)BitField & ~mask);
+                BitField = (ushort)(BitField & ~mask);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace pt.belsavia.mobile.lib.Util
         {
             // Positions 8 to 31 shift the bit out of the low byte, so the narrowed mask is zero
             // and nothing changes.
-            byte mask = (byte)((int)1 << (int)Pos);
+            byte mask = (byte)(1 << Pos);
             if (On)
                 BitField = (byte)(BitField | mask);
             else
@@ -86,7 +86,7 @@ namespace pt.belsavia.mobile.lib.Util
         /// <param name="Pos">position of the bit to set, first bit position is 0</param>
         public static void SetBitOn(ref ulong BitField, ushort Pos)
         {
-            BitField = (ulong)(BitField | ((ulong)1 << Pos));
+            BitField = BitField | ((ulong)1 << Pos);
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace pt.belsavia.mobile.lib.Util
         /// <param name="Pos">position of the bit to set, first bit position is 0</param>
         public static void SetBitOff(ref ulong BitField, ushort Pos)
         {
-            BitField = (ulong)(BitField & ~((ulong)1 << Pos));
+            BitField = BitField & ~((ulong)1 << Pos);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace pt.belsavia.mobile.lib.Util
         /// <param name="Pos">position of the bit to set, first bit position is 0</param>
         public static void SetBitOn(ref uint BitField, ushort Pos)
         {
-            BitField = (uint)(BitField | ((uint)1 << Pos));
+            BitField = BitField | ((uint)1 << Pos);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace pt.belsavia.mobile.lib.Util
         /// <param name="Pos">position of the bit to set, first bit position is 0</param>
         public static void SetBitOff(ref uint BitField, ushort Pos)
         {
-            BitField = (uint)(BitField & ~((uint)1 << Pos));
+            BitField = BitField & ~((uint)1 << Pos);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace pt.belsavia.mobile.lib.Util
         {
             // The int result of the shift is narrowed only after the OR, so a position of 16 or
             // more leaves the field as it was.
-            BitField = (ushort)((ushort)BitField | ((ushort)1 << Pos));
+            BitField = (ushort)(BitField | (1 << Pos));
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace pt.belsavia.mobile.lib.Util
         /// <param name="Pos">position of the bit to set, first bit position is 0</param>
         public static void SetBitOff(ref ushort BitField, ushort Pos)
         {
-            BitField = (ushort)((ushort)BitField & ~((ushort)1 << Pos));
+            BitField = (ushort)(BitField & ~(1 << Pos));
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace pt.belsavia.mobile.lib.Util
         {
             // Position is a ushort here but the shift runs in int, so positions 8 to 31 clear no
             // bits and set none.
-            BitField = (byte)(BitField | ((byte)1 << Pos));
+            BitField = (byte)(BitField | (1 << Pos));
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace pt.belsavia.mobile.lib.Util
         {
             // The complement is taken in int, then narrowing keeps the low byte; for position 3
             // the mask is 0xF7 and only bit 3 is cleared.
-            BitField = (byte)(BitField & ~((byte)1 << Pos));
+            BitField = (byte)(BitField & ~(1 << Pos));
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace pt.belsavia.mobile.lib.Util
         {
             // Positions 16 to 31 give a zero mask, so the result is false whatever the field
             // holds.
-            return ((BitField & ((ushort)1 << Pos)) > 0) ? true : false;
+            return ((BitField & (1 << Pos)) > 0) ? true : false;
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace pt.belsavia.mobile.lib.Util
         {
             // A position of 8 or more always reads false, since the shifted bit lies above the
             // byte.
-            return ((BitField & ((byte)1 << Pos)) > 0) ? true : false;
+            return ((BitField & (1 << Pos)) > 0) ? true : false;
         }
         #endregion
     }

@@ -65,7 +65,7 @@ namespace RALTAREL.Table
 
             // Values are copied by position, so the table record must have exactly as many fields
             // as the reader returns.
-            if (((IDataRecord)m_record).FieldCount != dr.FieldCount)
+            if (m_record.FieldCount != dr.FieldCount)
             {
                 throw new IndexOutOfRangeException("RecordSet.Construtor: m_record.FieldCount != dr.FieldCount.");
                 
