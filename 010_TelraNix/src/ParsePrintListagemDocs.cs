@@ -663,7 +663,7 @@ namespace TelraNix
                         string s0 = "";
                         // The gap is halved with integer division. For example, vlen 10 and "abcd"
                         // (ll 4) give pos 3, so the result is "   abcd   ".
-                        int pos = ((int) (vlen - ll)/2);
+                        int pos = ((vlen - ll) / 2);
                         s0 = s0.PadRight(vlen - ll - pos);
                         sV = sV.PadLeft(ll + pos);
                         sV += s0;
@@ -680,7 +680,7 @@ namespace TelraNix
                 StringBuilder buf = new StringBuilder();
                 // Number of full vlen-wide chunks. For example, vlen 5 and 12 characters give
                 // irows 2, and pos ends at 10.
-                int irows = (int) sV.Length/vlen;
+                int irows = sV.Length / vlen;
                 int pos = 0 ;
                 for (int i = 0; i < irows; i++)
                 {
@@ -693,7 +693,7 @@ namespace TelraNix
                 }
                 // Leftover characters that do not fill a whole chunk. In the example above, 12 -
                 // 10 = 2 characters go on a final line with the same indentation.
-                irows = (int)sV.Length - pos;
+                irows = sV.Length - pos;
                 if (irows != 0)
                     buf.Append(CRLF + new string(' ', vbeginindex) + sV.Substring(pos, irows));
                 sV = buf.ToString();

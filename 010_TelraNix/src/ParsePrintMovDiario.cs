@@ -84,7 +84,7 @@ namespace TelraNix
 			// The name match is case-sensitive, and an unknown name maps to -1 (None) instead of
 			// throwing.
 			if (!Enum.IsDefined(typeof(VARDEF), svar))
-				return (short)-1;
+				return -1;
 			else
 				return (short)Enum.Parse(typeof(VARDEF), svar, false);
 		}
