@@ -63,7 +63,7 @@ namespace RALTAREL.BD.TBL
                 rd = rec[i];
 
                 if (rd == null)
-                    rd = (object)DBNull.Value;
+                    rd = DBNull.Value;
 
                 switch ((ArtAgr.Column.Number)i)
                 {

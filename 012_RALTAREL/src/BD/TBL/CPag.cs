@@ -68,7 +68,7 @@ namespace RALTAREL.BD.TBL
 
                 // An unknown column name falls through to index -1, which matches no case and so
                 // returns null.
-                return this.GetSqlParameter((int)-1);
+                return this.GetSqlParameter(-1);
             }
 
             public SqlCeParameter GetSqlParameter(int column)

@@ -178,7 +178,7 @@ namespace RALTAREL.BD.TBL
             /// </summary>
             public override bool Equals(ITableRecord other)
             {
-                CPagRec p = (CPagRec)(other as CPagRec);
+                CPagRec p = other as CPagRec;
                 System.Diagnostics.Trace.Assert(p != null, "CPagRec.Equals:A comparação deve ser com objectos do mesmo tipo.");
 
                 Boolean ret = (

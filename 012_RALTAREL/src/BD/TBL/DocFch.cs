@@ -686,7 +686,7 @@ namespace RALTAREL.BD.TBL
         {
             // Upgrades are always computed from what is physically present in the database, never
             // from a stored version number.
-            int version = (int)GetTableVersion();
+            int version = GetTableVersion();
 
             bool lastVersion = version == (int)DocFch.Version.Last;
 

@@ -351,7 +351,7 @@ namespace RALTAREL.BD.TBL
         /// </returns>
         public override bool UpdateTable()
         {
-            int ver = (int)GetTableVersion();
+            int ver = GetTableVersion();
             bool ret = ver == (int)Version.Last;
             Trace.Assert((ver <= (int)Version.Last), "DocObs.UpdateTable:A versão da tabela não pode ser superior a LASTVERSION");
 

@@ -414,8 +414,8 @@ namespace RALTAREL.BD.TBL
                         return (new SqlCeParameter(Param.AI_Lan, SqlDbType.BigInt));
                     case Column.Number.Qtd:
                         param = new SqlCeParameter(Param.Qtd, SqlDbType.Decimal);
-                        param.Precision = (byte)9;
-                        param.Scale = (byte)3;
+                        param.Precision = 9;
+                        param.Scale = 3;
                         return (param);
                     case Column.Number.QtdA:
                         return (new SqlCeParameter(Param.QtdA, SqlDbType.BigInt));
@@ -423,20 +423,20 @@ namespace RALTAREL.BD.TBL
                         return (new SqlCeParameter(Param.TpMov, SqlDbType.SmallInt));
                   case Column.Number.QtdBonus:
                         param = new SqlCeParameter(Param.QtdBonus, SqlDbType.Decimal);
-                        param.Precision = (byte)9;
-                        param.Scale = (byte)3;
+                        param.Precision = 9;
+                        param.Scale = 3;
                         return (param);
                     case Column.Number.QtdReg:
                         param = new SqlCeParameter(Param.QtdReg, SqlDbType.Decimal);
-                        param.Precision = (byte)9;
-                        param.Scale = (byte)3;
+                        param.Precision = 9;
+                        param.Scale = 3;
                         return (param);
                     case Column.Number.QtdAReg:
                         return (new SqlCeParameter(Param.QtdAReg, SqlDbType.BigInt));
                     case Column.Number.QtdBReg:
                         param = new SqlCeParameter(Param.QtdBReg, SqlDbType.Decimal);
-                        param.Precision = (byte)9;
-                        param.Scale = (byte)3;
+                        param.Precision = 9;
+                        param.Scale = 3;
                         return (param);
                     default:
                         return (null);

@@ -177,7 +177,7 @@ namespace RALTAREL.BD.TBL
                         m_QtdReg = (value == DBNull.Value) ? (double)0.0 : double.Parse(value.ToString());
                         break;
                     case RALTAREL.BD.TBL.LanAgr.Column.Number.QtdAReg:
-                        m_QtdAReg = (value == DBNull.Value) ? (long)0 : long.Parse(value.ToString());
+                        m_QtdAReg = (value == DBNull.Value) ? 0 : long.Parse(value.ToString());
                         break;
                     case RALTAREL.BD.TBL.LanAgr.Column.Number.QtdBReg:
                         m_QtdBReg = (value == DBNull.Value) ? 0.0d : double.Parse(value.ToString());

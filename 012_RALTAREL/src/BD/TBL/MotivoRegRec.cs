@@ -55,7 +55,7 @@ namespace RALTAREL.BD.TBL
                 rd = rec[i];
 
                 if (rd == null)
-                    rd = (object)DBNull.Value;
+                    rd = DBNull.Value;
 
                 switch ((MotivoReg.Column.Number)i)
                 {

@@ -324,15 +324,15 @@ namespace RALTAREL.BD.TBL
                         // Precision and scale match the DECIMAL(9,3) column definition; a value
                         // with more than 3 decimals is rounded or rejected by the provider.
                         param = new SqlCeParameter(Param.PVenda, SqlDbType.Decimal);
-                        param.Precision = (byte)9;
-                        param.Scale = (byte)3;
+                        param.Precision = 9;
+                        param.Scale = 3;
                         return (param);
                     case Column.Number.DtPVenda:
                         return (new SqlCeParameter(Param.DtPVenda, SqlDbType.BigInt));
                       case Column.Number.Dscnt:
                         param = new SqlCeParameter(Param.Dscnt, SqlDbType.Decimal);
-                        param.Precision = (byte)9;
-                        param.Scale = (byte)3;
+                        param.Precision = 9;
+                        param.Scale = 3;
                         return (param);
                     case Column.Number.DtBegDscnt:
                         return (new SqlCeParameter(Param.DtBegDscnt, SqlDbType.BigInt));

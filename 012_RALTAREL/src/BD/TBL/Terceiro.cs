@@ -78,7 +78,7 @@ namespace RALTAREL.BD.TBL {
         protected override bool CreateConstraint() {
             bool ret = TableUtils.AddPK(m_db, Terceiro.NAME, Key.PK, Column.Name.AI_Terc);
             if(!ret) {
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = m_db.GetLastError();
             }
             return ret;
@@ -91,7 +91,7 @@ namespace RALTAREL.BD.TBL {
             if(ret) ret = TableUtils.CreateIndex(m_db, Key.NrCliNrFil, Terceiro.NAME, false, Column.Name.NrCli, Column.Name.NrFil);
             if(ret) ret = TableUtils.CreateIndex(m_db, Key.NrForNrFil, Terceiro.NAME, false, Column.Name.NrFor, Column.Name.NrFil);
             if(!ret) {
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = m_db.GetLastError();
             }
             return ret;
@@ -201,11 +201,11 @@ namespace RALTAREL.BD.TBL {
             }
 
             if(!ret) {
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = m_db.GetLastError();
             } else if(ret != false && ver != (int)Version.Last) {
                 ret = false;
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = string.Format("Erro desconhecido ao actualizar a tabela {0} para a versão {1}.", Terceiro.NAME, (int)Version.Last);
             }
             return ret;
@@ -247,7 +247,7 @@ namespace RALTAREL.BD.TBL {
                     col.GetDescription((int)Terceiro.Column.Number.Situacao)
                 );
             if(!ret) {
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = m_db.GetLastError();
             } else {
                 // The key is added only after the table exists; indexes run only if the key

@@ -500,7 +500,7 @@ namespace RALTAREL.BD.TBL
         {
             // The branch contact confirmation is bit 0 of Flags; the other bits are left to other
             // uses.
-            return BitManipulation.GetBit((ushort)m_Flags, (ushort)0);
+            return BitManipulation.GetBit((ushort)m_Flags, 0);
         }
 
         /// <summary>
@@ -513,7 +513,7 @@ namespace RALTAREL.BD.TBL
             // 65535 and returns to -1. Writing m_Flags directly raises no change notification,
             // unlike the Flags setter.
             ushort nTemp = (ushort)m_Flags;
-            BitManipulation.SetBit(ref nTemp, (ushort)0, onoff);
+            BitManipulation.SetBit(ref nTemp, 0, onoff);
             m_Flags = (short)nTemp;
         }
         #endregion

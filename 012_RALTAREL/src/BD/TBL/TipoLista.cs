@@ -37,7 +37,7 @@ namespace RALTAREL.BD.TBL {
             // duplicate pair is rejected.
             bool ret = TableUtils.AddPK(m_db, TipoLista.NAME, Key.PK, Column.Name.NrTabela, Column.Name.NrCampo);
             if(!ret) {
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = m_db.GetLastError();
             }
             return ret;
@@ -87,11 +87,11 @@ namespace RALTAREL.BD.TBL {
             ret = true;
 
             if(!ret) {
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = m_db.GetLastError();
             } else if(ret != false && ver != (int)Version.Last) {
                 ret = false;
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = string.Format("Erro desconhecido ao actualizar a tabela {0} para a versão {1}.", NAME, (int)Version.Last);
             }
             return ret;
@@ -112,7 +112,7 @@ namespace RALTAREL.BD.TBL {
                 col.GetDescription((int)TipoLista.Column.Number.Omissao)
                 );
             if(!ret) {
-                m_status = (int)TableObj.Error.UnknowError;
+                m_status = Error.UnknowError;
                 m_lastExceptionMessage = m_db.GetLastError();
             } else {
                 // The key is added only after the table exists; the index step runs only if the

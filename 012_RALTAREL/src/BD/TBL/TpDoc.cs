@@ -578,7 +578,7 @@ namespace RALTAREL.BD.TBL
         /// </returns>
         public override bool UpdateTable()
         {
-            int ver = (int)GetTableVersion();
+            int ver = GetTableVersion();
             bool ret = ver == (int)Version.Last;
             // A version above Last would mean the database is newer than this code; the loop below
             // would then do nothing.
