@@ -85,7 +85,7 @@ namespace QUAVADEX.Ctrl
                     // m_advList_ValidateData replaced it with Docum.Decode output. Docum.Code
                     // turns it back into the numeric key. If that conversion is removed, this cast
                     // fails.
-                    string arg = (string)(object)e.DataRow["TpDoc"];
+                    string arg = (string)e.DataRow["TpDoc"];
                     long num = Docum.Code(arg);
                     // The start and end keys are the same, so only the series with this code is
                     // read through the primary key index.
@@ -376,7 +376,7 @@ namespace QUAVADEX.Ctrl
             {
                 case TableTemplate.MPag:
                     {
-                        long num2 = (long)(object)e.DataRow["TpDocPoc"];
+                        long num2 = (long)e.DataRow["TpDocPoc"];
                         if (num2 <= 0)
                         {
                             break;
@@ -387,7 +387,7 @@ namespace QUAVADEX.Ctrl
                 // shows as empty. The delete button relies on this text form.
                 case TableTemplate.DocTipo:
                     {
-                        long num3 = (long)(object)e.DataRow["TpDoc"];
+                        long num3 = (long)e.DataRow["TpDoc"];
                         if (num3 > 0)
                         {
                             e.DataRow["TpDoc"] = Docum.Decode((uint)num3);
@@ -403,7 +403,7 @@ namespace QUAVADEX.Ctrl
                         // DtVal is stored as an integer in yyyyMMdd form and is shown as
                         // yyyy-MM-dd. Zero or less shows as empty. An integer that does not parse
                         // as a date makes ParseExact throw a FormatException.
-                        long num = (long)(object)e.DataRow["DtVal"];
+                        long num = (long)e.DataRow["DtVal"];
                         if (num > 0)
                         {
                             e.DataRow["DtVal"] = System.DateTime.ParseExact(num.ToString(), "yyyyMMdd", Date.Format.FormatProvider).ToString("yyyy-MM-dd");

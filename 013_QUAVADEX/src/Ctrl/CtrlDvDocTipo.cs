@@ -500,11 +500,11 @@ namespace QUAVADEX.Ctrl
         {
             set
             {
-                ((Resco.Controls.DetailView.DetailView)m_dv).VScrollBar = value;
-                ((Resco.Controls.DetailView.DetailView)m_dv).VScrollBar.Visible = true;           
-                ((Resco.Controls.DetailView.DetailView)m_dv).VScrollBar.Width = 10; ;
+                m_dv.VScrollBar = value;
+                m_dv.VScrollBar.Visible = true;
+                m_dv.VScrollBar.Width = 10; ;
             }
-            get {return ((Resco.Controls.DetailView.DetailView)m_dv).VScrollBar;}
+            get {return m_dv.VScrollBar;}
         }
 
         private void m_iFlg_Clicked(object sender, ItemEventArgs e)

@@ -276,7 +276,7 @@ namespace QUAVADEX.Ctrl
                         // instead of replacing it. For example, old Qtd 5 and typed 2 gives 7 at
                         // the quantity step.
                         m_lanAgr.Record = new LanAgrRec(m_oldLanAgr);
-                        m_lanAgr.Record.Qtd = (double)1;
+                        m_lanAgr.Record.Qtd = 1;
                     }
 
                     BindRow(r);

@@ -178,7 +178,7 @@ namespace QUAVADEX.Ctrl
             {
                 bool bSet = false;
                 int i;
-                switch ((Keys)e.KeyData)
+                switch (e.KeyData)
                 {
                     case Keys.Left:
                         // Left and Right swap direction under RightToLeft.
@@ -278,7 +278,7 @@ namespace QUAVADEX.Ctrl
                 Resco.Controls.SmartGrid.Cell c = this.SelectedCell;
                 if (c.Column.EditMode != Resco.Controls.SmartGrid.EditMode.None)
                 {
-                    switch ((Keys)e.KeyData)
+                    switch (e.KeyData)
                     {
                         case Keys.Left:
                             // Left leaves the cell only with the caret at position 0 and no
@@ -332,7 +332,7 @@ namespace QUAVADEX.Ctrl
 
                 // This runs for Enter in ActivateAndEditSingle mode whether or not a move
                 // happened.
-                if ((c.Column.EditMode == Resco.Controls.SmartGrid.EditMode.ActivateAndEditSingle) && ((Keys)e.KeyData) == Keys.Enter)
+                if ((c.Column.EditMode == Resco.Controls.SmartGrid.EditMode.ActivateAndEditSingle) && e.KeyData == Keys.Enter)
                 {
                     this.EndEdit();
                 }

@@ -397,10 +397,10 @@ namespace QUAVADEX.Forms
                 if (li.Key == m_pagArtiLastSyncDate.Index)
                 {
                     DateTime dt = (val ? DateTime.MinValue : (DateTime)m_pagArtiLastSyncDate.Value);
-                    PDARegistry.ArtSyncLastDate = (val ? (UInt64)0 : (UInt64)(Date.ToLong(dt.Year, dt.Month, dt.Day)));
+                    PDARegistry.ArtSyncLastDate = (val ? 0 : (UInt64)(Date.ToLong(dt.Year, dt.Month, dt.Day)));
                 }
                 else if (li.Key == m_pagArtiArm.Index)                                    
-                    PDARegistry.ArtSyncArmazem = (val ? (UInt32)0 : UInt32.Parse(m_pagArtiArm.Value.ToString()));                
+                    PDARegistry.ArtSyncArmazem = (val ? 0 : UInt32.Parse(m_pagArtiArm.Value.ToString()));                
                 else if (li.Key == m_pagArtiCode.Index)
                     PDARegistry.ArtSyncCode = (val ? (UInt16)0 : (UInt16)m_pagArtiCode.SelectedIndex);
                 else if (li.Key == m_pagArtiPrice.Index)                
@@ -414,12 +414,12 @@ namespace QUAVADEX.Forms
                 else if (li.Key == m_pagTerciLastSyncDate.Index)
                 {
                     DateTime dt = (val ? DateTime.MinValue : (DateTime)m_pagTerciLastSyncDate.Value);
-                    PDARegistry.TercSyncLastDate = (val ? (UInt64)0 : (UInt64)(Date.ToLong(dt.Year, dt.Month, dt.Day)));
+                    PDARegistry.TercSyncLastDate = (val ? 0 : (UInt64)(Date.ToLong(dt.Year, dt.Month, dt.Day)));
                 }
                 else if (li.Key == m_pagTerciSellerName.Index)                
                     PDARegistry.NomeVendedorCC = (val ? string.Empty : m_pagTerciSellerName.Text);                
                 else if (li.Key == m_pagTerciSellerNnumber.Index)                
-                    PDARegistry.NrVendedorCC = (val ? (UInt32)0 : UInt32.Parse(m_pagTerciSellerNnumber.Value.ToString()));
+                    PDARegistry.NrVendedorCC = (val ? 0 : UInt32.Parse(m_pagTerciSellerNnumber.Value.ToString()));
                 else if (li.Key == m_pagTerciNrDigitosCli.Index)
                     PDARegistry.NrDigitosCli = (val ? (byte)0 : Byte.Parse(m_pagTerciNrDigitosCli.Value.ToString()));
                 else if (li.Key == m_pagTerciNrDigitosFor.Index)
@@ -427,11 +427,11 @@ namespace QUAVADEX.Forms
                 else if (li.Key == m_pagTerciNrDigitosFillial.Index)
                     PDARegistry.NrDigitosFilial = (val ? (byte)0 : Byte.Parse(m_pagTerciNrDigitosFillial.Value.ToString()));
                 else if (li.Key == m_pagTerciNrTercEmpresa.Index)
-                    PDARegistry.NrTercEmpresa = (val ? (UInt64)0 : UInt64.Parse(m_pagTerciNrTercEmpresa.Value.ToString()));
+                    PDARegistry.NrTercEmpresa = (val ? 0 : UInt64.Parse(m_pagTerciNrTercEmpresa.Value.ToString()));
                 else if (li.Key == m_pagConniServerIP.Index)
                     PDARegistry.ServerAddr = (val ? string.Empty : m_pagConniServerIP.Text);                
                 else if (li.Key == m_pagConniPort.Index)
-                    PDARegistry.ServerPort = (val ? (UInt32)0 : UInt32.Parse(m_pagConniPort.Value.ToString()));                
+                    PDARegistry.ServerPort = (val ? 0 : UInt32.Parse(m_pagConniPort.Value.ToString()));                
                 else if (li.Key == m_pagConniTimeOut.Index)
                     PDARegistry.TimeOut = (val ? 10000U : UInt32.Parse(m_pagConniTimeOut.Value.ToString()));
                 else if (li.Key == m_pagBDiPath.Index)

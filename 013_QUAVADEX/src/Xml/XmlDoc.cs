@@ -1445,7 +1445,7 @@ namespace QUAVADEX.Xml
 
                     if (!hDoc.Update())
                     {
-                        m_status = (int)EXCEPTIONINT;
+                        m_status = EXCEPTIONINT;
                         m_lastExceptionMessage = hDoc.GetLastError();
                     }
 

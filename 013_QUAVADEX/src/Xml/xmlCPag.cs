@@ -120,7 +120,7 @@ namespace QUAVADEX.Xml
                         lTotalRecs = Int64.Parse(nr);
                         // Progress step per record, e.g. 200 records gives 0.5, so the 100th rec
                         // shows 50. A zero count is replaced by 1 to avoid dividing by zero.
-                        Mult = 100d / ((lTotalRecs == 0) ? (long)1 : lTotalRecs);
+                        Mult = 100d / ((lTotalRecs == 0) ? 1 : lTotalRecs);
                         this.SetProgBarValue(0, (lTotalRecs.ToString() + " condições de pagamento."));
                     }
                 };
