@@ -60,7 +60,7 @@ namespace LocalPrintIF
                                                 m_nrDoc
                                     );
 
-                m_aiDoc = (long)m_db.ExecuteScalar<long>(Qry);
+                m_aiDoc = m_db.ExecuteScalar<long>(Qry);
             }
 
             m_DocHdr = new DocCtaLan(m_db, DocCtaLan.Contex.User);
@@ -101,7 +101,7 @@ namespace LocalPrintIF
             // The printed value is whichever has the larger magnitude, the recalculated one or the
             // stored one after rounding. For example, with a computed -150 and a stored 100, -150
             // is used.
-            m_DocHdrRecord.ValLct = Math.Abs(ValorCalculado) > Math.Abs(convert.RoundX(m_DocHdrRecord.ValLct, (int)PDAApplication.Config.Company.DecVal)) ? ValorCalculado : m_DocHdrRecord.ValLct;
+            m_DocHdrRecord.ValLct = Math.Abs(ValorCalculado) > Math.Abs(convert.RoundX(m_DocHdrRecord.ValLct, PDAApplication.Config.Company.DecVal)) ? ValorCalculado : m_DocHdrRecord.ValLct;
 
             // The header row is built after ValLct has been replaced, so it prints the chosen
             // value.
@@ -126,7 +126,7 @@ namespace LocalPrintIF
 
         private void SetVendedor()
         {
-            NrVendedor = (long)PDAApplication.Config.Terc.NrVnd;
+            NrVendedor = PDAApplication.Config.Terc.NrVnd;
             NomeVendedor = String.IsNullOrEmpty(PDAApplication.Config.Terc.NomeVnd) ? String.Empty : PDAApplication.Config.Terc.NomeVnd;
         }
 

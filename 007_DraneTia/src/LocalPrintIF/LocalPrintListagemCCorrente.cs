@@ -71,7 +71,7 @@ namespace LocalPrintIF
 
         private void SetVendedor()
         {
-            NrVendedor = (long)PDAApplication.Config.Terc.NrVnd;
+            NrVendedor = PDAApplication.Config.Terc.NrVnd;
             NomeVendedor = String.IsNullOrEmpty(PDAApplication.Config.Terc.NomeVnd) ? String.Empty : PDAApplication.Config.Terc.NomeVnd;
         }
 

@@ -140,7 +140,7 @@ namespace LocalPrintIF
 
         private void SetVendedor()
         {
-            NrVendedor = (long)PDAApplication.Config.Terc.NrVnd;
+            NrVendedor = PDAApplication.Config.Terc.NrVnd;
             NomeVendedor = String.IsNullOrEmpty(PDAApplication.Config.Terc.NomeVnd) ? String.Empty : PDAApplication.Config.Terc.NomeVnd;
         }
 
@@ -200,8 +200,8 @@ namespace LocalPrintIF
                         m_PrevTotalSL = 0;
                         m_PrevTotalVL = 0;
 
-                        m_TotalVL = convert.RoundX(m_DocCtaLanRecord.ValLct, (int)PDAApplication.Config.Company.DecVal);
-                        m_TotalSL = convert.RoundX(m_DocCtaLanRecord.SaldoDoc, (int)PDAApplication.Config.Company.DecVal); ;
+                        m_TotalVL = convert.RoundX(m_DocCtaLanRecord.ValLct, PDAApplication.Config.Company.DecVal);
+                        m_TotalSL = convert.RoundX(m_DocCtaLanRecord.SaldoDoc, PDAApplication.Config.Company.DecVal); ;
                         m_PrevSerieDoc = m_DocCtaLanRecord.TpDocPoc;
 
                         return true;
@@ -300,8 +300,8 @@ namespace LocalPrintIF
                     if (m_PrevSerieDoc == m_DocCtaLanRecord.TpDocPoc)
                     {
                         m_EndSerie = false;
-                        m_TotalVL += convert.RoundX(m_DocCtaLanRecord.ValLct, (int)PDAApplication.Config.Company.DecVal);
-                        m_TotalSL += convert.RoundX(m_DocCtaLanRecord.SaldoDoc, (int)PDAApplication.Config.Company.DecVal);
+                        m_TotalVL += convert.RoundX(m_DocCtaLanRecord.ValLct, PDAApplication.Config.Company.DecVal);
+                        m_TotalSL += convert.RoundX(m_DocCtaLanRecord.SaldoDoc, PDAApplication.Config.Company.DecVal);
                     }
                     else
                     {

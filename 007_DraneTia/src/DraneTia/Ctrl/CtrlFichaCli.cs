@@ -81,7 +81,7 @@ namespace DraneTia.Ctrl
                 m_flags = (ushort)new TBLTerc.RecordEx().Flags;
 
                 //esconder o nr filial
-                ((Item)this.m_iNrFil).Visible = false;
+                m_iNrFil.Visible = false;
                 // Shows the default values of m_MTerc, plus the default flags read just above.
                 this.SetFormData();
 
@@ -126,7 +126,7 @@ namespace DraneTia.Ctrl
                                                     "Design",
                                                     "TBL_CPag",
                                                     "CPag",
-                                                    Convert.ToInt64(((Item)this.m_iCPag).Value));
+                                                    Convert.ToInt64(m_iCPag.Value));
 
                         // The same string variable is reused to hold the description the query
                         // returns. When no row matches, the item keeps showing only the bare code.
@@ -135,7 +135,7 @@ namespace DraneTia.Ctrl
                         // This display pattern gives, for example, code 3 with description "30
                         // dias" shown as "3 - 30 dias".
                         if (!string.IsNullOrEmpty(sql))
-                            ((ItemTextBox)m_iCPag).DisplayFormat = "{0} - " + sql;
+                            m_iCPag.DisplayFormat = "{0} - " + sql;
 
 
                         //modo de Expedição
@@ -143,12 +143,12 @@ namespace DraneTia.Ctrl
                                                     "Design",
                                                     "TBL_MExp",
                                                     "MExp",
-                                                    Convert.ToInt64(((Item)this.m_iMExp).Value));
+                                                    Convert.ToInt64(m_iMExp.Value));
 
                         sql = BDBase.ExecuteScalar<string>(sql);
 
                         if (!string.IsNullOrEmpty(sql))
-                            ((ItemTextBox)m_iMExp).DisplayFormat = "{0} - " + sql;
+                            m_iMExp.DisplayFormat = "{0} - " + sql;
 
 
                         //tipo de situacao
@@ -156,12 +156,12 @@ namespace DraneTia.Ctrl
                                                     "NomeTipoSit",
                                                     "TBL_TipoSituacao",
                                                     "TipoSituacao",
-                                                    Convert.ToInt64(((Item)this.m_iTipoSit).Value));
+                                                    Convert.ToInt64(m_iTipoSit.Value));
 
                         sql = BDBase.ExecuteScalar<string>(sql);
 
                         if (!string.IsNullOrEmpty(sql))
-                            ((ItemTextBox)m_iTipoSit).DisplayFormat = "{0} - " + sql;
+                            m_iTipoSit.DisplayFormat = "{0} - " + sql;
 
                         // The checkboxes are set straight from the bits because SetFormData does
                         // not touch them.
@@ -186,14 +186,14 @@ namespace DraneTia.Ctrl
             m_iMorada.MaxLength = 64;
             m_iLocal.MaxLength = 32;
 
-            ((Item)(this.m_iTipoSit)).Clicked += new ItemEventHandler(this.TipoSitLinkClick);
-            ((Item)(this.m_iCPag)).Clicked += new ItemEventHandler(this.CPagLinkClick);
-            ((Item)(this.m_iMExp)).Clicked += new ItemEventHandler(this.MExpLinkClick);
-            ((Item)(this.m_iTpCliente)).Clicked += new ItemEventHandler(m_TpCliente_Clicked);
-            ((Item)(this.m_iNegccAC)).Clicked += new ItemEventHandler(m_NegccAC_Clicked);
-            ((Item)(this.m_iCCFilial)).Clicked += new ItemEventHandler(m_iCCFilial_Clicked);
-            ((Item)(this.m_iFlgEmpresa)).Clicked += new ItemEventHandler(m_iFlgEmpresa_Clicked);
-            ((Item)(this.m_iAltAddrss)).Clicked += new ItemEventHandler(m_iAltAddrss_Clicked);
+            this.m_iTipoSit.Clicked += new ItemEventHandler(this.TipoSitLinkClick);
+            this.m_iCPag.Clicked += new ItemEventHandler(this.CPagLinkClick);
+            this.m_iMExp.Clicked += new ItemEventHandler(this.MExpLinkClick);
+            this.m_iTpCliente.Clicked += new ItemEventHandler(m_TpCliente_Clicked);
+            this.m_iNegccAC.Clicked += new ItemEventHandler(m_NegccAC_Clicked);
+            this.m_iCCFilial.Clicked += new ItemEventHandler(m_iCCFilial_Clicked);
+            this.m_iFlgEmpresa.Clicked += new ItemEventHandler(m_iFlgEmpresa_Clicked);
+            this.m_iAltAddrss.Clicked += new ItemEventHandler(m_iAltAddrss_Clicked);
 
             // Hooks up the handlers that clear an item's error mark when its text changes.
             SetHandlerItemTxtChanged();
@@ -256,19 +256,19 @@ namespace DraneTia.Ctrl
                     // written into the item.
                     if (m_Context == Ctx.New || m_Context == Ctx.Edit)
                     {
-                        ((Item)this.m_iMExp).Value = (Int16)SelRow["MExp"];
-                        ((Item)this.m_iMExp).Text = SelRow["Design"].ToString();
+                        m_iMExp.Value = (Int16)SelRow["MExp"];
+                        m_iMExp.Text = SelRow["Design"].ToString();
 
                         // An empty description falls back to showing only the code, so the text
                         // never ends in a dangling " - ".
-                        if (string.IsNullOrEmpty(((Item)this.m_iMExp).Text))
+                        if (string.IsNullOrEmpty(m_iMExp.Text))
                         {
-                            ((ItemTextBox)m_iMExp).DisplayFormat = "{0}";
+                            m_iMExp.DisplayFormat = "{0}";
                             return;
                         }
 
 
-                        ((ItemTextBox)m_iMExp).DisplayFormat = "{0} - " + ((Item)this.m_iMExp).Text;
+                        m_iMExp.DisplayFormat = "{0} - " + m_iMExp.Text;
                     }
                 }
             }
@@ -299,18 +299,18 @@ namespace DraneTia.Ctrl
                 {
                     if (m_Context == Ctx.New || m_Context == Ctx.Edit)
                     {
-                        ((Item)this.m_iCPag).Value = (Int16)SelRow["CPag"];
-                        ((Item)this.m_iCPag).Text = SelRow["Design"].ToString();
+                        m_iCPag.Value = (Int16)SelRow["CPag"];
+                        m_iCPag.Text = SelRow["Design"].ToString();
 
                         // An empty description falls back to showing only the code.
-                        if (string.IsNullOrEmpty(((Item)this.m_iCPag).Text))
+                        if (string.IsNullOrEmpty(m_iCPag.Text))
                         {
-                            ((ItemTextBox)m_iCPag).DisplayFormat = "{0}";
+                            m_iCPag.DisplayFormat = "{0}";
                             return;
                         }
 
 
-                        ((ItemTextBox)m_iCPag).DisplayFormat = "{0} - " + ((Item)this.m_iCPag).Text;
+                        m_iCPag.DisplayFormat = "{0} - " + m_iCPag.Text;
                     }
                 }
             }
@@ -341,18 +341,18 @@ namespace DraneTia.Ctrl
                 {
                     if (m_Context == Ctx.New || m_Context == Ctx.Edit)
                     {
-                        ((Item)this.m_iTipoSit).Value = (Int16)SelRow["TipoSituacao"];
-                        ((Item)this.m_iTipoSit).Text = SelRow["NomeTipoSit"].ToString();
+                        m_iTipoSit.Value = (Int16)SelRow["TipoSituacao"];
+                        m_iTipoSit.Text = SelRow["NomeTipoSit"].ToString();
 
                         // An empty description falls back to showing only the code.
-                        if (string.IsNullOrEmpty(((Item)this.m_iTipoSit).Text))
+                        if (string.IsNullOrEmpty(m_iTipoSit.Text))
                         {
-                            ((ItemTextBox)m_iTipoSit).DisplayFormat = "{0}";
+                            m_iTipoSit.DisplayFormat = "{0}";
                             return;
                         }
 
 
-                        ((ItemTextBox)m_iTipoSit).DisplayFormat = "{0} - " + ((Item)this.m_iTipoSit).Text;
+                        m_iTipoSit.DisplayFormat = "{0} - " + m_iTipoSit.Text;
                     }
                 }
             }
@@ -392,7 +392,7 @@ namespace DraneTia.Ctrl
 
            // Reads the customer number from the item. That item is filled by SetFormData,
            // including right after the first insert.
-           Int64 Nrcli = Convert.ToInt64( ((Item)this.m_iNrCli).Value);
+           Int64 Nrcli = Convert.ToInt64(m_iNrCli.Value);
 
            using (Form_NegccArtCli frm = new Form_NegccArtCli(Nrcli, string.Empty))
            {
@@ -449,8 +449,8 @@ namespace DraneTia.Ctrl
         /// </summary>
         private void SetHandlerItemTxtChanged()
         {
-            ((Item)m_iName).Changed += new ItemEventHandler(this.OnItemTextChanged);
-            ((Item)m_iNIF).Changed += new ItemEventHandler(OnItemTextChanged);
+            m_iName.Changed += new ItemEventHandler(this.OnItemTextChanged);
+            m_iNIF.Changed += new ItemEventHandler(OnItemTextChanged);
 
         }
 
@@ -588,23 +588,23 @@ namespace DraneTia.Ctrl
             m_MTerc.NIF = m_iNIF.Text;
             m_MTerc.Telem = m_iTelem.Text;
             m_MTerc.Telef = m_iTelef.Text;          
-            m_MTerc.NrFil = Convert.ToInt16(((Item)m_iNrFil).Value == null ? 0 : ((Item)m_iNrFil).Value);         
-            m_MTerc.Latd = Convert.ToInt64(((Item)m_iLatitude).Value == null ? 0 : ((Item)m_iLatitude).Value);          
-            m_MTerc.Long = Convert.ToInt64(((Item)m_iLongitude).Value == null ? 0 : ((Item)m_iLongitude).Value); 
-            m_MTerc.CPag = Convert.ToInt16(((Item)m_iCPag).Value == null ? 0 : ((Item)m_iCPag).Value);           
-            m_MTerc.Situacao = Convert.ToInt16(((Item)m_iTipoSit).Value == null ? 0 : ((Item)m_iTipoSit).Value);
-            m_MTerc.MExp = Convert.ToInt16(((Item)m_iMExp).Value == null ? 0 : ((Item)m_iMExp).Value);
-            m_MTerc.Descnt = QUAVADEX.Util.convert.ToDecimal(((Item)m_iDescComer).Value == null ? 0 : ((Item)m_iDescComer).Value);
-            m_MTerc.Descnt1 = QUAVADEX.Util.convert.ToDecimal(((Item)m_iDescComer1).Value == null ? 0 : ((Item)m_iDescComer1).Value);
-            m_MTerc.Descnt2 = QUAVADEX.Util.convert.ToDecimal(((Item)m_iDescComer2).Value == null ? 0 : ((Item)m_iDescComer2).Value);
-            m_MTerc.NrFor = Convert.ToInt64(((Item)m_iNrFor).Value == null ? 0 : ((Item)m_iNrFor).Value);
-            m_MTerc.TpCli = Convert.ToInt16(((Item)m_iTpCliente).Value == null ? 0 : ((Item)m_iTpCliente).Value);
+            m_MTerc.NrFil = Convert.ToInt16(m_iNrFil.Value == null ? 0 : m_iNrFil.Value);         
+            m_MTerc.Latd = Convert.ToInt64(m_iLatitude.Value == null ? 0 : m_iLatitude.Value);          
+            m_MTerc.Long = Convert.ToInt64(m_iLongitude.Value == null ? 0 : m_iLongitude.Value); 
+            m_MTerc.CPag = Convert.ToInt16(m_iCPag.Value == null ? 0 : m_iCPag.Value);           
+            m_MTerc.Situacao = Convert.ToInt16(m_iTipoSit.Value == null ? 0 : m_iTipoSit.Value);
+            m_MTerc.MExp = Convert.ToInt16(m_iMExp.Value == null ? 0 : m_iMExp.Value);
+            m_MTerc.Descnt = QUAVADEX.Util.convert.ToDecimal(m_iDescComer.Value == null ? 0 : m_iDescComer.Value);
+            m_MTerc.Descnt1 = QUAVADEX.Util.convert.ToDecimal(m_iDescComer1.Value == null ? 0 : m_iDescComer1.Value);
+            m_MTerc.Descnt2 = QUAVADEX.Util.convert.ToDecimal(m_iDescComer2.Value == null ? 0 : m_iDescComer2.Value);
+            m_MTerc.NrFor = Convert.ToInt64(m_iNrFor.Value == null ? 0 : m_iNrFor.Value);
+            m_MTerc.TpCli = Convert.ToInt16(m_iTpCliente.Value == null ? 0 : m_iTpCliente.Value);
             // The flags changed by the checkboxes are saved here.
             m_MTerc.Flags = (Int16)m_flags;
             m_MTerc.CliIsencIVA = m_iCliIsencIVA.Text;
             m_MTerc.ForIsencIVA = m_iFornIsencIVA.Text;
-            m_MTerc.VndHabitual = Convert.ToInt32(((Item)m_iVndHabitual).Value == null ? 0 : ((Item)m_iVndHabitual).Value);
-            m_MTerc.PrcVenda = Convert.ToInt16(((Item)m_iPrcVenda).Value == null ? 0 : ((Item)m_iPrcVenda).Value);
+            m_MTerc.VndHabitual = Convert.ToInt32(m_iVndHabitual.Value == null ? 0 : m_iVndHabitual.Value);
+            m_MTerc.PrcVenda = Convert.ToInt16(m_iPrcVenda.Value == null ? 0 : m_iPrcVenda.Value);
 
             // GetData is called last, after every field of m_MTerc has been filled.
             m_MTerc.GetData(Clirec);

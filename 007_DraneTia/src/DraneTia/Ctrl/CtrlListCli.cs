@@ -877,7 +877,7 @@ namespace DraneTia.Ctrl
 
                 SeltCLblUltEcomenda.CellSource.ConstantData = string.Format("Últ. Enc. em {0}:", date);
 
-                SeltCUltEcomenda.CellSource.ConstantData = string.Format("{0}€", rec.TotDoc.RoundX((int)Program.Config.Company.DecVal));
+                SeltCUltEcomenda.CellSource.ConstantData = string.Format("{0}€", rec.TotDoc.RoundX(Program.Config.Company.DecVal));
             }
             else
             {
@@ -896,7 +896,7 @@ namespace DraneTia.Ctrl
             {
                 SeltCLblValCobranca.CellSource.ConstantData = "Para cobrança:";
 
-                SeltCValCobranca.CellSource.ConstantData = string.Format("{0}€", totpnd.RoundX((int)Program.Config.Company.DecVal));
+                SeltCValCobranca.CellSource.ConstantData = string.Format("{0}€", totpnd.RoundX(Program.Config.Company.DecVal));
             }
             else
             {
@@ -949,7 +949,7 @@ namespace DraneTia.Ctrl
                 this.m_BtnOption.Visible = false;
             }
             // Teclados
-            m_PnKB = new Resco.Controls.KeyboardPro.KeyboardPro((Form)this.Owner);
+            m_PnKB = new Resco.Controls.KeyboardPro.KeyboardPro(Owner);
             m_PnKB.ShowSipButton(false);
 
             m_PnKB.Layout = "Layout_Text";
@@ -2045,7 +2045,7 @@ namespace DraneTia.Ctrl
                 m_PnKB.Show(true);
                 //No pocket quando entro na pesquisa ele esconde a indicação de que a lista continua
                 //Para resolver isto dou um ajuste ao teclado, que será ligeiramente menos que a altura do écrã
-                if (((Form)Owner).GetType() == typeof(DraneTia.Forms.Form_Inicial))
+                if (Owner.GetType() == typeof(DraneTia.Forms.Form_Inicial))
                 {
                     // On the start form the keyboard is aligned to the screen bottom, so it does
                     // not cover the indication that the list continues.

@@ -119,7 +119,7 @@ namespace DraneTia.Forms
             // Builds the decimal part of the quantity masks from the company setting, so DecQtd =
             // 3 gives "#,0.000" and 1234.5 shows as "1,234.500". The same string is reused for all
             // three row templates so they stay consistent.
-            string q = new string('0', (int)Program.Config.Company.DecQtd);
+            string q = new string('0', Program.Config.Company.DecQtd);
             C_QtdN.FormatString = "Qtd.: {0:#,0." + q + "}";
             C_QtdS.FormatString = "Qtd.: {0:#,0." + q + "}";
             C_QtdP.FormatString = "Qtd.: {0:#,0." + q + "}";
@@ -146,7 +146,7 @@ namespace DraneTia.Forms
 
             // The price masks reuse q with the price decimals, so everything after this line must
             // not expect q to still hold the quantity decimals.
-            q = new string('0', (int)Program.Config.Company.DecPrec);
+            q = new string('0', Program.Config.Company.DecPrec);
             C_PrecoS.FormatString = "Preço: {0:#,0." + q + "}€";
             C_PrecoP.FormatString = "Preço: {0:#,0." + q + "}€";
             

@@ -79,7 +79,7 @@ namespace DraneTia.Forms
             // DecQtd zeros become the fixed decimals of all three quantity cells, replacing the
             // designer formats. With DecQtd = 2 the format is "Qtd.: {0:#,0.00}", so 1234.5 shows
             // as "1,234.50".
-            String dm = new String('0', (int)Program.Config.Company.DecQtd);
+            String dm = new String('0', Program.Config.Company.DecQtd);
             C_QtdN.FormatString = "Qtd.: {0:#,0." + dm + "}";
             C_QtdS.FormatString = "Qtd.: {0:#,0." + dm + "}";
             C_QtdP.FormatString = "Qtd.: {0:#,0." + dm + "}";
@@ -95,7 +95,7 @@ namespace DraneTia.Forms
             // Bits are checked DtVal, Lote, NrSerie in that order. Combo indices follow the same
             // order, and field_ord ends as the last tracked field, so NrSerie outranks Lote, which
             // outranks DtVal.
-            if (MUtil.GetBit(m_Flag, (UInt16)2))
+            if (MUtil.GetBit(m_Flag, 2))
             {
                 m_cmb_tpPesq.Items.Add("Dt.Val");
                 CboxIndex_DtVal = ++count;
@@ -104,7 +104,7 @@ namespace DraneTia.Forms
             else
                 HideCell("C_DtVal");
 
-            if (MUtil.GetBit(m_Flag, (UInt16)1))
+            if (MUtil.GetBit(m_Flag, 1))
             {
                 m_cmb_tpPesq.Items.Add("Lote");
                 CboxIndex_Lote = ++count;
@@ -114,7 +114,7 @@ namespace DraneTia.Forms
                 HideCell("C_Lote");
 
 
-            if (MUtil.GetBit(m_Flag, (UInt16)0))
+            if (MUtil.GetBit(m_Flag, 0))
             {
                 m_cmb_tpPesq.Items.Add("Nr.Série");
                 CboxIndex_NrSerie = ++count;
@@ -281,7 +281,7 @@ namespace DraneTia.Forms
             {
                 // The caller reads SelectedRow after the form closes. It stays null if the form
                 // closes without this button.
-                m_SelectedRow = ((RowEventArgs)e).DataRow;
+                m_SelectedRow = e.DataRow;
                 this.Close();
             }
         }

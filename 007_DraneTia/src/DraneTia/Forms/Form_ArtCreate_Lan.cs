@@ -63,10 +63,10 @@ namespace DraneTia.Forms
             this.m_Design.MaxLength = 64;
 
             //Decimal Places
-            string fmt = new string('0', (int)Program.Config.Company.DecPrec);
+            string fmt = new string('0', Program.Config.Company.DecPrec);
             // The price takes its decimal places from the company setting. With DecPrec 2, fmt is
             // "00" and 1234.5 shows as "1,234.50".
-            this.m_Preco.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            this.m_Preco.DecimalPlaces = Program.Config.Company.DecPrec;
             this.m_Preco.DisplayFormat = @"{0:#,0." + fmt + @"}";
 
             //Controlos nas linhas de extensão do artigo
@@ -144,7 +144,7 @@ namespace DraneTia.Forms
         {
             artRecord.CodArt = this.m_CodArt.Text;
             artRecord.Design = this.m_Design.Text;
-            artRecord.Preco0 = convert.ToDecimal((object)this.m_Preco.Value);
+            artRecord.Preco0 = convert.ToDecimal(m_Preco.Value);
             artRecord.TxIVA = Convert.ToInt16(this.m_TxIVA.Value);
             artRecord.TpArt = Convert.ToInt16(this.m_TpArt.Value);
             // The ushort flags are cast to short. Bit 15 is never set here, so the value stays

@@ -39,44 +39,44 @@ namespace DraneTia.Forms
             // Prices show DecPrec decimals with thousands grouping; with DecPrec 2 the format is
             // "{0:#,0.00}", so 1234.5 shows as 1,234.50. With DecPrec 0 the format ends in a bare
             // point.
-            string s = new string('0', (int)Program.Config.Company.DecPrec);
-            m_Preco.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            string s = new string('0', Program.Config.Company.DecPrec);
+            m_Preco.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco1.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco1.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco1.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco2.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco2.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco2.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco3.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco3.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco3.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco4.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco4.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco4.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco5.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco5.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco5.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco6.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco6.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco6.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco7.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco7.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco7.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco8.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco8.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco8.DisplayFormat = "{0:#,0." + s + "}";
-            m_Preco9.DecimalPlaces = (int)Program.Config.Company.DecPrec;
+            m_Preco9.DecimalPlaces = Program.Config.Company.DecPrec;
             m_Preco9.DisplayFormat = "{0:#,0." + s + "}";
 
-            s = new string('0', (int)Program.Config.Company.DecQtd);
+            s = new string('0', Program.Config.Company.DecQtd);
             // Cost price takes its precision from DecQtd, not DecPrec.
-            m_PrecoCusto.DecimalPlaces = (int)Program.Config.Company.DecQtd;
+            m_PrecoCusto.DecimalPlaces = Program.Config.Company.DecQtd;
             m_PrecoCusto.DisplayFormat = "{0:#,0." + s + "}";
 
-            s = new string('0', (int)Program.Config.Company.DecQtd);
-            m_Qtd.DecimalPlaces = (int)Program.Config.Company.DecQtd;
+            s = new string('0', Program.Config.Company.DecQtd);
+            m_Qtd.DecimalPlaces = Program.Config.Company.DecQtd;
             m_Qtd.DisplayFormat = "{0:#,0." + s + "}";
-            s = new string('0', (int)Program.Config.Company.DecQtd);
-            m_QtdEmb.DecimalPlaces = (int)Program.Config.Company.DecQtd;
+            s = new string('0', Program.Config.Company.DecQtd);
+            m_QtdEmb.DecimalPlaces = Program.Config.Company.DecQtd;
             m_QtdEmb.DisplayFormat = "{0:#,0." + s + "}";
-            s = new string('0', (int)Program.Config.Company.DecQtd);
-            m_MultQtd.DecimalPlaces = (int)Program.Config.Company.DecQtd;
+            s = new string('0', Program.Config.Company.DecQtd);
+            m_MultQtd.DecimalPlaces = Program.Config.Company.DecQtd;
             m_MultQtd.DisplayFormat = "{0:#,0." + s + "}";
-            s = new string('0', (int)Program.Config.Company.DecQtd);
-            m_QtdOferta.DecimalPlaces = (int)Program.Config.Company.DecQtd;
+            s = new string('0', Program.Config.Company.DecQtd);
+            m_QtdOferta.DecimalPlaces = Program.Config.Company.DecQtd;
             m_QtdOferta.DisplayFormat = "{0:#,0." + s + "}";
 
             // Both combos are bound by hand through SelectedIndex in LoadData, so clearing

@@ -120,7 +120,7 @@ namespace DraneTia.Forms
                 {
                     // Only cells whose exact type is TextCell are cleared; subclasses of TextCell
                     // fail this comparison and keep their highlight.
-                    Type t = ((CellTemplate)this.m_advL.Templates[i].CellTemplates[j]).GetType();
+                    Type t = this.m_advL.Templates[i].CellTemplates[j].GetType();
                     if (t == typeof(TextCell))
                     {
                         ((TextCell)this.m_advL.Templates[i].CellTemplates[j]).SelectedText = string.Empty;

@@ -21,7 +21,7 @@ namespace DraneTia.Forms
 		{
 			//será eliminada a tecla configurada quando o foco está neste item
 			if (sender.GetType() == m_dtV.GetType() &&
-		((DetailView)m_dtV).SelectedItem != null && ((DetailView)m_dtV).SelectedItem.Index == m_NewKeyConf.Index)
+        m_dtV.SelectedItem != null && m_dtV.SelectedItem.Index == m_NewKeyConf.Index)
 			{
 				// Pressing a key while the new browse key item is selected clears it, so the key
 				// can be set again. The type check skips key events from other senders.
@@ -33,7 +33,7 @@ namespace DraneTia.Forms
 		{
 			//validação da alteração do nome do plugin
 			//--- o utilizador aceitar parar o plugin em execução ???
-			if (((object)e.OldText).ToString() != ((object)e.NewText).ToString() &&
+			if (e.OldText.ToString() != e.NewText.ToString() &&
 			QUAVADEX.Plugin.ObjPlg.m_ObjPlugin != null)
 			{
 				// Changing the plugin file while a plugin is loaded asks first. Yes drops the
@@ -169,10 +169,10 @@ namespace DraneTia.Forms
 			// its current selection.
 			if (Program.Config.Art.TpCod >= 0 && Program.Config.Art.TpCod <= 1)
 			{
-				m_CodSyncArt.SelectedIndex = (int)Program.Config.Art.TpCod;
+				m_CodSyncArt.SelectedIndex = Program.Config.Art.TpCod;
 			}
 			// Descricao
-			m_DscSyncArt.SelectedIndex = (int)Program.Config.Art.Descricao;
+			m_DscSyncArt.SelectedIndex = Program.Config.Art.Descricao;
 			m_SkuBegSyncArt.Text = Program.Config.Art.CodInicial;
 			m_SkuEndSyncArt.Text = Program.Config.Art.CodFinal;
 			// Armazemns
@@ -208,7 +208,7 @@ namespace DraneTia.Forms
 			m_SyncMaxTerc.NumericValue = Convert.ToDecimal(Program.Config.Terc.SyncMaxRec);
 
 			m_NrDaysHistory.Value = Program.Config.Company.NrDiasHistorico;
-			m_TpHistoricoDoc.SelectedIndex = (int)Program.Config.Company.TpHistorico;
+			m_TpHistoricoDoc.SelectedIndex = Program.Config.Company.TpHistorico;
 			m_ChecBoxPorCliente.Checked = Program.Config.Company.CliHistorico;
 
 			m_NomeVendedor.Text = Program.Config.Terc.NomeVnd;
@@ -217,9 +217,9 @@ namespace DraneTia.Forms
 			m_NrDigitosFillial.Value = Program.Config.Terc.NrDigFilial;
 			m_NrDiasSyncCC.Value = Program.Config.CC.NrDiasEmAb;
 			// Decimais
-			m_DecQtd.SelectedIndex = (int)Program.Config.Company.DecQtd;
-			m_DecValor.SelectedIndex = (int)Program.Config.Company.DecVal;
-			m_DecPreco.SelectedIndex = (int)Program.Config.Company.DecPrec;
+			m_DecQtd.SelectedIndex = Program.Config.Company.DecQtd;
+			m_DecValor.SelectedIndex = Program.Config.Company.DecVal;
+			m_DecPreco.SelectedIndex = Program.Config.Company.DecPrec;
 			// Prefixo conta conjunta
 			m_PrefConta.Text = Program.Config.CC.PrefConta;
 			// Tipos Documento
@@ -281,7 +281,7 @@ namespace DraneTia.Forms
 			m_DevName.Text = Program.Config.Company.NomeTerminal;
 			// Ordenação
 			m_ChkBxOrdASC.Checked = Program.Config.Doc.OrdAsc;
-			m_TpOrdLanc.SelectedIndex = (int)Program.Config.Doc.OrdTp;
+			m_TpOrdLanc.SelectedIndex = Program.Config.Doc.OrdTp;
 			//Retalho – Venda Ambulante
 			m_FlgRetalho.Checked = Program.Config.Company.IsRetalho_VendAmbulante();
 

@@ -410,7 +410,7 @@ namespace DraneTia.Forms {
                     // When the connection reports a port of -1, no port is stored and the error
                     // message is shown.
                     if (prAsci != null && iPortLast != -1) {
-                        okPort = ((PrinterAscii)prAsci).SetLastPort((TelraNix.Util.PORT)iPortLast) == 0;
+                        okPort = prAsci.SetLastPort((TelraNix.Util.PORT)iPortLast) == 0;
                     }
                     if (!okPort) {
                         MsgBox.Err("Não foi possível configurar a impressora.");

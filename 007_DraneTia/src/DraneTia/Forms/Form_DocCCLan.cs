@@ -317,8 +317,8 @@ namespace DraneTia.Forms
 
             // One zero per company decimal place. With DecVal 2 this gives "00" and the format
             // "{0:#,0.00}", so 1234.5 shows as 1,234.50.
-            string dec = new string('0', (int)Program.Config.Company.DecVal);
-            m_idvHValorLct.DecimalPlaces = (int)Program.Config.Company.DecVal;
+            string dec = new string('0', Program.Config.Company.DecVal);
+            m_idvHValorLct.DecimalPlaces = Program.Config.Company.DecVal;
             m_idvHValorLct.DisplayFormat = "{0:#,0." + dec + "}";
             m_moneyPT.FormatString = "{0:#,0." + dec + "}";
             
@@ -389,11 +389,11 @@ namespace DraneTia.Forms
             if (!m_multpicagens)
             {
                 val = DocCtaLan.GetValorDoc(m_db, m_LanRecord, Program.Config.Company.DecVal);
-                val = Math.Abs(val) > Math.Abs(QUAVADEX.Util.convert.RoundX(m_DocLan.ValLct, (int)Program.Config.Company.DecVal)) ? val : m_DocLan.ValLct;
+                val = Math.Abs(val) > Math.Abs(QUAVADEX.Util.convert.RoundX(m_DocLan.ValLct, Program.Config.Company.DecVal)) ? val : m_DocLan.ValLct;
             }
 
 
-            string dec = new string('0', (int)Program.Config.Company.DecVal);
+            string dec = new string('0', Program.Config.Company.DecVal);
             m_lbl_SaldoDoc.Text = string.Format("Saldo Doc: {0:#,0." + dec + "}", m_LanRecord.SaldoDoc);
             // During multiple linking the label shows the entry's own value unchanged.
             m_lbl_ValDoc.Text = string.Format("Valor Doc: {0:#,0." + dec + "}", m_multpicagens ? m_DocLan.ValLct : val);
@@ -466,7 +466,7 @@ namespace DraneTia.Forms
                         else
                             res = m_DocLan.DesrelacionaDocumento(ailan, ref rest, m_multpicagens);
 
-                        if ((int)res != 0)
+                        if (res != 0)
                             MsgBox.Err(m_DocLan.ErrMsg);
 
                         // The tick and the remaining balance change only when the operation

@@ -161,7 +161,7 @@ namespace DraneTia.Forms
             // One zero per configured decimal place. With DecVal 2 the format becomes
             // ":{0:#,0.00}", and 1234.5 shows as ":1,234.50", with separators following the
             // current culture.
-            string sdec_dec = new string('0', (int)Program.Config.Company.DecVal);
+            string sdec_dec = new string('0', Program.Config.Company.DecVal);
             m_iSaldoDocN.FormatString = ":{0:#,0." + sdec_dec + "}";
             m_iSaldoDocS.FormatString = ":{0:#,0." + sdec_dec + "}";
             m_iSaldoDocP.FormatString = ":{0:#,0." + sdec_dec + "}";

@@ -610,7 +610,7 @@ namespace DraneTia.Forms
             // party label and lookup to suppliers.
             m_isDocEntrada = Docum.IsDocEntrada((uint)m_TpDoc) || Docum.IsDocEncForn((uint)m_TpDoc);
             m_DocTpDoc = new DocTpDoc(m_db);
-            object[] vKey = new object[] { (object)m_TpDoc };
+            object[] vKey = new object[] { m_TpDoc };
             m_DocTpDoc.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc, vKey, vKey);
             m_TpDocRecord = m_DocTpDoc.First();
             // The form needs the series record; every access-right check below reads its
@@ -854,7 +854,7 @@ namespace DraneTia.Forms
 
             long aiDoc = Convert.ToInt64(m_advL.SelectedRow[0]);
 
-            switch (((Resco.Controls.AdvancedList.Cell)e.Cell).Name)
+            switch (e.Cell.Name)
             {
                 //Assinar
                 case "m_BtnSign":
@@ -869,7 +869,7 @@ namespace DraneTia.Forms
                         {
 
                             frm.ShowDialog();
-                            int rowIndex = ((Resco.Controls.AdvancedList.RowEventArgs)(e)).RowIndex;
+                            int rowIndex = e.RowIndex;
                             // If the edit removed all lines, the list returns to the first row,
                             // since the old index may no longer exist.
                             BindDataHdr(frm.AllRowsDeleted ? 0 : rowIndex);
@@ -981,7 +981,7 @@ namespace DraneTia.Forms
                 if (hdr.HasCCorrente() && hdr.TpDocRecord.PaymentRequired())
                 {
                     bool bIsPago = hdr.IsPago();
-                    if (hrec.TotDoc != (decimal)0)
+                    if (hrec.TotDoc != 0)
                     {
                         if (!bIsPago)
                         {
@@ -1396,7 +1396,7 @@ namespace DraneTia.Forms
             long aidoc = Convert.ToInt64(m_advL.SelectedRow[6]);
             // Column 38 holds a transport code already obtained; if present it is shown and no new
             // request is made.
-            string msg = ((object)m_advL.SelectedRow[38]).ToString();
+            string msg = m_advL.SelectedRow[38].ToString();
             if (!string.IsNullOrEmpty(msg))
             {
                 MessageBox.Show(msg, "Código AT", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);

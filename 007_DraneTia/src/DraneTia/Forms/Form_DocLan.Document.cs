@@ -878,7 +878,7 @@ namespace DraneTia.Forms
                     // The due date is the document date plus the payment term's days, for example
                     // 15 March plus 30 days gives 14 April. It is not set for orders.
                     DateTime dtLimite = m_dvHiDtDocum.DateTime;
-                    dtLimite = dtLimite.AddDays((double)dias);
+                    dtLimite = dtLimite.AddDays(dias);
 
                     if (!Docum.IsDocEnc((uint)m_tpdoc))
                         m_dvHiDtLimite.DateTime = dtLimite;

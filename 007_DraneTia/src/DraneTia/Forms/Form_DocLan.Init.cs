@@ -92,9 +92,9 @@ namespace DraneTia.Forms
             SetChildIndex(m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_tbP);
             // The grid formats follow the company decimals; for example, DecQtd = 3 gives
             // "{0:#,0.000}", so 1234.5 shows as 1,234.500.
-            string zeros = new string('0', (int)Program.Config.Company.DecQtd);
+            string zeros = new string('0', Program.Config.Company.DecQtd);
             m_StyleQtd.FormatString = "{0:#,0." + zeros + "}";
-            zeros = new string('0', (int)Program.Config.Company.DecPrec);
+            zeros = new string('0', Program.Config.Company.DecPrec);
             m_StylePreco.FormatString = "{0:#,0." + zeros + "}";
             m_sg.TouchScrollDirection = TouchScrollDirection.Both;
             m_sg.HeaderClick += new CellClickHandler(m_sg_HeaderClick);
@@ -386,19 +386,19 @@ namespace DraneTia.Forms
                                             , "Design", "TBL_CPag", "CPag", m_dvTiCPag.Value);
                 m_dvTiCPag.Text = m_dbHdr.ExecuteScalar<string>(sql);
                 if (!string.IsNullOrEmpty(m_dvTiCPag.Text))
-                    ((ItemTextBox)m_dvTiCPag).DisplayFormat = "{0} - " + m_dvTiCPag.Text;
+                    m_dvTiCPag.DisplayFormat = "{0} - " + m_dvTiCPag.Text;
 
                 sql = string.Format("SELECT {0} FROM {1} WHERE {2}={3}"
                                             , "Design", "TBL_MExp", "MExp", m_dvTiMExp.Value);
                 m_dvTiMExp.Text = m_dbHdr.ExecuteScalar<string>(sql);
                 if (!string.IsNullOrEmpty(m_dvTiMExp.Text))
-                    ((ItemTextBox)m_dvTiMExp).DisplayFormat = "{0} - " + m_dvTiMExp.Text;
+                    m_dvTiMExp.DisplayFormat = "{0} - " + m_dvTiMExp.Text;
 
                 sql = string.Format("SELECT {0} FROM {1} WHERE {2}={3}"
                                             , "NomeTipoSit", "TBL_TipoSituacao", "TipoSituacao", m_dvTiTipoSit.Value);
                 m_dvTiTipoSit.Text = m_dbHdr.ExecuteScalar<string>(sql);
                 if (!string.IsNullOrEmpty(m_dvTiTipoSit.Text))
-                    ((ItemTextBox)m_dvTiTipoSit).DisplayFormat = "{0} - " + m_dvTiTipoSit.Text;
+                    m_dvTiTipoSit.DisplayFormat = "{0} - " + m_dvTiTipoSit.Text;
 
                 // The VAT exemption items are hidden when the bound number shows as "0", meaning
                 // the third party is not that kind.
@@ -473,19 +473,19 @@ namespace DraneTia.Forms
                                             , "Design", "TBL_CPag", "CPag", m_dvHiCPag.Value);
                 m_dvHiCPag.Text = m_dbHdr.ExecuteScalar<string>(sql);
                 if (!string.IsNullOrEmpty(m_dvHiCPag.Text))
-                    ((ItemTextBox)m_dvHiCPag).DisplayFormat = "{0} - " + m_dvHiCPag.Text;
+                    m_dvHiCPag.DisplayFormat = "{0} - " + m_dvHiCPag.Text;
 
                 sql = string.Format("SELECT {0} FROM {1} WHERE {2}={3}"
                                             , "Design", "TBL_MExp", "MExp", m_dvHiMExp.Value);
                 m_dvHiMExp.Text = m_dbHdr.ExecuteScalar<string>(sql);
                 if (!string.IsNullOrEmpty(m_dvHiMExp.Text))
-                    ((ItemTextBox)m_dvHiMExp).DisplayFormat = "{0} - " + m_dvHiMExp.Text;
+                    m_dvHiMExp.DisplayFormat = "{0} - " + m_dvHiMExp.Text;
 
                 sql = string.Format("SELECT {0} FROM {1} WHERE {2}={3}"
                                             , "Design", "TBL_MPag", "MPag", m_dvHiMPag.Value);
                 m_dvHiMPag.Text = m_dbHdr.ExecuteScalar<string>(sql);
                 if (!string.IsNullOrEmpty(m_dvHiMPag.Text))
-                    ((ItemTextBox)m_dvHiMPag).DisplayFormat = "{0} - " + m_dvHiMPag.Text;
+                    m_dvHiMPag.DisplayFormat = "{0} - " + m_dvHiMPag.Text;
 
                 string aux;
                 // Dates are stored as yyyyMMdd integers, with 0 meaning no date; for example,

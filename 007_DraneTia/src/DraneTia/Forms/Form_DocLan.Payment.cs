@@ -569,7 +569,7 @@ namespace DraneTia.Forms
             {
                 List<QUAVADEX.BD.TBL.TBLDocObs.RecordEx> objs = new List<QUAVADEX.BD.TBL.TBLDocObs.RecordEx>();
                 objs = QUAVADEX.BD.TBL.TBLDocObs.Get(2, m_LanRecord.AI_Lan);
-                using (Form_CDU pForm = new Form_CDU((short)2, (short)m_Lan.ArtRecord.TabCpAdicArt))
+                using (Form_CDU pForm = new Form_CDU(2, m_Lan.ArtRecord.TabCpAdicArt))
                 {
                     pForm.SetRecords(objs);
                     pForm.ShowDialog();
@@ -786,12 +786,12 @@ namespace DraneTia.Forms
                     }
                     if (pbruto == 0)
                     {
-                        pbruto = (decimal)qtdAlt * m_Lan.ArtRecord.QtdA;
+                        pbruto = qtdAlt * m_Lan.ArtRecord.QtdA;
                     }
                 }
                 else if (pbruto == 0)
                 {
-                    pbruto = (decimal)lMult;
+                    pbruto = lMult;
                     pbruto *= qtd;
                 }
             }
@@ -806,7 +806,7 @@ namespace DraneTia.Forms
                 }
                 if (pbruto == 0)
                 {
-                    pbruto = (decimal)qtdAlt * m_Lan.ArtRecord.QtdA;
+                    pbruto = qtdAlt * m_Lan.ArtRecord.QtdA;
                 }
             }
             else if (pbruto == 0)
@@ -876,7 +876,7 @@ namespace DraneTia.Forms
                 {
                     case QUAVADEX.BD.TBL.TBLArt.FlgMainCtrl.NrSerie: record = lanAgr.Create(ean); break;
                     case QUAVADEX.BD.TBL.TBLArt.FlgMainCtrl.Lote: record = lanAgr.Create(lote); break;
-                    case QUAVADEX.BD.TBL.TBLArt.FlgMainCtrl.DtVal: record = lanAgr.Create((object)lVal); break;
+                    case QUAVADEX.BD.TBL.TBLArt.FlgMainCtrl.DtVal: record = lanAgr.Create(lVal); break;
                 }
                 if (record == null)
                 {

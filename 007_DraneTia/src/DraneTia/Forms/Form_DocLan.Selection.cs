@@ -294,7 +294,7 @@ namespace DraneTia.Forms
 
             // The quantity is redisplayed with DecQtd decimals. For example, DecQtd 3 gives the
             // format "#,0.000", so 5 is shown with three decimals.
-            string decFormat = new string('0', (int)Program.Config.Company.DecQtd);
+            string decFormat = new string('0', Program.Config.Company.DecQtd);
             decFormat = "#,0." + decFormat;
             m_sg.EditingTextBox.Text = qtd.ToString(decFormat, convert.nfi);
             // The stock check applies only to stock-moving, non-order documents that do not allow
@@ -344,7 +344,7 @@ namespace DraneTia.Forms
             decimal uniB = convert.ToDecimal(row["UniB"]);
             if (c_unib.EditMode != EditMode.ReadOnly)
             {
-              string decFormat = new string('0', (int)Program.Config.Company.DecPrec);
+              string decFormat = new string('0', Program.Config.Company.DecPrec);
               decFormat = "#,0." + decFormat;
               m_sg.EditingTextBox.Text = uniB.ToString(decFormat, convert.nfi);
             }
@@ -355,7 +355,7 @@ namespace DraneTia.Forms
               m_LanRecord.UniB = uniB;
             else//no caso de iva de consume, fazer o controle atraves do uniBIVA...
             {
-              if (m_LanRecord.UniBIVA != convert.RoundX(uniB, (int)Program.Config.Company.DecPrec))
+              if (m_LanRecord.UniBIVA != convert.RoundX(uniB, Program.Config.Company.DecPrec))
                 m_LanRecord.UniB = uniB;
             }
             BindRow(row);

@@ -330,7 +330,7 @@ namespace DraneTia.Forms
             m_outlookDateTimePicker.Format = Resco.Controls.OutlookControls.DateTimePickerFormat.Custom;
             m_outlookDateTimePicker.Location = new System.Drawing.Point(23, 221);
             m_outlookDateTimePicker.MaxDate = new System.DateTime(9999, 12, 31, 23, 59, 59, 999);
-            m_outlookDateTimePicker.MinDate = new System.DateTime(((long)(0)));
+            m_outlookDateTimePicker.MinDate = new System.DateTime(0);
             m_outlookDateTimePicker.Name = "m_outlookDateTimePicker";
             m_outlookDateTimePicker.ShowNone = true;
             m_outlookDateTimePicker.Size = new System.Drawing.Size(127, 20);
@@ -421,7 +421,7 @@ namespace DraneTia.Forms
 
             // The number of zeros follows the company's quantity decimals. For example, DecQtd 3
             // gives the format {0:#,0.000}, so 1234.5 shows as 1,234.500.
-            string decStr = new string('0', (int)Program.Config.Company.DecQtd);
+            string decStr = new string('0', Program.Config.Company.DecQtd);
             m_decimal.FormatString = "{0:#,0." + decStr + "}";
             m_sg.TouchScrollDirection = TouchScrollDirection.Vertical;
             ResumeLayout(false);
@@ -484,7 +484,7 @@ namespace DraneTia.Forms
             {
                 return;
             }
-            if ((int)e.KeyData == (int)Program.Config.Company.BrowseKey)
+            if ((int)e.KeyData == Program.Config.Company.BrowseKey)
             {
                 m_cmnuL_FindAgr_Click(m_cmnuL_FindAgr, EventArgs.Empty);
             }
@@ -759,7 +759,7 @@ namespace DraneTia.Forms
                         {
                             qtd1 = 1;
                         }
-                        string strDecQtd = new string('0', (int)Program.Config.Company.DecQtd);
+                        string strDecQtd = new string('0', Program.Config.Company.DecQtd);
                         strDecQtd = "#,0." + strDecQtd;
                         m_sg.EditingTextBox.Text = qtd1.ToString(strDecQtd, convert.nfi); 
                         // The sign is applied after the display text is set, so the cell stays
@@ -837,7 +837,7 @@ namespace DraneTia.Forms
                         {
                             // The formula result takes the document sign, and the measures used
                             // are written back to the line record.
-                            m_LanAgrRecord.Qtd = (decimal)frmImput.FormulaMovRecord.Qtd * m_regQtd;
+                            m_LanAgrRecord.Qtd = frmImput.FormulaMovRecord.Qtd * m_regQtd;
                             m_LanRecord.QtdMed0 = frmImput.FormulaMovRecord.ValQtdMult;
                             m_LanRecord.QtdMed1 = frmImput.FormulaMovRecord.ValVarA;
                             m_LanRecord.QtdMed2 = frmImput.FormulaMovRecord.ValVarB;
@@ -864,7 +864,7 @@ namespace DraneTia.Forms
             {
                 // Reaching the end column saves the record. On stock-moving documents the stock
                 // check runs first.
-                string strDecQtd = new string('0', (int)Program.Config.Company.DecQtd);
+                string strDecQtd = new string('0', Program.Config.Company.DecQtd);
                 strDecQtd = "#,0." + strDecQtd;
                 decimal StockInQtd = 0;
                 if ((m_LanAgrRecord == null) || (m_HdrRecord == null))

@@ -173,7 +173,7 @@ namespace DraneTia.Forms
             StorageInfo strgInfo;
             strgInfo.Name = "Device";
             strgInfo.FullName = "\\";
-            strgInfo.FreeSpace = (float)FreeBytesPortable / (float)Megabyte;
+            strgInfo.FreeSpace = FreeBytesPortable / (float)Megabyte;
             m_StorageList.Add(strgInfo.Name, strgInfo);
             
             // Renames the designer checkbox to "Device" so OnStorageClicked and GetSelectedStorage
@@ -191,7 +191,7 @@ namespace DraneTia.Forms
                     GetDiskFreeSpaceEx(dirs[i].FullName, out FreeBytesPortable, out TotalBytes, out TotalFreeBytes);
                     strgInfo.Name = dirs[i].Name;
                     strgInfo.FullName = dirs[i].FullName;
-                    strgInfo.FreeSpace = (float)FreeBytesPortable / (float)Megabyte;
+                    strgInfo.FreeSpace = FreeBytesPortable / (float)Megabyte;
                     // A folder name equal to "Device" would make Add throw ArgumentException.
                     m_StorageList.Add(strgInfo.Name, strgInfo);
 

@@ -70,11 +70,11 @@ namespace DraneTia.Forms
       // Regularization documents allow no negatives because m_regQtd supplies the sign.
       m_Qtd.Maximum = (decimal)999999999.999;
       m_Qtd.Minimum = (m_DocHdr.TpDocRecord.IsDocRegularizacao())
-        ? (decimal)0
+        ? 0
         : (decimal)-999999999.999;
       m_QtdB.Maximum = (decimal)999999999.999;
       m_QtdB.Minimum = (m_DocHdr.TpDocRecord.IsDocRegularizacao())
-        ? (decimal)0
+        ? 0
         : (decimal)-999999999.999;
       m_QtdA.Maximum = long.MaxValue;
       m_QtdA.Minimum = long.MinValue;
@@ -92,8 +92,8 @@ namespace DraneTia.Forms
       this.SetChildIndex(new Control[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_dtvLan });
 
       // With DecQtd = 2 this gives "{0:#,0.00}", so 1234.5 shows as 1,234.50.
-      string f = new string('0', (int)Program.Config.Company.DecQtd);
-      m_Qtd.DecimalPlaces = (int)Program.Config.Company.DecQtd;
+      string f = new string('0', Program.Config.Company.DecQtd);
+      m_Qtd.DecimalPlaces = Program.Config.Company.DecQtd;
       m_Qtd.DisplayFormat = "{0:#,0." + f + "}";
       m_QtdB.DisplayFormat = "{0:#,0." + f + "}";
 
@@ -104,14 +104,14 @@ namespace DraneTia.Forms
 
       m_Qtd.Maximum = (decimal)999999999.999;
       m_Qtd.Minimum = (m_DocHdr.TpDocRecord.IsDocRegularizacao())
-        ? (decimal)0
+        ? 0
         : (decimal)-999999999.999;
       m_QtdB.Maximum = (decimal)999999999.999;
       m_QtdB.Minimum = (m_DocHdr.TpDocRecord.IsDocRegularizacao())
-        ? (decimal)0
+        ? 0
         : (decimal)-999999999.999;
-      m_QtdA.Maximum = (decimal)long.MaxValue;
-      m_QtdA.Minimum = (decimal)long.MinValue;
+      m_QtdA.Maximum = long.MaxValue;
+      m_QtdA.Minimum = long.MinValue;
       m_Lote.MaxLength = 25;
 
       this.ResumeLayout(false);
@@ -199,7 +199,7 @@ namespace DraneTia.Forms
       // null.
       if (this.m_Lan.ArtRecord.TabCpAdicAgr > 0)
       {
-        using (Form_CDU form = new Form_CDU(3, (short)this.m_Lan.ArtRecord.TabCpAdicAgr))
+        using (Form_CDU form = new Form_CDU(3, m_Lan.ArtRecord.TabCpAdicAgr))
         {
           form.SetRecords(this.m_arrDocObs);
           form.ShowDialog();
@@ -292,7 +292,7 @@ namespace DraneTia.Forms
 
         if (depois < 0)
         {
-          string formatLista = new string('0', (int)Program.Config.Company.DecQtd);
+          string formatLista = new string('0', Program.Config.Company.DecQtd);
           formatLista = "#,0." + formatLista;
           MsgBox.Info(string.Format("A quantidade em stock {0} é inferior a quantidade inserida {1}.", antes.ToString(formatLista, QUAVADEX.Util.convert.nfi), (qtd+qtdB).ToString(formatLista, QUAVADEX.Util.convert.nfi)));
           return false;

@@ -70,11 +70,11 @@ namespace DraneTia.Forms
         {
             SuspendLayout();
             SetChildIndex(new Control[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_dtvLan });
-            string strDec = new string('0', (int)Program.Config.Company.DecQtd);
-            m_Qtd.DecimalPlaces = (int)Program.Config.Company.DecQtd;
+            string strDec = new string('0', Program.Config.Company.DecQtd);
+            m_Qtd.DecimalPlaces = Program.Config.Company.DecQtd;
             m_Qtd.DisplayFormat = "{0:#,0." + strDec + "}";
             m_QtdB.DisplayFormat = "{0:#,0." + strDec + "}";
-            strDec = new string('0', (int)Program.Config.Company.DecPrec);
+            strDec = new string('0', Program.Config.Company.DecPrec);
             m_UniB.DisplayFormat = "{0:#,0." + strDec + "}";
             HideTBarWinMenuBottomLeftIconDeactivated();
             m_Qtd.Maximum = 999999.999m;
@@ -193,7 +193,7 @@ namespace DraneTia.Forms
             // is loaded and replaced only in that case.
             if (m_ArtRecord.TabCpAdicArt > 0)
             {
-                using (Form_CDU form = new Form_CDU((short)2, (short)m_ArtRecord.TabCpAdicArt))
+                using (Form_CDU form = new Form_CDU(2, m_ArtRecord.TabCpAdicArt))
                 {
                     form.SetRecords(m_arrDocObs);
                     form.ShowDialog();
@@ -221,7 +221,7 @@ namespace DraneTia.Forms
             }
             else
             {
-                if (m_LanRecord.UniBIVA != convert.RoundX(uni, (int)Program.Config.Company.DecPrec))
+                if (m_LanRecord.UniBIVA != convert.RoundX(uni, Program.Config.Company.DecPrec))
                     m_LanRecord.UniB = uni;
             }
 

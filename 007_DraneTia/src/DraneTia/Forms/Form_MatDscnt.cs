@@ -65,7 +65,7 @@ namespace DraneTia.Forms {
             SetChildIndex(new Control[] { m_tBarWinMenuTop, m_tBarWinMenuBottom, m_PnKB, m_sg }); //FormBase
             HideTBarWinMenuBottomKBIcon(); //FormBase Não mostrar o Teclado na Barra Menu
             HideTBarWinMenuBottomLeftIcon(); //Esconder o LeftIcon
-            string strDecFormat = new string('0', (int)Program.Config.Company.DecVal);
+            string strDecFormat = new string('0', Program.Config.Company.DecVal);
             // Replaces the designer's "{0:#.##}" with a grouped format whose decimal count follows
             // the company setting, e.g. DecVal 2 gives "{0:#,0.00}" so 1234.5 shows as 1,234.50;
             // DecVal 0 gives "{0:#,0.}". The percentage column keeps "#.##", so a zero percentage

@@ -324,7 +324,7 @@ namespace DraneTia.Forms
 
             // Builds one '0' per decimal place of the company setting. A DecPrec of 2 gives
             // "#,0.00". This replaces the designer format, and the replacement has no euro sign.
-            string DecText = new string('0', (int)Program.Config.Company.DecPrec);
+            string DecText = new string('0', Program.Config.Company.DecPrec);
             cPVendaS.FormatString = "Preço Neg.:{0:#,0." + DecText + "}"; 
 
             // The base search form works through m_advL. This points it at this form's list before

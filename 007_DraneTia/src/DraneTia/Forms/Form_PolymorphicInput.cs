@@ -52,20 +52,20 @@ namespace DraneTia.Forms
             {
                 case TpPesquisa.TP_PESQUISA_TEXTO:
                 case TpPesquisa.TP_PESQUISA_NUMER:
-                    m_input = (Item)new ItemTextBox();
+                    m_input = new ItemTextBox();
                     if (m_TpPesquisa == TpPesquisa.TP_PESQUISA_NUMER)
                     {
                         ((ItemTextBox)m_input).CharacterCasing = ItemTextBoxCharacterCasing.Numeric;
                     }
                     break;
                 case TpPesquisa.TP_PESQUISA_DATA:
-                    m_input = (Item)new ItemDateTime();
+                    m_input = new ItemDateTime();
                     ((ItemDateTime)m_input).DateTimeStyle = RescoDateTimePickerStyle.DateOnly;
                     ((ItemDateTime)m_input).Format = "yyyy-MM-dd";
                     ((ItemDateTime)m_input).DateTime = DateTime.Now;
                     break;
                 case TpPesquisa.TP_PESQUISA_COMBO:
-                    m_input = (Item)new ItemComboBox();
+                    m_input = new ItemComboBox();
                     ((ItemComboBox)m_input).DropDownStyle = RescoComboBoxStyle.DropDownList;
                     ((ItemComboBox)m_input).StringData = cboBoxData;
                     ((ItemComboBox)m_input).SelectedIndex = cboBoxData.Length > 0 ? 0 : -1;

@@ -300,7 +300,7 @@ namespace DraneTia.Forms
             m_ctx = Ctx.New;            
             // A new record starts with m_Flags = 0, so bit 1 is clear and manual movement begins
             // checked.
-            m_iFlagMovManual.Checked = !MUtil.GetBit(m_Flags, (ushort)1);
+            m_iFlagMovManual.Checked = !MUtil.GetBit(m_Flags, 1);
             InitView();
         }
 
@@ -335,14 +335,14 @@ namespace DraneTia.Forms
                 !string.IsNullOrEmpty(m_rs.GetString(4)))
                 m_iDefPrint.Text = m_rs.GetString(4);
             if (!m_rs.IsDBNull(5))
-                m_iNrVias.Value = (long)m_rs.GetInt64(5);
+                m_iNrVias.Value = m_rs.GetInt64(5);
             if (!m_rs.IsDBNull(2))
                 m_Flags = (ulong)m_rs.GetInt64(2);
 
-            m_iFlagImpLan.Checked = MUtil.GetBit(m_Flags, (ushort)0);
+            m_iFlagImpLan.Checked = MUtil.GetBit(m_Flags, 0);
             // Bit 1 of m_Flags is stored inverted. The "Movimentação manual" box is checked when
             // the bit is clear. Bit 0 maps directly to the "Importar lançamentos" box.
-            m_iFlagMovManual.Checked = !MUtil.GetBit(m_Flags, (ushort)1);
+            m_iFlagMovManual.Checked = !MUtil.GetBit(m_Flags, 1);
             InitView();
         }
         
@@ -355,14 +355,14 @@ namespace DraneTia.Forms
                 ((ItemCheckBox)e.item).Checked = false;
                 return;
             }
-            MUtil.SetBit(ref m_Flags, (ushort)0, ((ItemCheckBox)e.item).Checked);
+            MUtil.SetBit(ref m_Flags, 0, ((ItemCheckBox)e.item).Checked);
         }
 
         private void m_iFlagMovManual_Clicked(object sender, ItemEventArgs e)
         {
             // This keeps the inversion when saving: checking the box clears bit 1, and unchecking
             // it sets bit 1.
-            MUtil.SetBit(ref m_Flags, (ushort)1, !((ItemCheckBox)e.item).Checked);
+            MUtil.SetBit(ref m_Flags, 1, !((ItemCheckBox)e.item).Checked);
         }
 
         private void m_iTpDocPoc_Changed(object sender, ItemEventArgs e)

@@ -80,7 +80,7 @@ namespace DraneTia.Forms
             // Builds one zero per quantity decimal from the company settings. With DecQtd 2 the
             // format is "#,0.00", so 1234.5 shows as 1,234.50. This replaces the designer's fixed
             // N3 format.
-            string str = new string('0', (int)Program.Config.Company.DecQtd);
+            string str = new string('0', Program.Config.Company.DecQtd);
             this.C_QtdLN.FormatString = "QtdL.: {0:#,0." + str + "}";
             this.C_QtdLS.FormatString = "QtdL.: {0:#,0." + str + "}";
             this.C_QtdLP.FormatString = "QtdL.: {0:#,0." + str + "}"; 
@@ -261,7 +261,7 @@ namespace DraneTia.Forms
             this.m_advList.KeyNavigation = true;
             this.m_advList.Location = new System.Drawing.Point(0, 0);
             this.m_advList.Name = "m_advList";
-            this.m_advList.ScrollbarWidth = ((byte)(5));
+            this.m_advList.ScrollbarWidth = 5;
             this.m_advList.SelectedTemplateIndex = 1;
             this.m_advList.ShowScrollbar = false;
             this.m_advList.Size = new System.Drawing.Size(240, 320);

@@ -165,12 +165,12 @@ namespace QUAVADEX.Ctrl
                 this.m_detailCDU.TouchScrolling = true;
                 this.m_detailCDU.ScrollbarWidth = 0;
 
-                switch ((CDU_TipoDados)short.Parse(((object)dr[5]).ToString()))
+                switch ((CDU_TipoDados)short.Parse(dr[5].ToString()))
                 {
                     case CDU_TipoDados.String:
                         ItemTextBox textBox = new ItemTextBox();
                         textBox.Height = 20;
-                        textBox.Label = string.Format("{0}:", ((object)dr[7]).ToString());
+                        textBox.Label = string.Format("{0}:", dr[7].ToString());
                         textBox.MaxLength = 1000;
                         textBox.LabelAlignment = HorizontalAlignment.Center;
                         textBox.LabelFont = new Font("Tahoma", 8, FontStyle.Bold);
@@ -184,7 +184,7 @@ namespace QUAVADEX.Ctrl
                     case CDU_TipoDados.Numerico:
                         ItemNumeric numeric = new ItemNumeric();
                         numeric.Height = 20;
-                        numeric.Label = string.Format("{0}:", ((object)dr[7]).ToString());
+                        numeric.Label = string.Format("{0}:", dr[7].ToString());
                         numeric.LabelAlignment = HorizontalAlignment.Center;
                         numeric.LabelFont = new Font("Tahoma", 8, FontStyle.Bold);
                         numeric.Style = RescoItemStyle.Full;
@@ -201,7 +201,7 @@ namespace QUAVADEX.Ctrl
                         dateTime.Format = "yyyy-MM-dd";
                         dateTime.ShowTimeNone = true;
                         dateTime.DateTimeStyle = RescoDateTimePickerStyle.Date;
-                        dateTime.Label = string.Format("{0}:", ((object)dr[7]).ToString());
+                        dateTime.Label = string.Format("{0}:", dr[7].ToString());
                         dateTime.LabelAlignment = HorizontalAlignment.Center;
                         dateTime.LabelFont = new Font("Tahoma", 8, FontStyle.Bold);
                         dateTime.Style = RescoItemStyle.Full;
@@ -224,7 +224,7 @@ namespace QUAVADEX.Ctrl
                         comboBox.ValueMember = TBL_EnumDiversos.Ctrl_Descricao;
                         comboBox.DataSource = this.m_dataSetEnum.Tables[tableName];
                         comboBox.SelectedIndex = intialIndex;
-                        comboBox.Label = string.Format("{0}:", ((object)dr[7]).ToString());
+                        comboBox.Label = string.Format("{0}:", dr[7].ToString());
                         comboBox.LabelAlignment = HorizontalAlignment.Center;
                         comboBox.LabelFont = new Font("Tahoma", 8, FontStyle.Bold);
                         comboBox.Style = RescoItemStyle.Full;
@@ -256,7 +256,7 @@ namespace QUAVADEX.Ctrl
 
                 if (itens[j].GetType() == typeof(ItemDateTime))
                 {
-                    DateTime dt = Convert.ToDateTime(((object)itens[j].Value).ToString());
+                    DateTime dt = Convert.ToDateTime(itens[j].Value.ToString());
                     record.Obs = dt.Date.ToString("yyyy-MM-dd");
                 }
                 else if (itens[j].GetType() == typeof(ItemComboBox))
@@ -266,7 +266,7 @@ namespace QUAVADEX.Ctrl
                 }
                 else if (itens[j].GetType() == typeof(ItemNumeric))
                 {
-                    record.Obs = ((object)itens[j].Value).ToString();
+                    record.Obs = itens[j].Value.ToString();
                 }
                 else if (itens[j].GetType() == typeof(ItemTextBox))
                 {

@@ -128,7 +128,7 @@ namespace QUAVADEX.Extension
                 
                     if (texto.IndexOf(c) == -1)
                     {
-                        decimal valor2 = (decimal) valor * -1;
+                        decimal valor2 = valor * -1;
                         tb.Text = valor2.ToString(QUAVADEX.Util.convert.nfi);
                         tb.SelectionStart = iStart+1;
                         tb.SelectionLength = iLength;

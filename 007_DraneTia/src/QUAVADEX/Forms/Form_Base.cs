@@ -168,7 +168,7 @@ namespace QUAVADEX.Forms {
             // Objectos de Controlo
             // 
             # region m_tBarWinMenuBottom
-            this.m_tBarWinMenuBottom.ArrowsTransparency = ((byte)(140));
+            this.m_tBarWinMenuBottom.ArrowsTransparency = 140;
             this.m_tBarWinMenuBottom.BackColor = System.Drawing.Color.Black;
             this.m_tBarWinMenuBottom.BackgroundImage = global::QUAVADEX.Resources.MainResources.TB_BottomBackGround;
             this.m_tBarWinMenuBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -188,7 +188,7 @@ namespace QUAVADEX.Forms {
             this.m_tBarWinMenuBottom.ItemEntered += new System.EventHandler(this.m_tBarWinMenuBottom_ItemEntered);
             # endregion
             # region m_tBarWinMenuTop
-            this.m_tBarWinMenuTop.ArrowsTransparency = ((byte)(140));
+            this.m_tBarWinMenuTop.ArrowsTransparency = 140;
             this.m_tBarWinMenuTop.BackColor = System.Drawing.Color.Black;
             this.m_tBarWinMenuTop.BackgroundImage = global::QUAVADEX.Resources.MainResources.TB_TopBackGround;
             this.m_tBarWinMenuTop.Dock = System.Windows.Forms.DockStyle.Top;

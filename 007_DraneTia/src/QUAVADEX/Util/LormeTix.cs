@@ -26,13 +26,13 @@ namespace QUAVADEX.Util {
 			// mask and leaves the field unchanged.
 			ushort Mask = (ushort)(1 << Pos);
 			if (On) BitField |= Mask;
-			else BitField &= (ushort)~(int)Mask;
+			else BitField &= (ushort)~Mask;
 		}
 		public static void SetBit(ref byte BitField, ushort Pos, bool On) {
 			// After narrowing to byte, only Pos 0..7 sets a bit.
 			byte Mask = (byte)(1 << Pos);
 			if (On) BitField |= Mask;
-			else BitField &= (byte)~(int)Mask;
+			else BitField &= (byte)~Mask;
 		}
 		public static void SetBitOn(ref ulong BitField, ushort Pos) {
 			BitField |= (ulong)1 << Pos;
@@ -52,13 +52,13 @@ namespace QUAVADEX.Util {
 		public static void SetBitOff(ref ushort BitField, ushort Pos) {
 			// The complement is taken on an int and then cut back to ushort, because ~ on a ushort
 			// yields an int that cannot be assigned directly.
-			BitField &= (ushort)~(int)((ushort)1 << Pos);
+			BitField &= (ushort)~(1 << Pos);
 		}
 		public static void SetBitOn(ref byte BitField, ushort Pos) {
 			BitField |= (byte)(1 << Pos);
 		}
 		public static void SetBitOff(ref byte BitField, ushort Pos) {
-			BitField &= (byte)~(int)((byte)1 << Pos);
+			BitField &= (byte)~(1 << Pos);
 		}
 		public static bool GetBit(uint BitField, ushort Pos) {
 			return (BitField & ((uint)1 << Pos)) > 0;

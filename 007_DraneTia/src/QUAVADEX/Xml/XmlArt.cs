@@ -399,7 +399,7 @@ namespace QUAVADEX.Xml
                                 // 12001 and NrRecs 5000 give 2.4, which rounds up to 3.
                                 // TransfNumber is only changed when Total exceeds NrRecs, so a
                                 // single-page reply keeps the caller's value.
-                                double d = ((double)nTotal) / ((double)NumRecs);
+                                double d = nTotal / ((double)NumRecs);
                                 int x = (int)d;
                                 if (d - x != 0)
                                     x++;
@@ -1222,7 +1222,7 @@ namespace QUAVADEX.Xml
                             {
                                 // Same ceiling as in the catalogue parser, e.g. Total 7500 and
                                 // NrRecs 5000 give 2 transfers.
-                                TransfNumber = (Convert.ToInt32(Math.Ceiling((Double)nTotal / (Double)NumRecs)));
+                                TransfNumber = (Convert.ToInt32(Math.Ceiling(nTotal / (Double)NumRecs)));
                             }
                         }
 

@@ -582,7 +582,7 @@ namespace QUAVADEX.Xml
                                                     str = nodchild.InnerText;
                                                     if (str == "NO")    //NÃO SUPORTADO!! Valor Default!! Apenas para Documento de Transporte!
                                                     {
-                                                        R.SAFTTpDoc = (short)0;
+                                                        R.SAFTTpDoc = 0;
                                                     }
                                                     else
                                                     {

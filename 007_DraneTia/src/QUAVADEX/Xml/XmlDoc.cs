@@ -926,7 +926,7 @@ namespace QUAVADEX.Xml
                             m_XmlWriter.WriteEndElement();
 
                             // The VAT rate is sent as a positive number. A rate of 0 is left out.
-                            short iva0 = (short)Math.Abs(rdr.GetInt16(7));
+                            short iva0 = Math.Abs(rdr.GetInt16(7));
                             if (iva0 != 0)
                             {
                                 m_XmlWriter.WriteStartElement(XmlTag.Art_IvaTx0);
@@ -2204,7 +2204,7 @@ namespace QUAVADEX.Xml
                                 HdrRecord.DtLimite = Convert.ToInt64(HeaderNode.ReadString());
                                 break;
                             case XmlTag.Hdr_Arm:
-                                HdrRecord.NrArm = (int)Convert.ToInt32(HeaderNode.ReadString());
+                                HdrRecord.NrArm = Convert.ToInt32(HeaderNode.ReadString());
                                 break;
                             case XmlTag.Hdr_CPag:
                                 HdrRecord.CPag = Convert.ToInt16(HeaderNode.ReadString());
@@ -2245,34 +2245,34 @@ namespace QUAVADEX.Xml
                                 // Incidence and VAT amounts are also passed through Int16. The
                                 // fractional part is lost, and values over 32767 throw an
                                 // OverflowException that aborts the import of this document.
-                                HdrRecord.IvaIncid0 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaIncid0 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Incid1":
-                                HdrRecord.IvaIncid1 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaIncid1 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Incid2":
-                                HdrRecord.IvaIncid2 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaIncid2 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Incid3":
-                                HdrRecord.IvaIncid3 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaIncid3 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Incid4":
-                                HdrRecord.IvaIncid4 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaIncid4 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Val0":
-                                HdrRecord.IvaValor0 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaValor0 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Val1":
-                                HdrRecord.IvaValor1 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaValor1 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Val2":
-                                HdrRecord.IvaValor2 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaValor2 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Val3":
-                                HdrRecord.IvaValor3 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaValor3 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "IVA.Val4":
-                                HdrRecord.IvaValor4 = (decimal)Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
+                                HdrRecord.IvaValor4 = Convert.ToInt16(Convert.ToDecimal(HeaderNode.ReadString()));
                                 break;
                             case "TotDoc":
                                 HdrRecord.TotDoc = Convert.ToDecimal(HeaderNode.ReadString());

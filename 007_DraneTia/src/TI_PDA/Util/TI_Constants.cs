@@ -9,7 +9,7 @@ namespace TI_PDA.Util
         public enum RetBackOffice : int { ok = 0 }
 
         /// <summary> Os códigos são os de TBLConfig.Configuration.Company.GetMsgStatusString </summary>
-        public enum SyncError : int { deveiceNotRegist = (int)TBLConfig.eSubFamiliaEmpresa.Licenca }
+        public enum SyncError : int { deveiceNotRegist = TBLConfig.eSubFamiliaEmpresa.Licenca }
 
         public enum GetVersaoMinimaBelsaVia : long { AppVersion = QUAVADEX.Util.CtrlAppVersion.BELSAVIA_VERSION_WORKING }
     }

@@ -352,7 +352,7 @@ namespace TI_PDA.Xml
                                 // rounded up, so a total of 12000 with NrRecs of 5000 gives 3. It
                                 // is only set when the total exceeds one page; otherwise
                                 // TransfNumber keeps the value the caller passed in.
-                                TransfNumber = Convert.ToInt32(Math.Ceiling((Double)ntotal / (Double)numReg));
+                                TransfNumber = Convert.ToInt32(Math.Ceiling(ntotal / (Double)numReg));
                             }
                         }
                         // Quando existe mais que um QK a seta de progressão do progressbar não é limpa e 
@@ -784,7 +784,7 @@ namespace TI_PDA.Xml
                     // The error names the record being processed: the stored record's key if one
                     // was found, otherwise the ID read from the reply. This helps trace which
                     // record made parsing fail.
-                    errmsg = string.Format("Erro ao processar o registo \"{0}\"- {1}", Rec != null ? (object)Rec.AI_Terc : (object)record.AI_Terc, ex.Message);
+                    errmsg = string.Format("Erro ao processar o registo \"{0}\"- {1}", Rec != null ? Rec.AI_Terc : record.AI_Terc, ex.Message);
                     return -1;
                 }
                 finally

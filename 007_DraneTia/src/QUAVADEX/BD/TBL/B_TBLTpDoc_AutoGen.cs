@@ -261,7 +261,7 @@ public DocTpDoc ( BD_Base db ) : base ( db, "TBL_TpDoc" ) {}
 
 		public static bool ExistSerie(char serie)
 		{
-			return SERIE.Contains((char)serie);
+			return SERIE.Contains(serie);
 		}
 
 		public static uint GetCategDoc(uint tp)
@@ -296,7 +296,7 @@ public DocTpDoc ( BD_Base db ) : base ( db, "TBL_TpDoc" ) {}
 			{
 				// Bit 15 is masked off before the lookup so that duplicates map to the same
 				// letter. For example, 4097 gives "V001" and 4097 | 32768 gives "v001".
-				char idx = (char)cd[GetCategDoc((uint)(tpDoc & 32767))];
+				char idx = cd[GetCategDoc((uint)(tpDoc & 32767))];
 
 				if (tpDoc > 32767)
 					idx = char.ToLower(idx);

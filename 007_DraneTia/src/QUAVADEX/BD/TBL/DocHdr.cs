@@ -39,8 +39,8 @@ namespace QUAVADEX.BD.TBL
 		{
 		    TBLTpDoc.Record recordEx = m_TpDocRecord = this.m_DocTpDoc.Get(new object[1]
 			{
-				(object) this.m_Record.TpDoc
-			});
+                 m_Record.TpDoc
+            });
 			return recordEx;
 		}
 
@@ -57,12 +57,12 @@ namespace QUAVADEX.BD.TBL
 		public DocHdr(BD_Base db)
 			: base(db, "TBL_DocFch")
 		{
-			this.LstDocObs = (List<TBLDocObs.RecordEx>) null;
+			this.LstDocObs = null;
 		}
 
 		public void Load(DocBase.TIndex idx, object[] start, object[] end)
 		{
-			this.LstDocObs = (List<TBLDocObs.RecordEx>) null;
+			this.LstDocObs = null;
 			this.Load_Ex(idx, start, end);
 			this.m_NewRecord = new TBLDocHdr.Record(this.m_NewBaseRecord);
 			this.m_Record = new TBLDocHdr.Record(this.m_UpdBaseRecord);
@@ -74,12 +74,12 @@ namespace QUAVADEX.BD.TBL
 
 		public void Load(DocBase.TIndex idx)
 		{
-			this.Load(idx, (object[]) null, (object[]) null);
+			this.Load(idx, null, null);
 		}
 
 		public override void Load(string qry, bool updattable)
 		{
-			this.LstDocObs = (List<TBLDocObs.RecordEx>) null;
+			this.LstDocObs = null;
 			base.Load(qry, updattable);
 			this.m_NewRecord = new TBLDocHdr.Record(this.m_NewBaseRecord);
 			this.m_Record = new TBLDocHdr.Record(this.m_UpdBaseRecord);
@@ -91,7 +91,7 @@ namespace QUAVADEX.BD.TBL
 
 		public override void Load(string qry)
 		{
-			this.LstDocObs = (List<TBLDocObs.RecordEx>) null;
+			this.LstDocObs = null;
 			base.Load(qry);
 			this.m_NewRecord = new TBLDocHdr.Record(this.m_NewBaseRecord);
 			this.m_Record = new TBLDocHdr.Record(this.m_UpdBaseRecord);
@@ -110,15 +110,15 @@ namespace QUAVADEX.BD.TBL
 		private TBLDocHdr.Record ExecRecord(UpdateRecord ur)
 		{
 			if (ur == null)
-				return (TBLDocHdr.Record) null;
+				return null;
 			this.m_TercRecord = this.m_Terc.Get(new object[1]
 			{
-				(object) this.m_Record.AI_Terc
-			});
+                 m_Record.AI_Terc
+            });
 			this.m_TpDocRecord = this.m_DocTpDoc.Get(new object[1]
 			{
-				(object) this.m_Record.TpDoc
-			});
+                 m_Record.TpDoc
+            });
 			return this.m_Record;
 		}
 
@@ -151,43 +151,43 @@ namespace QUAVADEX.BD.TBL
 
 		public TBLDocHdr.Record Next()
 		{
-			this.LstDocObs = (List<TBLDocObs.RecordEx>) null;
+			this.LstDocObs = null;
 			return this.ExecRecord(this.Next_Ex());
 		}
 
 		public TBLDocHdr.Record First()
 		{
-			this.LstDocObs = (List<TBLDocObs.RecordEx>) null;
+			this.LstDocObs = null;
 			return this.ExecRecord(this.First_Ex());
 		}
 
 		public TBLDocHdr.Record Prev()
 		{
-			this.LstDocObs = (List<TBLDocObs.RecordEx>) null;
+			this.LstDocObs = null;
 			return this.ExecRecord(this.Prev_Ex());
 		}
 
 		public TBLDocHdr.Record Last()
 		{
-			this.LstDocObs = (List<TBLDocObs.RecordEx>) null;
+			this.LstDocObs = null;
 			return this.ExecRecord(this.Last_Ex());
 		}
 
 		public TBLDocHdr.Record Insert()
 		{
-		    TBLDocHdr.Record recordEx = (TBLDocHdr.Record) null;
+		    TBLDocHdr.Record recordEx = null;
 			if (this.Insert_Ex() != null)
 				recordEx = this.m_Record;
 			if (recordEx != null)
 			{
 				this.m_TpDocRecord = this.m_DocTpDoc.Get(new object[1]
 					{
-						(object) recordEx.TpDoc
-					});
+                         recordEx.TpDoc
+                    });
 				this.m_TercRecord = this.m_Terc.Get(new object[1]
 					{
-						(object) recordEx.AI_Terc
-					});
+                         recordEx.AI_Terc
+                    });
 				// Certified documents get their current-account entry at signing time, not when
 				// they are inserted.
 				if (!this.m_TpDocRecord.IsDocCertificado() && this.HasCCorrente())
@@ -202,7 +202,7 @@ namespace QUAVADEX.BD.TBL
 			// for documents made on the device.
 			if (!this.mIsDocImportado)
 				this.CalcTotal();
-		    TBLDocHdr.Record recordEx = (TBLDocHdr.Record) null;
+		    TBLDocHdr.Record recordEx = null;
 			if (this.Update_Ex() != null)
 				recordEx = this.m_Record;
 			if (recordEx != null)
@@ -214,7 +214,7 @@ namespace QUAVADEX.BD.TBL
 					// Once any payment is linked to the document, its account entry is no longer
 					// rewritten, and the paid amount is reported in ErrMsg instead.
 					if (this.TemPagamento(ref valor))
-						this.ErrMsg = string.Format("Este documento já tem pagamento no valor de {0:0.00}", (object) valor);
+						this.ErrMsg = string.Format("Este documento já tem pagamento no valor de {0:0.00}", valor);
 					else
 						this.InsertLanCC();
 				}
@@ -224,7 +224,7 @@ namespace QUAVADEX.BD.TBL
 
 		private int DeleteDocObsCDUs(long aidoc)
 		{
-			string commandText = string.Format("DELETE FROM {0} WHERE {1}={2} AND {3}={4};", (object) "TBL_DocObs", (object) "Tabela", (object) (short) 1, (object) "AIRec", (object) aidoc);
+			string commandText = string.Format("DELETE FROM {0} WHERE {1}={2} AND {3}={4};", "TBL_DocObs", "Tabela", (short)1, "AIRec", aidoc);
 			if (this.m_db.ExecNonQuery(commandText) >= 0)
 				return 0;
 			this.ErrMsg = "Erro ao apagar os registos do documento na tabela DocObs";
@@ -233,7 +233,7 @@ namespace QUAVADEX.BD.TBL
 
 		public bool HasLancamento()
 		{
-			return this.m_db.ExecuteScalar<long>(string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};", (object) "TBL_DocLan", (object) "AI_Lan", (object) "AI_Doc", (object) this.m_Record.AI_Doc)) != 0L;
+			return this.m_db.ExecuteScalar<long>(string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};", "TBL_DocLan", "AI_Lan", "AI_Doc", m_Record.AI_Doc)) != 0L;
 		}
 
 		/// <summary>
@@ -251,9 +251,9 @@ namespace QUAVADEX.BD.TBL
 				{
 					object[] start = new object[2]
 						{
-							(object) this.m_TpDocRecord.TpDocPoc,
-							(object) this.m_Record.NrDoc
-						};
+                             m_TpDocRecord.TpDocPoc,
+                             m_Record.NrDoc
+                        };
 					docCtaLan.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc, start, start);
 					TBLCtaLan.Record recordEx = docCtaLan.First();
 					if (recordEx == null)
@@ -280,8 +280,8 @@ namespace QUAVADEX.BD.TBL
 					{
 						object[] start = new object[1]
 							{
-								(object) aiReg
-							};
+                                 aiReg
+                            };
 						docCtaLan.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan, start, start);
 						TBLCtaLan.Record recordEx = docCtaLan.First();
 						if (recordEx == null)
@@ -332,14 +332,14 @@ namespace QUAVADEX.BD.TBL
 			DateTime now = DateTime.Now;
 			// The stored yyyyMMdd date is converted to a calendar date, so the difference is a
 			// real day count across month and year boundaries.
-			long num = (long) now.Year * 10000L + (long) now.Month * 100L + (long) now.Day;
-			long val1 = (long) (now.Date - DateTime.ParseExact(this.m_Record.DtDocum.ToString(), "yyyyMMdd", (IFormatProvider) new CultureInfo("pt-PT"))).TotalDays;
+			long num = now.Year * 10000L + now.Month * 100L + now.Day;
+			long val1 = (long) (now.Date - DateTime.ParseExact(this.m_Record.DtDocum.ToString(), "yyyyMMdd", new CultureInfo("pt-PT"))).TotalDays;
 			// In day mode, a document is purged once it is old enough or once the history holds
 			// more documents than the limit. In count mode only the count applies. If neither mode
 			// is set, nothing is deleted and the method still returns true.
 			if (this.m_HistoryInfo.ByNrDays)
 			{
-				if (val1 >= (long) this.m_HistoryInfo.NrDaysOrNrDocs)
+				if (val1 >= m_HistoryInfo.NrDaysOrNrDocs)
 					return this.DeleteEx(DocBase.DeleteMode.ByHistoryDoc);
 				int num2 = this.m_HistoryInfo.ByClient ? this.GetNrDocsInHistory(this.m_Record.AI_Terc) : this.GetNrDocsInHistory(0L);
 				if (num2 > this.m_HistoryInfo.NrDaysOrNrDocs)
@@ -363,8 +363,8 @@ namespace QUAVADEX.BD.TBL
 		{
 			// A customer ID of 0 means that history documents are counted across all customers.
 			if (TercID == 0L)
-				return db.ExecuteScalar<int>(string.Format("SELECT COUNT({3}) FROM {0} WHERE {1}={2};", (object) "TBL_DocFch", (object) "Deleted", (object) (short) 1, (object) "AI_Doc"));
-			return db.ExecuteScalar<int>(string.Format("SELECT COUNT({5}) FROM {0} WHERE {1}={4} AND {2}={3};", (object) "TBL_DocFch", (object) "Deleted", (object) "AI_Terc", (object) TercID, (object) (short) 1, (object) "AI_Doc"));
+				return db.ExecuteScalar<int>(string.Format("SELECT COUNT({3}) FROM {0} WHERE {1}={2};", "TBL_DocFch", "Deleted", (short)1, "AI_Doc"));
+			return db.ExecuteScalar<int>(string.Format("SELECT COUNT({5}) FROM {0} WHERE {1}={4} AND {2}={3};", "TBL_DocFch", "Deleted", "AI_Terc", TercID, (short)1, "AI_Doc"));
 		}
 
 		private bool DeleteByDocSended()
@@ -381,8 +381,8 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[1]
 					{
-						(object) this.m_Record.AI_Doc
-					};
+                         m_Record.AI_Doc
+                    };
 				docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start, start);
 				if (docLan.First() == null)
 					return;
@@ -399,8 +399,8 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[1]
 					{
-						(object) this.m_Record.AI_Doc
-					};
+                         m_Record.AI_Doc
+                    };
 				docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start, start);
 				if (docLan.First() == null)
 				{
@@ -429,21 +429,21 @@ namespace QUAVADEX.BD.TBL
 			long num1 = 0;
 			// The document counts as a stock entry other than the configured entry series.
 			// Deleting it by hand triggers a new stock-out run after the delete succeeds.
-			bool flag = this.TpDocRecord.IsDocEntrada() && (long) this.m_Record.TpDoc != DraneTia.Program.Config.Doc.TpDocE;
+			bool flag = this.TpDocRecord.IsDocEntrada() && m_Record.TpDoc != DraneTia.Program.Config.Doc.TpDocE;
 			using (DocLan docLan = new DocLan(this.m_db, this, this.m_Record, this.TercRecord))
 			{
 				aiTerc = this.m_Record.AI_Terc;
 				object[] start = new object[1]
 					{
-						(object) this.m_Record.AI_Doc
-					};
+                         m_Record.AI_Doc
+                    };
 				docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start, start);
 				for (TBLDocLan.Record record = docLan.First(); record != null; record = docLan.Next())
 				{
 					num1 = record.AI_Lan;
 					if (!docLan.Delete(mode))
 					{
-						this.ErrMsg = "Erro ao apagar o lançamento " + (object) num1;
+						this.ErrMsg = "Erro ao apagar o lançamento " + num1;
 						return false;
 					}
 				}
@@ -474,12 +474,12 @@ namespace QUAVADEX.BD.TBL
 				{
 					// The oldest archived documents come first, so history purging removes the
 					// oldest ones first.
-					string qry = string.Format("SELECT * FROM {0} WHERE {1}={4} ORDER BY {2},{3} ASC;", (object) "TBL_DocFch", (object) "Deleted", (object) "DtDocum", (object) "AI_Doc", (object) (short) 1);
+					string qry = string.Format("SELECT * FROM {0} WHERE {1}={4} ORDER BY {2},{3} ASC;", "TBL_DocFch", "Deleted", "DtDocum", "AI_Doc", (short)1);
 					docHdr.Load(qry, true);
 					int num = 0;
 					for (TBLDocHdr.Record recordEx = docHdr.First(); recordEx != null; recordEx = docHdr.Next())
 					{
-						if ((int) recordEx.Deleted == 1)
+						if (recordEx.Deleted == 1)
 						{
 							// The first failed delete shows a message and stops the batch with -1,
 							// and documents already deleted stay deleted.
@@ -504,7 +504,7 @@ namespace QUAVADEX.BD.TBL
 
 		public static int DeleteAllDocMarkedAsDeleted()
 		{
-			return DocHdr.DeleteAllDocMarkedAsDeleted(DocBase.DeleteMode.ByUser, (PrgssBar) null);
+			return DocHdr.DeleteAllDocMarkedAsDeleted(DocBase.DeleteMode.ByUser, null);
 		}
 
 		public static int DeleteDocsInHistory(PrgssBar progress)
@@ -514,7 +514,7 @@ namespace QUAVADEX.BD.TBL
 
 		public static int DeleteDocsInHistory()
 		{
-			return DocHdr.DeleteAllDocMarkedAsDeleted(DocBase.DeleteMode.ByHistoryDoc, (PrgssBar) null);
+			return DocHdr.DeleteAllDocMarkedAsDeleted(DocBase.DeleteMode.ByHistoryDoc, null);
 		}
 
 		public static bool TemDocumentosPorEnviar(BD_Base db)
@@ -522,7 +522,7 @@ namespace QUAVADEX.BD.TBL
 			bool flag = true;
 			// Documents of the stock-entry series, archived documents, and series numbers 1 to 999
 			// are not counted as pending.
-			string commandText = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}<>{3} AND {4}<>{5} AND {2} NOT BETWEEN {6} AND {7};", (object) "TBL_DocFch", (object) "AI_Doc", (object) "TpDoc", (object) DraneTia.Program.Config.Doc.TpDocE, (object) "Deleted", (object) (short) 1, (object) 1, (object) 999);
+			string commandText = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}<>{3} AND {4}<>{5} AND {2} NOT BETWEEN {6} AND {7};", "TBL_DocFch", "AI_Doc", "TpDoc", Program.Config.Doc.TpDocE, "Deleted", (short)1, 1, 999);
 			if (db.ExecuteScalar<long>(commandText) <= 0L)
 				flag = false;
 			return flag;
@@ -535,9 +535,9 @@ namespace QUAVADEX.BD.TBL
 		/// </summary>
 		public long GenerateNrDoc(long tpdoc)
 		{
-			string commandText1 = string.Format("SELECT MAX({1}) N FROM {0} WHERE {2}={3};", (object) "TBL_DocFch", (object) "NrDoc", (object) "TpDoc", (object) tpdoc);
+			string commandText1 = string.Format("SELECT MAX({1}) N FROM {0} WHERE {2}={3};", "TBL_DocFch", "NrDoc", "TpDoc", tpdoc);
 			long num1 = this.m_db.ExecuteScalar<long>(commandText1);
-			string commandText2 = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};", (object) "TBL_TpDoc", (object) "LastNrDoc", (object) "TpDoc", (object) tpdoc);
+			string commandText2 = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};", "TBL_TpDoc", "LastNrDoc", "TpDoc", tpdoc);
 			long num2 = this.m_db.ExecuteScalar<long>(commandText2);
 			long num3 = Math.Max(num1, num2);
 			if (num3 < 1L)
@@ -554,8 +554,8 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[1]
 					{
-						(object) this.m_Record.AI_Doc
-					};
+                         m_Record.AI_Doc
+                    };
 				docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start, start);
 				if (docLan.HasRows)
 				{
@@ -564,7 +564,7 @@ namespace QUAVADEX.BD.TBL
 							{
 								this.m_Record.DescontoTotal,
 								recordEx.DescontoTotal
-							}) * new decimal(1, 0, 0, false, (byte) 2));
+							}) * new decimal(1, 0, 0, false, 2));
 				}
 			}
 			return convert.RoundX(zero, 2);
@@ -586,8 +586,8 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[1]
 					{
-						(object) this.m_Record.AI_Doc
-					};
+                         m_Record.AI_Doc
+                    };
 				docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start, start);
 				// The gross total and VAT bases are rebuilt from zero on every call. The rates
 				// already on the header are kept and matched by absolute value.
@@ -604,15 +604,15 @@ namespace QUAVADEX.BD.TBL
 						this.m_Record.TotBruto += recordEx.Qtd * recordEx.UniB;
 						if (this.ExistTxIva(this.m_Record, (short) Math.Abs((int) recordEx.TxIVA)))
 						{
-							if ((int) Math.Abs(recordEx.TxIVA) == (int) Math.Abs(this.m_Record.TxIva0))
+							if (Math.Abs(recordEx.TxIVA) == Math.Abs(this.m_Record.TxIva0))
 								this.m_Record.IvaIncid0 += recordEx.UniL;
-							else if ((int) Math.Abs(recordEx.TxIVA) == (int) Math.Abs(this.m_Record.TxIva1))
+							else if (Math.Abs(recordEx.TxIVA) == Math.Abs(this.m_Record.TxIva1))
 								this.m_Record.IvaIncid1 += recordEx.UniL;
-							else if ((int) Math.Abs(recordEx.TxIVA) == (int) Math.Abs(this.m_Record.TxIva2))
+							else if (Math.Abs(recordEx.TxIVA) == Math.Abs(this.m_Record.TxIva2))
 								this.m_Record.IvaIncid2 += recordEx.UniL;
-							else if ((int) Math.Abs(recordEx.TxIVA) == (int) Math.Abs(this.m_Record.TxIva3))
+							else if (Math.Abs(recordEx.TxIVA) == Math.Abs(this.m_Record.TxIva3))
 								this.m_Record.IvaIncid3 += recordEx.UniL;
-							else if ((int) Math.Abs(recordEx.TxIVA) == (int) Math.Abs(this.m_Record.TxIva4))
+							else if (Math.Abs(recordEx.TxIVA) == Math.Abs(this.m_Record.TxIva4))
 								this.m_Record.IvaIncid4 += recordEx.UniL;
 						}
 						else if (!this.TxIvaArrayComplete(this.m_Record))
@@ -660,9 +660,9 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[2]
 					{
-						(object) this.m_TpDocRecord.TpDocPoc,
-						(object) this.m_Record.NrDoc
-					};
+                         m_TpDocRecord.TpDocPoc,
+                         m_Record.NrDoc
+                    };
 				docCtaLan.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc, start, start);
 				TBLCtaLan.Record recordEx = docCtaLan.First();
 				if (recordEx == null)
@@ -687,9 +687,9 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[2]
 					{
-						(object) this.m_TpDocRecord.TpDocPoc,
-						(object) this.m_Record.NrDoc
-					};
+                         m_TpDocRecord.TpDocPoc,
+                         m_Record.NrDoc
+                    };
 				docCtaLan.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc, start, start);
 				TBLCtaLan.Record recordEx = docCtaLan.First();
 				if (recordEx == null)
@@ -709,9 +709,9 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[2]
 					{
-						(object) this.m_TpDocRecord.TpDocPoc,
-						(object) this.m_Record.NrDoc
-					};
+                         m_TpDocRecord.TpDocPoc,
+                         m_Record.NrDoc
+                    };
 				docCtaLan.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc, start, start);
 				TBLCtaLan.Record recordEx1 = docCtaLan.First();
 				if (recordEx1 == null)
@@ -726,8 +726,8 @@ namespace QUAVADEX.BD.TBL
 					{
 						object[] start1 = new object[1]
 							{
-								(object) recordEx1.AI_Reg
-							};
+                                 recordEx1.AI_Reg
+                            };
 						docCtaLan1.Load(DocBase.TIndex.TBLCtaLan_PK_AI_CtLan, start1, start1);
 						TBLCtaLan.Record recordEx2 = docCtaLan1.First();
 						if (recordEx2 == null)
@@ -762,9 +762,9 @@ namespace QUAVADEX.BD.TBL
 				bool flag = false;
 				object[] start = new object[2]
 					{
-						(object) this.m_TpDocRecord.TpDocPoc,
-						(object) this.m_Record.NrDoc
-					};
+                         m_TpDocRecord.TpDocPoc,
+                         m_Record.NrDoc
+                    };
 				docCtaLan.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc, start, start);
 				TBLCtaLan.Record recordEx = docCtaLan.First();
 				if (recordEx != null)
@@ -777,7 +777,7 @@ namespace QUAVADEX.BD.TBL
 				recordEx.TpDocPoc = this.m_TpDocRecord.TpDocPoc;
 				recordEx.NrDoc = this.m_Record.NrDoc;
 				recordEx.SaldoDoc = this.m_Record.TotDoc;
-				recordEx.DocSaldado = (short) 0;
+				recordEx.DocSaldado = 0;
 				recordEx.Obs = "";
 				recordEx.AI_Reg = 0L;
 				recordEx.Ref = Docum.Decode((uint) this.m_Record.TpDoc, (ulong) this.m_Record.NrDoc);
@@ -804,9 +804,9 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[2]
 					{
-						(object) this.m_TpDocRecord.TpDocPoc,
-						(object) this.m_Record.NrDoc
-					};
+                         m_TpDocRecord.TpDocPoc,
+                         m_Record.NrDoc
+                    };
 				docCtaLan.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc, start, start);
 				TBLCtaLan.Record recordEx = docCtaLan.First();
 				if (recordEx == null)
@@ -823,9 +823,9 @@ namespace QUAVADEX.BD.TBL
 					long num = docCtaLan1.GenerateNrDoc(tpdocB);
 					object[] start1 = new object[2]
 						{
-							(object) tpdocB,
-							(object) num
-						};
+                             tpdocB,
+                             num
+                        };
 					docCtaLan1.Load(DocBase.TIndex.TBLCtaLan_IX_TpDocPocNrDoc, start1, start1);
 					TBLCtaLan.Record record1 = docCtaLan1.Create();
 					record1.AI_Terc = this.m_Record.AI_Terc;
@@ -835,7 +835,7 @@ namespace QUAVADEX.BD.TBL
 					record1.NrDoc = num;
 					record1.ValLct = new decimal(0);
 					record1.SaldoDoc = new decimal(0);
-					record1.DocSaldado = (short) 0;
+					record1.DocSaldado = 0;
 					record1.Obs = string.IsNullOrEmpty(Obs) ? "" : Obs;
 					record1.Ref = string.Empty;
 					record1 = docCtaLan1.Insert();
@@ -855,19 +855,19 @@ namespace QUAVADEX.BD.TBL
 
 		public bool IsPago()
 		{
-			return this.m_db.ExecuteScalar<short>(string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3} AND {4}={5};", (object) "TBL_CtaLan", (object) "DocSaldado", (object) "TpDocPoc", (object) this.m_TpDocRecord.TpDocPoc, (object) "NrDoc", (object) this.m_Record.NrDoc)) == (short) 1;
+			return this.m_db.ExecuteScalar<short>(string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3} AND {4}={5};", "TBL_CtaLan", "DocSaldado", "TpDocPoc", m_TpDocRecord.TpDocPoc, "NrDoc", m_Record.NrDoc)) == 1;
 		}
 
 		private bool TxIvaArrayComplete(TBLDocHdr.Record rec)
 		{
-			if (rec.TxIva0 != (short) 0 && rec.TxIva1 != (short) 0 && (rec.TxIva2 != (short) 0 && rec.TxIva3 != (short) 0))
-				return rec.TxIva4 != (short) 0;
+			if (rec.TxIva0 != 0 && rec.TxIva1 != 0 && (rec.TxIva2 != 0 && rec.TxIva3 != 0))
+				return rec.TxIva4 != 0;
 			return false;
 		}
 
 		private bool ExistTxIva(TBLDocHdr.Record rec, short tx)
 		{
-			if ((int) tx == (int) rec.TxIva0 || (int) tx == (int) rec.TxIva1 || ((int) tx == (int) rec.TxIva2 || (int) tx == (int) rec.TxIva3) || (int) tx == (int) rec.TxIva4)
+			if (tx == rec.TxIva0 || tx == rec.TxIva1 || (tx == rec.TxIva2 || tx == rec.TxIva3) || tx == rec.TxIva4)
 				return true;
 			return false;
 		}
@@ -890,10 +890,10 @@ namespace QUAVADEX.BD.TBL
 			                {
 			                    docArt.Load(DocBase.TIndex.TBLArt_PK_AI_Art);
 			                    docArtAgr.Load(DocBase.TIndex.TBLArtAgr_PK_AI_Agr);
-			                    TBLDocLan.Record recordEx1 = (TBLDocLan.Record) null;
-			                    TBLDocLanAgr.Record recordEx2 = (TBLDocLanAgr.Record) null;
-			                    TBLArt.Record recordEx4 = (TBLArt.Record) null;
-			                    TBLArtAgr.Record recordEx5 = (TBLArtAgr.Record) null;
+			                    TBLDocLan.Record recordEx1 = null;
+			                    TBLDocLanAgr.Record recordEx2 = null;
+			                    TBLArt.Record recordEx4 = null;
+			                    TBLArtAgr.Record recordEx5 = null;
 			                    
                                 if (!docArt.HasRows)
 			                    {
@@ -903,28 +903,28 @@ namespace QUAVADEX.BD.TBL
 			                    
                                 // These resets run on the transaction connection db, so they fall
                                 // inside the transaction scope above.
-                                int num1 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_Art", (object) "Qtd"));
+                                int num1 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", "TBL_Art", "Qtd"));
 			                    if (num1 < 0)
 			                    {
 			                        this.ErrMsg = "Erro ao actualizar os artigos.";
 			                        return false;
 			                    }
 			                    
-                                int num2 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_Art", (object) "QtdLog"));
+                                int num2 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", "TBL_Art", "QtdLog"));
 			                    if (num2 < 0)
 			                    {
 			                        this.ErrMsg = "Erro ao actualizar os artigos.";
 			                        return false;
 			                    }
 			                    
-                                int num3 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_StkAgr", (object) "Qtd"));
+                                int num3 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", "TBL_StkAgr", "Qtd"));
 			                    if (num3 < 0)
 			                    {
 			                        this.ErrMsg = "Erro ao actualizar as agragações dos artigos.";
 			                        return false;
 			                    }
 			                    
-                                int num4 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", (object) "TBL_StkAgr", (object) "QtdLog"));
+                                int num4 = db.ExecNonQuery(string.Format("UPDATE {0} SET {1}=0;", "TBL_StkAgr", "QtdLog"));
 			                    if (num4 < 0)
 			                    {
 			                        this.ErrMsg = "Erro ao actualizar as agragações dos artigos.";
@@ -939,7 +939,7 @@ namespace QUAVADEX.BD.TBL
                                     TBLDocHdr.Record recordEx6;
 			                        // If every document is archived, the quantities stay at zero
 			                        // and the result is success.
-			                        for (recordEx6 = docHdr.First(); recordEx6 != null && (int) recordEx6.Deleted == 1; recordEx6 = docHdr.Next())
+			                        for (recordEx6 = docHdr.First(); recordEx6 != null && recordEx6.Deleted == 1; recordEx6 = docHdr.Next())
 			                        {}
 			                        
                                     if (recordEx6 == null)
@@ -950,7 +950,7 @@ namespace QUAVADEX.BD.TBL
 			                        
                                     for (TBLDocHdr.Record recordEx7 = docHdr.First(); recordEx7 != null; recordEx7 = docHdr.Next())
 			                        {
-			                            if ((int) recordEx7.Deleted != 1 && (int) recordEx7.Anulado == 0)
+			                            if (recordEx7.Deleted != 1 && recordEx7.Anulado == 0)
 			                            {
 			                                num5 = new decimal(1);
 			                                if (!docHdr.TpDocRecord.IsDocEntrada())
@@ -970,15 +970,15 @@ namespace QUAVADEX.BD.TBL
 			                                {
 			                                    object[] start1 = new object[1]
 			                                    {
-			                                        (object) recordEx7.AI_Doc
-			                                    };
+                                                     recordEx7.AI_Doc
+                                                };
 			                                    docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start1, start1);
 			                                    for (recordEx1 = docLan.First(); recordEx1 != null; recordEx1 = docLan.Next())
 			                                    {
 			                                        recordEx4 = docArt.Get(new object[1]
 			                                            {
-			                                                (object) recordEx1.AI_Art
-			                                            });
+                                                             recordEx1.AI_Art
+                                                        });
 			                                        if (docLan.ArtRecord.HasAgrFlag())
 			                                        {
 			                                            // For aggregated articles the line quantities are
@@ -991,21 +991,21 @@ namespace QUAVADEX.BD.TBL
 			                                            {
 			                                                object[] start2 = new object[1]
 			                                                {
-			                                                    (object) recordEx1.AI_Lan
-			                                                };
+                                                                 recordEx1.AI_Lan
+                                                            };
 			                                                docLanAgr.Load(DocBase.TIndex.TBLDocLanAgr_IX_AI_Lan, start2, start2);
 			                                                for (recordEx2 = docLanAgr.First(); recordEx2 != null; recordEx2 = docLanAgr.Next())
 			                                                {
 			                                                    recordEx5 = docArtAgr.Get(new object[1]
 			                                                        {
-			                                                            (object) recordEx2.AI_Agr
-			                                                        });
+                                                                         recordEx2.AI_Agr
+                                                                    });
 			                                                    if (recordEx5 == null)
 			                                                    {
 			                                                        this.ErrMsg = "Erro. na leitura da agregação.";
 			                                                        return false;
 			                                                    }
-			                                                    if (recordEx1.MovimentaStock || (int) recordEx7.Deleted == 1 && !Docum.IsDocEnc((uint) recordEx7.TpDoc))
+			                                                    if (recordEx1.MovimentaStock || recordEx7.Deleted == 1 && !Docum.IsDocEnc((uint) recordEx7.TpDoc))
 			                                                    {
 			                                                        recordEx5.Qtd += recordEx2.Qtd * num5;
 			                                                        recordEx5.Qtd += recordEx2.QtdBonus * num5;
@@ -1029,7 +1029,7 @@ namespace QUAVADEX.BD.TBL
 			                                        }
 			                                        else
 			                                        {
-			                                            if (recordEx1.MovimentaStock || (int) recordEx7.Deleted == 1 && !Docum.IsDocEnc((uint) recordEx7.TpDoc))
+			                                            if (recordEx1.MovimentaStock || recordEx7.Deleted == 1 && !Docum.IsDocEnc((uint) recordEx7.TpDoc))
 			                                            {
 			                                                recordEx4.Qtd += recordEx1.Qtd * num5;
 			                                                recordEx4.Qtd += recordEx1.QtdBonus * num5;
@@ -1049,15 +1049,15 @@ namespace QUAVADEX.BD.TBL
 			                                        recordEx7.TotBruto += recordEx1.Qtd * recordEx1.UniB;
 			                                        if (this.ExistTxIva(recordEx7, recordEx1.TxIVA))
 			                                        {
-			                                            if ((int) Math.Abs(recordEx1.TxIVA) == (int) Math.Abs(recordEx7.TxIva0))
+			                                            if (Math.Abs(recordEx1.TxIVA) == Math.Abs(recordEx7.TxIva0))
 			                                                recordEx7.IvaIncid0 += recordEx1.UniL;
-			                                            else if ((int) recordEx1.TxIVA == (int) recordEx7.TxIva1)
+			                                            else if (recordEx1.TxIVA == recordEx7.TxIva1)
 			                                                recordEx7.IvaIncid1 += recordEx1.UniL;
-			                                            else if ((int) Math.Abs(recordEx1.TxIVA) == (int) Math.Abs(recordEx7.TxIva2))
+			                                            else if (Math.Abs(recordEx1.TxIVA) == Math.Abs(recordEx7.TxIva2))
 			                                                recordEx7.IvaIncid2 += recordEx1.UniL;
-			                                            else if ((int) Math.Abs(recordEx1.TxIVA) == (int) Math.Abs(recordEx7.TxIva3))
+			                                            else if (Math.Abs(recordEx1.TxIVA) == Math.Abs(recordEx7.TxIva3))
 			                                                recordEx7.IvaIncid3 += recordEx1.UniL;
-			                                            else if ((int) Math.Abs(recordEx1.TxIVA) == (int) Math.Abs(recordEx7.TxIva4))
+			                                            else if (Math.Abs(recordEx1.TxIVA) == Math.Abs(recordEx7.TxIva4))
 			                                                recordEx7.IvaIncid4 += recordEx1.UniL;
 			                                        }
 			                                        else if (!this.TxIvaArrayComplete(recordEx7))
@@ -1118,7 +1118,7 @@ namespace QUAVADEX.BD.TBL
 
 		private bool TemLancamentos()
 		{
-			return this.m_db.ExecuteScalar<long>(string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};", (object) "TBL_DocLan", (object) "AI_Lan", (object) "AI_Doc", (object) this.m_Record.AI_Doc)) != 0L;
+			return this.m_db.ExecuteScalar<long>(string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3};", "TBL_DocLan", "AI_Lan", "AI_Doc", m_Record.AI_Doc)) != 0L;
 		}
 
 		public int CopyDocument(long OtherAI_Doc)
@@ -1130,16 +1130,16 @@ namespace QUAVADEX.BD.TBL
 				this.ErrMsg = "O documento já tem lançamentos.";
 				return -1;
 			}
-			DocLan docLan = (DocLan) null;
-			TBLDocLan.Record record = (TBLDocLan.Record) null;
+			DocLan docLan = null;
+			TBLDocLan.Record record = null;
 			try
 			{
 				using (DocHdr docHdr = new DocHdr(this.m_db))
 				{
 					object[] start1 = new object[1]
 						{
-							(object) OtherAI_Doc
-						};
+                             OtherAI_Doc
+                        };
 					docHdr.Load(DocBase.TIndex.TBLDocHdr_PK_AI_Doc, start1, start1);
 					TBLDocHdr.Record recordEx1 = docHdr.First();
 					if (recordEx1 == null)
@@ -1164,16 +1164,16 @@ namespace QUAVADEX.BD.TBL
 					docLan.ImportedDoc = true;
 					object[] start2 = new object[1]
 						{
-							(object) this.m_Record.AI_Doc
-						};
+                             m_Record.AI_Doc
+                        };
 					docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start2, start2);
 					DocLan docLan2 = new DocLan(this.m_db, docHdr, recordEx1, docHdr.TercRecord);
 					try
 					{
 						object[] start3 = new object[1]
 							{
-								(object) recordEx1.AI_Doc
-							};
+                                 recordEx1.AI_Doc
+                            };
 						docLan2.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start3, start3);
 						for (TBLDocLan.Record recordEx2 = docLan2.First(); recordEx2 != null; recordEx2 = docLan2.Next())
 						{
@@ -1201,8 +1201,8 @@ namespace QUAVADEX.BD.TBL
 								{
 									object[] start4 = new object[1]
 										{
-											(object) recordEx2.AI_Lan
-										};
+                                             recordEx2.AI_Lan
+                                        };
 									docLanAgr.Load(DocBase.TIndex.TBLDocLanAgr_IX_AI_Lan, start4, start4);
 									TBLDocLanAgr.Record recordEx3 = docLanAgr.First();
 									if (recordEx3 != null)
@@ -1212,10 +1212,10 @@ namespace QUAVADEX.BD.TBL
 										{
 											object[] start5 = new object[1]
 												{
-													(object) record.AI_Lan
-												};
+                                                     record.AI_Lan
+                                                };
 											docLanAgr2.Load(DocBase.TIndex.TBLDocLanAgr_IX_AI_Lan, start5, start5);
-											TBLDocLanAgr.Record record2 = (TBLDocLanAgr.Record) null;
+											TBLDocLanAgr.Record record2 = null;
 											while (recordEx3 != null)
 											{
 												record2 = docLanAgr2.CreateAI(recordEx3.AI_Agr);
@@ -1261,7 +1261,7 @@ namespace QUAVADEX.BD.TBL
 				if (docLan != null && !docLan.IsDisposed)
 				{
 					docLan.Dispose();
-					docLan = (DocLan) null;
+					docLan = null;
 				}
 			}
             return 0;
@@ -1279,12 +1279,12 @@ namespace QUAVADEX.BD.TBL
 			byte[] numArray2 = new byte[Message.Length + 1];
 			int signSizeOut = 0;
 			int keyVerOut1 = 0;
-			Encoding.Default.GetBytes(Message).CopyTo((Array) numArray2, 0);
-			numArray2[Message.Length] = (byte) 0;
+			Encoding.Default.GetBytes(Message).CopyTo(numArray2, 0);
+			numArray2[Message.Length] = 0;
 			// The pointers refer to locals on the stack, so they stay valid for the whole call
 			// without pinning.
 			DocHdr.PrepareDocument(numArray2, numArray1, &signSizeOut, &keyVerOut1);
-			keyVerOut = (int) keyVerOut1;
+			keyVerOut = keyVerOut1;
 			return Encoding.Default.GetString(numArray1, 0, signSizeOut);
 		}
 
@@ -1297,8 +1297,8 @@ namespace QUAVADEX.BD.TBL
 			{
 				object[] start = new object[1]
 					{
-						(object) this.m_Record.AI_Doc
-					};
+                         m_Record.AI_Doc
+                    };
 				docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start, start);
 				if (docLan.First() == null)
 				{
@@ -1308,7 +1308,7 @@ namespace QUAVADEX.BD.TBL
 			}
 			if (!DocTpDoc.PermiteAssDigital(this.m_Record.TpDoc))
 			{
-				this.ErrMsg = string.Format("A série {0} não permite a assinatura digital.", (object) Docum.Decode((uint) this.m_Record.TpDoc));
+				this.ErrMsg = string.Format("A série {0} não permite a assinatura digital.", Docum.Decode((uint)this.m_Record.TpDoc));
 				return false;
 			}
 			if (!this.m_TpDocRecord.IsDocCertificado())
@@ -1357,30 +1357,30 @@ namespace QUAVADEX.BD.TBL
 			// the series data is refreshed, so one chain never spans two years.
 			if (!string.IsNullOrEmpty(this.m_TpDocRecord.LastSignature) && this.m_TpDocRecord.LastDateDoc != 0L)
 			{
-				long lastDateDoc = (long) this.m_TpDocRecord.LastDateDoc;
+				long lastDateDoc = m_TpDocRecord.LastDateDoc;
 				// LastDateDoc is stored as a yyyyMMdd integer. A value that does not parse in that
 				// format throws here rather than returning an error message.
-				DateTime exact = DateTime.ParseExact(lastDateDoc.ToString(), "yyyyMMdd", (IFormatProvider) new CultureInfo("pt-PT"));
+				DateTime exact = DateTime.ParseExact(lastDateDoc.ToString(), "yyyyMMdd", new CultureInfo("pt-PT"));
 				if (exact.Year != DateTime.Now.Year)
 				{
-					this.ErrMsg = string.Format("A assinatura do último documento corresponde ao ano \"{0}\" deve correr a rotina para atualizar os dados da série de documento.", (object) exact.Year);
+					this.ErrMsg = string.Format("A assinatura do último documento corresponde ao ano \"{0}\" deve correr a rotina para atualizar os dados da série de documento.", exact.Year);
 					return false;
 				}
 			}
 			if (string.IsNullOrEmpty(this.m_TpDocRecord.PrefSign) || string.IsNullOrEmpty(this.m_TpDocRecord.PrefSign.Trim()))
 			{
-				this.ErrMsg = string.Format("A série de documentos {0} não tem o prefixo de assinatura definido.", (object) Docum.Decode((uint) this.m_TpDocRecord.TpDoc));
+				this.ErrMsg = string.Format("A série de documentos {0} não tem o prefixo de assinatura definido.", Docum.Decode((uint)this.m_TpDocRecord.TpDoc));
 				return false;
 			}
 			if (this.m_TpDocRecord.SAFTTpDoc == 0L)
 			{
-				this.ErrMsg = string.Format("A série {0} não tem SAFT PT definido.", (object) Docum.Decode((uint) this.m_Record.TpDoc));
+				this.ErrMsg = string.Format("A série {0} não tem SAFT PT definido.", Docum.Decode((uint)this.m_Record.TpDoc));
 				return false;
 			}
 			string docSaftPt = ((TBLTpDoc.eTpDocSAFT) this.m_TpDocRecord.SAFTTpDoc).ToString();
 			if (string.IsNullOrEmpty(docSaftPt))
 			{
-				this.ErrMsg = string.Format("Série {0}: SAFT PT desconhecido.", (object) Docum.Decode((uint) this.m_Record.TpDoc));
+				this.ErrMsg = string.Format("Série {0}: SAFT PT desconhecido.", Docum.Decode((uint)this.m_Record.TpDoc));
 				return false;
 			}
 			int keyVerOut = 0;
@@ -1391,8 +1391,8 @@ namespace QUAVADEX.BD.TBL
 			// timestamp in sortable format, the series label with its signing prefix and number,
 			// the absolute total with two decimals, and the previous signature of the series.
 			// Changing any part changes every signature that chains from it.
-			string str1 = DateTime.ParseExact(this.m_Record.DtDocum.ToString(), "yyyyMMdd", (IFormatProvider) new CultureInfo("pt-PT")).ToString("yyyy-MM-dd");
-			string str2 = string.Format("{0} {1}{2}", (object) docSaftPt, (object) this.m_TpDocRecord.PrefSign, (object) Docum.Decode((uint) this.m_Record.TpDoc, (ulong) this.m_Record.NrDoc, true));
+			string str1 = DateTime.ParseExact(this.m_Record.DtDocum.ToString(), "yyyyMMdd", new CultureInfo("pt-PT")).ToString("yyyy-MM-dd");
+			string str2 = string.Format("{0} {1}{2}", docSaftPt, m_TpDocRecord.PrefSign, Docum.Decode((uint)this.m_Record.TpDoc, (ulong)this.m_Record.NrDoc, true));
 			string startSecret = this.SAFT_PT(str1, now, str2, Math.Abs(this.m_Record.TotDoc), this.m_TpDocRecord.LastSignature);
 			// An empty result from the native routine is treated as a signing failure, and nothing
 			// is written before this check passes.
@@ -1451,7 +1451,7 @@ namespace QUAVADEX.BD.TBL
 			// decimals, so a total of 12.5 becomes "12.50". The previous signature follows the
 			// last semicolon; for the first document of a series it is left out and the string
 			// ends with the semicolon.
-			stringBuilder.AppendFormat((IFormatProvider) CultureInfo.InvariantCulture, "{0};{1};{2};{3:0.00};", (object) DocDate, (object) SystemEntryDate.GetDateTimeFormats('s')[0], (object) InvoiceNo, (object) GrossTotal);
+			stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0};{1};{2};{3:0.00};", DocDate, SystemEntryDate.GetDateTimeFormats('s')[0], InvoiceNo, GrossTotal);
 			if (!string.IsNullOrEmpty(LastHash))
 				stringBuilder.Append(LastHash);
 			return stringBuilder.ToString();
@@ -1459,12 +1459,12 @@ namespace QUAVADEX.BD.TBL
 
 		public long GetFirstNrDoc(long tpdoc)
 		{
-			return this.m_db.ExecuteScalar<long>(string.Format("SELECT MIN({1}) N FROM {0} WHERE {2}={3} AND {4}<>{5};", (object) "TBL_DocFch", (object) "NrDoc", (object) "TpDoc", (object) tpdoc, (object) "Deleted", (object) (short) 1));
+			return this.m_db.ExecuteScalar<long>(string.Format("SELECT MIN({1}) N FROM {0} WHERE {2}={3} AND {4}<>{5};", "TBL_DocFch", "NrDoc", "TpDoc", tpdoc, "Deleted", (short)1));
 		}
 
 		public long GetLastNrDoc(long tpdoc)
 		{
-			return this.m_db.ExecuteScalar<long>(string.Format("SELECT MAX({1}) N FROM {0} WHERE {2}={3} AND {4}<>{5};", (object) "TBL_DocFch", (object) "NrDoc", (object) "TpDoc", (object) tpdoc, (object) "Deleted", (object) (short) 1));
+			return this.m_db.ExecuteScalar<long>(string.Format("SELECT MAX({1}) N FROM {0} WHERE {2}={3} AND {4}<>{5};", "TBL_DocFch", "NrDoc", "TpDoc", tpdoc, "Deleted", (short)1));
 		}
 
 		public bool IsFirstFromThisTypeDoc()
@@ -1479,7 +1479,7 @@ namespace QUAVADEX.BD.TBL
 
 		private bool ExistDocument(long tpdoc, long nrdoc)
 		{
-			return this.m_db.ExecuteScalar<long>(string.Format("SELECT {1} N FROM {0} WHERE {3}={4} AND {1}={2};", (object) "TBL_DocFch", (object) "NrDoc", (object) nrdoc, (object) "TpDoc", (object) tpdoc)) == nrdoc;
+			return this.m_db.ExecuteScalar<long>(string.Format("SELECT {1} N FROM {0} WHERE {3}={4} AND {1}={2};", "TBL_DocFch", "NrDoc", nrdoc, "TpDoc", tpdoc)) == nrdoc;
 		}
 
 		public bool IsSigned()
@@ -1494,7 +1494,7 @@ namespace QUAVADEX.BD.TBL
 
 		private bool IsSigned(long tpdoc, long nrdoc)
 		{
-			return !string.IsNullOrEmpty(this.m_db.ExecuteScalar<string>(string.Format("SELECT {5} N FROM {0} WHERE {3}={4} AND {1}={2};", (object) "TBL_DocFch", (object) "NrDoc", (object) nrdoc, (object) "TpDoc", (object) tpdoc, (object) "Signature")));
+			return !string.IsNullOrEmpty(this.m_db.ExecuteScalar<string>(string.Format("SELECT {5} N FROM {0} WHERE {3}={4} AND {1}={2};", "TBL_DocFch", "NrDoc", nrdoc, "TpDoc", tpdoc, "Signature")));
 		}
 
 		public bool IsAllSigned()
@@ -1504,13 +1504,13 @@ namespace QUAVADEX.BD.TBL
 
 		private bool IsAllSigned(long tpdoc)
 		{
-			long nrdoc = this.m_db.ExecuteScalar<long>(string.Format("SELECT MAX({1}) N FROM {0} WHERE {2}={3} AND {4}<>{5};", (object) "TBL_DocFch", (object) "NrDoc", (object) "TpDoc", (object) tpdoc, (object) "Deleted", (object) (short) 1));
+			long nrdoc = this.m_db.ExecuteScalar<long>(string.Format("SELECT MAX({1}) N FROM {0} WHERE {2}={3} AND {4}<>{5};", "TBL_DocFch", "NrDoc", "TpDoc", tpdoc, "Deleted", (short)1));
 			return this.IsSigned(tpdoc, nrdoc);
 		}
 
 		private string GetAss(long tpdoc, long nrdoc)
 		{
-			return this.m_db.ExecuteScalar<string>(string.Format("SELECT {5} N FROM {0} WHERE {3}={4} AND {1}={2};", (object) "TBL_DocFch", (object) "NrDoc", (object) nrdoc, (object) "TpDoc", (object) tpdoc, (object) "Signature"));
+			return this.m_db.ExecuteScalar<string>(string.Format("SELECT {5} N FROM {0} WHERE {3}={4} AND {1}={2};", "TBL_DocFch", "NrDoc", nrdoc, "TpDoc", tpdoc, "Signature"));
 		}
 
 		/// <summary>
@@ -1528,9 +1528,9 @@ namespace QUAVADEX.BD.TBL
 					tblDocObs.Connection = sqlCeConnection;
 					foreach (TBLDocObs.RecordEx recordEx in this.LstDocObs)
 					{
-						recordEx.Tabela = (short) 1;
+						recordEx.Tabela = 1;
 						recordEx.AIRec = this.m_Record.AI_Doc;
-						recordEx.TpLin = (byte) 1;
+						recordEx.TpLin = 1;
 						tblDocObs.Insert(recordEx);
 					}
 				}
@@ -1566,10 +1566,10 @@ namespace QUAVADEX.BD.TBL
 				bdBase.OpenConnection();
 				// The customer of the newest stock-entry document becomes the customer of the
 				// stock-out document.
-				long num1 = bdBase.ExecuteScalar<long>(string.Format("SELECT MAX({1}) FROM {0} WHERE {2}={3};", (object) "TBL_DocFch", (object) "NrDoc", (object) "TpDoc", (object) tpDocE));
+				long num1 = bdBase.ExecuteScalar<long>(string.Format("SELECT MAX({1}) FROM {0} WHERE {2}={3};", "TBL_DocFch", "NrDoc", "TpDoc", tpDocE));
 				if (num1 == 0L)
 					return 0;
-				long int64 = bdBase.ExecuteScalar<long>(string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3} AND {4}={5};", (object) "TBL_DocFch", (object) "AI_Terc", (object) "TpDoc", (object) tpDocE, (object) "NrDoc", (object) num1));
+				long int64 = bdBase.ExecuteScalar<long>(string.Format("SELECT TOP (1) {1} FROM {0} WHERE {2}={3} AND {4}={5};", "TBL_DocFch", "AI_Terc", "TpDoc", tpDocE, "NrDoc", num1));
 				if (int64 == 0L)
 				{
 					errMsg = "Erro ao consultar o número de terceiro do documento de entrada de stock.";
@@ -1588,8 +1588,8 @@ namespace QUAVADEX.BD.TBL
 					{
 						object[] start1 = new object[1]
 						{
-							(object) DraneTia.Program.Config.Doc.TpDocS
-						};
+                             Program.Config.Doc.TpDocS
+                        };
 						docTpDoc.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc, start1, start1);
 						TBLTpDoc.Record recordEx1 = docTpDoc.First();
 						if (recordEx1 == null)
@@ -1622,8 +1622,8 @@ namespace QUAVADEX.BD.TBL
 							{
 								object[] start2 = new object[1]
 								{
-									(object) DraneTia.Program.Config.Doc.TpDocE
-								};
+                                     Program.Config.Doc.TpDocE
+                                };
 								docTpDoc1.Load(DocBase.TIndex.TBLTpDoc_PK_TpDoc, start2, start2);
 								TBLTpDoc.Record recordEx2 = docTpDoc1.First();
 								if (recordEx2 == null)
@@ -1663,11 +1663,11 @@ namespace QUAVADEX.BD.TBL
 							record.MPag = 0;
 							record.Descnt = new decimal(0);
 							record.Descnt1 = new decimal(0);
-							record.TxIva0 = (short) 0;
-							record.TxIva1 = (short) 0;
-							record.TxIva2 = (short) 0;
-							record.TxIva3 = (short) 0;
-							record.TxIva4 = (short) 0;
+							record.TxIva0 = 0;
+							record.TxIva1 = 0;
+							record.TxIva2 = 0;
+							record.TxIva3 = 0;
+							record.TxIva4 = 0;
 							record.Obs = string.Empty;
 							record.Signature = string.Empty;
 							record.SignatureVersion = 0;
@@ -1680,8 +1680,8 @@ namespace QUAVADEX.BD.TBL
 							long int64_6 = record.AI_Doc;
 							TBLDocHdr.Record recordEx4 = docHdr.Get(new object[1]
 							{
-								(object) int64_6
-							});
+                                 int64_6
+                            });
 							if (recordEx4 == null)
 							{
 								errMsg = docHdr.ErrMsg;
@@ -1691,8 +1691,8 @@ namespace QUAVADEX.BD.TBL
 							{
 								object[] start3 = new object[1]
 								{
-									(object) recordEx4.AI_Doc
-								};
+                                     recordEx4.AI_Doc
+                                };
 								docLan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, start3, start3);
 								docLan.ImportedDoc = true;
 								for (recordEx = docArt.First(); recordEx != null; recordEx = docArt.Next())
@@ -1740,8 +1740,8 @@ namespace QUAVADEX.BD.TBL
 											{
 												object[] start4 = new object[1]
 												{
-													(object) recordEx.AI_Art
-												};
+                                                     recordEx.AI_Art
+                                                };
 												TBLArtAgr.Record recordEx5 = null;
 												docArtAgr.Load(DocBase.TIndex.TBLArtAgr_IX_AI_Art, start4, start4);
 												for (recordEx5 = docArtAgr.First(); recordEx5 != null; recordEx5 = docArtAgr.Next())
@@ -1752,8 +1752,8 @@ namespace QUAVADEX.BD.TBL
 														{
 															object[] start5 = new object[1]
 															{
-																(object) record1.AI_Lan
-															};
+                                                                 record1.AI_Lan
+                                                            };
 															docLanAgr.Load(DocBase.TIndex.TBLDocLanAgr_PK_AI_LanAI_Agr, start5, start5);
 															TBLDocLanAgr.Record recordEx6 = docLanAgr.CreateAI(recordEx5.AI_Agr);
 															if (recordEx6 == null)
@@ -1816,12 +1816,12 @@ namespace QUAVADEX.BD.TBL
 				if (this.m_Terc != null)
 				{
 					this.m_Terc.Dispose();
-					this.m_Terc = (DocTerc) null;
+					this.m_Terc = null;
 				}
 				if (this.m_DocTpDoc != null)
 				{
 					this.m_DocTpDoc.Dispose();
-					this.m_DocTpDoc = (DocTpDoc) null;
+					this.m_DocTpDoc = null;
 				}
 			}
 			base.Dispose(disposing);

@@ -256,7 +256,7 @@ namespace QUAVADEX.BD.TBL
                         qry = String.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}={2} AND {3}={4};",
                         TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Lan, m_LanRecord.AI_Lan, TBLDocLanAgr.Fld.AI_Agr, aiagr);
                         
-                        if (((Int64)m_db.ExecuteScalar<Int64>(qry)) != 0)
+                        if (m_db.ExecuteScalar<Int64>(qry) != 0)
                         {
                             this.ErrMsg = "Já existe este registo neste lançamento.";
                             return null;
@@ -268,7 +268,7 @@ namespace QUAVADEX.BD.TBL
                         qry = String.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}<>{2} AND {3}={4} AND {5}=1;",
                         TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Lan, m_LanRecord.AI_Lan, TBLDocLanAgr.Fld.AI_Agr, aiagr, TBLDocLanAgr.Fld.TpMov);
 
-                        if (((Int64)m_db.ExecuteScalar<Int64>(qry)) != 0)
+                        if (m_db.ExecuteScalar<Int64>(qry) != 0)
                         {
                             this.ErrMsg = "Já existe este registo noutro lançamento.";
                             return null;
@@ -316,7 +316,7 @@ namespace QUAVADEX.BD.TBL
                     m_NewRecord.AI_Agr = ArtAgrRecord.AI_Agr;
                     // Regularisation rows carry -1 instead of 1. Insert adds the row quantity to
                     // stock on entry, so such a row lowers the grouping's stock by one.
-                    m_NewRecord.Qtd = m_DocHdr.TpDocRecord.IsDocRegularizacao() ?  (decimal)-1 : (decimal)1;
+                    m_NewRecord.Qtd = m_DocHdr.TpDocRecord.IsDocRegularizacao() ? -1 : 1;
                     m_NewRecord.QtdA = 0;
                     m_NewRecord.TpMov = 1;
                     m_NewRecord.NrSerie = ArtAgrRecord.NrSerie;
@@ -336,7 +336,7 @@ namespace QUAVADEX.BD.TBL
                         qry = String.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}={2} AND {3}={4};",
                         TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Lan, m_LanRecord.AI_Lan, TBLDocLanAgr.Fld.AI_Agr, aiart);
                         
-                        if (((Int64)m_db.ExecuteScalar<Int64>(qry)) != 0)
+                        if (m_db.ExecuteScalar<Int64>(qry) != 0)
                         {
                             this.ErrMsg = "Já existe este registo neste lançamento.";
                             return null;
@@ -347,7 +347,7 @@ namespace QUAVADEX.BD.TBL
                         qry = String.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}<>{2} AND {3}={4} AND {5}=-1;",
                         TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Lan, m_LanRecord.AI_Lan, TBLDocLanAgr.Fld.AI_Agr, aiart, TBLDocLanAgr.Fld.TpMov);
 
-                        if (((Int64)m_db.ExecuteScalar<Int64>(qry)) != 0)
+                        if (m_db.ExecuteScalar<Int64>(qry) != 0)
                         {
                             this.ErrMsg = "Já existe este registo noutro lançamento.";
                             return null;
@@ -396,7 +396,7 @@ namespace QUAVADEX.BD.TBL
                     bool bRegul = m_DocHdr.TpDocRecord.IsDocRegularizacao();
                     m_NewRecord.AI_Lan = m_LanRecord.AI_Lan;
                     m_NewRecord.AI_Agr = ArtAgrRecord.AI_Agr;
-                    m_NewRecord.Qtd = bRegul ? (decimal)-1 : (decimal)1;
+                    m_NewRecord.Qtd = bRegul ? -1 : 1;
                     m_NewRecord.QtdA = 0;
                     m_NewRecord.TpMov = -1;
                     m_NewRecord.NrSerie = ArtAgrRecord.NrSerie;
@@ -445,7 +445,7 @@ namespace QUAVADEX.BD.TBL
                         // lines is allowed, because a batch holds many units.
                         qry = String.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}={2} AND {3}={4};",
                         TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Lan, m_LanRecord.AI_Lan, TBLDocLanAgr.Fld.AI_Agr, aiagr);
-                        if (((Int64)m_db.ExecuteScalar<Int64>(qry)) != 0)
+                        if (m_db.ExecuteScalar<Int64>(qry) != 0)
                         {
                             this.ErrMsg = "Já existe este registo neste lançamento.";
                             return null;
@@ -482,7 +482,7 @@ namespace QUAVADEX.BD.TBL
                     bool bRegul = m_DocHdr.TpDocRecord.IsDocRegularizacao();
                     m_NewRecord.AI_Lan = m_LanRecord.AI_Lan;
                     m_NewRecord.AI_Agr = ArtAgrRecord.AI_Agr;
-                    m_NewRecord.Qtd = bRegul ? (decimal)-1 : (decimal)1;
+                    m_NewRecord.Qtd = bRegul ? -1 : 1;
                     m_NewRecord.QtdA = 0;
                     m_NewRecord.TpMov = 1;
                     m_NewRecord.NrSerie = ArtAgrRecord.NrSerie;
@@ -502,7 +502,7 @@ namespace QUAVADEX.BD.TBL
                         qry = string.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}={2} AND {3}={4};",
                         TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Lan, m_LanRecord.AI_Lan, TBLDocLanAgr.Fld.AI_Agr, aiagr);
                         
-                        if (((Int64)m_db.ExecuteScalar<Int64>(qry)) != 0)
+                        if (m_db.ExecuteScalar<Int64>(qry) != 0)
                         {
                             this.ErrMsg = "Já existe este registo neste lançamento.";
                             return null;
@@ -542,7 +542,7 @@ namespace QUAVADEX.BD.TBL
                     bRegul = m_DocHdr.TpDocRecord.IsDocRegularizacao();
                     m_NewRecord.AI_Lan = m_LanRecord.AI_Lan;
                     m_NewRecord.AI_Agr = ArtAgrRecord.AI_Agr;
-                    m_NewRecord.Qtd = bRegul ? (decimal)-1 : (decimal)1;
+                    m_NewRecord.Qtd = bRegul ? -1 : 1;
                     m_NewRecord.QtdA = 0;
                     m_NewRecord.TpMov = -1;
                     m_NewRecord.NrSerie = ArtAgrRecord.NrSerie;
@@ -573,7 +573,7 @@ namespace QUAVADEX.BD.TBL
                     {
                         qry = String.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}={2} AND {3}={4};",
                         TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Lan, m_LanRecord.AI_Lan, TBLDocLanAgr.Fld.AI_Agr, aiagr);
-                        if (((Int64)m_db.ExecuteScalar<Int64>(qry)) != 0)
+                        if (m_db.ExecuteScalar<Int64>(qry) != 0)
                         {
                             this.ErrMsg = "Já existe este registo neste lançamento.";
                             return null;
@@ -607,7 +607,7 @@ namespace QUAVADEX.BD.TBL
                     bool bRegul = m_DocHdr.TpDocRecord.IsDocRegularizacao();
                     m_NewRecord.AI_Lan = m_LanRecord.AI_Lan;
                     m_NewRecord.AI_Agr = ArtAgrRecord.AI_Agr;
-                    m_NewRecord.Qtd = bRegul ? (decimal)-1 : (decimal)1;
+                    m_NewRecord.Qtd = bRegul ? -1 : 1;
                     m_NewRecord.QtdA = 0;
                     m_NewRecord.TpMov = 1;
                     m_NewRecord.NrSerie = string.Empty;
@@ -626,7 +626,7 @@ namespace QUAVADEX.BD.TBL
                     {
                         qry = String.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}={2} AND {3}={4};",
                         TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Lan, m_LanRecord.AI_Lan, TBLDocLanAgr.Fld.AI_Agr, aiagr);
-                        if (((Int64)m_db.ExecuteScalar<Int64>(qry)) != 0)
+                        if (m_db.ExecuteScalar<Int64>(qry) != 0)
                         {
                             this.ErrMsg = "Já existe este registo neste lançamento.";
                             return null;
@@ -664,7 +664,7 @@ namespace QUAVADEX.BD.TBL
                     bRegul = m_DocHdr.TpDocRecord.IsDocRegularizacao();
                     m_NewRecord.AI_Lan = m_LanRecord.AI_Lan;
                     m_NewRecord.AI_Agr = ArtAgrRecord.AI_Agr;
-                    m_NewRecord.Qtd = bRegul ? (decimal)-1 : (decimal)1;
+                    m_NewRecord.Qtd = bRegul ? -1 : 1;
                     m_NewRecord.QtdA = 0;
                     m_NewRecord.TpMov = -1;
                     m_NewRecord.NrSerie = ArtAgrRecord.NrSerie;
@@ -755,9 +755,9 @@ namespace QUAVADEX.BD.TBL
                     // A grouping is deleted only when no row anywhere still points to it. It has
                     // to be the last step, because deleting it while rows exist would break the
                     // link between the tables.
-                    if (((Int64)m_db.ExecuteScalar<Int64>(qry)) == 0)
+                    if (m_db.ExecuteScalar<Int64>(qry) == 0)
                     {
-                        if (((DocBase)m_ArtAgr).Delete(mode) == false)
+                        if (m_ArtAgr.Delete(mode) == false)
                         {
                             ErrMsg = m_ArtAgr.ErrMsg;
                             ArtAgrRecord = null;
@@ -773,7 +773,7 @@ namespace QUAVADEX.BD.TBL
                     string qry = String.Format("SELECT TOP (1) {1} FROM {0} WHERE {1}={2};",
                     TBLDocLanAgr.m_Table, TBLDocLanAgr.Fld.AI_Agr, dx.AI_Agr);
 
-                    if (((Int64)m_db.ExecuteScalar<Int64>(qry)) == 0)
+                    if (m_db.ExecuteScalar<Int64>(qry) == 0)
                     {
                         if (m_ArtAgr.Delete(mode, false) == false)
                         {
@@ -953,10 +953,10 @@ namespace QUAVADEX.BD.TBL
                         case DocTpDoc.EMode.Entrada:                                                     
                             m_NewRecord.AI_Lan = m_LanRecord.AI_Lan;
                             m_NewRecord.AI_Agr = ArtAgrRecord.AI_Agr;
-                            m_NewRecord.Qtd = (bRegul) ? (decimal)-1 : (decimal)1;
+                            m_NewRecord.Qtd = (bRegul) ? -1 : 1;
                             // A serial is a single unit, so any bonus is reduced to one unit with
                             // the same sign as Qtd, or to zero.
-                            m_NewRecord.QtdBonus = (decimal)(m_NewRecord.QtdBonus == 0 ? 0 : (bRegul ? -1 : 1));                            
+                            m_NewRecord.QtdBonus = m_NewRecord.QtdBonus == 0 ? 0 : (bRegul ? -1 : 1);                            
                             m_NewRecord.QtdA = 0;
                             m_NewRecord.TpMov = 1;
 
@@ -988,8 +988,8 @@ namespace QUAVADEX.BD.TBL
                         case DocTpDoc.EMode.Saida:                            
                             m_NewRecord.AI_Lan = m_LanRecord.AI_Lan;
                             m_NewRecord.AI_Agr = ArtAgrRecord.AI_Agr;
-                            m_NewRecord.Qtd = bRegul ? (decimal)-1 : (decimal)1;
-                            m_NewRecord.QtdBonus = (decimal)(m_NewRecord.QtdBonus == 0 ? 0 : (bRegul ? -1 : 1));
+                            m_NewRecord.Qtd = bRegul ? -1 : 1;
+                            m_NewRecord.QtdBonus = m_NewRecord.QtdBonus == 0 ? 0 : (bRegul ? -1 : 1);
                             m_NewRecord.QtdA = 0;
                             m_NewRecord.TpMov = -1;
 

@@ -124,7 +124,7 @@ namespace QUAVADEX.BD.TBL
 				{
 					// Characters 1 to 3 must be digits, or Convert throws. Text shorter than 4
 					// characters throws in Substring.
-					tpdoccode = MakeTipoDoc((uint)idx, Convert.ToUInt32(tpdoc.Substring(1, 3))); // Segundo carácter de documento valido/numerico até /
+					tpdoccode = MakeTipoDoc(idx, Convert.ToUInt32(tpdoc.Substring(1, 3))); // Segundo carácter de documento valido/numerico até /
 					if (tpdoc.Contains("/"))
 						nrDoc = Convert.ToUInt64(tpdoc.Substring(5));
 				}

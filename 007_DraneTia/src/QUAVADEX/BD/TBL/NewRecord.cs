@@ -189,7 +189,7 @@ namespace QUAVADEX.BD.TBL
                     else if (sqlType.Name == "SqlInt16")
                         return (Int16)0;
                     else if (sqlType.Name == "SqlInt32")
-                        return (Int32)0;
+                        return 0;
                     else if (sqlType.Name == "SqlInt64")
                         return (Int64)0;
                     else if (sqlType.Name == "SqlDecimal")

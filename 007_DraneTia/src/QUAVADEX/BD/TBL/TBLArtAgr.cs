@@ -131,13 +131,13 @@ namespace QUAVADEX.BD.TBL {
 
             // NrSerie
             f = new Field(Col.NrSerie, "TBL_StkAgrNrSerie", SqlDbType.NVarChar);
-            f.Size = (int)MAXLEN_NRSERIE;
+            f.Size = MAXLEN_NRSERIE;
             f.ExtensiveType = String.Format("{0} NVARCHAR({1})", f.Name, f.Size);
             Fields[(int)ECol.NrSerie] = f;
 
             // Lote
             f = new Field(Col.Lote, "TBL_StkAgrLote", SqlDbType.NVarChar);
-            f.Size = (int)MAXLEN_LOTE;
+            f.Size = MAXLEN_LOTE;
             f.ExtensiveType = String.Format("{0} NVARCHAR({1})", f.Name, f.Size);
             Fields[(int)ECol.Lote] = f;
 
@@ -283,14 +283,14 @@ namespace QUAVADEX.BD.TBL {
                 get {
                     object o = m_r[(int)(ECol.AI_Agr)];
                     // A DBNull column reads as 0. A caller cannot tell a null from a stored zero.
-                    return o == DBNull.Value ? (long)0 : Convert.ToInt64(o);
+                    return o == DBNull.Value ? 0 : Convert.ToInt64(o);
                 }
                 set { m_r.SetValue((int)ECol.AI_Agr, value); }
             }
             public long AI_Art {
                 get {
                     object o = m_r[(int)(ECol.AI_Art)];
-                    return o == DBNull.Value ? (long)0 : Convert.ToInt64(o);
+                    return o == DBNull.Value ? 0 : Convert.ToInt64(o);
                 }
                 set { m_r.SetValue((int)ECol.AI_Art, value); }
             }
@@ -332,21 +332,21 @@ namespace QUAVADEX.BD.TBL {
             public long DtVal {
                 get {
                     object o = m_r[(int)(ECol.DtVal)];
-                    return o == DBNull.Value ? (long)0 : Convert.ToInt64(o);
+                    return o == DBNull.Value ? 0 : Convert.ToInt64(o);
                 }
                 set { m_r.SetValue((int)ECol.DtVal, value); }
             }
             public decimal Qtd {
                 get {
                     object o = m_r[(int)(ECol.Qtd)];
-                    return o == DBNull.Value ? (decimal)0 : Convert.ToDecimal(o);
+                    return o == DBNull.Value ? 0 : Convert.ToDecimal(o);
                 }
                 set { m_r.SetValue((int)ECol.Qtd, value); }
             }
             public long QtdLog {
                 get {
                     object o = m_r[(int)(ECol.QtdLog)];
-                    return o == DBNull.Value ? (long)0 : Convert.ToInt64(o);
+                    return o == DBNull.Value ? 0 : Convert.ToInt64(o);
                 }
                 set { m_r.SetValue((int)ECol.QtdLog, value); }
             }

@@ -569,7 +569,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt64(o);
           else
-            return (long)0;
+            return 0;
         }
         set { m_r.SetValue((int)ECol.AI_Lct, value); }
 
@@ -582,7 +582,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt64(o);
           else
-            return (long)0;
+            return 0;
         }
 
         set { m_r.SetValue((int)ECol.AI_Terc, value); }
@@ -596,7 +596,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt64(o);
           else
-            return (long)0;
+            return 0;
         }
 
         set { m_r.SetValue((int)ECol.DtLct, value); }      
@@ -610,7 +610,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt64(o);
           else
-            return (long)0;
+            return 0;
         }
 
         set { m_r.SetValue((int)ECol.DtLimite, value); }
@@ -624,7 +624,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt64(o);
           else
-            return (long)0;
+            return 0;
 
 
         }
@@ -641,7 +641,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt64(o);
           else
-            return (long)0;
+            return 0;
         }
         set { m_r.SetValue((int)ECol.NrDoc, value); }
 
@@ -674,7 +674,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt16(o);
           else
-            return (short)0;
+            return 0;
         }
         set { m_r.SetValue((int)ECol.DocSaldado, value); }                   
       }
@@ -687,7 +687,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt64(o);
           else
-            return (long)0;
+            return 0;
         }
         set { m_r.SetValue((int)ECol.AI_Reg, value); }                 
       }
@@ -784,7 +784,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt16(o);
           else
-            return (short)0;
+            return 0;
         }
         set { m_r.SetValue((int)ECol.DocEnviado, value); }                   
       }
@@ -797,7 +797,7 @@ namespace QUAVADEX.BD.TBL
           if (o != DBNull.Value)
             return Convert.ToInt16(o);
           else
-            return (short)0;
+            return 0;
         }
         set { m_r.SetValue((int)ECol.Flags, value); }                   
       }

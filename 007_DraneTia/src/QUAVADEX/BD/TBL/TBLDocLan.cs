@@ -383,7 +383,7 @@ namespace QUAVADEX.BD.TBL
                     // unchanged, so 50 reads as 50. The other Descnt getters use the same rule.
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
                 }
                 set
                 {
@@ -414,7 +414,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt1];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
                 }
                 set
                 {
@@ -442,7 +442,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt2];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
                 }
                 set
                 {
@@ -470,7 +470,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt3];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
                 }
                 set
                 {
@@ -498,7 +498,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt4];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
                 }
                 set
                 {
@@ -526,7 +526,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt5];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
                 }
                 set
                 {
@@ -554,7 +554,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt6];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
                 }
                 set
                 {
@@ -582,7 +582,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt7];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
                 }
                 set
                 {
@@ -1199,7 +1199,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
             }
             set { Fields[(int)ECol.Descnt].Value = (short)(value * 100); }
         }
@@ -1209,7 +1209,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt1].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
             }
             set { Fields[(int)ECol.Descnt1].Value = (short)(value * 100); }
         }
@@ -1219,7 +1219,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt2].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
             }
             set { Fields[(int)ECol.Descnt2].Value = (short)(value * 100); }
         }
@@ -1229,7 +1229,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt3].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
             }
             set { Fields[(int)ECol.Descnt3].Value = (short)(value * 100); }
         }
@@ -1239,7 +1239,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt4].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
             }
             set { Fields[(int)ECol.Descnt4].Value = (short)(value * 100); }
         }
@@ -1249,7 +1249,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt5].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
             }
             set { Fields[(int)ECol.Descnt5].Value = (short)(value * 100); }
         }
@@ -1259,7 +1259,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt6].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
             }
             set { Fields[(int)ECol.Descnt6].Value = (short)(value * 100); }
         }
@@ -1269,7 +1269,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt7].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : (decimal)shrt;
+                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
             }
             set { Fields[(int)ECol.Descnt7].Value = (short)(value * 100); }
         }

@@ -206,7 +206,7 @@ namespace QUAVADEX.BD.TBL
             {
                 Tabela = 0;
                 AIRec = 0L;
-                tpLin = (byte)0;
+                tpLin = 0;
                 Linha = 0;
                 Obs = String.Empty;
             }

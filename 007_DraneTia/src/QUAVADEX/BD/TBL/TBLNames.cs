@@ -52,9 +52,9 @@ namespace QUAVADEX.BD.TBL
     {
         public enum Est_All_Reply : short
         {
-            NOT_SENT = (short)TBLCtaLan.eDocEnviado.FALSE,
-            SAVED = (short)TBLCtaLan.eDocEnviado.TRUE,
-            PENDING = (short)TBLCtaLan.eDocEnviado.PEND
+            NOT_SENT = TBLCtaLan.eDocEnviado.FALSE,
+            SAVED = TBLCtaLan.eDocEnviado.TRUE,
+            PENDING = TBLCtaLan.eDocEnviado.PEND
         }
     }
 

@@ -106,49 +106,49 @@ namespace QUAVADEX.BD.TBL
         public long AI_Terc
         {
             get { return (long)Fields[0].Value; }
-            set { Fields[0].Value = (long)value; }
+            set { Fields[0].Value = value; }
         }
 
         public long AI_Art
         {
             get { return (long)Fields[1].Value; }
-            set { Fields[1].Value = (long)value; }
+            set { Fields[1].Value = value; }
         }
 
         public Decimal PVenda
         {
             get { return (Decimal)Fields[2].Value; }
-            set { Fields[2].Value = (Decimal)value; }
+            set { Fields[2].Value = value; }
         }
 
         public long DtPVenda
         {
             get { return (long)Fields[3].Value; }
-            set { Fields[3].Value = (long)value; }
+            set { Fields[3].Value = value; }
         }
 
         public Decimal Dscnt
         {
             get { return (Decimal)Fields[4].Value; }
-            set { Fields[4].Value = (Decimal)value; }
+            set { Fields[4].Value = value; }
         }
 
         public long DtBegDscnt
         {
             get { return (long)Fields[5].Value; }
-            set { Fields[5].Value = (long)value; }
+            set { Fields[5].Value = value; }
         }
 
         public long DtEndDscnt
         {
             get { return (long)Fields[6].Value; }
-            set { Fields[6].Value = (long)value; }
+            set { Fields[6].Value = value; }
         }
 
         public long DtEndNegcc
         {
             get { return (long)Fields[7].Value; }
-            set { Fields[7].Value = (long)value; }
+            set { Fields[7].Value = value; }
         }
 
 		protected override string[] QryFK()

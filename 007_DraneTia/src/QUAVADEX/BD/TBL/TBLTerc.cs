@@ -947,7 +947,7 @@ namespace QUAVADEX.BD.TBL
             // Applies only the step for one version. The caller must call it once per version, in
             // order. Each case returns false and copies m_db.ErrMsg into ErrMsg on the first
             // failed statement.
-            switch ((CtrlDbVersion.DB_VERSION)V)
+            switch (V)
             {
                 case CtrlDbVersion.DB_VERSION.V3:
                     //----------------------------------------------------------

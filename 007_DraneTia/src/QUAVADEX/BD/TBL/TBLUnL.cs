@@ -36,7 +36,7 @@ namespace QUAVADEX.BD.TBL
         /// </summary>
         public static string ERR_MSG(ERR code)
         {
-            switch ((ERR)code)
+            switch (code)
             {
                 case ERR.ERR_MAXLEN_UNL:
 

@@ -35,7 +35,7 @@ namespace QUAVADEX.BD.TBL
     {
       m_rs.Update();
 
-      return (IDataRecord)m_rs;
+      return m_rs;
     }
 
     #region IDataRecord Members

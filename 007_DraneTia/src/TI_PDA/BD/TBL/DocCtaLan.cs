@@ -15,7 +15,7 @@ namespace TI_PDA.BD.TBL
     public class DocCtaLan : DocBase
     {
         /// <summary> Colunas de TBL_CtaLan numa linha de "SELECT CC.*" </summary>
-        public enum ICol : int { AI_DocCtLan = (int)TBLCtaLan.ECol.AI_Lct, NrDoc = (int)TBLCtaLan.ECol.NrDoc }
+        public enum ICol : int { AI_DocCtLan = QUAVADEX.BD.TBL.TBLCtaLan.ECol.AI_Lct, NrDoc = QUAVADEX.BD.TBL.TBLCtaLan.ECol.NrDoc }
 
         public enum Contex : short{User=0, Auto};
         

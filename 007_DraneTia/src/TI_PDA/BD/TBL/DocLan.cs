@@ -282,7 +282,7 @@ namespace TI_PDA.BD.TBL
                  // gives 12.30 / 1.23 = 10.00.
                  if (ProcessaImposto() && Program.Config.Company.PvWithIVA(CurrentPrcVenda))
 		                 {
-			                          preco = preco / (((decimal)ArtRecord.TxIVA * (decimal)0.01) + 1);
+			                          preco = preco / ((ArtRecord.TxIVA * (decimal)0.01) + 1);
 		                 }
             }
 
@@ -936,7 +936,7 @@ namespace TI_PDA.BD.TBL
             {
                 if (ProcessaImposto())
                 {
-                    r.iUniB = r.iUniB / (((decimal)ArtRecord.TxIVA * (decimal)0.01) + 1); //Nota preço sem IVA
+                    r.iUniB = r.iUniB / ((ArtRecord.TxIVA * (decimal)0.01) + 1); //Nota preço sem IVA
                 }
                 r.m_iPWIVA = false;
             }
@@ -1018,7 +1018,7 @@ namespace TI_PDA.BD.TBL
 
                                 if (ProcessaImposto() && Program.Config.Company.PvWithIVA(CurrentPrcVenda))
                                 {
-                                    unib = unib / (((decimal)ArtRecord.TxIVA * (decimal)0.01) + 1);
+                                    unib = unib / ((ArtRecord.TxIVA * (decimal)0.01) + 1);
                                 }
 
                                 unil = CalcValComDescComposto(unib, m_HdrRecord.DescontoTotal, dscnt);

@@ -31,7 +31,7 @@ namespace TI_PDA.BD.TBL
         public string[] GetLabels()
         {
             string[] given = (m_Labels ?? string.Empty).Split(LABEL_SEPARATOR);
-            string[] labels = new string[Math.Max((int)m_NrArgs, given.Length)];
+            string[] labels = new string[Math.Max(m_NrArgs, given.Length)];
             for (int i = 0; i < labels.Length; i++)
                 labels[i] = i < given.Length && given[i].Trim().Length > 0 ? given[i].Trim() : "Arg " + (i + 1);
             return labels;

@@ -1378,7 +1378,7 @@ namespace TI_PDA.BD.TBL
 
                     //32 marcas, cada uma com o valor X ou N( X-marca incluída e N-marca excluída)
                     this.FlgMarcas = "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX";
-                    this.FlgMarcasOp = (byte)0; //Operador AND
+                    this.FlgMarcasOp = 0; //Operador AND
                     // Maximum number of records to sync
                     this.SyncMaxRec = 5000;
                 }
@@ -1664,7 +1664,7 @@ namespace TI_PDA.BD.TBL
 
                     //32 marcas, cada uma com o valor X ou N( X-marca incluída e N-marca excluída)
                     this.FlgMarcas = "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX";
-                    this.FlgMarcasOp = (byte)0; //Operador AND
+                    this.FlgMarcasOp = 0; //Operador AND
                     // Maximum number of records to sync
                     this.SyncMaxRec = 5000;
                 }
@@ -2347,7 +2347,7 @@ namespace TI_PDA.BD.TBL
                     this.LocalServerPort = 0;
                     // 60 * 1000 * 20 = 1,200,000 ms, which is 20 minutes.
                     this.BackOfficeScheduling = 60 * 1000 * 20; // Default a 20 minutos. Usado para verificar o BackOffice(de acordo com a opção) 
-                    this.BackOfficeOperation = (ulong)0;
+                    this.BackOfficeOperation = 0;
                     // 30 * 1000 = 30,000 ms.
                     this.TimeOut = 30 * 1000; //30 segundos
                 }
@@ -2922,7 +2922,7 @@ namespace TI_PDA.BD.TBL
                         Configuration cfg = new Configuration(this.m_db);
                         // Reads the row directly instead of through Doc.Load. Load would call
                         // Convert.ToUInt64 on text like "A;T;CC" and throw.
-                        string autoImp = cfg.Get((long)eFamilia.Documento, (long)eSubFamiliaDocumentos.AutoSincImport, (long)0);
+                        string autoImp = cfg.Get((long)eFamilia.Documento, (long)eSubFamiliaDocumentos.AutoSincImport, 0);
                         if (string.IsNullOrEmpty(autoImp) == false)
                         {
                             // Tokens are matched after ToUpper, so "a" and "A" both set the same
@@ -2991,7 +2991,7 @@ namespace TI_PDA.BD.TBL
                         //Associar documentos para serem exportados automaticamente
                         if (val >= 0)
                         {
-                            string autoExp = cfg.Get((long)eFamilia.Documento, (long)eSubFamiliaDocumentos.AutoSincExport, (long)0);
+                            string autoExp = cfg.Get((long)eFamilia.Documento, (long)eSubFamiliaDocumentos.AutoSincExport, 0);
                             if (string.IsNullOrEmpty(autoExp) == false)
                             {
                                 string[] toks = autoExp.Split(';');

@@ -49,7 +49,7 @@ namespace TI_PDA.BD.TBL
       }
       public long AI_Terc
       {
-        get { object o = m_r[(int)ECol.AI_Terc]; return (o != DBNull.Value) ? Convert.ToInt64(o) : (long)0; }
+        get { object o = m_r[(int)ECol.AI_Terc]; return (o != DBNull.Value) ? Convert.ToInt64(o) : 0; }
         set { m_r.SetValue((int)ECol.AI_Terc, value); }
       }
       public int Position
@@ -76,11 +76,11 @@ namespace TI_PDA.BD.TBL
 
       public RecordEx()
       {
-        NrTabl = (short)0;
-        AI_Terc = (long)0;
+        NrTabl = 0;
+        AI_Terc = 0;
         Position = 0;
-        NrCli = (long)0;
-        NrFil = (short)0;
+        NrCli = 0;
+        NrFil = 0;
       }
     }
     #endregion
@@ -140,8 +140,8 @@ namespace TI_PDA.BD.TBL
     // cons: Coloca os valores dos campos a zero. É chamada pelo procedimento Init e deve ser usado em todas as tabelas
     public override void ResetFields()
     {
-      NrTabl = (short)0;
-      AI_Terc = (long)0;
+      NrTabl = 0;
+      AI_Terc = 0;
       Position = 0;
     }
 

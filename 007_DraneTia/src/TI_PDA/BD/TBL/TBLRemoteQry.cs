@@ -107,8 +107,8 @@ namespace TI_PDA.BD.TBL
     // cons: Coloca os valores dos campos a zero. É chamada pelo procedimento Init e deve ser usado em todas as tabelas
     public override void ResetFields()
     {
-      QryID = (long)0;
-      NrArgs = (short)0;
+      QryID = 0;
+      NrArgs = 0;
       Name = string.Empty;
       Labels = string.Empty;
       Qry = string.Empty;
@@ -204,8 +204,8 @@ namespace TI_PDA.BD.TBL
       /// </summary>
       public Record()
       {        
-        QryID = (long)0;
-        NrArgs = (short)0;
+        QryID = 0;
+        NrArgs = 0;
         Name = string.Empty;
         Labels = string.Empty;
         Qry = string.Empty;
@@ -214,7 +214,7 @@ namespace TI_PDA.BD.TBL
       #region get/set properties
       public long QryID
       {
-        get { object o = m_r[(int)ECol.QryID]; return (o != DBNull.Value) ? Convert.ToInt64(o) : (long)0; }
+        get { object o = m_r[(int)ECol.QryID]; return (o != DBNull.Value) ? Convert.ToInt64(o) : 0; }
         set { m_r.SetValue((int)ECol.QryID, value); }
       }
 

@@ -257,7 +257,7 @@ namespace TI_PDA.BD.TBL
             {
                 // This setter truncates silently, whereas Record.Nome throws. For example, a
                 // 70-character name is stored as its first 64 characters.
-                if (value.Length > MAXLEN_NOME) value = value.Substring(0, (int)MAXLEN_NOME);
+                if (value.Length > MAXLEN_NOME) value = value.Substring(0, MAXLEN_NOME);
                 Fields[(int)ECol.Nome].Value = value;
             }
         }
@@ -267,7 +267,7 @@ namespace TI_PDA.BD.TBL
             get { return (string)Fields[(int)ECol.Morada].Value; }
             set
             {
-                if (value.Length > MAXLEN_MORADA) value = value.Substring(0, (int)MAXLEN_MORADA);
+                if (value.Length > MAXLEN_MORADA) value = value.Substring(0, MAXLEN_MORADA);
                 Fields[(int)ECol.Morada].Value = value;
             }
         }
@@ -277,7 +277,7 @@ namespace TI_PDA.BD.TBL
             get { return (string)Fields[(int)ECol.Localid].Value; }
             set
             {
-                if (value.Length > MAXLEN_LOCAL) value = value.Substring(0, (int)MAXLEN_LOCAL);
+                if (value.Length > MAXLEN_LOCAL) value = value.Substring(0, MAXLEN_LOCAL);
                 Fields[(int)ECol.Localid].Value = value;
             }
         }
@@ -289,7 +289,7 @@ namespace TI_PDA.BD.TBL
             {
                 // Truncated to 60, even though MAXLEN_CODPOST allows much more than a postal code
                 // needs.
-                if (value.Length > MAXLEN_CODPOST) value = value.Substring(0, (int)MAXLEN_CODPOST);
+                if (value.Length > MAXLEN_CODPOST) value = value.Substring(0, MAXLEN_CODPOST);
                 Fields[(int)ECol.CPostal].Value = value;
             }
         }
@@ -299,7 +299,7 @@ namespace TI_PDA.BD.TBL
             get { return (string)Fields[(int)ECol.Telef].Value; }
             set
             {
-                if (value.Length > MAXLEN_TELEF) value = value.Substring(0, (int)MAXLEN_TELEF);
+                if (value.Length > MAXLEN_TELEF) value = value.Substring(0, MAXLEN_TELEF);
                 Fields[(int)ECol.Telef].Value = value;
             }
         }
@@ -309,7 +309,7 @@ namespace TI_PDA.BD.TBL
             get { return (string)Fields[(int)ECol.Email].Value; }
             set
             {
-                if (value.Length > MAXLEN_EMAIL) value = value.Substring(0, (int)MAXLEN_EMAIL);
+                if (value.Length > MAXLEN_EMAIL) value = value.Substring(0, MAXLEN_EMAIL);
                 Fields[(int)ECol.Email].Value = value;
             }
         }

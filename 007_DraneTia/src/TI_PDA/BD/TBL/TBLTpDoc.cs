@@ -58,22 +58,22 @@ namespace TI_PDA.BD.TBL
         /// </summary>
         public enum DocFlags : short
         {
-            SignDocument = (short)0, // Documento Certificado
-            SignScanning = (short)1, // Suporta Assinatura Digitalizada A Mão Livre
-            PaymentRequired = (short)2, // Necessita Pagamento
-            NotSendPriceToBelsaVia = (short)3, // Valorizado 0
-            Regularizacao = (short)4,// Documento de Regularização
-            OrdLancEnviado = (short)5,  // Indica se as linhas dos documentos encontram-se ordenadas
-            PVendaWithIVA = (short)6, // Preço de venda sugerido sem IVA
-            NaoMovStockNeg = (short)7,
-            NaoInclTercDiv = (short)8,
-            MExpGeral = (short)9,
-            NotFreqUsed = (short)10,
-            AutoExport = (short)11,
-            NaoMovStock = (short)12,
-            Reserva13 = (short)13,
-            Reserva14 = (short)14,
-            Reserva15 = (short)15
+            SignDocument = 0, // Documento Certificado
+            SignScanning = 1, // Suporta Assinatura Digitalizada A Mão Livre
+            PaymentRequired = 2, // Necessita Pagamento
+            NotSendPriceToBelsaVia = 3, // Valorizado 0
+            Regularizacao = 4,// Documento de Regularização
+            OrdLancEnviado = 5,  // Indica se as linhas dos documentos encontram-se ordenadas
+            PVendaWithIVA = 6, // Preço de venda sugerido sem IVA
+            NaoMovStockNeg = 7,
+            NaoInclTercDiv = 8,
+            MExpGeral = 9,
+            NotFreqUsed = 10,
+            AutoExport = 11,
+            NaoMovStock = 12,
+            Reserva13 = 13,
+            Reserva14 = 14,
+            Reserva15 = 15
         }
 
         /// <summary>
@@ -82,17 +82,17 @@ namespace TI_PDA.BD.TBL
         /// </summary>
         public enum FlagAccess : int
         {
-            NaoPodeCriarDoc = (short)0,
-            NaoPodeDestruirDoc = (short)1,
-            NaoPodeInserirNovasLinhas = (short)2,
-            NaoPodeImprimirDoc = (short)3,
-            NaoPodeExportarDoc = (short)4,
-            NaoPodeImportarDoc = (short)5,
-            NaoPodeAtribuirBonus = (short)6,
-            NaoPodeModificarLancamentos = (short)7,
-            NaoPodeModificarPrecoSugerido = (short)8,
-            NaoPodeModificarDescontoSugerido = (short)9,
-            NaoPermiteDocumentosSemLancamentos = (short)10
+            NaoPodeCriarDoc = 0,
+            NaoPodeDestruirDoc = 1,
+            NaoPodeInserirNovasLinhas = 2,
+            NaoPodeImprimirDoc = 3,
+            NaoPodeExportarDoc = 4,
+            NaoPodeImportarDoc = 5,
+            NaoPodeAtribuirBonus = 6,
+            NaoPodeModificarLancamentos = 7,
+            NaoPodeModificarPrecoSugerido = 8,
+            NaoPodeModificarDescontoSugerido = 9,
+            NaoPermiteDocumentosSemLancamentos = 10
 
         }
 
@@ -1288,57 +1288,57 @@ namespace TI_PDA.BD.TBL
         /// </summary>
         public static bool NaoPodeAtribuirBonus(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeAtribuirBonus);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeAtribuirBonus);
         }
 
         public static bool NaoPodeCriarDoc(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeCriarDoc);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeCriarDoc);
         }
 
         public static bool NaoPodeDestruirDoc(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeDestruirDoc);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeDestruirDoc);
         }
 
         public static bool NaoPodeExportarDoc(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeExportarDoc);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeExportarDoc);
         }
 
         public static bool NaoPodeImportarDoc(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeImportarDoc);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeImportarDoc);
         }
 
         public static bool NaoPodeImprimirDoc(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeImprimirDoc);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeImprimirDoc);
         }
 
         public static bool NaoPodeInserirNovasLinhas(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeInserirNovasLinhas);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeInserirNovasLinhas);
         }
 
         public static bool NaoPodeModificarDescontoSugerido(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeModificarDescontoSugerido);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeModificarDescontoSugerido);
         }
 
         public static bool NaoPodeModificarLancamentos(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeModificarLancamentos);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeModificarLancamentos);
         }
 
         public static bool NaoPodeModificarPrecoSugerido(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPodeModificarPrecoSugerido);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPodeModificarPrecoSugerido);
         }
 
         public static bool NaoPermiteDocumentosSemLancamentos(ulong flagaccess)
         {
-            return BitManipulation.GetBit((ulong)flagaccess, (ushort)FlagAccess.NaoPermiteDocumentosSemLancamentos);
+            return BitManipulation.GetBit(flagaccess, (ushort)FlagAccess.NaoPermiteDocumentosSemLancamentos);
         }
 
         /// <summary>

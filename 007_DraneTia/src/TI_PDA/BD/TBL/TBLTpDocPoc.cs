@@ -127,14 +127,14 @@ namespace TI_PDA.BD.TBL
     // cons: Coloca os valores dos campos a zero. É chamada pelo procedimento Init e deve ser usado em todas as tabelas
     public override void ResetFields()
     {
-      TpDocPoc = (long)0;
+      TpDocPoc = 0;
       Design = string.Empty;
       // Flags is a BIGINT column but this property works as short. Values set through Record are
       // written as long.
-      Flags = (short)0;
-      UltNr = (long)0;
+      Flags = 0;
+      UltNr = 0;
       FormDef = string.Empty;
-      NrVias = (short)0;
+      NrVias = 0;
     }
 
     #region properties
@@ -196,7 +196,7 @@ namespace TI_PDA.BD.TBL
       #region get/set properties
       public long Flags
       {
-        get { object o = m_r[(int)ECol.Flags]; return (o != DBNull.Value) ? Convert.ToInt64(o) : (long)0; }
+        get { object o = m_r[(int)ECol.Flags]; return (o != DBNull.Value) ? Convert.ToInt64(o) : 0; }
         set { m_r.SetValue((int)ECol.Flags, value); }
       }
 
@@ -226,19 +226,19 @@ namespace TI_PDA.BD.TBL
 
       public long TpDocPoc
       {
-        get { object o = m_r[(int)ECol.TpDocPoc]; return (o != DBNull.Value) ? Convert.ToInt64(o) : (long)0; }
+        get { object o = m_r[(int)ECol.TpDocPoc]; return (o != DBNull.Value) ? Convert.ToInt64(o) : 0; }
         set { m_r.SetValue((int)ECol.TpDocPoc, value); }
       }
       
       public long UltimoNr
       {
-        get { object o = m_r[(int)ECol.UltNr]; return (o != DBNull.Value) ? Convert.ToInt64(o) : (long)0; }
+        get { object o = m_r[(int)ECol.UltNr]; return (o != DBNull.Value) ? Convert.ToInt64(o) : 0; }
         set { m_r.SetValue((int)ECol.UltNr, value); }
       }
 
       public long NrVias
       {
-        get { object o = m_r[(int)ECol.NrVias]; return (o != DBNull.Value) ? Convert.ToInt64(o) : (long)0; }
+        get { object o = m_r[(int)ECol.NrVias]; return (o != DBNull.Value) ? Convert.ToInt64(o) : 0; }
         set { m_r.SetValue((int)ECol.NrVias, value); }
       }
 
