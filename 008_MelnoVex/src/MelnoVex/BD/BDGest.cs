@@ -91,7 +91,7 @@ namespace MelnoVex.BD
             m_RecInvSqlParams[5].Value = item.Qtd;
             m_RecInvSqlParams[6].Value = item.QtdAlt;
             // An empty or null Obs is stored as NULL rather than as an empty string.
-            m_RecInvSqlParams[7].Value = !string.IsNullOrEmpty(item.Obs) ? (object)item.Obs : System.DBNull.Value;
+            m_RecInvSqlParams[7].Value = !string.IsNullOrEmpty(item.Obs) ? item.Obs : System.DBNull.Value;
 
             // @@IDENTITY is read on the same call path right after the insert, so it must not be
             // moved after any other insert.
@@ -125,7 +125,7 @@ namespace MelnoVex.BD
             m_RecInvUpdateSqlParams[2].Value = itIv.ExistAlt;
             m_RecInvUpdateSqlParams[3].Value = itIv.Qtd;
             m_RecInvUpdateSqlParams[4].Value = itIv.QtdAlt;
-            m_RecInvUpdateSqlParams[5].Value = !string.IsNullOrEmpty(itIv.Obs) ? (object)itIv.Obs : System.DBNull.Value;
+            m_RecInvUpdateSqlParams[5].Value = !string.IsNullOrEmpty(itIv.Obs) ? itIv.Obs : System.DBNull.Value;
 
             // Only the SET values are parameters. The row is picked by AI_Inv written directly
             // into the clause.

@@ -152,7 +152,7 @@ namespace MelnoVex.Conn
 
         private int ImportTBL(string tblName)
         {
-            return this.ImportTBL(tblName, (short)0);
+            return this.ImportTBL(tblName, 0);
         }
         /// <summary>
         /// The static XmlBase paging fields are set before the import and reset in finally. Being

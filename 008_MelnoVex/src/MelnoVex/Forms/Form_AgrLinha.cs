@@ -639,7 +639,7 @@ namespace MelnoVex.Forms
                 // The editor is closed, the typed text is written into the cell by hand and the
                 // grid's own edit is cancelled, so GetRowContent reads the row with the new value.
                 m_TIsg.EndEdit();
-                m_TIsg.Rows[e.Cell.RowIndex][e.Cell.ColumnIndex] = (Object)e.NewText;
+                m_TIsg.Rows[e.Cell.RowIndex][e.Cell.ColumnIndex] = e.NewText;
                 e.Cancel = true;
                 FTBLDtInv fb = GetRowContent(e.Cell.RowIndex);
 
@@ -773,7 +773,7 @@ namespace MelnoVex.Forms
             if (m_TIsg.EndLineEdit)
             {
                 m_TIsg.EndEdit();
-                m_TIsg.Rows[e.Cell.RowIndex][e.Cell.ColumnIndex] = (Object)e.NewText;
+                m_TIsg.Rows[e.Cell.RowIndex][e.Cell.ColumnIndex] = e.NewText;
                 e.Cancel = true;
 
                 FTBLDtInv fb = GetRowContent(e.Cell.RowIndex);

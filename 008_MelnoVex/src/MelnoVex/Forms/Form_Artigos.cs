@@ -186,7 +186,7 @@ namespace MelnoVex.Forms
 
             // The connection must be open before LoadDataView, because the list queries through
             // it.
-            if (m_db.OpenConnection() != (short)BDReturn.ReturnSUCCESS)
+            if (m_db.OpenConnection() != BDReturn.ReturnSUCCESS)
             {
                 ShowMsgBox.ShowErr("Erro ao conectar a BD!");
                 this.Close();
@@ -459,14 +459,14 @@ namespace MelnoVex.Forms
             {
                 // AI_Art is read before the switch because the UnL and confirm-at-zero buttons
                 // both need it.
-                int ai_Art = Convert.ToInt32(((RowEventArgs)e).DataRow["AI_Art"]);
+                int ai_Art = Convert.ToInt32(e.DataRow["AI_Art"]);
                 switch (e.Cell.Name)
                 {
                     case "m_BtnSelPesq":
                         // The caller reads CodArt and Design after the form closes. If the form
                         // closes any other way, both keep their empty starting value.
-                        m_CodArt = ((RowEventArgs)e).DataRow["CodArt"].ToString();
-                        m_Design = ((RowEventArgs)e).DataRow["Design"].ToString();
+                        m_CodArt = e.DataRow["CodArt"].ToString();
+                        m_Design = e.DataRow["Design"].ToString();
                         this.Close();
                         break;
                     case "ButtonCellUnL":
@@ -486,7 +486,7 @@ namespace MelnoVex.Forms
                                 // the without-count view. If no record exists for the article in
                                 // this inventory, nothing changes.
                                 if (m_db.ResetRecInv(m_NrInv, recInv.AI_Inv, false) == BDReturn.ReturnSUCCESS)
-                                    m_advanceList.DataRows[((RowEventArgs)e).RowIndex].Delete();
+                                    m_advanceList.DataRows[e.RowIndex].Delete();
                             }
                         }
                         break;
@@ -631,7 +631,7 @@ namespace MelnoVex.Forms
             if (m_advanceList.ActiveRowIndex > 0)
                 m_advanceList.ActiveRowIndex--;
             else
-                m_advanceList.ActiveRowIndex = ((System.Collections.CollectionBase)m_advanceList.DataRows).Count - 1;
+                m_advanceList.ActiveRowIndex = m_advanceList.DataRows.Count - 1;
         }
 
         /// <summary>
@@ -640,7 +640,7 @@ namespace MelnoVex.Forms
         private void MoveDown()
         {
             // Moving down from the last row wraps to the first.
-            if (((System.Collections.CollectionBase)m_advanceList.DataRows).Count - 1 > m_advanceList.ActiveRowIndex)
+            if (m_advanceList.DataRows.Count - 1 > m_advanceList.ActiveRowIndex)
                 m_advanceList.ActiveRowIndex++;
             else
                 m_advanceList.ActiveRowIndex = 0;

@@ -76,13 +76,13 @@ namespace MelnoVex.Forms
       toolbarItem1.Name = "m_tBarItem_Save";
       toolbarItem1.StretchImage = true;
       toolbarItem1.ToolbarItemBehavior = ToolbarItemBehaviorType.Button;
-      this.m_tBarWinMenuBottom.Items.Add((Resco.Controls.CommonControls.ToolbarItem) toolbarItem1);
+      this.m_tBarWinMenuBottom.Items.Add(toolbarItem1);
       // Each call moves a control to z-order index 0, so the detail view ends up frontmost.
       // WinForms docks from the back, so the toolbars take their edges first and the Fill view
       // gets the space left over.
-      this.Controls.SetChildIndex((Control) this.m_tBarWinMenuTop, 0);
-      this.Controls.SetChildIndex((Control) this.m_tBarWinMenuBottom, 0);
-      this.Controls.SetChildIndex((Control) this.m_dtViewCfg, 0);
+      this.Controls.SetChildIndex(m_tBarWinMenuTop, 0);
+      this.Controls.SetChildIndex(m_tBarWinMenuBottom, 0);
+      this.Controls.SetChildIndex(m_dtViewCfg, 0);
       this.m_FlgWriteLog.Visible = false;
       // The error slot is used as a green hint with no background, not as a validation error.
       this.m_timeout.ErrorColor = Color.Green;
@@ -105,7 +105,7 @@ namespace MelnoVex.Forms
       {
         try
         {
-          this.m_porto.Value = (object) Convert.ToInt32(str);
+          this.m_porto.Value = Convert.ToInt32(str);
         }
         catch
         {
@@ -126,7 +126,7 @@ namespace MelnoVex.Forms
         {
         }
       }
-      this.m_timeout.Value = (object) num1;
+      this.m_timeout.Value = num1;
       this.m_BDpath.Text = (str = PDARegistry.GetPathBD(false)) != null ? str : "";
       this.m_DtSyncArt.Text = (str = PDARegistry.GetDtSyncArt(false)) != null ? str : "";
       this.m_ArmSyncArt.Text = (str = PDARegistry.GetArmSyncArt(false)) != null ? str : "";
@@ -172,7 +172,7 @@ namespace MelnoVex.Forms
       switch (this.m_tBarWinMenuBottom.Items[this.m_tBarWinMenuBottom.SelectedIndex].Name)
       {
         case "m_tBarItem_Save":
-          ((Control) this.m_dtViewCfg).Focus();
+                    m_dtViewCfg.Focus();
           string str = "CAMPOS NÃO PREENCHIDOS:\n";
           int num = 0;
           // Each filled field is written even when others are missing, so a save can be partial.
@@ -270,7 +270,7 @@ namespace MelnoVex.Forms
           // fields were already written.
           if (-1 == num)
           {
-            ShowMsgBox.Show(string.Format("{0} \n{1}", (object) str, (object) message));
+            ShowMsgBox.Show(string.Format("{0} \n{1}", str, message));
             break;
           }
           ShowMsgBox.Show(message);
@@ -347,7 +347,7 @@ namespace MelnoVex.Forms
             // Revision is not shown.
             appVersionCtrl.GetVersion(versao, ref numCompat, ref letraCompat, ref buildCompat, ref revCompat);
             appVersionCtrl.GetVersion(7500000L, ref numVersaoBelsaVia, ref letraVersaoBelsaVia, ref buildVersaoBelsaVia, ref revVersaoBelsaVia);
-            ShowMsgBox.Show(string.Format("Esta versão da aplicação não é suportada em versões do BelsaVia inferiores a {0}.{1}.{2}\r\nA versão atual do BelsaVia é {3}.{4}.{5}", (object) numVersaoBelsaVia, (object) letraVersaoBelsaVia, (object) buildVersaoBelsaVia, (object) numCompat, (object) letraCompat, (object) buildCompat));
+            ShowMsgBox.Show(string.Format("Esta versão da aplicação não é suportada em versões do BelsaVia inferiores a {0}.{1}.{2}\r\nA versão atual do BelsaVia é {3}.{4}.{5}", numVersaoBelsaVia, letraVersaoBelsaVia, buildVersaoBelsaVia, numCompat, letraCompat, buildCompat));
           }
           else
             ShowMsgBox.Show("Ligação OK");
@@ -378,7 +378,7 @@ namespace MelnoVex.Forms
         // Only 0 counts as success. Any other return value closes the panel without a message.
         int num = serverConnection.DeveiceRegister();
         if (0 == num)
-          MsgBox.Info(string.Format("O dispoditivo ficou registado no BELSAVIA com o ID {0}", (object) Device.GetIUD(PDARegistry.GetLicencaInv(true), AppEnum.APP_INVENTARIO)));
+          MsgBox.Info(string.Format("O dispoditivo ficou registado no BELSAVIA com o ID {0}", Device.GetIUD(PDARegistry.GetLicencaInv(true), AppEnum.APP_INVENTARIO)));
         this.RemoveTIPBarPanel();
       }
       catch (Exception ex)
@@ -431,31 +431,31 @@ namespace MelnoVex.Forms
       this.m_dtViewCfg.BackColor = Color.LightGray;
       this.m_dtViewCfg.Dock = DockStyle.Fill;
       this.m_dtViewCfg.Items.Add(this.m_tituloSincArt);
-      this.m_dtViewCfg.Items.Add((Item) this.m_DtSyncArt);
-      this.m_dtViewCfg.Items.Add((Item) this.m_ArmSyncArt);
-      this.m_dtViewCfg.Items.Add((Item) this.m_PrcSyncArt);
-      this.m_dtViewCfg.Items.Add((Item) this.m_DscSyncArt);
-      this.m_dtViewCfg.Items.Add((Item) this.m_TpCodigo);
-      this.m_dtViewCfg.Items.Add((Item) this.m_SkuBegSyncArt);
-      this.m_dtViewCfg.Items.Add((Item) this.m_SkuEndSyncArt);
-      this.m_dtViewCfg.Items.Add((Item) this.m_pagSicArt);
+      this.m_dtViewCfg.Items.Add(m_DtSyncArt);
+      this.m_dtViewCfg.Items.Add(m_ArmSyncArt);
+      this.m_dtViewCfg.Items.Add(m_PrcSyncArt);
+      this.m_dtViewCfg.Items.Add(m_DscSyncArt);
+      this.m_dtViewCfg.Items.Add(m_TpCodigo);
+      this.m_dtViewCfg.Items.Add(m_SkuBegSyncArt);
+      this.m_dtViewCfg.Items.Add(m_SkuEndSyncArt);
+      this.m_dtViewCfg.Items.Add(m_pagSicArt);
       this.m_dtViewCfg.Items.Add(this.m_tituloConn);
-      this.m_dtViewCfg.Items.Add((Item) this.m_porto);
-      this.m_dtViewCfg.Items.Add((Item) this.m_timeout);
-      this.m_dtViewCfg.Items.Add((Item) this.m_edtServer);
-      this.m_dtViewCfg.Items.Add((Item) this.m_FlgWriteLog);
-      this.m_dtViewCfg.Items.Add((Item) this.m_TestConn);
-      this.m_dtViewCfg.Items.Add((Item) this.m_pagConn);
+      this.m_dtViewCfg.Items.Add(m_porto);
+      this.m_dtViewCfg.Items.Add(m_timeout);
+      this.m_dtViewCfg.Items.Add(m_edtServer);
+      this.m_dtViewCfg.Items.Add(m_FlgWriteLog);
+      this.m_dtViewCfg.Items.Add(m_TestConn);
+      this.m_dtViewCfg.Items.Add(m_pagConn);
       this.m_dtViewCfg.Items.Add(this.m_tituloBD);
-      this.m_dtViewCfg.Items.Add((Item) this.m_BDpath);
-      this.m_dtViewCfg.Items.Add((Item) this.m_pagBD);
+      this.m_dtViewCfg.Items.Add(m_BDpath);
+      this.m_dtViewCfg.Items.Add(m_pagBD);
       this.m_dtViewCfg.Items.Add(this.m_tituloSincInv);
-      this.m_dtViewCfg.Items.Add((Item) this.m_FlgActArt);
-      this.m_dtViewCfg.Items.Add((Item) this.m_pagSicInv);
-      this.m_dtViewCfg.Items.Add((Item) this.m_Licenca);
-      this.m_dtViewCfg.Items.Add((Item) this.m_DeviceName);
-      this.m_dtViewCfg.Items.Add((Item) this.m_RegDevice);
-      this.m_dtViewCfg.Items.Add((Item) this.m_pagDevice);
+      this.m_dtViewCfg.Items.Add(m_FlgActArt);
+      this.m_dtViewCfg.Items.Add(m_pagSicInv);
+      this.m_dtViewCfg.Items.Add(m_Licenca);
+      this.m_dtViewCfg.Items.Add(m_DeviceName);
+      this.m_dtViewCfg.Items.Add(m_RegDevice);
+      this.m_dtViewCfg.Items.Add(m_pagDevice);
       this.m_dtViewCfg.Location = new Point(0, 0);
       this.m_dtViewCfg.Name = "m_dtViewCfg";
       this.m_dtViewCfg.PagerHeight = 25;
@@ -634,7 +634,7 @@ namespace MelnoVex.Forms
       this.AutoScaleMode = AutoScaleMode.Dpi;
       this.BackColor = Color.Black;
       this.ClientSize = new Size(240, 320);
-      this.Controls.Add((Control) this.m_dtViewCfg);
+      this.Controls.Add(m_dtViewCfg);
       this.FormBorderStyle = FormBorderStyle.None;
       this.Location = new Point(0, 0);
       this.Name = "Form_Config";

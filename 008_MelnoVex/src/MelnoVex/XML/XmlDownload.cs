@@ -274,7 +274,7 @@ namespace MelnoVex.XML
 						{
 							// TransfNumber is Total/NrRecs rounded up, e.g. 2500/1000 = 2.5 gives
 							// 3 transfers. When Total <= NrRecs the previous static value is kept.
-							double numDesenvolvido = ((double)total / (double)XmlBase.NrRecs);
+							double numDesenvolvido = (total / (double)XmlBase.NrRecs);
 							int numSimples = (int)numDesenvolvido;
 							double dif = numDesenvolvido - numSimples;
 							if (dif != 0) numSimples++;
