@@ -24,7 +24,7 @@ namespace TaltaNor
             
             // The first argument is read as a decimal UInt32. Text that is not numeric or is out
             // of range throws. With no arguments, IntPtr.Zero is passed.
-            Application.Run(new Form_Inicial(args.Length == 0 ? IntPtr.Zero : (IntPtr)(long)Convert.ToUInt32((String)(args[0]))));
+            Application.Run(new Form_Inicial(args.Length == 0 ? IntPtr.Zero : (IntPtr)(long)Convert.ToUInt32(args[0])));
         }
     }
 }

@@ -47,7 +47,7 @@ namespace CYROTIX.Data
             // two decimal digits.
             DateTime temp = DateTime.Now;
 		
-		    if ((int) IsUTC == 0 )//Data Local;
+		    if (IsUTC == 0 )//Data Local;
 			    {temp = temp.ToLocalTime();}
 		    else//Data Universal 
 			    {temp = temp.ToUniversalTime();}

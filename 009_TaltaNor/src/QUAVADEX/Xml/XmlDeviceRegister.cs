@@ -40,7 +40,7 @@ namespace QUAVADEX.Xml
             xerootnode1.SetAttribute("ID", this.DevID);
             xerootnode1.SetAttribute("Tp", "WCE");
 
-            UInt32 aff_flagdetail = (UInt32)0;
+            UInt32 aff_flagdetail = 0;
 
             xerootnode1.SetAttribute("AppID", String.Format("{0}", (UInt16)BIZ_MessageManag.PDAAppID.RECOLHA));
 

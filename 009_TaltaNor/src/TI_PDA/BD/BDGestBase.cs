@@ -457,7 +457,7 @@ namespace TI_PDA.BD
 
             for (int i = 0; i < vals.Length; i++)
             {
-                if ((vals[i] != null) && (!((object)DBNull.Value).Equals(vals[i])))
+                if ((vals[i] != null) && (!DBNull.Value.Equals(vals[i])))
                 {
                     if (i != 0) { sb1.Append(", "); sb2.Append(", "); }
                     sb1.Append(vals[i].Name);
@@ -483,7 +483,7 @@ namespace TI_PDA.BD
 
             for (int i = 0; i < sqlparams.Length; i++)
             {
-                if ((sqlparams[i].Value != null) && (!((object)DBNull.Value).Equals(sqlparams[i].Value)))
+                if ((sqlparams[i].Value != null) && (!DBNull.Value.Equals(sqlparams[i].Value)))
                 {
                     if (i != 0) { sb1.Append(", "); sb2.Append(", "); }
                     sb1.Append(sqlparams[i].ParameterName.Substring(1));
@@ -1025,7 +1025,7 @@ namespace TI_PDA.BD
             // AI_Art, CodArt, Design, Flags, Preco, QtdAlt
             m_ArtSqlParams[0].Value = item.AI_Art;
             m_ArtSqlParams[1].Value = item.CodArt;
-            m_ArtSqlParams[2].Value = (!String.IsNullOrEmpty(item.Design) ? item.Design : (object)DBNull.Value);
+            m_ArtSqlParams[2].Value = (!String.IsNullOrEmpty(item.Design) ? item.Design : DBNull.Value);
             m_ArtSqlParams[3].Value = item.Flags;
             m_ArtSqlParams[4].Value = item.Preco;
             m_ArtSqlParams[5].Value = item.QtdAlt;

@@ -177,7 +177,7 @@ namespace TI_PDA.Conn
 			{
 				try
 				{
-					var device = new QUAVADEX.Xml.XmlDeviceRegister() { DevID = uic, DevIP = Device.IP, DevPort = (ushort)m_conn.Port };
+					var device = new QUAVADEX.Xml.XmlDeviceRegister() { DevID = uic, DevIP = Device.IP, DevPort = m_conn.Port };
 					SetProgBarValue(10, "A conectar...");
                     if (!this.Connect())
 					{

@@ -15,7 +15,7 @@ namespace TI_PDA.Util
                 // The letter is matched without regard to case, so a lowercase letter decodes to
                 // the same positive code as its uppercase form.
                 char c = Char.ToUpper(s[0]);
-                for (i = '\0'; i < 16 && documCh[(int)i] != c; i++) { }
+                for (i = '\0'; i < 16 && documCh[i] != c; i++) { }
                 if (i < 16)
                 {
                     // Expects a letter, exactly three series digits and then an optional "/" with

@@ -152,7 +152,7 @@ namespace TaltaNor.BD
             // Empty or null Obs is stored as NULL, not as an empty string.
             // UpdateObsDoc__TBL_DocHdr does the same.
             SqlCeParameter[] ps = { new SqlCeParameter("@TpDoc", item.TpDoc),
-                                    new SqlCeParameter("@Obs",(string.IsNullOrEmpty(item.Obs) ? DBNull.Value : (object)item.Obs))
+                                    new SqlCeParameter("@Obs",(string.IsNullOrEmpty(item.Obs) ? DBNull.Value : item.Obs))
                                   };
 
             // The code counts a return of 0 from ExecNonQuery as success. Only then is the new
@@ -174,7 +174,7 @@ namespace TaltaNor.BD
                                     new SqlCeParameter("@AI_Art", item.AI_Art),
                                     new SqlCeParameter("@Qtd", item.Qtd),
                                     new SqlCeParameter("@QtdAlt", item.QtdAlt),
-                                    new SqlCeParameter("@Obs",(string.IsNullOrEmpty(item.Obs) ? DBNull.Value : (object)item.Obs))
+                                    new SqlCeParameter("@Obs",(string.IsNullOrEmpty(item.Obs) ? DBNull.Value : item.Obs))
                                   };
 
             // Returns the new AI_Rec, or -1 if the insert or the key lookup fails.
@@ -212,7 +212,7 @@ namespace TaltaNor.BD
         // --------------------------------------------
         public int UpdateObsDoc__TBL_DocHdr(FTBLDocHdr item)
         {
-            SqlCeParameter[] ps = {  new SqlCeParameter("@Obs", (string.IsNullOrEmpty(item.Obs) ? DBNull.Value : (object)item.Obs))
+            SqlCeParameter[] ps = {  new SqlCeParameter("@Obs", (string.IsNullOrEmpty(item.Obs) ? DBNull.Value : item.Obs))
                                   };
 
             // AI_Doc is an int, so it goes into the WHERE text directly. Obs goes in as a

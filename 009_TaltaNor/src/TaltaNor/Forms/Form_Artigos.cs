@@ -353,16 +353,16 @@ namespace TaltaNor.Forms
                     // Values are read before closing, and the caller reads them through the
                     // properties. If the form closes any other way, CodArt and Design stay "" and
                     // Preco stays 0.
-                    m_CodArt = ((Resco.Controls.AdvancedList.RowEventArgs)e).DataRow["CodArt"].ToString();
-                    m_Design = ((Resco.Controls.AdvancedList.RowEventArgs)e).DataRow["Design"].ToString();
-                    m_Preco = Convert.ToSingle(((Resco.Controls.AdvancedList.RowEventArgs)e).DataRow["Preco"]);
+                    m_CodArt = e.DataRow["CodArt"].ToString();
+                    m_Design = e.DataRow["Design"].ToString();
+                    m_Preco = Convert.ToSingle(e.DataRow["Preco"]);
                     CloseThisForm();
                     break;
 
                 case "ButtonCellUnL":
                     // The dialog shares this form's open connection and is disposed once it
                     // returns.
-                    using (Form_ArtigosUnL fAUnl = new Form_ArtigosUnL(m_db, Convert.ToInt32(((Resco.Controls.AdvancedList.RowEventArgs)e).DataRow["AI_Art"])))
+                    using (Form_ArtigosUnL fAUnl = new Form_ArtigosUnL(m_db, Convert.ToInt32(e.DataRow["AI_Art"])))
                     {
                         fAUnl.ShowDialog();
                     }

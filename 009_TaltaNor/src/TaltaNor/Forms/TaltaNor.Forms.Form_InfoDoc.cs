@@ -1095,7 +1095,7 @@ namespace TaltaNor.Forms
 						colwidth = (double)0.3;
 						break;
 					default:
-						colwidth = (double)0;
+						colwidth = 0;
 						break;
 				}
 				m_TIsg.AddColumn(colnames[i],colwidth, EditMode.OnEnter ,CellEditType.TextBox);

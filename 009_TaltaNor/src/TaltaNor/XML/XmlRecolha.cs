@@ -44,7 +44,7 @@ namespace TaltaNor.XML
 		public void CreateXmlRecolha()
 		{
 			// If the document has no header row, nothing is written.
-			m_DtReader_Doc = (SqlCeDataReader)m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_Doc(m_AiDoc), true);
+			m_DtReader_Doc = m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_Doc(m_AiDoc), true);
 			using (m_DtReader_Doc)
 			{
 				try
@@ -103,7 +103,7 @@ namespace TaltaNor.XML
 		private Int32 CreateXmlRecolhaLct()
 		{
 			Int32 rc = 0;
-			m_DtReader_Lct = (SqlCeDataReader)m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_RecEV(m_AiDoc), true);
+			m_DtReader_Lct = m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_RecEV(m_AiDoc), true);
 			using (m_DtReader_Lct)
 			{
 				while (m_DtReader_Lct.Read())
@@ -133,7 +133,7 @@ namespace TaltaNor.XML
             // Only negative article IDs also send the upper-cased code from the article table.
             if (AI_Art < 0)
             {
-                m_DtReader_Art = (SqlCeDataReader)m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_Art(AI_Art), false);
+                m_DtReader_Art = m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_Art(AI_Art), false);
                 using (m_DtReader_Art)
                     if (m_DtReader_Art.Read())
                         m_XmlWriter.WriteAttributeString(m_Lct_Attr_CodArt, m_DtReader_Art["CodArt"].ToString().ToUpper());
@@ -142,7 +142,7 @@ namespace TaltaNor.XML
 
 		private void CreateXmlRecolhaAgr(Int32 aiRec)
 		{
-			m_DtReader_Agr = (SqlCeDataReader)m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_DetEV(aiRec), false);
+			m_DtReader_Agr = m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_DetEV(aiRec), false);
 			using (m_DtReader_Agr)
 			{
 				while (m_DtReader_Agr.Read())
@@ -158,7 +158,7 @@ namespace TaltaNor.XML
 		{
 			// The article row is re-read for every batch row, using the AI_Art of the line the
 			// outer reader is on. Its stock flags decide which batch attributes are written.
-			m_DtReader_Art = (SqlCeDataReader)m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_Art(Convert.ToInt32(m_DtReader_Lct["AI_Art"])), false);
+			m_DtReader_Art = m_db.ExecReaderQuery(Queries.SELECT_Queries.GetTBL_Art(Convert.ToInt32(m_DtReader_Lct["AI_Art"])), false);
 			using (m_DtReader_Art)
 			{
 				while (m_DtReader_Art.Read())
