@@ -93,6 +93,12 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                 e.Handled = true;
         }
        
+        // Year digits are not range-checked, so year 0 may be typed: DateTime.IsLeapYear would throw for it.
+        private static bool IsLeapYear(int y)
+        {
+            return y % 4 == 0 && (y % 100 != 0 || y % 400 == 0);
+        }
+
 /// <summary>
 /// Validção de Dias do Mês
 /// </summary>
@@ -273,7 +279,7 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                         char charDay = items[2][0];
                         int dayValue = System.Convert.ToInt32(charDay.ToString() + e.KeyChar.ToString());
 
-                        if (!CheckDayOfMonth(System.Convert.ToInt32(items[1]),dayValue) && !(System.Convert.ToInt32(items[1]) == 2 && dayValue == 29 && DateTime.IsLeapYear(System.Convert.ToInt32(items[0]))))  { e.Handled = true; return; }
+                        if (!CheckDayOfMonth(System.Convert.ToInt32(items[1]),dayValue) && !(System.Convert.ToInt32(items[1]) == 2 && dayValue == 29 && IsLeapYear(System.Convert.ToInt32(items[0]))))  { e.Handled = true; return; }
                         else { tb.SelectionLength = 1; return; }
                     }
                     break;
@@ -403,7 +409,7 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                         char charDay = items[2][0];
                         int dayValue = System.Convert.ToInt32(charDay.ToString() + e.KeyChar.ToString());
 
-                        if (!CheckDayOfMonth(System.Convert.ToInt32(items[1]),dayValue) && !(System.Convert.ToInt32(items[1]) == 2 && dayValue == 29 && DateTime.IsLeapYear(System.Convert.ToInt32(items[0]))))  { e.Handled = true; return; }
+                        if (!CheckDayOfMonth(System.Convert.ToInt32(items[1]),dayValue) && !(System.Convert.ToInt32(items[1]) == 2 && dayValue == 29 && IsLeapYear(System.Convert.ToInt32(items[0]))))  { e.Handled = true; return; }
                         else { tb.SelectionLength = 1; return; }
                     }
                     break;
