@@ -197,4 +197,40 @@ public class PDAServerNETTests : IDisposable
         Assert.Equal("", Request(m_port, "GET", "/PDAListner/GetStatus", null));
         Assert.StartsWith("HTTP/1.1 200 OK", Request(m_port, "GET", "PDAListner/GetStatus", null));
     }
+
+    /// <summary>A provider that reads, through ConnState.Read, what the client sent once it is queued.</summary>
+    class ReadProvider : TcpServiceProvider
+    {
+        internal string Text;
+        internal readonly ManualResetEvent Done = new ManualResetEvent(false);
+        public override object Clone() { return this; }
+        public override void OnAcceptConnection(ConnState state)
+        {
+            while (state.AvailableData == 0) Thread.Sleep(10);
+            byte[] b = new byte[16];
+            Text = Cp1252.GetString(b, 0, state.Read(b, 0, b.Length));
+            Done.Set();
+            state.EndConnection();
+        }
+        public override void OnReceiveData(ConnState state) { }
+        public override void OnDropConnection(ConnState state) { }
+    }
+
+    [Fact]
+    public void ConnStateReadGivesTheBytesAlreadyQueued()
+    {
+        ReadProvider provider = new ReadProvider();
+        int port = FreePort();
+        TcpServer server = new TcpServer(provider, port);
+        server.IP = "127.0.0.1";
+        Assert.True(server.Start());
+        try
+        {
+            using (TcpClient client = new TcpClient("127.0.0.1", port))
+                client.GetStream().Write(Cp1252.GetBytes("abc"), 0, 3);
+            Assert.True(provider.Done.WaitOne(20000));
+            Assert.Equal("abc", provider.Text);
+        }
+        finally { server.Stop(); }
+    }
 }

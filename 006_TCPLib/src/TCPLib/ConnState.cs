@@ -34,15 +34,9 @@ namespace TCPLib
         {
             try
             {
-                int i=000;
-                // The loop keeps receiving only while Available reports no queued bytes, and
-                // returns the count from the last Receive call.
-                while (m_Socket.Available <= 0)
-                {
-                    i=m_Socket.Receive(buffer, offset, count, SocketFlags.None);
-                    
-                }
-                return i;
+                // One blocking Receive: waits for data when none is queued, and returns the
+                // count of bytes it put in the buffer (0 once the peer has closed).
+                return m_Socket.Receive(buffer, offset, count, SocketFlags.None);
             }
             catch 
             {
