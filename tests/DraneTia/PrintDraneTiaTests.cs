@@ -248,6 +248,15 @@ namespace Enterprise.Tests.DraneTia
                 "E001/1              " + " " + "Padaria Central       " + " " + N(0m, 11) + "\r\n" +
                 "V001/1              " + " " + "Padaria Central       " + " " + N(24.60m, 11) + "\r\n" +
                 "" + "\r\n"), Run(env.Db, "LISTDOC", p => p.PrintListagemDocs(DIA, DIA)));
+
+                // The stock entry cancelled: the listing of cancelled documents has it, the other one the invoice.
+                env.Db.ExecNonQuery("UPDATE TBL_DocFch SET Anulado=1 WHERE TpDoc=" + E001 + ";");
+                LocalPrintListagemDocs lp = new LocalPrintListagemDocs(env.Db, DIA, DIA);
+                lp.SetTpListagem(PrintListagemDocs.TpListDoc.Anulados);
+                Assert.Equal("E001/1", lp.HdrRecord.DocID);
+                lp.SetTpListagem(PrintListagemDocs.TpListDoc.NaoAnulados);
+                Assert.Equal("V001/1", lp.HdrRecord.DocID);
+                lp.Terminate();
             }
         }
 

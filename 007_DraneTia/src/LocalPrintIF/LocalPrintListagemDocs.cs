@@ -104,14 +104,14 @@ namespace LocalPrintIF
             string sql = String.Format("SELECT * FROM {0} WHERE {4}<>{7} AND {1} BETWEEN {2} AND {3} ORDER BY {5},{6};",
                 "TBL_DocFch", "DtDocum", m_dateBeg, m_dateEnd, "Deleted", "TpDoc", "NrDoc", 1);
 
-            // For this listing type the filter keeps Anulado = 0 rows, and the next one keeps
-            // Anulado <> 0 rows; the SQL is what decides the rows, not the enum name.
+            // The cancelled listing keeps Anulado <> 0 rows (documents marked as cancelled), and
+            // the next one keeps Anulado = 0 rows.
             if (m_TipoListagem == TpListDoc.Anulados)
-                sql = String.Format("SELECT * FROM {0} WHERE {4}<>{8} AND {1} BETWEEN {2} AND {3} AND {5}=0 ORDER BY {6},{7};",
+                sql = String.Format("SELECT * FROM {0} WHERE {4}<>{8} AND {1} BETWEEN {2} AND {3} AND {5}<>0 ORDER BY {6},{7};",
                 "TBL_DocFch", "DtDocum", m_dateBeg, m_dateEnd, "Deleted", "Anulado", "TpDoc", "NrDoc", 1);
 
             if (m_TipoListagem == TpListDoc.NaoAnulados)
-                sql = String.Format("SELECT * FROM {0} WHERE {4}<>{8} AND {1} BETWEEN {2} AND {3} AND {5}<>0 ORDER BY {6},{7};",
+                sql = String.Format("SELECT * FROM {0} WHERE {4}<>{8} AND {1} BETWEEN {2} AND {3} AND {5}=0 ORDER BY {6},{7};",
                 "TBL_DocFch", "DtDocum", m_dateBeg, m_dateEnd, "Deleted", "Anulado", "TpDoc", "NrDoc", 1);
 
             // The custom-field and list-type cursors must be loaded before the first header is
