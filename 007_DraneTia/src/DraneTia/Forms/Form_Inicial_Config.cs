@@ -241,9 +241,6 @@ namespace DraneTia.Forms
             if (sel == TBarBottom.iRight)
             {
                 bool bOk = true;
-                // A new ServerInfo replaces Program.SrvInfo even when validation fails, so a
-                // failed save still leaves the previous settings discarded.
-                Program.SrvInfo = new ServerInfo();
                 if (string.IsNullOrEmpty(this.m_iDbPath.Text))
                 {
                     bOk = false;
@@ -276,6 +273,7 @@ namespace DraneTia.Forms
 
                 if (bOk)
                 {
+                    Program.SrvInfo = new ServerInfo();
                     StorageInfo strgInfo = GetSelectedStorage();
 
                     // Device storage stores the path as rooted "\BELSAVIA_BD"; a card gives e.g.
