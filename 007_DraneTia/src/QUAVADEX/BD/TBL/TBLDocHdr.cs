@@ -676,16 +676,14 @@ namespace QUAVADEX.BD.TBL
         }
 
         /// <summary>
-        /// The stored value is in hundredths of a percent. A stored value of 100 or more is read as
-        /// hundredths, so 1250 reads as 12.5. A smaller stored value is read as a whole number, so
-        /// 5 reads as 5.
+        /// The stored value is in hundredths of a percent, so 1250 reads as 12.5 and 50 as 0.5.
         /// </summary>
         public decimal Descnt
         {
             get
             {
                 short desconto = (short)Fields[(int)ECol.Descnt].Value;
-                return (desconto >= 100) ? desconto * .01M : desconto * 1M;
+                return desconto * .01M;
             }
 
             // Scales by 100 before storing, so 12.5 is stored as 1250.
@@ -697,7 +695,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short desconto = (short)Fields[(int)ECol.Descnt1].Value;
-                return (desconto >= 100) ? desconto * .01M : desconto * 1M;
+                return desconto * .01M;
             }
 
             set { Fields[(int)ECol.Descnt1].Value = (short)(value * 100); }
@@ -1322,7 +1320,7 @@ namespace QUAVADEX.BD.TBL
                 get
                 {
                     short desconto = (m_r[(int)ECol.Descnt] == DBNull.Value) ? (short)0 : Convert.ToInt16(m_r[(int)ECol.Descnt]);
-                    return (desconto >= 100) ? desconto * .01M : desconto * 1M;
+                    return desconto * .01M;
                 }
                 // The cast to short limits the stored value to 32767, which is about 327.67
                 // percent.
@@ -1334,7 +1332,7 @@ namespace QUAVADEX.BD.TBL
                 get
                 {
                     short desconto = (m_r[(int)ECol.Descnt1] == DBNull.Value) ? (short)0 : Convert.ToInt16(m_r[(int)ECol.Descnt1]);
-                    return (desconto >= 100) ? desconto * .01M : desconto * 1M;
+                    return desconto * .01M;
                 }
                 set { m_r.SetValue((int)ECol.Descnt1, (short)(value * 100)); }
             }

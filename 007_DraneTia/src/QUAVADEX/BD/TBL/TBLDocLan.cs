@@ -378,12 +378,11 @@ namespace QUAVADEX.BD.TBL
             {
                 get
                 {
-                    // The column holds hundredths of a percent. Stored values of 100 or more are
-                    // divided by 100, so 1250 reads as 12.5. Stored values below 100 are returned
-                    // unchanged, so 50 reads as 50. The other Descnt getters use the same rule.
+                    // The column holds hundredths of a percent, so 1250 reads as 12.5 and 50 as
+                    // 0.5. The other Descnt getters use the same rule.
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                    return ((decimal)shrt) / 100;
                 }
                 set
                 {
@@ -414,7 +413,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt1];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                    return ((decimal)shrt) / 100;
                 }
                 set
                 {
@@ -442,7 +441,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt2];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                    return ((decimal)shrt) / 100;
                 }
                 set
                 {
@@ -470,7 +469,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt3];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                    return ((decimal)shrt) / 100;
                 }
                 set
                 {
@@ -498,7 +497,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt4];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                    return ((decimal)shrt) / 100;
                 }
                 set
                 {
@@ -526,7 +525,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt5];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                    return ((decimal)shrt) / 100;
                 }
                 set
                 {
@@ -554,7 +553,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt6];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                    return ((decimal)shrt) / 100;
                 }
                 set
                 {
@@ -582,7 +581,7 @@ namespace QUAVADEX.BD.TBL
                 {
                     object o = ((System.Data.IDataRecord)m_r)[(int)ECol.Descnt7];
                     short shrt = (o == System.DBNull.Value) ? (short)0 : Convert.ToInt16(o);
-                    return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                    return ((decimal)shrt) / 100;
                 }
                 set
                 {
@@ -1199,7 +1198,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                return ((decimal)shrt) / 100;
             }
             set { Fields[(int)ECol.Descnt].Value = (short)(value * 100); }
         }
@@ -1209,7 +1208,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt1].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                return ((decimal)shrt) / 100;
             }
             set { Fields[(int)ECol.Descnt1].Value = (short)(value * 100); }
         }
@@ -1219,7 +1218,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt2].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                return ((decimal)shrt) / 100;
             }
             set { Fields[(int)ECol.Descnt2].Value = (short)(value * 100); }
         }
@@ -1229,7 +1228,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt3].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                return ((decimal)shrt) / 100;
             }
             set { Fields[(int)ECol.Descnt3].Value = (short)(value * 100); }
         }
@@ -1239,7 +1238,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt4].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                return ((decimal)shrt) / 100;
             }
             set { Fields[(int)ECol.Descnt4].Value = (short)(value * 100); }
         }
@@ -1249,7 +1248,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt5].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                return ((decimal)shrt) / 100;
             }
             set { Fields[(int)ECol.Descnt5].Value = (short)(value * 100); }
         }
@@ -1259,7 +1258,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt6].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                return ((decimal)shrt) / 100;
             }
             set { Fields[(int)ECol.Descnt6].Value = (short)(value * 100); }
         }
@@ -1269,7 +1268,7 @@ namespace QUAVADEX.BD.TBL
             get
             {
                 short shrt = (short)Fields[(int)ECol.Descnt7].Value;
-                return (shrt >= 100) ? ((decimal)shrt) / 100 : shrt;
+                return ((decimal)shrt) / 100;
             }
             set { Fields[(int)ECol.Descnt7].Value = (short)(value * 100); }
         }
