@@ -340,6 +340,21 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void DiscountWithoutArticleTypeIsImportedWithTheNextOne()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            using (SyncServer bo = new SyncServer())
+            using (Form_Sync sync = NewSync())
+            {
+                File.WriteAllText(Path.Combine(bo.Folder, "MatDscnt.xml"), "<root>" +
+                    "<rec TpCli=\"1\" TpArt=\"\" Prct=\"5\" Val=\"0\"/><rec TpCli=\"1\" TpArt=\"2\" Prct=\"7.5\" Val=\"0\"/></root>");
+                Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.MatDscnt), sync.AutoSyncMsg.ToString());
+                Assert.Equal(2, Count(env.Db, "TBL_MatDscnt"));
+                Assert.Equal(7.5m, env.Db.ExecuteScalar<decimal>("SELECT Prct FROM TBL_MatDscnt WHERE TpArt=2"));
+            }
+        }
+
+        [Fact]
         public void PaymentMethodWithoutDescriptionLeavesTheNextOneItsOwn()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())

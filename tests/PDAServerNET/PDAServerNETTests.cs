@@ -135,6 +135,18 @@ public class PDAServerNETTests : IDisposable
     }
 
     [Fact]
+    public void SendMDescontoTakesADiscountWithoutArticleTypeAndTheNextOne()
+    {
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"2\">" +
+            "<rec TpCli=\"1\" TpArt=\"\" Prct=\"5\" Val=\"0\"/><rec TpCli=\"1\" TpArt=\"2\" Prct=\"7.5\" Val=\"0\"/></root>";
+        Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendMDesconto", sent));
+
+        string reply = Request(m_port, "GET", "PDAListner/GetMDesconto", null);
+        Assert.Contains("<rec TpCli=\"1\" TpArt=\"0\" Prct=\"5\" Val=\"0\" />", reply);
+        Assert.Contains("<rec TpCli=\"1\" TpArt=\"2\" Prct=\"7.5\" Val=\"0\" />", reply);
+    }
+
+    [Fact]
     public void SendOnlineQryStoresTheQueries()
     {
         string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"1\"><rec QryID=\"10101\"><Name>4096_05_Aux</Name>" +

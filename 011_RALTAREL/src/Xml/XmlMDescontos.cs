@@ -129,7 +129,7 @@ namespace RALTAREL.Xml
                             switch (reader.Name)
                             {
                               case XmlMDescontos.Response.XmlAttr.TpCli: tbl.RecordLocal.TpCli = (short)reader.ReadContentAsInt(); break;
-                              case XmlMDescontos.Response.XmlAttr.TpArt: tbl.RecordLocal.TpArt = (short)reader.ReadContentAsInt(); break;
+                              case XmlMDescontos.Response.XmlAttr.TpArt: if (!string.IsNullOrEmpty(reader.Value)) tbl.RecordLocal.TpArt = (short)reader.ReadContentAsInt(); break;
                               case XmlMDescontos.Response.XmlAttr.Prct: tbl.RecordLocal.Prct = reader.ReadContentAsDouble(); break;
                               case XmlMDescontos.Response.XmlAttr.Val: tbl.RecordLocal.Val = reader.ReadContentAsDouble(); break;
                             }

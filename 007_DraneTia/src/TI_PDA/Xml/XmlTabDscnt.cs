@@ -159,13 +159,13 @@ namespace TI_PDA.Xml
                                         while (m_XmlReader.MoveToNextAttribute())
                                         {
                                             // Attributes not listed here are ignored. A missing
-                                            // attribute keeps the value left by ResetFields. TpCli
-                                            // and TpArt must be integer text, or ReadContentAsInt
-                                            // throws.
+                                            // attribute, or an empty TpArt, keeps the value left by
+                                            // ResetFields. TpCli and a given TpArt must be integer
+                                            // text, or ReadContentAsInt throws.
                                             switch (m_XmlReader.Name)
                                             {
                                                 case XmlAttr.TpCli: MDsnt.TpCli = (short)m_XmlReader.ReadContentAsInt(); break;
-                                                case XmlAttr.TpArt: MDsnt.TpArt = (short)m_XmlReader.ReadContentAsInt(); break;
+                                                case XmlAttr.TpArt: if (!string.IsNullOrEmpty(m_XmlReader.Value)) MDsnt.TpArt = (short)m_XmlReader.ReadContentAsInt(); break;
                                                 case XmlAttr.Prct: MDsnt.Prct = m_XmlReader.ReadContentAsDecimal(); break;
                                                 case XmlAttr.Val: MDsnt.Val = m_XmlReader.ReadContentAsDecimal(); break;
                                             }
