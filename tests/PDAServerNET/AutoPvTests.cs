@@ -157,4 +157,15 @@ public class AutoPvTests : IDisposable
             Assert.Equal(7.0, art.RecordLocal.Qtd);
         }
     }
+
+    [Fact]
+    public void ExpiryOrLotControlAloneBecomesTheMainControl()
+    {
+        ArtRec dtval = new ArtRec();
+        dtval.SetCtrlDtVal(true);
+        Assert.True(dtval.HasCtrlAgr());
+        ArtRec lote = new ArtRec();
+        lote.SetCtrlLotes(true);
+        Assert.True(lote.HasCtrlAgr());
+    }
 }

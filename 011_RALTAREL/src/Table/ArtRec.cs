@@ -398,13 +398,13 @@ namespace RALTAREL.Table
         }
 
         /// <summary>
-        /// Refused while serial control is on, or when expiry control is off. Clears all main
+        /// Refused while serial control is on, or when lot control is off. Clears all main
         /// control bits, then sets both lot-date and lot bits; with on false, the main control ends
         /// empty.
         /// </summary>
         public void SetLoteMainCtrl(bool on)
         {
-            if ((on && CtrlNrSerie()) || (on && !CtrlDtVal()))
+            if ((on && CtrlNrSerie()) || (on && !CtrlLotes()))
                 return;
 
             ushort flags = (ushort)m_Flags;
@@ -419,12 +419,12 @@ namespace RALTAREL.Table
         }
 
         /// <summary>
-        /// Refused while serial control is on, or when lot control is off. Sets only the lot-date
+        /// Refused while serial control is on, or when expiry control is off. Sets only the lot-date
         /// bit, leaving the lot bit clear.
         /// </summary>
         public void SetDtValMainCtrl(bool on)
         {
-            if ((on && CtrlNrSerie()) || (on && !CtrlLotes()))
+            if ((on && CtrlNrSerie()) || (on && !CtrlDtVal()))
                 return;
 
             ushort flags = (ushort)m_Flags;
