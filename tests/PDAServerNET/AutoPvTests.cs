@@ -168,4 +168,15 @@ public class AutoPvTests : IDisposable
         lote.SetCtrlLotes(true);
         Assert.True(lote.HasCtrlAgr());
     }
+
+    [Fact]
+    public void DiscountOfOnePercentSetAsPercentStaysOnePercent()
+    {
+        DocLanRec lan = new DocLanRec();
+        lan.DescntEx = 1;
+        Assert.Equal((short)100, lan.Descnt);
+        TerceiroRec terc = new TerceiroRec();
+        terc.DescntEx = 1;
+        Assert.Equal(1.0, terc.DescntEx);
+    }
 }

@@ -783,7 +783,8 @@ namespace RALTAREL.Table
             get { return Calc.GetPrct( Descnt ); }
             set
             {
-                Descnt = Calc.GetPrct( value );
+                short descnt = Calc.GetPrct( value );
+                Descnt = descnt == 100 ? (short) 1 : descnt;
                 OnPropertyChanged( "DescntEx" );
             }
         }

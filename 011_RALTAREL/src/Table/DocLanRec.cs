@@ -300,9 +300,10 @@ namespace RALTAREL.Table
             get { return Calc.GetPrct(this.Descnt); }
             set
             {
-                // Stores the hundredths from Calc.GetPrct, then the Descnt setter applies its own
-                // scaling rule.
-                this.Descnt = Calc.GetPrct(value);
+                // Calc.GetPrct gives hundredths, 0 or from 100 up; the Descnt setter takes 100 and
+                // below as whole percents, so 1% (100) goes in as 1.
+                short descnt = Calc.GetPrct(value);
+                this.Descnt = descnt == 100 ? (short)1 : descnt;
                 OnPropertyChanged("DescntEx");
             }
         }

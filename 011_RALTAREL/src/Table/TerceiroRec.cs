@@ -342,7 +342,8 @@ namespace RALTAREL.Table {
                 return Calc.GetPrct(Descnt);
             }
             set {
-                Descnt = Calc.GetPrct(value);
+                short descnt = Calc.GetPrct(value);
+                Descnt = descnt == 100 ? (short)1 : descnt;
                 OnPropertyChanged("DescntEx");
             }
         }
