@@ -179,4 +179,16 @@ public class AutoPvTests : IDisposable
         terc.DescntEx = 1;
         Assert.Equal(1.0, terc.DescntEx);
     }
+
+    [Fact]
+    public void ReplyWithOnlyAnErrorOnItsRootFailsAndLeavesTheTable()
+    {
+        using (MExp mexp = new MExp(m_db)) Assert.True(mexp.Create());
+        StringBuilder good = new StringBuilder(Declaration + "<root NrRecs=\"1\"><rec cod=\"1\">Transportadora</rec></root>");
+        Assert.True(new XmlMExp.Response(m_db).ReadData(good, good.Length) >= 0);
+
+        StringBuilder bad = new StringBuilder(Declaration + "<root err=\"-1\">Serviço indisponível</root>");
+        Assert.Equal((int)XmlBase.XmlStatus.EXCEPTION, new XmlMExp.Response(m_db).ReadData(bad, bad.Length));
+        using (MExp mexp = new MExp(m_db)) Assert.Equal(1, mexp.CountRecord());
+    }
 }

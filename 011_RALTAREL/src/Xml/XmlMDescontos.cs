@@ -46,9 +46,9 @@ namespace RALTAREL.Xml
           {
             string rc, rcr;
             rc = m_XmlReader.GetAttribute(XmlAttrName.rc);
-            // Both reads fetch the same Status attribute, so any non-empty status on the root is
-            // treated as a server error and the root XML is kept as the message.
-            rcr = m_XmlReader.GetAttribute(XmlAttrName.rc);
+            // A non-empty rc or err on the root is treated as a server error and the root XML is
+            // kept as the message.
+            rcr = m_XmlReader.GetAttribute(XmlAttrName.err);
             if (!string.IsNullOrEmpty(rc) || !string.IsNullOrEmpty(rcr))
             {
               m_status = (int)XmlStatus.EXCEPTION;

@@ -44,7 +44,7 @@ namespace RALTAREL.Xml
           {
             string rc, rcr;
             rc = m_XmlReader.GetAttribute(XmlAttrName.rc);
-            rcr = m_XmlReader.GetAttribute(XmlAttrName.rc);
+            rcr = m_XmlReader.GetAttribute(XmlAttrName.err);
             if (!string.IsNullOrEmpty(rc) || !string.IsNullOrEmpty(rcr))
             {
               m_status = (int)XmlStatus.EXCEPTION;

@@ -53,12 +53,12 @@ namespace QUAVADEX.Xml
                     if (m_XmlReader.IsEmptyElement)
                         return m_status = 1;
 
-                    // A non-empty rc attribute on the root signals an error from the server; the
-                    // whole element becomes the error message.
+                    // A non-empty rc or err attribute on the root signals an error from the server;
+                    // the whole element becomes the error message.
                     if (m_XmlReader.HasAttributes)
                     {
                         string rc = m_XmlReader.GetAttribute("rc");
-                        string msg = m_XmlReader.GetAttribute("rc");
+                        string msg = m_XmlReader.GetAttribute("err");
                         if (!string.IsNullOrEmpty(rc) || !string.IsNullOrEmpty(msg))
                         {
                             m_status = -10000;
