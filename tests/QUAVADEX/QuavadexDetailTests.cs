@@ -237,6 +237,28 @@ public class QuavadexDetailTests
         }
     }
 
+    /// <summary>A new article (unknown code on a line of S004) opened in its detail screen.</summary>
+    static void NewArticle(Ui ui, Form_Main main, Action<Form> detail)
+    {
+        CtrlSCutBarDocumentos bar = QuavadexDocumentTests.DocType(main, "S004");
+        ui.Dialogs[typeof(Form_DocList)] = f => { Ui.Press(f, 0); f.Close(); };
+        ui.Dialogs[typeof(Form_ArtigoDetail)] = f => { detail(f); f.Close(); };
+        ui.Dialogs[typeof(Form_Doc)] = f => { QuavadexDocumentTests.Line(Ui.Find<CtrlLancamento>(f), "Z999", "4"); f.Close(); };
+        Ui.Tap(bar, "S004");
+    }
+
+    [Fact]
+    public void NewArticleTrackingBoxesEditable()
+    {
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            bool enabled = false;
+            NewArticle(ui, main, f => enabled = Ui.Field<Resco.Controls.DetailView.ItemCheckBox>(Ui.Find<CtrlDvArtigo>(f), "m_LoteCtrl").Enabled);
+            Assert.True(enabled);
+        }
+    }
+
     [Fact]
     public void DocumentTypeCreatedAndEdited()
     {

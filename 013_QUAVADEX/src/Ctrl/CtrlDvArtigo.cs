@@ -189,6 +189,9 @@ namespace QUAVADEX.Ctrl
 
 		private void LoadContext()
 		{
+			// Runs first, so the items it hides stay hidden and the switch below enables the
+			// tracking boxes it disables.
+			SetConfiguration();
 			switch (m_ctx)
 			{
 				case Ctx.Incluindo:
@@ -247,9 +250,6 @@ namespace QUAVADEX.Ctrl
 					}
 					break;
 			}
-			// Runs last, so the hidden items and disabled tracking boxes it sets win over whatever
-			// the switch above enabled.
-			SetConfiguration();
 		}
 
 		private Boolean Validate()
