@@ -260,6 +260,29 @@ public class QuavadexDetailTests
     }
 
     [Fact]
+    public void NewArticleEditedAfterCreateSaved()
+    {
+        using (Ui ui = new Ui())
+        using (Form_Main main = Ui.Start())
+        {
+            NewArticle(ui, main, f =>
+            {
+                Ui.Type(f, "m_Design", "Artigo novo");
+                Ui.Type(f, "m_TxIVA", 23);
+                Ui.Press(f, 0);
+                Ui.Type(f, "m_Design", "Artigo corrigido");
+                Ui.Press(f, 0);
+            });
+            Assert.Contains("O artigo foi atualizado.", ui.Messages);
+            using (CArtigo art = new CArtigo(main.DB, "IX_CodArt"))
+            {
+                Assert.True(art.Get("Z999"));
+                Assert.Equal("Artigo corrigido", art.Record.Design);
+            }
+        }
+    }
+
+    [Fact]
     public void DocumentTypeCreatedAndEdited()
     {
         using (Ui ui = new Ui())

@@ -292,6 +292,7 @@ namespace QUAVADEX.Ctrl
 						// After a successful insert the control switches to editing, so later
 						// saves must go through Actualizar.
 						m_ArtRecord = new ArtRec(art.Record);
+						m_dv.DataSource = m_ArtRecord;
 						m_ctx = Ctx.Alterando;
 						LoadContext();
 						ok = true;
