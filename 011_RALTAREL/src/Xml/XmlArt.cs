@@ -240,12 +240,12 @@ namespace RALTAREL.Xml
                     if (m_XmlReader.IsEmptyElement)
                         return m_status = (int)XmlStatus.NO_ART_TO_UPDATE;
 
-                    // An "rc" attribute on the root marks a server-side error; the root's whole
+                    // An "rc" or "err" attribute on the root marks a server-side error; the root's whole
                     // outer XML becomes the status message.
                     if (m_XmlReader.HasAttributes)
                     {
                         string prestrans = m_XmlReader.GetAttribute("rc");
-                        string ret = m_XmlReader.GetAttribute("rc");
+                        string ret = m_XmlReader.GetAttribute("err");
                         if (!string.IsNullOrEmpty(prestrans) || !string.IsNullOrEmpty(ret) )
                         {
                             m_status = (int)XmlStatus.EXCEPTION;

@@ -79,7 +79,7 @@ namespace RALTAREL.Xml
                 if ( m_XmlReader.HasAttributes )
                 {
                     string rc_text = m_XmlReader.GetAttribute( "rc" );
-                    string rc_text_ap = m_XmlReader.GetAttribute( "rc" );
+                    string rc_text_ap = m_XmlReader.GetAttribute( "err" );
 
                     // Both values come from the same "rc" attribute. Any non-empty value means the
                     // other side answered with an error, and its whole element becomes the status

@@ -263,10 +263,10 @@ namespace RALTAREL.Xml
 
                if (m_XmlReader.HasAttributes) {
 
-                  // An "rc" attribute means the server answered with an error; the whole root
+                  // An "rc" or "err" attribute means the server answered with an error; the whole root
                   // element is kept as the status message.
                   string sts1 = m_XmlReader.GetAttribute("rc");
-                  string sts2 = m_XmlReader.GetAttribute("rc");
+                  string sts2 = m_XmlReader.GetAttribute("err");
 
                   if (!string.IsNullOrEmpty(sts1) || !string.IsNullOrEmpty(sts2)) {
                      m_status = (int)XmlStatus.EXCEPTION;
@@ -1325,10 +1325,10 @@ namespace RALTAREL.Xml
 
                   if (m_XmlReader.HasAttributes) {
 
-                     // An "rc" attribute on the root means the server answered with an error; the
+                     // An "rc" or "err" attribute on the root means the server answered with an error; the
                      // whole root element is kept as the status message.
                      string sts1 = m_XmlReader.GetAttribute("rc");
-                     string sts2 = m_XmlReader.GetAttribute("rc");
+                     string sts2 = m_XmlReader.GetAttribute("err");
 
                      if (!string.IsNullOrEmpty(sts1) || !string.IsNullOrEmpty(sts2)) {
                         m_status = (int)XmlStatus.EXCEPTION;

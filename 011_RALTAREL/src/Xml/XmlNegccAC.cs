@@ -46,10 +46,10 @@ namespace RALTAREL.Xml
                  
                     if (m_XmlReader.HasAttributes)
                     {
-                        // An rc attribute on the root marks an error reply; the whole element is
+                        // An rc or err attribute on the root marks an error reply; the whole element is
                         // kept as the message.
                         string rc0 = m_XmlReader.GetAttribute("rc");
-                        string rc5 = m_XmlReader.GetAttribute("rc");
+                        string rc5 = m_XmlReader.GetAttribute("err");
                         if (!string.IsNullOrEmpty(rc5) || !string.IsNullOrEmpty(rc0))
                         {
                             m_status = -10000;

@@ -53,7 +53,7 @@ namespace RALTAREL.Xml
                 if ( m_XmlReader.HasAttributes )
                 {
                     string rc_text = m_XmlReader.GetAttribute( "rc" );
-                    string rc_text_ap = m_XmlReader.GetAttribute( "rc" );
+                    string rc_text_ap = m_XmlReader.GetAttribute( "err" );
 
                     if ( !String.IsNullOrEmpty( rc_text ) || !String.IsNullOrEmpty( rc_text_ap ) )
                     {

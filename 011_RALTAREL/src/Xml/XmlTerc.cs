@@ -195,10 +195,9 @@ namespace RALTAREL.Xml
                         //Verifica o status vindo na tag de raiz da msg
                         if (m_XmlReader.HasAttributes)
                         {
-                            // Both reads take the "rc" attribute, so the check passes whenever rc
-                            // is present and non-empty.
+                            // A non-empty "rc" or "err" attribute marks a server error.
                             string st = m_XmlReader.GetAttribute("rc");
-                            string msg = m_XmlReader.GetAttribute("rc");
+                            string msg = m_XmlReader.GetAttribute("err");
                             if (!string.IsNullOrEmpty(st) || !string.IsNullOrEmpty(msg))
                             {
                                 m_status = -10000;

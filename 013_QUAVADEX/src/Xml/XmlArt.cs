@@ -196,8 +196,8 @@ namespace QUAVADEX.Xml
                         if (m_XmlReader.HasAttributes)
                         {
                             Erro = m_XmlReader.GetAttribute("rc");
-                            Aviso = m_XmlReader.GetAttribute("rc");
-                            // An rc attribute on the root marks an error reply. The whole root
+                            Aviso = m_XmlReader.GetAttribute("err");
+                            // An rc or err attribute on the root marks an error reply. The whole root
                             // element is kept as the message so it can be shown to the user.
                             if (!string.IsNullOrEmpty(Erro) || !string.IsNullOrEmpty(Aviso))
                             {

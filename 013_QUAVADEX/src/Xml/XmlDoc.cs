@@ -1204,10 +1204,10 @@ namespace QUAVADEX.Xml
 
                     if (m_XmlReader.HasAttributes)
                     {
-                        // Any "rc" attribute on the root is treated as a server error. The whole
+                        // Any "rc" or "err" attribute on the root is treated as a server error. The whole
                         // root element, read as text, becomes the message.
                         String codstr = m_XmlReader.GetAttribute("rc");
-                        String strstatus = m_XmlReader.GetAttribute("rc");
+                        String strstatus = m_XmlReader.GetAttribute("err");
                         if (!String.IsNullOrEmpty(codstr) || !String.IsNullOrEmpty(strstatus))
                         {
                             m_status = EXCEPTIONINT;

@@ -59,12 +59,12 @@ namespace QUAVADEX.Xml
                     // success.
                     if (m_XmlReader.IsEmptyElement) return (m_status = 1);
 
-                    // An "rc" attribute on the root carries a server error. The whole root element
+                    // An "rc" or "err" attribute on the root carries a server error. The whole root element
                     // is kept as the message instead of being parsed.
                     if (m_XmlReader.HasAttributes)
                     {
                         string rc = m_XmlReader.GetAttribute("rc");
-                        string rt = m_XmlReader.GetAttribute("rc");
+                        string rt = m_XmlReader.GetAttribute("err");
                         if (!string.IsNullOrEmpty(rc) || !string.IsNullOrEmpty(rt))
                         {
                             m_status = -10000;

@@ -80,8 +80,8 @@ namespace QUAVADEX.Xml
                     if (this.m_XmlReader.HasAttributes)
                     {
                         String rc = this.m_XmlReader.GetAttribute("rc");
-                        String rcdesc = this.m_XmlReader.GetAttribute("rc");
-                        // Any non-empty rc marks a server error; the whole root element is kept as
+                        String rcdesc = this.m_XmlReader.GetAttribute("err");
+                        // Any non-empty rc or err marks a server error; the whole root element is kept as
                         // the message and nothing is written.
                         if (!(String.IsNullOrEmpty(rc) && String.IsNullOrEmpty(rcdesc)))
                         {
