@@ -646,5 +646,20 @@ namespace TaltaNorTests
             Assert.Equal(6, db.GetArtInfoUnl("CX11").QtdL);
             db.CloseConnection();
         }
+
+        [Fact]
+        public void ArticleInsertQueryKeepsAFractionalPriceUnderACommaCulture()
+        {
+            BDGest db = Device.NewDb(m_srv);
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-PT");
+            try
+            {
+                Assert.Equal(0, db.ExecNonQuery(TI_PDA.BD.Queries.INSERT_Queries.InsertIntoTBL_Art(new FTBLArt(1, "A001", "Água", 0, 1.5, 2)), false));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal(1.5, db.GetArtInfoCod("A001").Preco);
+            db.CloseConnection();
+        }
     }
 }

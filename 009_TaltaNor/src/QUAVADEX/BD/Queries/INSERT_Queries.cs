@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using TI_PDA.BD.Queries;
 using QUAVADEX.BD.DML.DBO;
 
@@ -18,7 +19,7 @@ namespace TI_PDA.BD.Queries
                 Consts.Columns.TBL_Art.AI_Art, Consts.Columns.TBL_Art.CodArt,
                 Consts.Columns.TBL_Art.Design, Consts.Columns.TBL_Art.Flags,
                 Consts.Columns.TBL_Art.Preco, Consts.Columns.TBL_Art.QtdAlt);
-            String mainVals = String.Format("{0},'{1}','{2}',{3},{4},{5}", art.AI_Art,
+            String mainVals = String.Format(CultureInfo.InvariantCulture, "{0},'{1}','{2}',{3},{4},{5}", art.AI_Art,
                         SELECT_Queries.EscapeSql(art.CodArt), string.IsNullOrEmpty(art.Design)?"":SELECT_Queries.EscapeSql(art.Design),
                         art.Flags, art.Preco, art.QtdAlt);
             return String.Format("INSERT INTO {0}({1}) VALUES({2});",
@@ -37,7 +38,7 @@ namespace TI_PDA.BD.Queries
             String mainCols = String.Format("{0},{1},{2}",
                 Consts.Columns.TBL_Art.AI_Art, Consts.Columns.TBL_UnL.CodUnL,
                 Consts.Columns.TBL_UnL.QtdL);
-            String mainVals = String.Format("{0},'{1}',{2}", unl.AI_Art,
+            String mainVals = String.Format(CultureInfo.InvariantCulture, "{0},'{1}',{2}", unl.AI_Art,
                         SELECT_Queries.EscapeSql(unl.CodUnL), unl.QtdL);
             return String.Format("INSERT INTO {0}({1}) VALUES({2});",
                 Consts.Tables.TBL_UnL,
@@ -58,7 +59,7 @@ namespace TI_PDA.BD.Queries
                 Consts.Columns.TBL_RecInv.Exist,
                 Consts.Columns.TBL_RecInv.ExistAlt, Consts.Columns.TBL_RecInv.Qtd,
                 Consts.Columns.TBL_RecInv.QtdAlt, Consts.Columns.TBL_RecInv.Obs);
-            String mainVals = String.Format("{0},{1},{2},{3},{4},{5},{6},'{7}'",
+            String mainVals = String.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},'{7}'",
                 itiv.NrInv, itiv.NrLinha, itiv.AI_Art, itiv.Exist, itiv.ExistAlt,
                 itiv.Qtd, itiv.QtdAlt, string.IsNullOrEmpty(itiv.Obs) ? "" : SELECT_Queries.EscapeSql(itiv.Obs));
             return String.Format("INSERT INTO {0}({1}) VALUES({2});",
@@ -80,7 +81,7 @@ namespace TI_PDA.BD.Queries
                 Consts.Columns.TBL_DtInv.DtVal, Consts.Columns.TBL_DtInv.Exist,
                 Consts.Columns.TBL_DtInv.ExistAlt, Consts.Columns.TBL_DtInv.Qtd,
                 Consts.Columns.TBL_DtInv.QtdAlt);
-            String mainVals = String.Format("{0},{1},'{2}','{3}',{4},{5},{6},{7},{8}",
+            String mainVals = String.Format(CultureInfo.InvariantCulture, "{0},{1},'{2}','{3}',{4},{5},{6},{7},{8}",
                 itiv.NrDt, itiv.AI_Inv,
                 string.IsNullOrEmpty(itiv.NrSerie) ? "" : SELECT_Queries.EscapeSql(itiv.NrSerie),
                 string.IsNullOrEmpty(itiv.Lote) ? "" : SELECT_Queries.EscapeSql(itiv.Lote),
