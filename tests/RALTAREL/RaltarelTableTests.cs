@@ -249,4 +249,27 @@ public class RaltarelTableTests : IDisposable
             other.CloseConnection();
         }
     }
+
+    [Fact]
+    public void PostingIsInsertedWithADocumentTypeOfTheCurrentAccountTypes()
+    {
+        TableFactory factory = new TableFactory(m_db) { Language = RALTAREL.Language.LANGUAGE.PT };
+        Assert.True(factory.Create(), factory.GetLastError());
+        long tp = Docum.Code("R001");
+        using (TpDocPocRecSet rs = new TpDocPocRecSet(m_db, TpDocPoc.Key.PK))
+        {
+            rs.Record = new TpDocPocRec { TpDocPoc = tp, Design = "Recibo" };
+            Assert.True(rs.Insert(), rs.GetLastError());
+        }
+        using (CTerceiro ter = new CTerceiro(m_db))
+        {
+            ter.Record = new TerceiroRec { AI_Terc = 5, Nome = "Cliente" };
+            Assert.True(ter.Insert(), ter.GetLastError());
+        }
+        using (CtaLanRecSet rs = new CtaLanRecSet(m_db, CtaLan.Key.PK))
+        {
+            rs.Record = new CtaLanRec { AI_Terc = 5, DtLct = 20240115, TpDocPoc = tp, NrDoc = 1, ValLct = 10 };
+            Assert.True(rs.Insert(), rs.GetLastError());
+        }
+    }
 }

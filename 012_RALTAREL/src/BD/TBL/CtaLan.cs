@@ -257,10 +257,10 @@ namespace RALTAREL.BD.TBL
 
             if (ret)
             {
-                // The foreign key on TpDocPoc points to TBL_Art, so that table must exist before
+                // The foreign key on TpDocPoc points to TBL_TpDocPoc, so that table must exist before
                 // this one is created.
                 ret = TableUtils.AddFK(m_db, NAME, Key.FK_TpDocPoc,
-                    "TBL_Art", true, true,
+                    "TBL_TpDocPoc", true, true,
                     Column.Name.TpDocPoc);
             }
 
