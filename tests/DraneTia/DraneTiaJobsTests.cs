@@ -848,29 +848,12 @@ namespace Enterprise.Tests.DraneTia
                             frm.Close();
                         }
                         Assert.Equal(10m, l.Descnt);
-                    }
-                }
-            }
-        }
 
-        [Fact]
-        public void DiscountBelowOnePercentReadsBackAsSet()
-        {
-            using (DraneTiaEnv env = new DraneTiaEnv())
-            using (MsgBoxCloser boxes = new MsgBoxCloser())
-            {
-                long aiTerc = MasterData(env.Db);
-                using (DocHdr hdr = new DocHdr(env.Db))
-                {
-                    TBLDocHdr.Record h = Invoice(env.Db, hdr, aiTerc);
-                    h.Descnt = 0.5m;
-                    Assert.Equal(0.5m, h.Descnt);
-                    using (DocLan lan = new DocLan(env.Db, hdr, h, hdr.TercRecord))
-                    {
-                        lan.Load(DocBase.TIndex.TBLDocLan_IX_AI_Doc, new object[] { h.AI_Doc }, new object[] { h.AI_Doc });
-                        TBLDocLan.Record l = lan.First();
+                        // Below 1%, on the line and on the header
                         l.Descnt = 0.5m;
                         Assert.Equal(0.5m, l.Descnt);
+                        h.Descnt = 0.5m;
+                        Assert.Equal(0.5m, h.Descnt);
                     }
                 }
             }

@@ -324,43 +324,28 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
-        public void FieldWithoutDescriptionIsImportedWithTheNextOne()
+        public void RecordWithAnEmptyFieldIsImportedWithTheNextOne()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())
             using (SyncServer bo = new SyncServer())
             using (Form_Sync sync = NewSync())
             {
+                // A field without description
                 File.WriteAllText(Path.Combine(bo.Folder, "CDU.xml"), "<root>" +
                     "<rec Tp=\"1\" Nr=\"1\" cdu=\"1\" AI=\"1\" Obrig=\"N\" TpDados=\"0\" Tabela=\"0\"/>" +
                     "<rec Tp=\"1\" Nr=\"1\" cdu=\"2\" AI=\"2\" Obrig=\"N\" TpDados=\"0\" Tabela=\"0\">Observação</rec></root>");
                 Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.CDU), sync.AutoSyncMsg.ToString());
                 Assert.Equal(2, Count(env.Db, "TBL_CDU"));
                 Assert.Equal("Observação", env.Db.ExecuteScalar<string>("SELECT Descricao FROM TBL_CDU WHERE NrCampo=2"));
-            }
-        }
 
-        [Fact]
-        public void DiscountWithoutArticleTypeIsImportedWithTheNextOne()
-        {
-            using (DraneTiaEnv env = new DraneTiaEnv())
-            using (SyncServer bo = new SyncServer())
-            using (Form_Sync sync = NewSync())
-            {
+                // A discount without article type
                 File.WriteAllText(Path.Combine(bo.Folder, "MatDscnt.xml"), "<root>" +
                     "<rec TpCli=\"1\" TpArt=\"\" Prct=\"5\" Val=\"0\"/><rec TpCli=\"1\" TpArt=\"2\" Prct=\"7.5\" Val=\"0\"/></root>");
                 Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.MatDscnt), sync.AutoSyncMsg.ToString());
                 Assert.Equal(2, Count(env.Db, "TBL_MatDscnt"));
                 Assert.Equal(7.5m, env.Db.ExecuteScalar<decimal>("SELECT Prct FROM TBL_MatDscnt WHERE TpArt=2"));
-            }
-        }
 
-        [Fact]
-        public void PaymentMethodWithoutDescriptionLeavesTheNextOneItsOwn()
-        {
-            using (DraneTiaEnv env = new DraneTiaEnv())
-            using (SyncServer bo = new SyncServer())
-            using (Form_Sync sync = NewSync())
-            {
+                // A payment method without description leaves the next one its own
                 File.WriteAllText(Path.Combine(bo.Folder, "MPag.xml"), "<root><TAB>" +
                     "<rec cod=\"1\" TpCodCC=\"0\"></rec><rec cod=\"2\" TpCodCC=\"0\">Multibanco</rec></TAB></root>");
                 Assert.True(0 == sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.MPag), sync.AutoSyncMsg.ToString());
