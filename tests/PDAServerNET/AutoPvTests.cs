@@ -190,5 +190,11 @@ public class AutoPvTests : IDisposable
         StringBuilder bad = new StringBuilder(Declaration + "<root err=\"-1\">Serviço indisponível</root>");
         Assert.Equal((int)XmlBase.XmlStatus.EXCEPTION, new XmlMExp.Response(m_db).ReadData(bad, bad.Length));
         using (MExp mexp = new MExp(m_db)) Assert.Equal(1, mexp.CountRecord());
+        // A self-closing root with the error attribute is an error too, not an empty table.
+        foreach (XmlResponse resp in new XmlResponse[] { new XmlMExp.Response(m_db), new XmlCPag.Response(m_db), new XmlMPag.Response(m_db) })
+        {
+            StringBuilder empty = new StringBuilder(Declaration + "<root err=\"-1\"/>");
+            Assert.Equal((int)XmlBase.XmlStatus.EXCEPTION, resp.ReadData(empty, empty.Length));
+        }
     }
 }

@@ -235,11 +235,6 @@ namespace RALTAREL.Xml
                     if (m_XmlReader.Name != RootTag)
                         m_status = (int)XmlStatus.NO_ROOT;
 
-                    // A self-closing root means the server had nothing to send. NORECORDS makes
-                    // GetLastStatusMessage append the last sync date.
-                    if (m_XmlReader.IsEmptyElement)
-                        return m_status = (int)XmlStatus.NO_ART_TO_UPDATE;
-
                     // An "rc" or "err" attribute on the root marks a server-side error; the root's whole
                     // outer XML becomes the status message.
                     if (m_XmlReader.HasAttributes)
@@ -253,6 +248,11 @@ namespace RALTAREL.Xml
                             return m_status;
                         }
                     }
+
+                    // A self-closing root without rc or err means the server had nothing to send.
+                    // NO_ART_TO_UPDATE makes GetLastStatusMessage append the last sync date.
+                    if (m_XmlReader.IsEmptyElement)
+                        return m_status = (int)XmlStatus.NO_ART_TO_UPDATE;
 
                     return Parse(m_XmlReader);
                 }

@@ -124,12 +124,6 @@ namespace RALTAREL.Xml
                         return m_status = (int)XmlStatus.NO_ROOT;
                     }
 
-                    // Directory empty
-                    if (m_XmlReader.IsEmptyElement)
-                    {
-                        return m_status = ((int)XmlStatus.INFO);
-                    }
-
                     // File not exists or any error
                     if (m_XmlReader.HasAttributes)
                     {
@@ -141,6 +135,12 @@ namespace RALTAREL.Xml
                             m_statusMessage = m_XmlReader.ReadOuterXml();
                             return m_status;
                         }
+                    }
+
+                    // Directory empty, without error
+                    if (m_XmlReader.IsEmptyElement)
+                    {
+                        return m_status = ((int)XmlStatus.INFO);
                     }
 
                     return Parse(m_XmlReader);

@@ -70,18 +70,13 @@ namespace RALTAREL.Xml
                     return m_status = -9998;
                 }
 
-                // An empty root holds no tables or records, so 1 is returned and the database is
-                // left untouched.
-                if ( m_XmlReader.IsEmptyElement )
-                    return m_status = 1;
-
                 /* Há atributos */
                 if ( m_XmlReader.HasAttributes )
                 {
                     string rc_text = m_XmlReader.GetAttribute( "rc" );
                     string rc_text_ap = m_XmlReader.GetAttribute( "err" );
 
-                    // Both values come from the same "rc" attribute. Any non-empty value means the
+                    // The values come from the "rc" and "err" attributes. Any non-empty value means the
                     // other side answered with an error, and its whole element becomes the status
                     // message.
                     if ( !String.IsNullOrEmpty( rc_text ) || !String.IsNullOrEmpty( rc_text_ap ) )
@@ -93,6 +88,11 @@ namespace RALTAREL.Xml
 
                     }
                 } // if  ( HasAttributes )
+
+                // An empty root without rc or err holds no tables or records, so 1 is returned and
+                // the database is left untouched.
+                if ( m_XmlReader.IsEmptyElement )
+                    return m_status = 1;
 
 
                 return Parse( m_XmlReader );

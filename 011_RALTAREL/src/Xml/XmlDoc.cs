@@ -256,11 +256,6 @@ namespace RALTAREL.Xml
 
                #endregion
 
-               // An empty root element means no data came back and is reported as INFO.
-               if (m_XmlReader.IsEmptyElement) {
-                  return m_status = (int)XmlStatus.INFO;
-               }
-
                if (m_XmlReader.HasAttributes) {
 
                   // An "rc" or "err" attribute means the server answered with an error; the whole root
@@ -276,6 +271,11 @@ namespace RALTAREL.Xml
                }
 
                
+               // An empty root element without rc or err means no data came back and is reported as INFO.
+               if (m_XmlReader.IsEmptyElement) {
+                  return m_status = (int)XmlStatus.INFO;
+               }
+
                // Parse reads a subtree, so it cannot move past the end of the root element.
                XmlReader subTree = m_XmlReader.ReadSubtree();
                m_status = Parse(subTree);

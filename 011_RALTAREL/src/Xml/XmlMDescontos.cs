@@ -37,10 +37,6 @@ namespace RALTAREL.Xml
           }
           // A missing root ends here and leaves the table as it is.
           if (m_XmlReader.Name != RootTag) { return m_status = (int)XmlStatus.NO_ROOT; }
-          if (m_XmlReader.IsEmptyElement)
-          {
-            return m_status = (int)XmlStatus.INFO;   // Tabela recebida está vazia
-          }
           // verificar código de retorno do servidor
           if (m_XmlReader.HasAttributes)
           {
@@ -55,6 +51,10 @@ namespace RALTAREL.Xml
               m_statusMessage = m_XmlReader.ReadOuterXml();
               return m_status;
             }
+          }
+          if (m_XmlReader.IsEmptyElement)
+          {
+            return m_status = (int)XmlStatus.INFO;   // Tabela recebida está vazia e sem erro
           }
           return Parse(m_XmlReader);
         }

@@ -35,10 +35,6 @@ namespace RALTAREL.Xml
             if (m_XmlReader.NodeType == XmlNodeType.Element && m_XmlReader.Name == RootTag) { break; }
           }
           if (m_XmlReader.Name != RootTag) { return m_status = (int)XmlStatus.NO_ROOT; }
-          if (m_XmlReader.IsEmptyElement)
-          {
-            return m_status = (int)XmlStatus.INFO;   // Tabela recebida está vazia
-          }
           // verificar código de retorno do servidor
           if (m_XmlReader.HasAttributes)
           {
@@ -51,6 +47,10 @@ namespace RALTAREL.Xml
               m_statusMessage = m_XmlReader.ReadOuterXml();
               return m_status;
             }
+          }
+          if (m_XmlReader.IsEmptyElement)
+          {
+            return m_status = (int)XmlStatus.INFO;   // Tabela recebida está vazia e sem erro
           }
           return Parse(m_XmlReader);
         }

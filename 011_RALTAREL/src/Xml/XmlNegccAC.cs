@@ -40,9 +40,6 @@ namespace RALTAREL.Xml
                     // A missing root ends here and leaves the table as it is.
                     if (m_XmlReader.Name != RootTag)
                         return m_status = -9998;
-                    // An empty root means no records and counts as success.
-                    if (m_XmlReader.IsEmptyElement)
-                        return m_status = 1;
                  
                     if (m_XmlReader.HasAttributes)
                     {
@@ -58,6 +55,9 @@ namespace RALTAREL.Xml
                         }
                     }
                    
+                    // An empty root without rc or err means no records and counts as success.
+                    if (m_XmlReader.IsEmptyElement)
+                        return m_status = 1;
                     return Parse(m_XmlReader);
                 }
                 catch (Exception ex)

@@ -107,11 +107,6 @@ namespace RALTAREL.Xml
                         return m_status = -9998;
                     }
 
-                    //empty node <root ... />
-                    if (m_XmlReader.IsEmptyElement)
-                    {
-                        return m_status = 1;
-                    }
                     //Check xml root attributes
                     if (m_XmlReader.HasAttributes)
                     {
@@ -127,6 +122,11 @@ namespace RALTAREL.Xml
                         }
                     }
 
+                    //empty node <root ... /> without rc or err
+                    if (m_XmlReader.IsEmptyElement)
+                    {
+                        return m_status = 1;
+                    }
                     //parse xml
                     return Parse(m_XmlReader);
                 }

@@ -45,10 +45,6 @@ namespace RALTAREL.Xml
                     return m_status = -9998;
                 }
 
-                // An empty root means no tables, so 1 is returned with nothing changed.
-                if ( m_XmlReader.IsEmptyElement )
-                    return m_status = 1;
-
                 /* Há atributos */
                 if ( m_XmlReader.HasAttributes )
                 {
@@ -64,6 +60,10 @@ namespace RALTAREL.Xml
 
                     }
                 } // if  ( HasAttributes )
+
+                // An empty root without rc or err means no tables, so 1 is returned with nothing changed.
+                if ( m_XmlReader.IsEmptyElement )
+                    return m_status = 1;
 
 
                 return Parse( m_XmlReader );

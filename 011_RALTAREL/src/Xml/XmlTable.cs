@@ -8,7 +8,7 @@ namespace RALTAREL.Xml
 {
     /// <summary>
     /// Import of one table sent as 'rec' elements under the root (or a TAB of a group message), in
-    /// XmlCPag's layout: NrRecs on the root, an 'rc' attribute marks an error reply, zero records
+    /// XmlCPag's layout: NrRecs on the root, an 'rc' or 'err' attribute marks an error reply, zero records
     /// empty the table, each record is inserted or else updated, all in one transaction. By
     /// default every attribute names a column.
     /// </summary>
@@ -45,14 +45,14 @@ namespace RALTAREL.Xml
                 }
                 if (m_XmlReader.Name != RootTag)
                     return m_status = (int)XmlStatus.NO_ROOT;
-                if (m_XmlReader.IsEmptyElement)
-                    return m_status = 1;
-                if (!String.IsNullOrEmpty(m_XmlReader.GetAttribute(XmlAttrName.rc)))
+                if (!String.IsNullOrEmpty(m_XmlReader.GetAttribute(XmlAttrName.rc)) || !String.IsNullOrEmpty(m_XmlReader.GetAttribute(XmlAttrName.err)))
                 {
                     m_status = (int)XmlStatus.EXCEPTION;
                     m_statusMessage = m_XmlReader.ReadOuterXml();
                     return m_status;
                 }
+                if (m_XmlReader.IsEmptyElement)
+                    return m_status = 1;
                 return Parse(m_XmlReader);
             }
             catch (Exception ex)

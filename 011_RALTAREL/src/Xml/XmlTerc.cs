@@ -184,9 +184,9 @@ namespace RALTAREL.Xml
                         m_status = -9998;
 
                     //Verifica se não tem registos
-                    if (true == m_XmlReader.IsEmptyElement && string.IsNullOrEmpty(m_XmlReader.GetAttribute("rc")))
+                    if (true == m_XmlReader.IsEmptyElement && string.IsNullOrEmpty(m_XmlReader.GetAttribute("rc")) && string.IsNullOrEmpty(m_XmlReader.GetAttribute("err")))
                     {
-                        // An empty root element without rc means no records were sent, which is not an error.
+                        // An empty root element without rc or err means no records were sent, which is not an error.
                         m_status = 3;
                           
                     }else
