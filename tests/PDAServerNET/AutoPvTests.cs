@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using RALTAREL.DB;
+using RALTAREL.Docum;
 using RALTAREL.Table;
 using RALTAREL.Xml;
 using Xunit;
@@ -195,6 +196,13 @@ public class AutoPvTests : IDisposable
         {
             StringBuilder empty = new StringBuilder(Declaration + "<root err=\"-1\"/>");
             Assert.Equal((int)XmlBase.XmlStatus.EXCEPTION, resp.ReadData(empty, empty.Length));
+        }
+
+        // The customer's export reason is read from the table that was left.
+        using (CTerceiro terc = new CTerceiro(m_db))
+        {
+            terc.Record = new TerceiroRec { MExp = 1 };
+            Assert.Equal("Transportadora", terc.GetHndMExp().RecordLocal.Design);
         }
     }
 }

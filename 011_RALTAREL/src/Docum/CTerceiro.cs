@@ -105,23 +105,23 @@ namespace RALTAREL.Docum
         }
 
         /// <summary>
-        /// Devolve a variável m_HndCPAg testando valor de nulo.
+        /// Devolve a variável m_HndMExp testando valor de nulo.
         /// Foi necessário criar este acesso por via de método de forma a desacoplar GetRec dos construtores
         /// isto porque demora algum tempo a executar.
         /// </summary>
         /// <returns></returns>
-        public CPag GetHndMExp()
+        public MExp GetHndMExp()
         {
             // This is created on first call and kept until CloseHndMExp clears it.
             if (m_HndMExp == null)
                 m_HndMExp = new MExp(m_db);
 
-            // This follows the same rule as the other handles: the lookup is repeated only when
-            // MExp is non-zero and differs from the loaded record.
-            if (RecordLocal != null && RecordLocal.MExp != 0 && m_HndMExp != null && m_HndMExp.RecordLocal != null && m_HndMExp.RecordLocal.MExp != RecordLocal.MExp)
+            // This follows the same rule as the other handles: the lookup runs only when MExp is
+            // non-zero and no record is loaded or it differs from the loaded record.
+            if (RecordLocal != null && RecordLocal.MExp != 0 && m_HndMExp != null && (m_HndMExp.RecordLocal == null || m_HndMExp.RecordLocal.MExp != RecordLocal.MExp))
                 m_HndMExp.RecordLocal = m_HndMExp.GetRec(RecordLocal.MExp);
 
-            return m_HndCPag;
+            return m_HndMExp;
         }
 
         /// <summary>
