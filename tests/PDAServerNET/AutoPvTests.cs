@@ -71,6 +71,25 @@ public class AutoPvTests : IDisposable
     }
 
     [Fact]
+    public void InnerScopeThatFailsRollsBackTheOuterScopeToo()
+    {
+        using (MPag mpag = new MPag(m_db))
+        {
+            Assert.True(mpag.Create());
+            Assert.True(m_db.TransactionScope(delegate
+            {
+                Assert.False(m_db.TransactionScope(delegate { return false; }));
+                mpag.Record = mpag.CreateRecord();
+                mpag.RecordLocal.MPag = 1;
+                mpag.RecordLocal.Design = "Numerário";
+                return mpag.Insert();
+            }));
+            Assert.Equal(0, m_db.TransactionLevel);
+            Assert.Equal(0, mpag.CountRecord());
+        }
+    }
+
+    [Fact]
     public void RequestBuiltAndReplyParsedIntoTheTable()
     {
         using (MPag mpag = new MPag(m_db)) Assert.True(mpag.Create());

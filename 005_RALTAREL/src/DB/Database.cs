@@ -23,6 +23,7 @@ namespace RALTAREL.DB
         protected string m_statusMessage;
         protected bool m_isDisposed;
         protected int m_transactionLevel;
+        protected bool m_rollbackOnly;
         protected CultureInfo m_culture;
 
         #endregion
@@ -301,7 +302,7 @@ namespace RALTAREL.DB
 
             try
             {
-                if (commit)
+                if (commit && !m_rollbackOnly)
                 {
                     // On commit only the outermost level (level 1 before the decrement) commits;
                     // inner levels just unwind. For example, with level 2, commit(true) leaves
@@ -314,9 +315,16 @@ namespace RALTAREL.DB
                 }
                 else
                 {
-                    // Rollback and reset the transaction level
-                    m_trans.Rollback();
-                    m_transactionLevel = 0;
+                    // Only the outermost level rolls back. An inner level marks the transaction, so
+                    // the outer level's further commands stay in it and its end rolls back as well.
+                    if (m_transactionLevel - 1 == 0)
+                    {
+                        m_trans.Rollback();
+                    }
+                    else
+                    {
+                        m_rollbackOnly = true;
+                    }
                 }
             }
             catch (DbException dbEx)
@@ -345,6 +353,7 @@ namespace RALTAREL.DB
                 {
                     DbTransaction trans = m_trans;
                     m_trans = null;
+                    m_rollbackOnly = false;
                     trans.Dispose();
                 }
             }
@@ -680,7 +689,11 @@ namespace RALTAREL.DB
             if (disposing)
             {
                 if (m_trans != null)
+                {
+                    // Ends every open level at once, so the transaction is rolled back here.
+                    m_transactionLevel = 1;
                     EndTransaction(false);
+                }
                 m_conn.Dispose();
             }
             m_isDisposed = true;
