@@ -129,6 +129,24 @@ public class AutoPvTests : IDisposable
     }
 
     [Fact]
+    public void ImportFailingPartwayLeavesTheTable()
+    {
+        using (Terceiro terc = new Terceiro(m_db)) { Assert.True(terc.Create()); terc.Record = terc.CreateRecord(); terc.RecordLocal.AI_Terc = 7; Assert.True(terc.Insert()); }
+        using (Art art = new Art(m_db)) { Assert.True(art.Create()); art.Record = art.CreateRecord(); art.RecordLocal.AI_Art = 9; art.RecordLocal.CodArt = "A9"; Assert.True(art.Insert()); }
+        using (Negociacoes tbl = new Negociacoes(m_db)) Assert.True(tbl.Create());
+        StringBuilder negcc = new StringBuilder(Declaration + "<root NrRecs=\"2\"><rec ID_Terc=\"7\" ID_Art=\"9\" PVenda=\"1.25\"/>" +
+            "<rec ID_Terc=\"7\" ID_Art=\"10\" PVenda=\"2,50\"/></root>");
+        Assert.Equal((int)XmlBase.XmlStatus.EXCEPTION, new XmlNegccAC.Response(m_db).ReadData(negcc, negcc.Length));
+        using (Negociacoes tbl = new Negociacoes(m_db)) Assert.Equal(0, tbl.CountRecord());
+
+        using (RemoteQry qry = new RemoteQry(m_db)) Assert.True(qry.Create());
+        StringBuilder qrys = new StringBuilder(Declaration + "<root NrRecs=\"2\"><rec QryID=\"1\"><Name>Aux</Name></rec>" +
+            "<rec QryID=\"A2\"><Name>Aux2</Name></rec></root>");
+        Assert.Equal((int)XmlBase.XmlStatus.EXCEPTION, new XmlQryOnline.Response(m_db).ReadData(qrys, qrys.Length));
+        using (RemoteQry qry = new RemoteQry(m_db)) Assert.Equal(0, qry.CountRecord());
+    }
+
+    [Fact]
     public void CustomerDiscountOfOnePercentReadBackAsOnePercent()
     {
         using (Terceiro terc = new Terceiro(m_db))

@@ -199,8 +199,9 @@ namespace RALTAREL.Xml
                 }
                 finally
                 {
-                    // Runs on every path, including the early returns and errors.
-                    m_db.EndTransaction(true);
+                    // Runs on every path, including the early returns and errors; commits only when
+                    // no record failed, otherwise the rows written before the failure are discarded.
+                    m_db.EndTransaction(m_status != (int)XmlStatus.EXCEPTION);
                 }
                 
                 return m_status;

@@ -196,7 +196,7 @@ namespace RALTAREL.Xml
                     SetNRecs(reader.GetAttribute(XmlAttrNrRecs));
 
                     // Every insert and update of this batch runs in one transaction, and the
-                    // finally below always ends it with true, even after an error.
+                    // finally below commits it only when no error occurred.
                     m_db.BeginTransaction();
 
                     //recupera registos do Tabela 
@@ -316,7 +316,7 @@ namespace RALTAREL.Xml
                 }
                 finally
                 {
-                    m_db.EndTransaction(true);
+                    m_db.EndTransaction(m_status != (int)XmlStatus.EXCEPTION);
                 }
                 return m_status;
             }
