@@ -149,8 +149,9 @@ public class PDAServerNETTests : IDisposable
     [Fact]
     public void SendOnlineQryStoresTheQueries()
     {
-        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"1\"><rec QryID=\"10101\"><Name>4096_05_Aux</Name>" +
-            "<Lables>Entidade:;Data inicio:;Data fim:</Lables><Qry>&lt;![CDATA[SELECT Count(*) FROM DF_Dado]]&gt;</Qry></rec></root>";
+        string sent = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><root NrRecs=\"2\"><rec QryID=\"10101\"><Name>4096_05_Aux</Name>" +
+            "<Lables>Entidade:;Data inicio:;Data fim:</Lables><Qry>&lt;![CDATA[SELECT Count(*) FROM DF_Dado]]&gt;</Qry></rec>" +
+            "<rec QryID=\"10102\"><Name>4096_06_Aux</Name><Qry><![CDATA[SELECT Numero FROM DF_Dado WHERE Serie='A']]></Qry></rec></root>";
         Assert.Contains("XmlStatus: OK", Request(m_port, "POST", "PDAListner/SendOnlineQry", sent));
 
         using (SqlCeDatabase db = new SqlCeDatabase(PDARegistry.DBPathFull))
@@ -162,6 +163,7 @@ public class PDAServerNETTests : IDisposable
                 Assert.Equal("4096_05_Aux", rec.Nome);
                 Assert.Equal(3, rec.NrArgs);
                 Assert.Equal("SELECT Count(*) FROM DF_Dado", rec.Qry);
+                Assert.Equal("SELECT Numero FROM DF_Dado WHERE Serie='A'", qry.GetRecByID(10102).Qry);
             }
         }
     }

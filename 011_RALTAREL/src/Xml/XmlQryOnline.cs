@@ -257,16 +257,19 @@ namespace RALTAREL.Xml
                                                             tmpT.RecordLocal.Nome = subReader.ReadString();
                                                             break;
                                                         case XmlTag.Qry:
-                                                            // The query is kept only if the text still holds a
-                                                            // literal CDATA wrapper, captured up to the first
-                                                            // ']'. Otherwise Qry keeps the value from the
-                                                            // previous rec.
+                                                            // A text that still holds a literal CDATA wrapper is
+                                                            // captured up to the first ']'. A real CDATA section
+                                                            // reaches here already unwrapped and is kept whole.
                                                             string txt = subReader.ReadString();
                                                             Regex rex = new Regex(@"\<\!\[CDATA\[(?<text>[^\]]*)\]\]\>");
                                                             if (rex.IsMatch(txt))
                                                             {
                                                                 Match match = rex.Match(txt);
                                                                 tmpT.RecordLocal.Qry = match.Groups["text"].Value;
+                                                            }
+                                                            else
+                                                            {
+                                                                tmpT.RecordLocal.Qry = txt;
                                                             }
                                                             break;
                                                         case XmlTag.Labels:
