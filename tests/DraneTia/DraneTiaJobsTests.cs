@@ -340,6 +340,26 @@ namespace Enterprise.Tests.DraneTia
         }
 
         [Fact]
+        public void AddressRefusedByTheTableIsInsertedOnceItsKeyIsFree()
+        {
+            using (DraneTiaEnv env = new DraneTiaEnv())
+            {
+                long aiTerc = MasterData(env.Db);
+                AltAddrssData list = new AltAddrssData(env.Db, aiTerc);
+                AltAddrssDataDataRecord a = new AltAddrssDataDataRecord { ID = -1, AI_Terc = aiTerc, Morada = "Rua A" };
+                list.Add(a);
+                list.UpDate(a);
+                // a second address under the same key is refused; given its own key it is inserted
+                AltAddrssDataDataRecord b = new AltAddrssDataDataRecord { ID = -1, AI_Terc = aiTerc, Morada = "Rua B" };
+                list.Add(b);
+                Assert.ThrowsAny<Exception>(() => list.UpDate(b));
+                b.ID = -2;
+                Assert.True(list.UpDate(b));
+                Assert.Equal("Rua B", env.Db.ExecuteScalar<string>("SELECT Morada FROM TBL_TercMoradasAlt WHERE ID=-2"));
+            }
+        }
+
+        [Fact]
         public void UnsignedInvoiceDeletedFromTheListGivesItsStockBack()
         {
             using (DraneTiaEnv env = new DraneTiaEnv())

@@ -145,12 +145,13 @@ namespace QUAVADEX.BD.TBL {
 				if (row.IsNew) {
 					// create a new record, fill it and insert
 					SqlCeUpdatableRecord ur = rs.CreateRecord();
-					// The auto-increment column is skipped because the database assigns it; Save
-					// also clears the new and dirty flags here.
+					// The auto-increment column is skipped because the database assigns it.
 					row.Save(ur, AI);
 					// Staying on the inserted row is what lets the generated auto-increment value
-					// be read back just after.
+					// be read back just after. The new and dirty flags clear only once the row is
+					// in, so a refused insert leaves the record to be inserted again.
 					rs.Insert(ur, DbInsertOptions.PositionOnInsertedRow);
+					row.IsNew = row.IsDirty = false;
 					if(!string.IsNullOrEmpty(AI)) {
 						// update record with auto-increment value
 						row.SetPropertyValue(AI, rs[AI]);
@@ -162,6 +163,7 @@ namespace QUAVADEX.BD.TBL {
 						// key of the row it has found.
 						row.Save(rs, PK);
 						rs.Update();
+						row.IsDirty = false;
 					}
 				}
 			} // dispose rs

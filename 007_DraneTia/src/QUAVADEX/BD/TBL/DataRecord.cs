@@ -27,7 +27,7 @@ namespace QUAVADEX.BD.TBL {
 		/// </summary>
 		public bool IsNew {
 			get { return m_New; }
-			protected set {
+			protected internal set {
 				m_New = value;
 			}
 		}
@@ -48,7 +48,7 @@ namespace QUAVADEX.BD.TBL {
 		/// </summary>
 		public bool IsDirty {
 			get { return m_Dirty; }
-			protected set {
+			protected internal set {
 				m_Dirty = value;
 			}
 		}
@@ -85,10 +85,6 @@ namespace QUAVADEX.BD.TBL {
 				if(v != null)
 					ur[x] = v;
 			}
-			// Flags are reset even when no field was written.
-			m_New = false;
-			m_Dirty = false;
-			m_Deleted = false;
 		}
 
 		/// <summary>
@@ -112,9 +108,6 @@ namespace QUAVADEX.BD.TBL {
 				if(v != null)
 					rs.SetValue(x, v);
 			}
-			m_New = false;
-			m_Dirty = false;
-			m_Deleted = false;
 		}
 
 		/// <summary>
