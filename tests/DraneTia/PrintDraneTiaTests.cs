@@ -251,11 +251,19 @@ namespace Enterprise.Tests.DraneTia
 
                 // The stock entry cancelled: the listing of cancelled documents has it, the other one the invoice.
                 env.Db.ExecNonQuery("UPDATE TBL_DocFch SET Anulado=1 WHERE TpDoc=" + E001 + ";");
+                // The invoice's list field "Entrega" (list 5) with its second entry picked (index 1)
+                env.Db.ExecNonQuery("UPDATE TBL_TpDoc SET NrTabCDUDoc=1 WHERE TpDoc=" + V001 + ";");
+                env.Db.ExecNonQuery("INSERT INTO TBL_CDU (TipoTabela, NrTabela, NrCampo, AI, Flags, TipoDados, Tabela, Descricao) VALUES (1, 1, 1, 1, 0, 3, 5, 'Entrega');");
+                env.Db.ExecNonQuery("INSERT INTO TBL_EnumDiversos (NrTabela, NrCampo, Descricao, Omissao) VALUES (5, 1, 'Manhã', 0);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_EnumDiversos (NrTabela, NrCampo, Descricao, Omissao) VALUES (5, 2, 'Tarde', 0);");
+                env.Db.ExecNonQuery("INSERT INTO TBL_DocObs (Tabela, AIRec, TpLin, Linha, Observ) VALUES (1, " + m_AiDoc + ", 0, 1, '1');");
                 LocalPrintListagemDocs lp = new LocalPrintListagemDocs(env.Db, DIA, DIA);
                 lp.SetTpListagem(PrintListagemDocs.TpListDoc.Anulados);
                 Assert.Equal("E001/1", lp.HdrRecord.DocID);
                 lp.SetTpListagem(PrintListagemDocs.TpListDoc.NaoAnulados);
                 Assert.Equal("V001/1", lp.HdrRecord.DocID);
+                Assert.Equal("Entrega", lp.HdrRecord.CDU01N);
+                Assert.Equal("Tarde", lp.HdrRecord.CDU01);
                 lp.Terminate();
             }
         }

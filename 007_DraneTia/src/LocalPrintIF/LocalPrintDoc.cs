@@ -256,9 +256,13 @@ namespace LocalPrintIF
                     if (cduRecord != null)
                     {
                         doRecord.Label = string.IsNullOrEmpty(cduRecord.Descricao) ? string.Empty : cduRecord.Descricao;
+                        // The stored value is the picked entry's index in the list, whose entries
+                        // are numbered from 1 (as XmlDoc sends it, plus one).
                         if (cduRecord.Tabela != 0)
                         {
-                            enumRecord = m_DocCampoTipoLista.Get(new object[] { cduRecord.Tabela, doRecord.Linha });
+                            short idx = 0;
+                            short.TryParse(doRecord.Obs, out idx);
+                            enumRecord = m_DocCampoTipoLista.Get(new object[] { cduRecord.Tabela, (short)(idx + 1) });
                             if (enumRecord != null)
                             {
                                 doRecord.Obs = string.IsNullOrEmpty(enumRecord.Descricao) ? string.Empty : enumRecord.Descricao;

@@ -219,10 +219,14 @@ namespace LocalPrintIF
                         rec2.Label = string.IsNullOrEmpty(rec.Descricao) ? string.Empty :  rec.Descricao; 
 
                         ///CAMPO TIPO LISTA
+                        // The observation holds the picked entry's index in the list, whose
+                        // entries are numbered from 1 (as XmlDoc sends it, plus one).
                         if (rec.Tabela != 0)
                         {
                             recEnum = null;
-                            recEnum = m_DocCampoTipoLista.Get(new object[] { rec.Tabela, rec2.Linha });
+                            short idx = 0;
+                            short.TryParse(rec2.Obs, out idx);
+                            recEnum = m_DocCampoTipoLista.Get(new object[] { rec.Tabela, (short)(idx + 1) });
                             if (recEnum != null)
                             {
                                 rec2.Obs = string.IsNullOrEmpty(recEnum.Descricao) ? string.Empty: recEnum.Descricao;
