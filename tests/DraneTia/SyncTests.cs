@@ -352,6 +352,10 @@ namespace Enterprise.Tests.DraneTia
                 Assert.Equal(2, Count(env.Db, "TBL_MPag"));
                 Assert.Equal("", env.Db.ExecuteScalar<string>("SELECT Design FROM TBL_MPag WHERE MPag=1"));
                 Assert.Equal("Multibanco", env.Db.ExecuteScalar<string>("SELECT Design FROM TBL_MPag WHERE MPag=2"));
+
+                // An empty root with an error code is the server's refusal, not a table without fields
+                File.WriteAllText(Path.Combine(bo.Folder, "CDU.xml"), "<root rc=\"-1\"/>");
+                Assert.NotEqual(0, sync.ImportTabela(sync.InitServer(), Form_Sync.Tabela.CDU));
             }
         }
 

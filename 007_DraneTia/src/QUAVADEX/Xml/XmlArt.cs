@@ -269,9 +269,11 @@ namespace QUAVADEX.Xml
                         return -1;
                     }
 
-                    // An empty root element means the server had no items for the request. This
-                    // counts as success, not an error.
-                    if (m_XmlReader.IsEmptyElement)
+                    // An empty root element without rc or err means the server had no items for
+                    // the request. This counts as success, not an error.
+                    if (m_XmlReader.IsEmptyElement
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("rc"))
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("err")))
                     {
                         // resposta sem artigos
                         ResponseCode = RespCode.Empty;
@@ -1125,7 +1127,9 @@ namespace QUAVADEX.Xml
                         return -1;
                     }
 
-                    if (m_XmlReader.IsEmptyElement)
+                    if (m_XmlReader.IsEmptyElement
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("rc"))
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("err")))
                     {
                         // resposta sem artigos
                         ResponseCode = RespCode.Empty;

@@ -79,8 +79,10 @@ namespace TI_PDA.Xml
                         return -1;
                     }
 
-                    // Empty document
-                    if (m_XmlReader.IsEmptyElement)
+                    // Empty document, unless its root carries an rc or err (handled below)
+                    if (m_XmlReader.IsEmptyElement
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("rc"))
+                        && String.IsNullOrEmpty(m_XmlReader.GetAttribute("err")))
                     {
                         ResponseCode = RespCode.Empty;
                         ResponseDescription = "Não existem CDU's para actualizar.";
