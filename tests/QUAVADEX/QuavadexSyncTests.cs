@@ -147,6 +147,15 @@ public class QuavadexSyncTests
     }
 
     [Fact]
+    public void EmptyReplyWithAServerErrorIsAnError()
+    {
+        // an empty root is "nothing to import" only without rc/err: each table's import keeps the server's error
+        foreach (XmlResponse response in new XmlResponse[] { new XmlArt.Response(null), new XmlMPag.Response(null),
+            new XmlCPag.Response(null), new XmlMExp.Response(null), new XmlMReg.Response(null) })
+            Assert.Equal(-10000, response.ReadData(new System.Text.StringBuilder("<root err=\"Base de dados indisponível\"/>"), 0));
+    }
+
+    [Fact]
     public void ArticleMarkedForDeletionNotInsertedWhenUnknown()
     {
         using (QuavadexBackOffice bo = new QuavadexBackOffice())

@@ -184,28 +184,26 @@ namespace QUAVADEX.Xml
                     {
                         m_status = -9998;
                     }
-                    // A self-closing root means the server has no products to send. Status 2 is
-                    // shown through GetErrorPT as "nothing to update" together with the last sync
-                    // date.
+                    // get error/warning atributes
+                    if (m_XmlReader.HasAttributes)
+                    {
+                        Erro = m_XmlReader.GetAttribute("rc");
+                        Aviso = m_XmlReader.GetAttribute("err");
+                        // An rc or err attribute on the root marks an error reply. The whole root
+                        // element is kept as the message so it can be shown to the user.
+                        if (!string.IsNullOrEmpty(Erro) || !string.IsNullOrEmpty(Aviso))
+                        {
+                            m_status = -10000;
+                            m_lastExceptionMessage = m_XmlReader.ReadOuterXml();
+                            return m_status;
+                        }
+                    }
+                    // A self-closing root without rc or err means the server has no products to
+                    // send. Status 2 is shown through GetErrorPT as "nothing to update" together
+                    // with the last sync date.
                     if (m_XmlReader.IsEmptyElement)
                     {
                         return m_status = 2;
-                    }
-                    else // get error/warning atributes
-                    {
-                        if (m_XmlReader.HasAttributes)
-                        {
-                            Erro = m_XmlReader.GetAttribute("rc");
-                            Aviso = m_XmlReader.GetAttribute("err");
-                            // An rc or err attribute on the root marks an error reply. The whole root
-                            // element is kept as the message so it can be shown to the user.
-                            if (!string.IsNullOrEmpty(Erro) || !string.IsNullOrEmpty(Aviso))
-                            {
-                                m_status = -10000;
-                                m_lastExceptionMessage = m_XmlReader.ReadOuterXml();
-                                return m_status;
-                            }
-                        }
                     }
                     return Parse(m_XmlReader);
                 }

@@ -28,8 +28,8 @@ namespace QUAVADEX.Xml
 
             /// <summary>
             /// Reads up to the root element and hands the rest to Parse. Returns 1 for an empty
-            /// root and -10000 for a root with rc set or an exception. The reader is closed on
-            /// every exit.
+            /// root without rc or err and -10000 for a root with rc or err set or an exception. The
+            /// reader is closed on every exit.
             /// </summary>
             protected override int Write2DataBase(Stream strm, int cntlen)
             {
@@ -50,8 +50,6 @@ namespace QUAVADEX.Xml
                     // -9998 marks a stream with no root element; the checks below still run.
                     if (m_XmlReader.Name != RootTag)
                         m_status = -9998;
-                    if (m_XmlReader.IsEmptyElement)
-                        return m_status = 1;
 
                     // A non-empty rc or err attribute on the root signals an error from the server;
                     // the whole element becomes the error message.
@@ -66,6 +64,8 @@ namespace QUAVADEX.Xml
                             return m_status;
                         }
                     }
+                    if (m_XmlReader.IsEmptyElement)
+                        return m_status = 1;
 
                     return Parse(m_XmlReader);
                 }

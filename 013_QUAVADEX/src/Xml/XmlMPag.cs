@@ -79,13 +79,11 @@ namespace QUAVADEX.Xml
                     }
                     if (m_XmlReader.Name != RootTag) m_status = -9998;
 
-                    // An empty root carries no records; status 1 is returned without parsing.
-                    if (m_XmlReader.IsEmptyElement) { return m_status = 1; }
                     if (m_XmlReader.HasAttributes)
                     {
                         string s = m_XmlReader.GetAttribute("rc");
-                        string serr = m_XmlReader.GetAttribute("rc");
-                        // A non-empty rc attribute marks a server error, and the whole root
+                        string serr = m_XmlReader.GetAttribute("err");
+                        // A non-empty rc or err attribute marks a server error, and the whole root
                         // element becomes the error message.
                         if (!string.IsNullOrEmpty(s) || !string.IsNullOrEmpty(serr))
                         {
@@ -94,6 +92,8 @@ namespace QUAVADEX.Xml
                             return m_status;
                         }
                     }
+                    // An empty root carries no records; status 1 is returned without parsing.
+                    if (m_XmlReader.IsEmptyElement) { return m_status = 1; }
                     // Close in the finally block runs only after Parse has finished.
                     return Parse(m_XmlReader);
                 }

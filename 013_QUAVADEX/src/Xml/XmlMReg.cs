@@ -35,8 +35,8 @@ namespace QUAVADEX.Xml
             public Response(RALTAREL.BD.DBObj db) : base(db) { }
 
             /// <summary>
-            /// Returns 1 for an empty root, -10000 on a server error or exception, otherwise the
-            /// result of Parse. The stream is always closed on the way out.
+            /// Returns 1 for an empty root without rc or err, -10000 on a server error or exception,
+            /// otherwise the result of Parse. The stream is always closed on the way out.
             /// </summary>
             protected override int Write2DataBase(Stream strm, int cntlen)
             {
@@ -55,10 +55,6 @@ namespace QUAVADEX.Xml
 
                     if (m_XmlReader.Name != base.RootTag) m_status = -9998;
 
-                    // An empty root element means there are no reasons to import, which counts as
-                    // success.
-                    if (m_XmlReader.IsEmptyElement) return (m_status = 1);
-
                     // An "rc" or "err" attribute on the root carries a server error. The whole root element
                     // is kept as the message instead of being parsed.
                     if (m_XmlReader.HasAttributes)
@@ -72,6 +68,10 @@ namespace QUAVADEX.Xml
                             return m_status;
                         }
                     }
+
+                    // An empty root element without an error attribute means there are no reasons to
+                    // import, which counts as success.
+                    if (m_XmlReader.IsEmptyElement) return (m_status = 1);
 
                     return Parse(m_XmlReader);
                 }

@@ -50,8 +50,8 @@ namespace QUAVADEX.Xml
             #region Funcoes
 
             /// <summary>
-            /// Returns 1 for an empty root, -10000 with m_lastExceptionMessage set on a server
-            /// error code or exception, otherwise the status from Parse.
+            /// Returns 1 for an empty root without rc or err, -10000 with m_lastExceptionMessage set on
+            /// a server error code or exception, otherwise the status from Parse.
             /// </summary>
             protected override int Write2DataBase(System.IO.Stream strm, int cntlen)
             {
@@ -73,10 +73,6 @@ namespace QUAVADEX.Xml
                     if (this.m_XmlReader.Name != this.RootTag)
                         this.m_status = -9998;
 
-                    if (this.m_XmlReader.IsEmptyElement)
-                    {
-                        return this.m_status = 1;
-                    }
                     if (this.m_XmlReader.HasAttributes)
                     {
                         String rc = this.m_XmlReader.GetAttribute("rc");
@@ -90,6 +86,10 @@ namespace QUAVADEX.Xml
 
                             return this.m_status;
                         }
+                    }
+                    if (this.m_XmlReader.IsEmptyElement)
+                    {
+                        return this.m_status = 1;
                     }
                     return this.Parse(m_XmlReader);
                 }
