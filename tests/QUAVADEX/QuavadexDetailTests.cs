@@ -114,6 +114,30 @@ public class QuavadexDetailTests
             Assert.Equal(1, Scalar("SELECT COUNT(*) FROM TBL_StkAgr WHERE Lote = 'L1'"));
             Ui.Tap(QuavadexListTests.Bar(main, "Artigos"), "Art");
             Assert.Equal(1, agr);
+
+            // the line's lots shown outside entry, with no entry row: the one lot is listed and read
+            using (CTipoDoc tp = new CTipoDoc(main.DB))
+            {
+                Assert.True(tp.Get(Docum.Code("S005")));
+                using (CDocumento doc = new CDocumento(tp.Record, main.DB))
+                {
+                    Assert.True(doc.Read());
+                    CLancamento lan = doc.GetHndCLancamento();
+                    Assert.True(lan.Read());
+                    LanAgrRec lot = null;
+                    ui.Dialogs[typeof(Form_DocAgr)] = f =>
+                    {
+                        CtrlLancamentoAgr ctrl = Ui.Find<CtrlLancamentoAgr>(f);
+                        ctrl.m_CtrlSmartGrid.ActivateCell(0, Ui.Field<Column>(ctrl, "c_Lote").Index);
+                        lot = ctrl.GetSelectedRow();
+                        f.Close();
+                    };
+                    using (Form_DocAgr f = new Form_DocAgr(main.DB, doc, lan.GetHndCArtigo().Record, RALTAREL.Util.Ctx.View))
+                        f.ShowDialog();
+                    Assert.Single(lan.m_ArrayLanAgrRec);
+                    Assert.Equal(3, lot.Qtd);
+                }
+            }
         }
     }
 
@@ -149,6 +173,7 @@ public class QuavadexDetailTests
             Assert.Equal(1, Scalar("SELECT COUNT(*) FROM TBL_DocLan WHERE Obs = 'nota'"));
             Assert.True(forced > 0, string.Join(" | ", ui.Messages));
             Assert.Equal(0, annulled);
+
         }
     }
 

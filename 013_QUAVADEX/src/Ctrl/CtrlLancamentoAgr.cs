@@ -122,8 +122,8 @@ namespace QUAVADEX.Ctrl
                 m_CtrlSmartGrid.AddEmptyRow();
             }
 
-            // The loop stops before the last row, which GetRow never reads.
-            for (int i = 0; i < m_CtrlSmartGrid.Rows.Count - 1; ++i )
+            // The loop stops before the entry row, which GetRow never reads.
+            for (int i = 0; i < IdxRowInput; ++i )
             {
                 LanAgrRec rec = GetRow(i);
                 m_lan.m_ArrayLanAgrRec.Add(rec.AI_Agr, rec);
@@ -149,7 +149,7 @@ namespace QUAVADEX.Ctrl
             }   // if(termina grid)
 
             // Entering the entry row opens its editor straight away.
-            if (m_CtrlSmartGrid.ActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1)
+            if (m_CtrlSmartGrid.ActiveRowIndex == IdxRowInput)
             {
                 ChageRowInput(true);
                 m_CtrlSmartGrid.EditSelectedCell();
@@ -170,7 +170,7 @@ namespace QUAVADEX.Ctrl
             string sValue = null;
             Row r;
 
-            if (e.NewActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1)
+            if (e.NewActiveRowIndex == IdxRowInput)
             {
                 ChageRowInput(true);
             }
@@ -185,7 +185,7 @@ namespace QUAVADEX.Ctrl
             {
                 // Leaving the entry row's first column for another row discards the half-typed
                 // key.
-                if (e.OldActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1)
+                if (e.OldActiveRowIndex == IdxRowInput)
                 {
                     m_CtrlSmartGrid.ClearRow(e.OldActiveRowIndex);
                     m_CtrlSmartGrid.EditingTextBox.Text = string.Empty;
@@ -197,13 +197,13 @@ namespace QUAVADEX.Ctrl
 
             // A row can only be entered at the first column, so the grouping key is always
             // captured before any other field.
-            if (e.OldActiveRowIndex != e.NewActiveRowIndex && e.NewActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1 && e.NewActiveColumnIndex != FIRST_COL)
+            if (e.OldActiveRowIndex != e.NewActiveRowIndex && e.NewActiveRowIndex == IdxRowInput && e.NewActiveColumnIndex != FIRST_COL)
             {
                 e.Cancel = true;
                 return;
             }
 
-            if (e.OldActiveRowIndex == e.NewActiveRowIndex && e.NewActiveRowIndex != -1  && e.NewActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1 )
+            if (e.OldActiveRowIndex == e.NewActiveRowIndex && e.NewActiveRowIndex != -1  && e.NewActiveRowIndex == IdxRowInput )
             {
                 r = m_CtrlSmartGrid.SelectedCell.Row;
                 ArtAgrRec artAgr = null;
@@ -447,7 +447,7 @@ namespace QUAVADEX.Ctrl
             LanRecGrid rec = null;
             for (int i = 0; i < m_CtrlSmartGrid.Rows.Count; ++i )
             {
-                // The first match wins. Because GetRow skips the last row, a match on the entry
+                // The first match wins. Because GetRow skips the entry row, a match on the entry
                 // row returns null and is not treated as a duplicate.
                 if (m_CtrlSmartGrid.Rows[i]["AI_Agr"] != null && Convert.ToInt64(m_CtrlSmartGrid.Rows[i]["AI_Agr"].ToString()) == ai_artagr)
                 {
@@ -466,9 +466,9 @@ namespace QUAVADEX.Ctrl
         private LanRecGrid GetRow(int i)
         {
             LanRecGrid rec = null;
-            // Only committed rows are read. The last row is the entry row, so it and -1 give null,
-            // which also makes GetSelectedRow return null there.
-            if (i >= 0 && i < m_CtrlSmartGrid.Rows.Count - 1)
+            // Only committed rows are read. The entry row (IdxRowInput) and -1 give null, which
+            // also makes GetSelectedRow return null there.
+            if (i >= 0 && i < IdxRowInput)
             {
                 Row r = m_CtrlSmartGrid.Rows[i];
                 rec = new LanRecGrid( m_lanAgr.CreateRecord());
@@ -542,7 +542,7 @@ namespace QUAVADEX.Ctrl
         {
             bool bConfirm = false;
             // The entry row and "no selection" cannot be deleted.
-            if (m_CtrlSmartGrid.ActiveRowIndex > -1 && m_CtrlSmartGrid.ActiveRowIndex < m_CtrlSmartGrid.Rows.Count-1)
+            if (m_CtrlSmartGrid.ActiveRowIndex > -1 && m_CtrlSmartGrid.ActiveRowIndex < IdxRowInput)
             {
                 if (ask)
                 {
@@ -587,6 +587,15 @@ namespace QUAVADEX.Ctrl
                 MsgBox.Info("Seleccione um lançamento.");
             }
         }   // DeleteRow
+
+        /// <summary>
+        /// Index of the entry row: the last row in the IN and CO contexts, the only ones in which
+        /// Load adds one. In any other context it is Rows.Count, which no row has.
+        /// </summary>
+        internal int IdxRowInput
+        {
+            get { return (m_ctx == Ctx.IN || m_ctx == Ctx.CO) ? m_CtrlSmartGrid.Rows.Count - 1 : m_CtrlSmartGrid.Rows.Count; }
+        }
 
         /// <summary>
         /// Muda input da linha corrente

@@ -115,11 +115,11 @@ namespace QUAVADEX.Forms
 		private void m_CMnuOpc_Popup(object sender, EventArgs e)
 		{
 			int rowIdx   = m_CtrlLancamentoAgr.m_CtrlSmartGrid.ActiveRowIndex;
-			int rowCount = m_CtrlLancamentoAgr.m_CtrlSmartGrid.Rows.Count;
+			int rowInput = m_CtrlLancamentoAgr.IdxRowInput;
 
-			// Delete needs a selected row and is never offered for the last grid row; with 5 rows,
-			// only indices 0 to 3 qualify.
-			m_cmnuDelete.Enabled = (rowIdx >= 0) && (rowIdx < rowCount - 1);
+			// Delete needs a selected row and is never offered for the entry row, the last grid
+			// row in IN and CO; with 5 rows and an entry row, only indices 0 to 3 qualify.
+			m_cmnuDelete.Enabled = (rowIdx >= 0) && (rowIdx < rowInput);
 		}
 
 		//------------------------------
