@@ -174,6 +174,27 @@ public class QuavadexDetailTests
             Assert.True(forced > 0, string.Join(" | ", ui.Messages));
             Assert.Equal(0, annulled);
 
+            // the document opened only to view (no entry row): its line's information shown
+            string obs = null;
+            ui.Dialogs[typeof(Form_LancDetail)] = f => { obs = ((Form_LancDetail)f).Lanrec.Obs; f.Close(); };
+            ui.Dialogs[typeof(Form_Doc)] = f =>
+            {
+                CtrlLancamento lan = Ui.Find<CtrlLancamento>(f);
+                lan.m_CtrlSmartGrid.ActivateCell(0, Ui.Field<Column>(lan, "m_colCodArt").Index);
+                Menu(f, "m_CMnuLan", "m_cmnuL_Info");
+                f.Close();
+            };
+            using (CTipoDoc tp = new CTipoDoc(main.DB))
+            {
+                Assert.True(tp.Get(Docum.Code("S006")));
+                using (CDocumento doc = new CDocumento(tp.Record, main.DB))
+                {
+                    Assert.True(doc.Read());
+                    using (Form_Doc f = new Form_Doc(main.DB, tp.Record, doc, RALTAREL.Util.Ctx.View))
+                        f.ShowDialog();
+                }
+            }
+            Assert.Equal("nota", obs);
         }
     }
 

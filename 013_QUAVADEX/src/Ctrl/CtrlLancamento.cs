@@ -78,8 +78,8 @@ namespace QUAVADEX.Ctrl
             m_CtrlSmartGrid.DbConnector.CommandText = Qry_LoadGrid();
             m_CtrlSmartGrid.Reload();
 
-            // The grid is loaded in every context. The input row, the conference and m_lan exist
-            // only when inserting or editing. A conference object of any other type leaves
+            // The grid is loaded and m_lan made in every context. The input row and the conference
+            // exist only when inserting or editing. A conference object of any other type leaves
             // m_doc.Conf unchanged.
             if (m_ctx == Ctx.Editar || m_ctx == Ctx.Inserir)
             {
@@ -98,15 +98,15 @@ namespace QUAVADEX.Ctrl
                 {
                     m_doc.Conf = conf;
                 }
-
-                m_lan = new CLancamento(m_doc, m_db);
-                m_doc.SetHndCLancamento(m_lan);
-                m_lan.HndOnRegularizaLancamento += new OnRegularizaLançamento(m_lan_HndOnRegularizaLancamento);
-                m_lan.HndOnNewAutoLancAdded += new OnNewAutoLancAdded(m_lan_HndOnNewAutoLancAdded);
-                // Questions raised by CLancamento are answered through the same yes/no dialog as
-                // the rest of the screen.
-                m_lan.HndQuestion += RALTAREL.Msg.MsgBox.YesAnswer;
             }
+
+            m_lan = new CLancamento(m_doc, m_db);
+            m_doc.SetHndCLancamento(m_lan);
+            m_lan.HndOnRegularizaLancamento += new OnRegularizaLançamento(m_lan_HndOnRegularizaLancamento);
+            m_lan.HndOnNewAutoLancAdded += new OnNewAutoLancAdded(m_lan_HndOnNewAutoLancAdded);
+            // Questions raised by CLancamento are answered through the same yes/no dialog as
+            // the rest of the screen.
+            m_lan.HndQuestion += RALTAREL.Msg.MsgBox.YesAnswer;
 
         }
 
@@ -202,7 +202,7 @@ namespace QUAVADEX.Ctrl
             }
 
             // On the input row, editing starts at once so a scan goes straight into the cell.
-            if (m_CtrlSmartGrid.ActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1)
+            if (m_CtrlSmartGrid.ActiveRowIndex == IdxRowInput)
             {
                 ChageRowInput(true);
                 m_CtrlSmartGrid.EditSelectedCell();
@@ -229,13 +229,13 @@ namespace QUAVADEX.Ctrl
 
 
         /// <summary>
-        /// The last grid row is always the empty input row, and Rows.Count - 1 is its index. Every
-        /// rule below depends on this.
+        /// The empty input row, when inserting or editing, is the last grid row, and IdxRowInput is
+        /// its index. Every rule below depends on this.
         /// </summary>
         void m_CtrlSmartGrid_SelectionChanging(object sender, SelectionChangingEventArgs e)
         {
             string str = null;
-            if (e.NewActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1)
+            if (e.NewActiveRowIndex == IdxRowInput)
             {
                 ChageRowInput(true);
             }
@@ -248,7 +248,7 @@ namespace QUAVADEX.Ctrl
             // partial text is discarded so that no half-typed code remains.
             if (e.OldActiveRowIndex != e.NewActiveRowIndex && e.OldActiveColumnIndex == m_colCodArt.Index)
             {
-                if (e.OldActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1)
+                if (e.OldActiveRowIndex == IdxRowInput)
                 {
                     m_CtrlSmartGrid.ClearRow(e.OldActiveRowIndex);
                     m_CtrlSmartGrid.EditingTextBox.Text = string.Empty;
@@ -258,7 +258,7 @@ namespace QUAVADEX.Ctrl
 
             // The input row can only be entered at the code cell, so an entry always starts with
             // an article code.
-            if (e.OldActiveRowIndex != e.NewActiveRowIndex && e.NewActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1 && e.NewActiveColumnIndex != m_colCodArt.Index)
+            if (e.OldActiveRowIndex != e.NewActiveRowIndex && e.NewActiveRowIndex == IdxRowInput && e.NewActiveColumnIndex != m_colCodArt.Index)
             {
                 e.Cancel = true;
                 return;
@@ -266,7 +266,7 @@ namespace QUAVADEX.Ctrl
 
             if (e.OldActiveRowIndex == e.NewActiveRowIndex
                 && e.NewActiveRowIndex != -1
-                && e.NewActiveRowIndex == m_CtrlSmartGrid.Rows.Count - 1)
+                && e.NewActiveRowIndex == IdxRowInput)
             {
                 Resco.Controls.SmartGrid.Row row = m_CtrlSmartGrid.SelectedCell.Row;
                 // Moving right past the code cell is refused while nothing has been typed.
@@ -586,9 +586,9 @@ namespace QUAVADEX.Ctrl
         LanRecGrid GetRow(int i)
         {
             LanRecGrid res = null;
-            // The last row is the input row, so it, like -1 and any index out of range, returns
-            // null. The field names must match SetRowFieldName.
-            if (i >= 0 && i < m_CtrlSmartGrid.Rows.Count - 1)
+            // The input row (IdxRowInput), like -1 and any index out of range, returns null. The
+            // field names must match SetRowFieldName.
+            if (i >= 0 && i < IdxRowInput)
             {
                 Row row = m_CtrlSmartGrid.Rows[i];
 
@@ -797,7 +797,7 @@ namespace QUAVADEX.Ctrl
             bool go = false;
             // Only saved lines can be deleted, never the input row. After a delete, focus returns
             // to the input row, ready for the next scan.
-            if (m_CtrlSmartGrid.ActiveRowIndex > -1 && m_CtrlSmartGrid.ActiveRowIndex < m_CtrlSmartGrid.Rows.Count - 1)
+            if (m_CtrlSmartGrid.ActiveRowIndex > -1 && m_CtrlSmartGrid.ActiveRowIndex < IdxRowInput)
             {
                 if (ask)
                 {
@@ -833,6 +833,15 @@ namespace QUAVADEX.Ctrl
                 MsgBox.Info("Seleccione um lançamento.");
             }
 
+        }
+
+        /// <summary>
+        /// Index of the input row: the last row when inserting or editing, the only contexts in
+        /// which Init adds one. In any other context it is Rows.Count, which no row has.
+        /// </summary>
+        internal int IdxRowInput
+        {
+            get { return (m_ctx == Ctx.Editar || m_ctx == Ctx.Inserir) ? m_CtrlSmartGrid.Rows.Count - 1 : m_CtrlSmartGrid.Rows.Count; }
         }
 
         /// <summary>

@@ -661,11 +661,12 @@ namespace QUAVADEX.Forms
         /// <param name="e"></param>
         void m_CMnuLan_Popup(object sender, EventArgs e)
         {
-            // The last grid row is treated as the entry row. With 4 rows, rows 0 to 2 enable
-            // delete, edit, info and settlements, and only row 3 enables item search. An active
-            // index of -1 enables none of them.
+            // The entry row is the last grid row when inserting or editing, and there is none in
+            // other contexts. With 4 rows and an entry row, rows 0 to 2 enable delete, edit, info
+            // and settlements, and only row 3 enables item search. An active index of -1 enables
+            // none of them.
             int activerow = this.m_CtrlLancamento.m_CtrlSmartGrid.ActiveRowIndex;
-            int rowscount = this.m_CtrlLancamento.m_CtrlSmartGrid.Rows.Count;
+            int inputrow = this.m_CtrlLancamento.IdxRowInput;
 
             this.m_cmnuL_ForcRegLan.Enabled=false;
             // The context is reset on every popup, so an action chosen for an earlier row cannot
@@ -674,9 +675,9 @@ namespace QUAVADEX.Forms
             this.m_cmnuL_Delete.Enabled
                 = this.m_cmnuL_Detail.Enabled
                 = this.m_cmnuL_Info.Enabled =this.m_cmnuL_Regularizacao.Enabled
-                = activerow >= 0 && activerow < rowscount-1;
+                = activerow >= 0 && activerow < inputrow;
 
-            this.m_cmnuL_FindArt.Enabled = activerow == rowscount-1;
+            this.m_cmnuL_FindArt.Enabled = activerow == inputrow;
 
             this.m_cmnuL_RegEncomenda.Enabled=!this.m_docTipoRecord.IsDocEncomenda() && this.m_doc.ConferirLancamentos();
 
