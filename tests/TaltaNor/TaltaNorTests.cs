@@ -502,11 +502,14 @@ namespace TaltaNorTests
         public void UnknownArticleIsRecordedAsIrregular()
         {
             BDGest db = Device.NewDb(m_srv);
+            Assert.Equal(0, db.InsertIntoTblArt(new FTBLArt(5, "S001", "Com nº de série", 4, 2, 1)));
             int aiDoc = db.CreateDocHeader(1, null);
             using (Form_InfoDoc frm = new Form_InfoDoc(new FTBLDocHdr(aiDoc, 1, null), "E001"))
             {
                 frm.Show();
                 TI_PDA.TI_Grid.TI_SmartGrid grid = Ui.Field<TI_PDA.TI_Grid.TI_SmartGrid>(frm, "m_TIsg");
+                // a serial-number article first, its serial grid closed
+                Ui.Run(() => Ui.Type(grid, "S001"));
                 List<string> msgs = Ui.Run(() => Ui.Type(grid, "X123"), f =>
                 {
                     Ui.Field<Resco.Controls.DetailView.ItemTextBox>(f, "m_tBox_Qtd").Text = "4";
@@ -515,6 +518,8 @@ namespace TaltaNorTests
                     return true;
                 });
                 Assert.StartsWith("Artigo [X123] desconhecido!", msgs[0]);
+                // the irregular line is not marked as aggregated
+                Assert.Equal("false", grid.Rows[0]["Agregacao"].ToString());
             }
             FTBLArt art = db.GetArtInfoCod("X123");
             Assert.True(art.AI_Art < 0);

@@ -1514,7 +1514,7 @@ namespace TaltaNor.Forms
         private void ResetItemInfo()
         {
             m_ItemArtUnL = null;
-			m_KnownArt = m_CtrlLotes = m_CtrlQtdAlt = m_CtrlDtVal = false;
+			m_KnownArt = m_CtrlLotes = m_CtrlQtdAlt = m_CtrlNrSerie = m_CtrlDtVal = false;
 		}
 
 		// Adiciona linha do Registo
