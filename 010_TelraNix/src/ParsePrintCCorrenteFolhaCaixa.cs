@@ -318,6 +318,7 @@ namespace TelraNix
                     dType = DType.C;
                     cVal = m_pdoc.CCRec == null || m_pdoc.CCRec.Design == null ? String.Empty : m_pdoc.CCRec.Design;
                     break;
+                case VARDEF.MG:
                 case VARDEF.IMG:
                     dType = DType.C;
                     cVal = String.Empty;

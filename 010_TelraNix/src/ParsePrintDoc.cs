@@ -1092,7 +1092,8 @@ namespace TelraNix
                     break;
 
                 // Image and font directives print nothing, but they still go through AlignData, so
-                // they reserve vlen spaces.
+                // they reserve vlen spaces. So does MG, as no record carries the document currency.
+                case VARDEF.MG:
                 case VARDEF.IMG:
                     typeV = DType.C;
                     sV = String.Empty;

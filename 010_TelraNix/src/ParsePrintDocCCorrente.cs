@@ -205,6 +205,7 @@ namespace TelraNix
                     dType = DType.C;
                     cVal = m_pdoc.TerRec == null || m_pdoc.TerRec.NIF == null ? String.Empty : m_pdoc.TerRec.NIF;
                     break;
+                case VARDEF.MG:
                 case VARDEF.IMG:
                     dType = DType.C;
                     cVal = String.Empty;

@@ -155,6 +155,7 @@ namespace TelraNix
                     dType = DType.D;
                     dVal = m_pdoc.ToTalSaldo();
                     break;
+                case VARDEF.MG:
                 case VARDEF.IMG:
                     dType = DType.C;
                     cVal = String.Empty;

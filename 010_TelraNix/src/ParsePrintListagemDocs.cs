@@ -572,7 +572,8 @@ namespace TelraNix
                 #endregion
 
                 // Image and font tokens are print conditions and have no text value here. They
-                // return padding only, aligned like any text field.
+                // return padding only, aligned like any text field, as does MG (no currency field).
+                case VARDEF.MG:
                 case VARDEF.IMG:    // imagem
                     dtype = DType.C;
                     sV = string.Empty;

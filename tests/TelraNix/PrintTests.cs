@@ -42,6 +42,21 @@ public class PrintTests : IDisposable
         public override bool NextLine() { return false; }
     }
 
+    // Sales document with no lines.
+    class SaleDocument : PrintDoc
+    {
+        public SaleDocument() : base(1, 5) { }
+        public override bool IsDocEntrada() { return false; }
+        public override bool IsTpDocCertificado() { return false; }
+        public override string ListDocsE { get; protected set; }
+        public override bool IsDocAnulado() { return false; }
+        public override void Init() { }
+        public override void Terminate() { }
+        public override bool FirstLine() { return false; }
+        public override bool PrevLine() { return false; }
+        public override bool NextLine() { return false; }
+    }
+
     // Document list holding one customer document.
     class CustomerDocs : PrintListagemDocs
     {
@@ -132,6 +147,22 @@ public class PrintTests : IDisposable
         prn.Close();
 
         Assert.Equal(Encoding.ASCII.GetBytes("DOC     5 CLI     0        \r\n\r\n"), File.ReadAllBytes("out.prn"));
+    }
+
+    [Fact]
+    public void DocumentCurrencyKeepsTheColumnsThatFollowIt()
+    {
+        string def = Def("[MG ]|[VA      ]|\r\n");
+        PrnAscii prn = new PrnAscii();
+        prn.Open();
+        prn.SetInitSequence(false);
+        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
+        int port;
+        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        Assert.Equal(0, new ParsePrintDoc<SaleDocument>(def, new SaleDocument(), Encoding.GetEncoding(1252), prn).DoJob(1));
+        prn.Close();
+
+        Assert.Equal(Encoding.ASCII.GetBytes("     |Original  |\r\n"), File.ReadAllBytes("out.prn"));
     }
 
     [Fact]
