@@ -135,10 +135,6 @@ namespace TelraNix
                         m_reader = new StreamReader(m_fname, m_Encoding);
                         nrPages++;
                     }
-                    else
-                    {
-                        nrPages++;
-                    }
                 }
                 else if (uLine.EndsWith("[[PND"))
                 {
@@ -161,10 +157,6 @@ namespace TelraNix
                         m_reader = new StreamReader(m_fname, m_Encoding);
                         nrPages++;
                     }
-                    else
-                    {
-                        nrPages++;
-                    }
                 }
                 else if (uLine.EndsWith("[[REG"))
                 {
@@ -185,10 +177,6 @@ namespace TelraNix
                         printPageL = true;
                         m_reader.Close();
                         m_reader = new StreamReader(m_fname, m_Encoding);
-                        nrPages++;
-                    }
-                    else
-                    {
                         nrPages++;
                     }
                 }

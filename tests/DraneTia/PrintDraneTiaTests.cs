@@ -315,10 +315,9 @@ namespace Enterprise.Tests.DraneTia
                 "FOLHA DE CAIXA " + "2026-12-13  " + "\r\n" +
                 "Vendedor: " + "    3" + " " + "Rui                 " + "\r\n" +
                 "Tipo   Designação           Valor     Saldo" + "\r\n" +
+                // like the first, a later block with no entries prints no line
                 "Pendentes" + "\r\n" +
-                N(0m, 38) + " " + N(0m, 10) + "\r\n" +
                 "Regularizados" + "\r\n" +
-                N(0m, 38) + " " + N(0m, 10) + "\r\n" +
                 "" + "\r\n"), Run(env.Db, "CAIXA", p => p.PrintCCorrenteFolhaCaixa(DIA)));
             }
         }
