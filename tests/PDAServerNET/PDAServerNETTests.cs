@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -202,6 +203,29 @@ public class PDAServerNETTests : IDisposable
         Assert.Equal(string.Format("<root STATUS='200' Blocks='{0}' />", blocks), parts[0]);
         Assert.Equal(blocks + 1, parts.Length);
         Assert.Equal(file, Convert.FromBase64String(string.Join("", parts, 1, blocks)));
+    }
+
+    [Fact]
+    public void SetDabaseFileWhoseLastBlockIsCutKeepsTheDatabase()
+    {
+        byte[] file = File.ReadAllBytes(PDARegistry.DBPathFull);
+        using (TcpClient client = new TcpClient("127.0.0.1", m_port))
+        {
+            NetworkStream s = client.GetStream();
+            s.ReadTimeout = 20000;
+            byte[] b = Cp1252.GetBytes("POST PDAListner/SetDabaseFile HTTP/1.1\r\nContent-Length: 12\r\n\r\nBlocks=1\r\n\r\n");
+            s.Write(b, 0, b.Length);
+            byte[] buf = new byte[8192];
+            Assert.Equal("<root STATUS='200' />\r\n\r\n", Cp1252.GetString(buf, 0, s.Read(buf, 0, buf.Length)));
+            // the last block ends two characters short of base64
+            b = Cp1252.GetBytes("QUJDRA<EOF>");
+            s.Write(b, 0, b.Length);
+            int n;
+            try { n = s.Read(buf, 0, buf.Length); } catch (IOException) { n = 0; }
+            Assert.Equal("", Cp1252.GetString(buf, 0, n));
+        }
+        // the server puts the kept copy back after it closes the connection
+        Assert.True(SpinWait.SpinUntil(() => { try { return File.ReadAllBytes(PDARegistry.DBPathFull).SequenceEqual(file); } catch (IOException) { return false; } }, 5000));
     }
 
     [Fact]

@@ -635,6 +635,8 @@ namespace TCPLib
                             }
                             catch
                             {
+                                //Se o último bloco não descodifica, a BD ficaria truncada: é erro
+                                if (end) receiveErr = 1;
                                 continue;
                             }
                             
@@ -787,6 +789,8 @@ namespace TCPLib
                         }
                         catch
                         {
+                            //Se o último bloco não descodifica, o cab ficaria truncado: é erro
+                            if (end) receiveErr = 1;
                             continue;
                         }
 
