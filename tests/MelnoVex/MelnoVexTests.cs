@@ -230,6 +230,10 @@ namespace MelnoVexTests
             Assert.NotEmpty(msgs);
             Assert.NotEqual(0, r);
             Assert.Equal(0, db.CountRowsTblRecInv(1));
+            // an empty root is no error, but an error attribute on it is
+            msgs = Ui.Run(() => r = new MelnoVex.XML.XmlDownload(db, "<root err=\"Inventário inexistente\"/>", 1) { HndPbar = (v, s) => { } }.DownloadDataToTBL("TBL_RecInv"));
+            Assert.Equal(new[] { "Erro devolvido pelo servidor. Inventário inexistente" }, msgs);
+            Assert.Equal(-1, r);
             db.CloseConnection();
         }
 

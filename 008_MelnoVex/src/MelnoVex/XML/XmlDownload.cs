@@ -249,10 +249,13 @@ namespace MelnoVex.XML
 				_next = m_XmlReader.GetAttribute("Next");
 				_total = m_XmlReader.GetAttribute("Total");
 
-				// -999 in rc is the only code checked here, and it is reported as a licensing
-				// error.
+				// -999 in rc is reported as a licensing error. Any other rc but "0", or an err, is
+				// an error reply, also on an empty root, and its text is shown.
 				if (rc == "-999")
 					return Err("Erro no licenciamento do dispositivo!");
+				string err = m_XmlReader.GetAttribute("err");
+				if ((!string.IsNullOrEmpty(rc) && rc != "0") || !string.IsNullOrEmpty(err))
+					return Err("Erro devolvido pelo servidor. " + err + m_XmlReader.ReadString());
 
                 // obter next
 				if (!string.IsNullOrEmpty(_next))
