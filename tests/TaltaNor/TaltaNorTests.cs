@@ -649,6 +649,11 @@ namespace TaltaNorTests
             Assert.Equal(3, db.CountRowsTblArt());
             Assert.Equal("Três", db.GetArtInfoCod("P013").Design);
             Assert.Equal(6, db.GetArtInfoUnl("CX11").QtdL);
+            // an error reply is not taken as a page
+            int r = 0;
+            List<string> msgs = Ui.Run(() => r = new TaltaNor.XML.XmlDownload(db, "<root rc=\"-1\">Serviço indisponível</root>") { HndPbar = (v, s) => { } }.DownloadDataToTBL("TBL_Artigos"));
+            Assert.Equal(new[] { "Erro devolvido pelo servidor. Serviço indisponível" }, msgs);
+            Assert.Equal(-1, r);
             db.CloseConnection();
         }
 

@@ -38,7 +38,8 @@ namespace TaltaNor.XML
 
         /// <summary>
         /// Returns 0 once the whole reply is read. Returns -1 after showing a message on a licence
-        /// error (rc -999), an empty root or an insert failure.
+        /// error (rc -999), another error reply (rc other than 0, or err), an empty root or an
+        /// insert failure.
         /// </summary>
         public int DownloadDataToTBL(string tblName)
         {
@@ -62,6 +63,13 @@ namespace TaltaNor.XML
                             if (rc == "-999")
                             {
                                 ShowMsgBox.ShowErr("Erro no licenciamento do dispositivo!");
+                                return -1;
+                            }
+                            // Any other rc but "0", or an err, is an error reply; its text is shown.
+                            string err = m_XmlReader.GetAttribute("err");
+                            if ((!string.IsNullOrEmpty(rc) && rc != "0") || !string.IsNullOrEmpty(err))
+                            {
+                                ShowMsgBox.ShowErr("Erro devolvido pelo servidor. " + err + m_XmlReader.ReadString());
                                 return -1;
                             }
 
