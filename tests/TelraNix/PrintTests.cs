@@ -10,6 +10,18 @@ public class PrintTests : IDisposable
 
     public void Dispose() { File.Delete(m_Def); }
 
+    // The ASCII printer, without its init sequence, connected to the file port (out.prn).
+    static PrnAscii FilePrinter()
+    {
+        PrnAscii prn = new PrnAscii();
+        prn.Open();
+        prn.SetInitSequence(false);
+        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
+        int port;
+        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        return prn;
+    }
+
     // Stock list data source with two articles.
     class Stock : PrintListagemArtigos
     {
@@ -88,12 +100,7 @@ public class PrintTests : IDisposable
     public void StockListPrintsToFilePort()
     {
         string def = Def("STOCK [VA       ]\r\n[C   ] [D       ] [QL ][[\r\n[[FIM\r\n");
-        PrnAscii prn = new PrnAscii();
-        prn.Open();
-        prn.SetInitSequence(false);
-        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
-        int port;
-        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        PrnAscii prn = FilePrinter();
         Assert.Equal(0, new ParsePrintListagemArtigos<Stock>(def, new Stock(), Encoding.GetEncoding(1252), prn).DoJob(1));
         prn.Close();
 
@@ -137,12 +144,7 @@ public class PrintTests : IDisposable
     public void DocumentWithoutThirdPartyPrintsZeroAsItsNumber()
     {
         string def = Def("DOC [NF ] CLI [C1 ] [C2   ]\r\n[[FIM\r\n");
-        PrnAscii prn = new PrnAscii();
-        prn.Open();
-        prn.SetInitSequence(false);
-        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
-        int port;
-        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        PrnAscii prn = FilePrinter();
         Assert.Equal(0, new ParsePrintDocCCorrente<CCDocument>(def, new CCDocument(), Encoding.GetEncoding(1252), prn).DoJob(1));
         prn.Close();
 
@@ -153,12 +155,7 @@ public class PrintTests : IDisposable
     public void DocumentCurrencyKeepsTheColumnsThatFollowIt()
     {
         string def = Def("[MG ]|[VA      ]|\r\n");
-        PrnAscii prn = new PrnAscii();
-        prn.Open();
-        prn.SetInitSequence(false);
-        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
-        int port;
-        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        PrnAscii prn = FilePrinter();
         Assert.Equal(0, new ParsePrintDoc<SaleDocument>(def, new SaleDocument(), Encoding.GetEncoding(1252), prn).DoJob(1));
         prn.Close();
 
@@ -169,12 +166,7 @@ public class PrintTests : IDisposable
     public void LineWithAnOpenBracketOnlyIsPrinted()
     {
         string def = Def("STOCK [VA       ] [\r\n[[FIM\r\n");
-        PrnAscii prn = new PrnAscii();
-        prn.Open();
-        prn.SetInitSequence(false);
-        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
-        int port;
-        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        PrnAscii prn = FilePrinter();
         var job = System.Threading.Tasks.Task.Run(() => new ParsePrintListagemArtigos<Stock>(def, new Stock(), Encoding.GetEncoding(1252), prn).DoJob(1));
         Assert.True(job.Wait(10000), "A impressão não terminou.");
         Assert.Equal(0, job.Result);
@@ -187,12 +179,7 @@ public class PrintTests : IDisposable
     public void CustomerDocumentListsTheCustomerNumber()
     {
         string def = Def("CLI [C1 ]\r\n[[FIM\r\n");
-        PrnAscii prn = new PrnAscii();
-        prn.Open();
-        prn.SetInitSequence(false);
-        ((PrinterAscii)prn).SetLastPort(TelraNix.Util.PORT.FILE);
-        int port;
-        Assert.True(prn.Connect(IntPtr.Zero, true, true, out port));
+        PrnAscii prn = FilePrinter();
         Assert.Equal(0, new ParsePrintListagemDocs<CustomerDocs>(def, new CustomerDocs(), Encoding.GetEncoding(1252), prn).DoJob(1));
         prn.Close();
 
