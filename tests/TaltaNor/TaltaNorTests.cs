@@ -255,6 +255,17 @@ namespace TaltaNorTests
             {
                 frm.Show();
                 Assert.Equal("2026-01-31", Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_DtSyncArt").Text);
+                // April typed over January's 31st brings the day back to the 30th
+                TextBox date = Ui.Field<Resco.Controls.DetailView.DetailView>(frm, "m_dtViewCfg").Controls.Cast<Control>().SelectMany(r => r.Controls.OfType<TextBox>()).First(t => t.Text == "2026-01-31");
+                date.Focus();
+                date.Select(5, 1);
+                foreach (char c in "04")
+                {
+                    KeyPressEventArgs key = new KeyPressEventArgs(c);
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(date, new object[] { key });
+                    if (!key.Handled) date.SelectedText = c.ToString();
+                }
+                Assert.Equal("2026-04-30", date.Text);
                 Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_ArmSyncArt").Text = "7";
                 Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_DscSyncArt").Text = "1";
                 Ui.Field<Resco.Controls.DetailView.Item>(frm, "m_PrcSyncArt").Text = "1";

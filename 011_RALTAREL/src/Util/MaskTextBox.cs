@@ -302,6 +302,18 @@ namespace RALTAREL.Util
                             e.Handled = true;
                             return;
                         }
+                        // A day past the new month's last day is brought back to it.
+                        int day;
+                        if (Dates.Length == 3 && int.TryParse(Dates[2], out day))
+                        {
+                            int last = day;
+                            while (last > 28 && !CheckDayOfMonth(mm1, last) && !(mm1 == 2 && last == 29 && IsLeapYear(Dates[0]))) last--;
+                            if (last != day)
+                            {
+                                tb.Text = Dates[0] + "-" + Dates[1] + "-" + last;
+                                tb.SelectionStart = 6;
+                            }
+                        }
 
                         tb.SelectionLength = 1;
                     }

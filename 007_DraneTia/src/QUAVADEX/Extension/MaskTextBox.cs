@@ -242,6 +242,18 @@ namespace QUAVADEX.Extension
                     return false;
             }
         }
+        /// <summary>
+        /// A data com o dia trazido ao último dia do novo mês mm, ou null se o dia couber nele.
+        /// </summary>
+        private static string FitDay(string[] valores, int mm)
+        {
+            int dia, ultimo;
+            if (valores.Length != 3 || !int.TryParse(valores[2], out dia))
+                return null;
+            for (ultimo = dia; ultimo > 28 && !CheckDayOfMonth(mm, ultimo) && !IsLeapDay(valores[0], mm, ultimo); )
+                ultimo--;
+            return ultimo == dia ? null : valores[0] + "-" + valores[1] + "-" + ultimo;
+        }
         private static bool IsLeapDay(string yyyy, int mm, int dd)
         {
             if (mm != 2 || dd != 29)
@@ -339,6 +351,12 @@ namespace QUAVADEX.Extension
                             {
                                 e.Handled = true;
                                 return;
+                            }
+                            string data = FitDay(valores, valor);
+                            if (data != null)
+                            {
+                                tb.Text = data;
+                                tb.SelectionStart = 6;
                             }
                             tb.SelectionLength = 1;
                             return;
@@ -464,6 +482,12 @@ namespace QUAVADEX.Extension
                             {
                                 e.Handled = true;
                                 return;
+                            }
+                            string data = FitDay(valores, valor);
+                            if (data != null)
+                            {
+                                tb.Text = data;
+                                tb.SelectionStart = 6;
                             }
                             tb.SelectionLength = 1;
                             return;

@@ -232,7 +232,8 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                     
                     break;
                 // The existing first month digit and the typed one form the month. For example,
-                // '1' then '3' gives 13, which CheckDay rejects.
+                // '1' then '3' gives 13, which CheckDay rejects. A day past the new month's end
+                // becomes its last day.
                 case 6:
                     if (items[1].Length == 2)
                     {
@@ -244,7 +245,9 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                         int dayValue = System.Convert.ToInt32(charMonth.ToString() + e.KeyChar.ToString());
 
                         if(!CheckDay(dayValue))  { e.Handled = true; return; }
-                        else { tb.SelectionLength = 1; return; }
+                        string fit = FitDay(items, dayValue);
+                        if (fit != null) { tb.Text = fit; tb.SelectionStart = 6; }
+                        tb.SelectionLength = 1; return;
                     }
                     break;
 
@@ -293,6 +296,17 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
 
 
            
+        }
+        /// <summary>
+        /// The date with its day brought back to the last day of the new month mm, or null when the
+        /// day fits it.
+        /// </summary>
+        private static string FitDay(string[] items, int mm)
+        {
+            int day, last;
+            if (items.Length != 3 || !int.TryParse(items[2], out day)) return null;
+            for (last = day; last > 28 && !CheckDayOfMonth(mm, last) && !(mm == 2 && last == 29 && IsLeapYear(System.Convert.ToInt32(items[0]))); ) last--;
+            return last == day ? null : items[0] + "-" + items[1] + "-" + last;
         }
 /// <summary>
 /// Validção de Mês
@@ -379,7 +393,9 @@ namespace TI_PDA.TI_MaskedTextBox_Extention
                         int dayValue = System.Convert.ToInt32(charMonth.ToString() + e.KeyChar.ToString());
 
                         if(!CheckDay(dayValue))  { e.Handled = true; return; }
-                        else { tb.SelectionLength = 1; return; }
+                        string fit = FitDay(items, dayValue);
+                        if (fit != null) { tb.Text = fit; tb.SelectionStart = 6; }
+                        tb.SelectionLength = 1; return;
                     }
                     break;
 
