@@ -109,7 +109,8 @@ namespace Enterprise.Tests.DraneTia
                     if (f.GetType().Name != "MessageBoxForm")
                     {
                         // after this tick: boxes the dialog shows are answered by the next ones
-                        if (OnDialog != null && f.Modal && f.Visible && m_Seen.Add(f))
+                        // and once loaded (Mono's IsLoaded), as a form's Load may pump messages (DoEvents)
+                        if (OnDialog != null && f.Modal && f.Visible && (bool)typeof(System.Windows.Forms.Form).GetProperty("IsLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f, null) && m_Seen.Add(f))
                             f.BeginInvoke(OnDialog, f);
                         continue;
                     }

@@ -54,7 +54,8 @@ internal sealed class Ui : IDisposable
                         : b == MessageBoxButtons.RetryCancel ? (Yes ? DialogResult.Retry : DialogResult.Cancel)
                         : Yes ? (yesNo ? DialogResult.Yes : DialogResult.OK) : (yesNo ? DialogResult.No : DialogResult.Cancel);
                 }
-                else if (Dialogs.ContainsKey(f.GetType()) && f.Visible && m_done.Add(f))
+                // a form's Load may pump messages (DoEvents): it is answered once loaded (Mono's IsLoaded)
+                else if (Dialogs.ContainsKey(f.GetType()) && f.Visible && (bool)typeof(Form).GetProperty("IsLoaded", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f, null) && m_done.Add(f))
                 {
                     Action<Form> h = Dialogs[f.GetType()];
                     // A handler that fails or leaves its form open fails the test, and the form is closed: left open, it

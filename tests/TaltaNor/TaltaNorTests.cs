@@ -131,7 +131,8 @@ namespace TaltaNorTests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!f.Modal || !f.Visible || done.Contains(f)) continue;
+                    // a form's Load may pump messages (DoEvents): it is answered once loaded (Mono's IsLoaded)
+                    if (!f.Modal || !f.Visible || done.Contains(f) || !(bool)typeof(Form).GetProperty("IsLoaded", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f, null)) continue;
                     FieldInfo txt = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (txt != null)
                     {
